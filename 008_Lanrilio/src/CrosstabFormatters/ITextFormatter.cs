@@ -1,0 +1,9 @@
+using Lanrilio.CrosstabFormatters;
+
+namespace Lanrilio.CrosstabFormatters
+{
+    public interface ITextFormatter
+    {
+        string GetText<Tsource>(Crosstab<Tsource> crosstab);
+    }
+}

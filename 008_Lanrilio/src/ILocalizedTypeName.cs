@@ -1,0 +1,9 @@
+using System.Globalization;
+
+namespace Lanrilio
+{
+    public interface ILocalizedTypeName
+    {
+        string GetLocalizedTypeName(CultureInfo cultureInfo);
+    }
+}

@@ -1,0 +1,4 @@
+namespace Lanrilio.NLogHelpers
+{
+    public delegate void LogReceivedHandler(object sender, LogEntryArgs e);
+}

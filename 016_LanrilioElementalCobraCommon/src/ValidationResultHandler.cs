@@ -1,0 +1,3 @@
+namespace Lanrilio.Elemental.Cobra.Common {
+    public delegate void ValidationResultHandler(object sender, ValidationResultEventArgs e);
+}

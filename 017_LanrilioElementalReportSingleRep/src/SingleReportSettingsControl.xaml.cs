@@ -1,0 +1,18 @@
+using System.Windows.Controls;
+
+namespace Lanrilio.Elemental.Report.SingleReport
+{
+    /// <summary>
+    /// Interaction logic for SingleReportSettingsControl.xaml
+    /// </summary>
+    public partial class SingleReportSettingsControl : UserControl
+    {
+        /// <summary>
+        /// The tree nodes and their x:Name fields come from the XAML via InitializeComponent.
+        /// </summary>
+        public SingleReportSettingsControl()
+        {
+            InitializeComponent();
+        }
+    }
+}

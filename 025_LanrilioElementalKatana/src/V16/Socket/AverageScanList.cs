@@ -1,0 +1,29 @@
+using System;
+using System.Xml.Serialization;
+
+namespace Lanrilio.Elemental.Katana.V16.Socket
+{
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("xsd", "4.7.3081.0")]
+    [System.SerializableAttribute()]
+    [System.Diagnostics.DebuggerStepThroughAttribute()]
+    [System.ComponentModel.DesignerCategoryAttribute("code")]
+    [System.Xml.Serialization.XmlTypeAttribute(Namespace = "http://www.zaltavio.com/StarlightXML/Socket")]
+    public class AverageScanList
+    {
+
+        private string[] scanIDField;
+
+        [System.Xml.Serialization.XmlElementAttribute("scanID", DataType = "positiveInteger")]
+        public string[] scanID
+        {
+            get
+            {
+                return this.scanIDField;
+            }
+            set
+            {
+                this.scanIDField = value;
+            }
+        }
+    }
+}

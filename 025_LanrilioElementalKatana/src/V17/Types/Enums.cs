@@ -1,0 +1,5 @@
+using System.Xml.Serialization;
+
+namespace Lanrilio.Elemental.Katana.V17.Types
+{
+}
