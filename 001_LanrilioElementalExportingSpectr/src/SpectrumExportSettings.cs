@@ -140,7 +140,7 @@ namespace Lanrilio.Elemental.Exporting.SpectrumExport
         {
             var local = LocalizationHelper.GetLocalizedResources<Properties.Local>();
             Name = local.GetStringResource("exportName");
-            SpectrumFilter = Lanrilio.Elemental.XL23D.Filter.Light;
+            SpectrumFilter = Lanrilio.Elemental.XL23D.Filter.LIGHT;
         }
 
         #endregion Protected Methods

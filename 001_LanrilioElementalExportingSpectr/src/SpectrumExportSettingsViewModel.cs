@@ -40,10 +40,10 @@ namespace Lanrilio.Elemental.Exporting.SpectrumExport
         /// </summary>
         public ObjectLocalizingViewModel<Lanrilio.Elemental.XL23D.Filter>[] FiltersXL23D => filtersXL23D ?? (filtersXL23D = new ObjectLocalizingViewModel<Lanrilio.Elemental.XL23D.Filter>[]
         {
-            Lanrilio.Elemental.XL23D.Filter.Light,
-            Lanrilio.Elemental.XL23D.Filter.Low,
-            Lanrilio.Elemental.XL23D.Filter.Main,
-            Lanrilio.Elemental.XL23D.Filter.High
+            Lanrilio.Elemental.XL23D.Filter.LIGHT,
+            Lanrilio.Elemental.XL23D.Filter.LOW,
+            Lanrilio.Elemental.XL23D.Filter.MAIN,
+            Lanrilio.Elemental.XL23D.Filter.HIGH
         });
 
         public ObjectLocalizingViewModel<Lanrilio.Elemental.XL23D.Filter> SpectrumFilter

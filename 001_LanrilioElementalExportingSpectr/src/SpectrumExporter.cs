@@ -46,7 +46,7 @@ namespace Lanrilio.Elemental.Exporting.SpectrumExport
         /// Only preview and file export are offered; ExecuteAction therefore does nothing beyond
         /// logging.
         /// </summary>
-        public ExporterActions AvailableActions => ExporterActions.PreviewString | ExporterActions.ExportToFile;
+        public ExporterActions AvailableActions => ExporterActions.GET_PREVIEW_STRING | ExporterActions.GET_DATA;
 
         #endregion Public properties
 
@@ -189,51 +189,51 @@ namespace Lanrilio.Elemental.Exporting.SpectrumExport
 
             // HasFlag with a combined value needs both bits set, so a reading counts only if it
             // has MobileConnect and the named model bit.
-            bool containsSingleEnergy = readings.Any(rd => rd.DeviceType.HasFlag(DeviceType.MobileConnect | DeviceType.D50) || rd.DeviceType.HasFlag(DeviceType.MobileConnect | DeviceType.D4000));
-            bool containsMultiEnergy = readings.Any(rd => rd.DeviceType.HasFlag(DeviceType.MobileConnect | DeviceType.D70) ||
-                                                          rd.DeviceType.HasFlag(DeviceType.MobileConnect | DeviceType.D80) ||
-                                                          rd.DeviceType.HasFlag(DeviceType.MobileConnect | DeviceType.D80_Plus) ||
-                                                          rd.DeviceType.HasFlag(DeviceType.MobileConnect | DeviceType.D7_500) ||
-                                                          rd.DeviceType.HasFlag(DeviceType.MobileConnect | DeviceType.D9_500_Plus));
+            bool containsSingleEnergy = readings.Any(rd => rd.DeviceType.HasFlag(DeviceType.KT100) || rd.DeviceType.HasFlag(DeviceType.KT100S));
+            bool containsMultiEnergy = readings.Any(rd => rd.DeviceType.HasFlag(DeviceType.XL2) ||
+                                                          rd.DeviceType.HasFlag(DeviceType.XL2PLUS) ||
+                                                          rd.DeviceType.HasFlag(DeviceType.XL3) ||
+                                                          rd.DeviceType.HasFlag(DeviceType.XL5) ||
+                                                          rd.DeviceType.HasFlag(DeviceType.FenXT));
 
             List<ExportDataSetting> exportDataSettings = new List<ExportDataSetting>
             {
-                ExportDataSetting.GetExportDataSetting(ExportDataSettingIds.readingDeviceSerialNumber, localizedResources.GetStringResource("serialNumber", cultureInfo)),
-                ExportDataSetting.GetExportDataSetting(ExportDataSettingIds.readingReadingNumber, localizedResources.GetStringResource("readingNumber", cultureInfo)),
+                ExportDataSetting.GetExportDataSetting(ExportDataSettingIds.SERIAL_NUMBER, localizedResources.GetStringResource("serialNumber", cultureInfo)),
+                ExportDataSetting.GetExportDataSetting(ExportDataSettingIds.READING_NUMBER, localizedResources.GetStringResource("readingNumber", cultureInfo)),
                 new ReadingTimeStampDataSetting(localizedResources.GetStringResource("readingTimestamp", cultureInfo))
                 {
                     Format = cultureInfo.GetTimestampFormat()
                 },
-                ExportDataSetting.GetExportDataSetting(ExportDataSettingIds.readingMode, localizedResources.GetStringResource("readingMode", cultureInfo))
+                ExportDataSetting.GetExportDataSetting(ExportDataSettingIds.MODE, localizedResources.GetStringResource("readingMode", cultureInfo))
             };
 
             if (containsMultiEnergy)
             {
-                exportDataSettings.Add(ExportDataSetting.GetExportDataSetting(ExportDataSettingIds.dataMeasureTime, localizedResources.GetStringResource("duration", cultureInfo)));
+                exportDataSettings.Add(ExportDataSetting.GetExportDataSetting(ExportDataSettingIds.DURATION, localizedResources.GetStringResource("duration", cultureInfo)));
             }
 
-            exportDataSettings.Add(ExportDataSetting.GetExportDataSetting(ExportDataSettingIds.dataUnit, localizedResources.GetStringResource("unit", cultureInfo)));
-            exportDataSettings.Add(ExportDataSetting.GetExportDataSetting(ExportDataSettingIds.dataUser, localizedResources.GetStringResource("user", cultureInfo)));
-            exportDataSettings.Add(new UserDataDataSetting { NameExportPropertyName = null, ValueExportPropertyName = null });
+            exportDataSettings.Add(ExportDataSetting.GetExportDataSetting(ExportDataSettingIds.UNIT, localizedResources.GetStringResource("unit", cultureInfo)));
+            exportDataSettings.Add(ExportDataSetting.GetExportDataSetting(ExportDataSettingIds.USER_LOGIN, localizedResources.GetStringResource("user", cultureInfo)));
+            exportDataSettings.Add(new UserDataDataSetting(null) { NameExportPropertyName = null, ValueExportPropertyName = null });
             exportDataSettings.Add(new MaterialDataSetting(localizedResources.GetStringResource("material", cultureInfo)) { UseAnalyzerTopMatch = false });
             if (containsMultiEnergy)
             {
                 exportDataSettings.Add(new TestResultDataSetting(localizedResources.GetStringResource("testResult", cultureInfo))
                 {
                     UseNumeric = false,
-                    NameInconclusive = TestResultLocalization.GetLocalizedTestResult(Reading.TestResult.Inconclusive, cultureInfo),
-                    NameNegative = TestResultLocalization.GetLocalizedTestResult(Reading.TestResult.Negative, cultureInfo),
-                    NamePositive = TestResultLocalization.GetLocalizedTestResult(Reading.TestResult.Positive, cultureInfo)
+                    NameInconclusive = TestResultLocalization.GetLocalizedTestResult(Reading.TestResult.INCONCLUSIVE, cultureInfo),
+                    NameNegative = TestResultLocalization.GetLocalizedTestResult(Reading.TestResult.NEGATIVE, cultureInfo),
+                    NamePositive = TestResultLocalization.GetLocalizedTestResult(Reading.TestResult.POSITIVE, cultureInfo)
                 });
                 exportDataSettings.Add(new PassFailDataSetting(localizedResources.GetStringResource("passFailResult", cultureInfo))
                 {
                     UseNumeric = false,
-                    NameFail = TestResultLocalization.GetLocalizedPassFailResult(Reading.TestResult.Negative, cultureInfo),
-                    NamePass = TestResultLocalization.GetLocalizedPassFailResult(Reading.TestResult.Positive, cultureInfo)
+                    NameFail = TestResultLocalization.GetLocalizedPassFailResult(Reading.TestResult.NEGATIVE, cultureInfo),
+                    NamePass = TestResultLocalization.GetLocalizedPassFailResult(Reading.TestResult.POSITIVE, cultureInfo)
                 });
                 exportDataSettings.Add(new MatrixElementDataSetting(localizedResources.GetStringResource("matrixElement", cultureInfo)));
-                exportDataSettings.Add(ExportDataSetting.GetExportDataSetting(ExportDataSettingIds.sigmaValue, localizedResources.GetStringResource("sigmaValue", cultureInfo)));
-                exportDataSettings.Add(ExportDataSetting.GetExportDataSetting(ExportDataSettingIds.dataAudit, localizedResources.GetStringResource("audit", cultureInfo)));
+                exportDataSettings.Add(ExportDataSetting.GetExportDataSetting(ExportDataSettingIds.SIGMA_VALUE, localizedResources.GetStringResource("sigmaValue", cultureInfo)));
+                exportDataSettings.Add(ExportDataSetting.GetExportDataSetting(ExportDataSettingIds.AUDIT, localizedResources.GetStringResource("audit", cultureInfo)));
 
                 exportDataSettings.Add(new FiltersUsedDataSetting(localizedResources.GetStringResource("filtersUsed", cultureInfo))
                 {
@@ -243,24 +243,24 @@ namespace Lanrilio.Elemental.Exporting.SpectrumExport
                     NameMain = localizedResources.GetStringResource("mainFilter")
                 });
 
-                exportDataSettings.Add(ExportDataSetting.GetExportDataSetting(ExportDataSettingIds.beamSpotSize, localizedResources.GetStringResource("spotSize", cultureInfo)));
-                exportDataSettings.Add(ExportDataSetting.GetExportDataSetting(ExportDataSettingIds.beamThicknessCorr, localizedResources.GetStringResource("thicknessCorrection", cultureInfo)));
+                exportDataSettings.Add(ExportDataSetting.GetExportDataSetting(ExportDataSettingIds.SPOT_SIZE, localizedResources.GetStringResource("spotSize", cultureInfo)));
+                exportDataSettings.Add(ExportDataSetting.GetExportDataSetting(ExportDataSettingIds.THICKNESS_CORRECTION, localizedResources.GetStringResource("thicknessCorrection", cultureInfo)));
             }
 
             if (containsSingleEnergy)
             {
                 exportDataSettings.Add(new DrillDownDataSetting(localizedResources.GetStringResource("drillDown", cultureInfo))
                 {
-                    NameDefault = DrillDownLocalization.GetLocalized(Katana.DrillDown.Default, cultureInfo),
-                    NameHeavy = DrillDownLocalization.GetLocalized(Katana.DrillDown.Heavy, cultureInfo),
-                    NameLight = DrillDownLocalization.GetLocalized(Katana.DrillDown.Light, cultureInfo),
-                    NameMedium = DrillDownLocalization.GetLocalized(Katana.DrillDown.Medium, cultureInfo)
+                    NameDefault = DrillDownLocalization.GetLocalized(Katana.DrillDown.DEFAULT, cultureInfo),
+                    NameHeavy = DrillDownLocalization.GetLocalized(Katana.DrillDown.HEAVY, cultureInfo),
+                    NameLight = DrillDownLocalization.GetLocalized(Katana.DrillDown.LIGHT, cultureInfo),
+                    NameMedium = DrillDownLocalization.GetLocalized(Katana.DrillDown.MEDIUM, cultureInfo)
                 });
             }
 
             // The leading space in each suffix keeps it apart from the element name it is appended
             // to, for example "Fe max".
-            exportDataSettings.Add(new ResultDataSetting
+            exportDataSettings.Add(new ResultDataSetting(null)
             {
                 NameExportPropertyName = null,
                 ValueExportPropertyName = null,
@@ -268,10 +268,10 @@ namespace Lanrilio.Elemental.Exporting.SpectrumExport
                 MinExportPropertyName = " " + localizedResources.GetStringResource("min", cultureInfo),
                 StdDevExportPropertyName = " " + localizedResources.GetStringResource("stdDev", cultureInfo),
                 TestResultExportPropertyName = " " + localizedResources.GetStringResource("testResult", cultureInfo),
-                NameInconclusive = TestResultLocalization.GetLocalizedTestResult(Reading.TestResult.Inconclusive, cultureInfo),
-                NameNegative = TestResultLocalization.GetLocalizedTestResult(Reading.TestResult.Negative, cultureInfo),
-                NamePositive = TestResultLocalization.GetLocalizedTestResult(Reading.TestResult.Positive, cultureInfo),
-                TestResultInclusion = TestResultExportSettings.Above
+                NameInconclusive = TestResultLocalization.GetLocalizedTestResult(Reading.TestResult.INCONCLUSIVE, cultureInfo),
+                NameNegative = TestResultLocalization.GetLocalizedTestResult(Reading.TestResult.NEGATIVE, cultureInfo),
+                NamePositive = TestResultLocalization.GetLocalizedTestResult(Reading.TestResult.POSITIVE, cultureInfo),
+                TestResultInclusion = TestResultExportSettings.TEXT
             });
             return exportDataSettings;
         }
@@ -283,7 +283,7 @@ namespace Lanrilio.Elemental.Exporting.SpectrumExport
         protected string formatElementValue(float? value, NumberFormatInfo numberFormat, Reading reading)
         {
             string numberFormatString = "F3";
-            if (reading.Data.TryGetEntry(DataEntryId.Unit, out DataEntry unitDataEntry))
+            if (reading.Data.TryGetEntry(DataEntryId.UNIT, out DataEntry unitDataEntry))
             {
                 numberFormatString = "F" + ((Unit)unitDataEntry.Value).GetDecimalDigits();
             }
@@ -318,14 +318,14 @@ namespace Lanrilio.Elemental.Exporting.SpectrumExport
                 {
                     switch (elm.DeviceType)
                     {
-                        case DeviceType.MobileConnect | DeviceType.D7000_XL:
-                        case DeviceType.MobileConnect | DeviceType.D9000_XL:
-                        case DeviceType.MobileConnect | DeviceType.D7100_XL:
-                        case DeviceType.MobileConnect | DeviceType.D9100_XL:
+                        case DeviceType.DXL:
+                        case DeviceType.XL2:
+                        case DeviceType.XL2PLUS:
+                        case DeviceType.XL3:
                             data += getSpectrumXL23D(spectrumSettings, elm);
                             break;
-                        case DeviceType.MobileConnect | DeviceType.Rex1:
-                        case DeviceType.MobileConnect | DeviceType.Rex2:
+                        case DeviceType.KT100:
+                        case DeviceType.KT100S:
                             // Rex readings already carry EMSA text, joined one spectrum per line.
                             data += String.Join("\n", elm.GetSpectraAsEmsa());
                             break;
@@ -354,13 +354,13 @@ namespace Lanrilio.Elemental.Exporting.SpectrumExport
 
             switch (settings.SpectrumFilter)
             {
-                case Filter.Light:
-                    if (reading.TryGetData(DataEntryId.LightSpectrum, out var lightSpectrumDe) && reading.TryGetData(DataEntryId.LightSpectrumSize, out var lightSpectrumSizeDe)
-                        && reading.TryGetData(DataEntryId.LightFilterMeasureTime, out var lightFilterMeasureTimeDe)
-                        && reading.TryGetData(DataEntryId.LightStartBin, out var lightStartBinDe)
-                        && reading.TryGetData(DataEntryId.LightStopBin, out var lightStopBin)
-                        && reading.TryGetData(DataEntryId.LightEVbin, out var lightEvBinDe)
-                        && reading.TryGetData(DataEntryId.LightAnalogValues, out var analogValuesDe)
+                case Filter.LIGHT:
+                    if (reading.TryGetData(DataEntryId.XL23D_SPECTRUM_LIGHT_COMPRESSED_DATA, out var lightSpectrumDe) && reading.TryGetData(DataEntryId.XL23D_SPECTRUM_LIGHT_NUMBER_OF_BINS, out var lightSpectrumSizeDe)
+                        && reading.TryGetData(DataEntryId.XL23D_SPECTRUM_LIGHT_LIVE_TIME, out var lightFilterMeasureTimeDe)
+                        && reading.TryGetData(DataEntryId.XL23D_SPECTRUM_LIGHT_START_BIN, out var lightStartBinDe)
+                        && reading.TryGetData(DataEntryId.XL23D_SPECTRUM_LIGHT_STOP_BIN, out var lightStopBin)
+                        && reading.TryGetData(DataEntryId.XL23D_SPECTRUM_LIGHT_EV_PER_BIN, out var lightEvBinDe)
+                        && reading.TryGetData(DataEntryId.XL23D_SPECTRUM_LIGHT_AVERAGE_AC, out var analogValuesDe)
                         )
                     {
                         // The stored spectrum is compressed; size gives the number of channels to
@@ -374,13 +374,13 @@ namespace Lanrilio.Elemental.Exporting.SpectrumExport
                         extracted = true;
                     }
                     break;
-                case Filter.Low:
-                    if (reading.TryGetData(DataEntryId.LowSpectrum, out var lowSpectrumDe) && reading.TryGetData(DataEntryId.LowSpectrumSize, out var lowSpectrumSizeDe)
-                        && reading.TryGetData(DataEntryId.LowFilterMeasureTime, out var lowFilterMeasureTimeDe)
-                        && reading.TryGetData(DataEntryId.LowStartBin, out var lowStartBinDe)
-                        && reading.TryGetData(DataEntryId.LowStopBin, out var lowStopBinDe)
-                        && reading.TryGetData(DataEntryId.LowEVbin, out var lowEvBinDe)
-                        && reading.TryGetData(DataEntryId.LowAnalogValues, out analogValuesDe)
+                case Filter.LOW:
+                    if (reading.TryGetData(DataEntryId.XL23D_SPECTRUM_LOW_COMPRESSED_DATA, out var lowSpectrumDe) && reading.TryGetData(DataEntryId.XL23D_SPECTRUM_LOW_NUMBER_OF_BINS, out var lowSpectrumSizeDe)
+                        && reading.TryGetData(DataEntryId.XL23D_SPECTRUM_LOW_LIVE_TIME, out var lowFilterMeasureTimeDe)
+                        && reading.TryGetData(DataEntryId.XL23D_SPECTRUM_LOW_START_BIN, out var lowStartBinDe)
+                        && reading.TryGetData(DataEntryId.XL23D_SPECTRUM_LOW_STOP_BIN, out var lowStopBinDe)
+                        && reading.TryGetData(DataEntryId.XL23D_SPECTRUM_LOW_EV_PER_BIN, out var lowEvBinDe)
+                        && reading.TryGetData(DataEntryId.XL23D_SPECTRUM_LOW_AVERAGE_AC, out analogValuesDe)
                         )
                     {
                         size = (int)lowSpectrumSizeDe?.Value;
@@ -392,13 +392,13 @@ namespace Lanrilio.Elemental.Exporting.SpectrumExport
                         extracted = true;
                     }
                     break;
-                case Filter.Main:
-                    if (reading.TryGetData(DataEntryId.MainSpectrum, out var mainSpectrumDe) && reading.TryGetData(DataEntryId.MainSpectrumSize, out var mainSpectrumSizeDe)
-                        && reading.TryGetData(DataEntryId.MainFilterMeasureTime, out var mainFilterMeasureTimeDe)
-                        && reading.TryGetData(DataEntryId.MainStartBin, out var mainStartBinDe)
-                        && reading.TryGetData(DataEntryId.MainStopBin, out var mainStopBinDe)
-                        && reading.TryGetData(DataEntryId.MainEVbin, out var mainEvBinDe)
-                        && reading.TryGetData(DataEntryId.MainAnalogValues, out analogValuesDe)
+                case Filter.MAIN:
+                    if (reading.TryGetData(DataEntryId.XL23D_SPECTRUM_MAIN_COMPRESSED_DATA, out var mainSpectrumDe) && reading.TryGetData(DataEntryId.XL23D_SPECTRUM_MAIN_NUMBER_OF_BINS, out var mainSpectrumSizeDe)
+                        && reading.TryGetData(DataEntryId.XL23D_SPECTRUM_MAIN_LIVE_TIME, out var mainFilterMeasureTimeDe)
+                        && reading.TryGetData(DataEntryId.XL23D_SPECTRUM_MAIN_START_BIN, out var mainStartBinDe)
+                        && reading.TryGetData(DataEntryId.XL23D_SPECTRUM_MAIN_STOP_BIN, out var mainStopBinDe)
+                        && reading.TryGetData(DataEntryId.XL23D_SPECTRUM_MAIN_EV_PER_BIN, out var mainEvBinDe)
+                        && reading.TryGetData(DataEntryId.XL23D_SPECTRUM_MAIN_AVERAGE_AC, out analogValuesDe)
                         )
                     {
                         size = (int)mainSpectrumSizeDe?.Value;
@@ -410,13 +410,13 @@ namespace Lanrilio.Elemental.Exporting.SpectrumExport
                         extracted = true;
                     }
                     break;
-                case Filter.High:
-                    if (reading.TryGetData(DataEntryId.HighSpectrum, out var highSpectrumDe) && reading.TryGetData(DataEntryId.HighSpectrumSize, out var highSpectrumSizeDe)
-                        && reading.TryGetData(DataEntryId.HighFilterMeasureTime, out var highFilterMeasureTimeDe)
-                        && reading.TryGetData(DataEntryId.HighStartBin, out var highStartBinDe)
-                        && reading.TryGetData(DataEntryId.HighStopBin, out var highStopBinDe)
-                        && reading.TryGetData(DataEntryId.HighEVbin, out var highEvBinDe)
-                        && reading.TryGetData(DataEntryId.HighAnalogValues, out analogValuesDe)
+                case Filter.HIGH:
+                    if (reading.TryGetData(DataEntryId.XL23D_SPECTRUM_HIGH_COMPRESSED_DATA, out var highSpectrumDe) && reading.TryGetData(DataEntryId.XL23D_SPECTRUM_HIGH_NUMBER_OF_BINS, out var highSpectrumSizeDe)
+                        && reading.TryGetData(DataEntryId.XL23D_SPECTRUM_HIGH_LIVE_TIME, out var highFilterMeasureTimeDe)
+                        && reading.TryGetData(DataEntryId.XL23D_SPECTRUM_HIGH_START_BIN, out var highStartBinDe)
+                        && reading.TryGetData(DataEntryId.XL23D_SPECTRUM_HIGH_STOP_BIN, out var highStopBinDe)
+                        && reading.TryGetData(DataEntryId.XL23D_SPECTRUM_HIGH_EV_PER_BIN, out var highEvBinDe)
+                        && reading.TryGetData(DataEntryId.XL23D_SPECTRUM_HIGH_AVERAGE_AC, out analogValuesDe)
                         )
                     {
                         size = (int)highSpectrumSizeDe?.Value;
@@ -449,14 +449,14 @@ namespace Lanrilio.Elemental.Exporting.SpectrumExport
                 data += "#DATE        :" + date + "\n";
                 // This line uses the current culture, unlike the lines around it.
                 data += string.Format("#TIME        :{0:HH:mm}\n", reading.TimeStamp);
-                data += string.Format("#OWNER       :{0}\n", reading.Data.TryGetEntry(DataEntryId.UserName, out var dataEntry) ? dataEntry.Value : "USER");
+                data += string.Format("#OWNER       :{0}\n", reading.Data.TryGetEntry(DataEntryId.USER_LOGIN, out var dataEntry) ? dataEntry.Value : "USER");
                 n = 0;
                 data += string.Format("#NPOINTS     :{0}\n", size);
                 data += "#NCOLUMNS    :2\n";
                 data += "#XUNIT       :eV\n";
                 // Indexing the entry throws when the reading has no unit. GetData and the preview
                 // catch and log that.
-                data += "#YUNIT       :" + ((Unit)reading.Data[DataEntryId.Unit].Value).ToString() + "\n";
+                data += "#YUNIT       :" + ((Unit)reading.Data[DataEntryId.UNIT].Value).ToString() + "\n";
                 data += "#DATATYPE    :XY\n";
                 data += string.Format(enFormat, "#XPERCHAN    :{0}\n", eVBin);
                 data += string.Format(enFormat, "#OFFSET      :{0}\n", startBin);

@@ -22,7 +22,7 @@ namespace Lanrilio.Elemental.Exporting.JsonExport
 
         public Type ExporterType
         {
-            get { return typeof(Lanrilio.Elemental.Exporting.JsonExport.JsonExport); }
+            get { return typeof(JsonExporter); }
         }
 
         public Type ExportSettingsType

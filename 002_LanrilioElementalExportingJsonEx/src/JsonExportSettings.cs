@@ -86,13 +86,13 @@ namespace Lanrilio.Elemental.Exporting.JsonExport
         {
             var dataSettings = new List<ExportDataSetting>()
             {
-                ExportDataSetting.GetExportDataSetting(ExportDataSettingIds.SerialNumber,    "serial_number"),
-                ExportDataSetting.GetExportDataSetting(ExportDataSettingIds.ReadingNumber,   "reading_number"),
+                ExportDataSetting.GetExportDataSetting(ExportDataSettingIds.SERIAL_NUMBER,    "serial_number"),
+                ExportDataSetting.GetExportDataSetting(ExportDataSettingIds.READING_NUMBER,   "reading_number"),
                 new ReadingTimeStampDataSetting("time_stamp") {Format = null},
-                ExportDataSetting.GetExportDataSetting(ExportDataSettingIds.ReadingMode,     "reading_mode"),
-                ExportDataSetting.GetExportDataSetting(ExportDataSettingIds.Duration,        "duration"),
-                ExportDataSetting.GetExportDataSetting(ExportDataSettingIds.UnitOfMeasure,   "unit"),
-                ExportDataSetting.GetExportDataSetting(ExportDataSettingIds.User,            "user"),
+                ExportDataSetting.GetExportDataSetting(ExportDataSettingIds.MODE,     "reading_mode"),
+                ExportDataSetting.GetExportDataSetting(ExportDataSettingIds.DURATION,        "duration"),
+                ExportDataSetting.GetExportDataSetting(ExportDataSettingIds.UNIT,   "unit"),
+                ExportDataSetting.GetExportDataSetting(ExportDataSettingIds.USER_LOGIN,            "user"),
                 new UserDataDataSetting("user_data")
                 {
                     NameExportPropertyName  = "name",
@@ -116,8 +116,8 @@ namespace Lanrilio.Elemental.Exporting.JsonExport
                     NamePass   = "pass"
                 },
                 new MatrixElementDataSetting("matrix_element"),
-                ExportDataSetting.GetExportDataSetting(ExportDataSettingIds.Sigma,           "sigma"),
-                ExportDataSetting.GetExportDataSetting(ExportDataSettingIds.Audit,           "audit"),
+                ExportDataSetting.GetExportDataSetting(ExportDataSettingIds.SIGMA_VALUE,           "sigma"),
+                ExportDataSetting.GetExportDataSetting(ExportDataSettingIds.AUDIT,           "audit"),
                 new FiltersUsedDataSetting("filters")
                 {
                     NameMain =  "main",
@@ -127,8 +127,8 @@ namespace Lanrilio.Elemental.Exporting.JsonExport
                 },
                 new ConditionNamesDataSetting("condition_names"),
                 new ConditionTimeDataSetting("condition_time"),
-                ExportDataSetting.GetExportDataSetting(ExportDataSettingIds.SpotSize,              "spot_size"),
-                ExportDataSetting.GetExportDataSetting(ExportDataSettingIds.ThicknessCorrection,   "thickness_correction"),
+                ExportDataSetting.GetExportDataSetting(ExportDataSettingIds.SPOT_SIZE,              "spot_size"),
+                ExportDataSetting.GetExportDataSetting(ExportDataSettingIds.THICKNESS_CORRECTION,   "thickness_correction"),
                 new DrillDownDataSetting("drill_down")
                 {
                     NameDefault = "standard",
@@ -147,14 +147,14 @@ namespace Lanrilio.Elemental.Exporting.JsonExport
                     NameInconclusive          ="inconclusive",
                     NameNegative              ="negative",
                     NamePositive              ="positive",
-                    TestResultInclusion       = TestResultExportSettings.TestResult
+                    TestResultInclusion       = TestResultExportSettings.TEXT
                 }
             };
 
             // The device name field is only added when a professional licence is present, so
             // without one there are 22 default fields and with one there are 23, with device_name
             // last.
-            if (LicensingHelper.HasProfessionalLicense) dataSettings.Add(ExportDataSetting.GetExportDataSetting(ExportDataSettingIds.DeviceName, "device_name"));
+            if (LicensingHelper.HasProfessionalLicense) dataSettings.Add(ExportDataSetting.GetExportDataSetting(ExportDataSettingIds.DEVICE_NAME, "device_name"));
 
             return dataSettings;
         }

@@ -17,8 +17,8 @@ using System.Globalization;
 using Lanrilio.Elemental.XL23D;
 using Lanrilio.Elemental.Cobra.Common;
 using Lanrilio.Elemental.Katana;
-using Lanrilio.Elemental.ElementAL;
 using Lanrilio.Elemental.Extentions;
+using Reading = Lanrilio.Elemental.Generalized.Reading;
 
 namespace Lanrilio.Elemental.Exporting.JsonExport
 {
@@ -38,7 +38,7 @@ namespace Lanrilio.Elemental.Exporting.JsonExport
         #endregion
 
         #region IExporter Implementation
-        public ExporterActions AvailableActions => ExporterActions.ExportToByteArray | ExporterActions.GetDataPreview;
+        public ExporterActions AvailableActions => ExporterActions.GET_DATA | ExporterActions.GET_PREVIEW_STRING;
 
         public event PreviewStringUpdatedHandler PreviewUpdated;
 
@@ -239,73 +239,73 @@ namespace Lanrilio.Elemental.Exporting.JsonExport
             {
                 switch (setting.Id)
                 {
-                    case ExportDataSettingIds.Duration:
+                    case ExportDataSettingIds.DURATION:
                         writeDuration(reading, writer, settings, setting.ExportPropertyName);
                         break;
-                    case ExportDataSettingIds.Result:
+                    case ExportDataSettingIds.RESULTS:
                         writeResults(reading, writer, settings);
                         break;
-                    case ExportDataSettingIds.TimeStamp:
+                    case ExportDataSettingIds.READING_TIMESTAMP:
                         writeTimeStamp(reading, writer, settings, ((ReadingTimeStampDataSetting)setting).ExportPropertyName);
                         break;
-                    case ExportDataSettingIds.Mode:
+                    case ExportDataSettingIds.MODE:
                         writeMode(reading, writer, settings, setting.ExportPropertyName);
                         break;
-                    case ExportDataSettingIds.ReadingNumber:
+                    case ExportDataSettingIds.READING_NUMBER:
                         writeReadingNumber(reading, writer, settings, setting.ExportPropertyName);
                         break;
-                    case ExportDataSettingIds.Serial:
+                    case ExportDataSettingIds.SERIAL_NUMBER:
                         writeSerial(reading, writer, settings, setting.ExportPropertyName);
                         break;
-                    case ExportDataSettingIds.Device:
+                    case ExportDataSettingIds.DEVICE_NAME:
                         writeDeviceName(reading, writer, settings, setting.ExportPropertyName);
                         break;
-                    case ExportDataSettingIds.Unit:
+                    case ExportDataSettingIds.UNIT:
                         writeUnit(reading, writer, settings, setting.ExportPropertyName);
                         break;
-                    case ExportDataSettingIds.UserData:
+                    case ExportDataSettingIds.USER_DATA:
                         writeUserData(reading, writer, settings, setting.ExportPropertyName);
                         break;
-                    case ExportDataSettingIds.UserLogin:
+                    case ExportDataSettingIds.USER_LOGIN:
                         writeUserLogin(reading, writer, settings, setting.ExportPropertyName);
                         break;
-                    case ExportDataSettingIds.DrillDown:
+                    case ExportDataSettingIds.DRILL_DOWN:
                         writeDrillDown(reading, writer, settings, setting.ExportPropertyName);
                         break;
-                    case ExportDataSettingIds.MaterialName:
+                    case ExportDataSettingIds.MATERIAL:
                         writeMaterial(reading, writer, settings, setting.ExportPropertyName);
                         break;
-                    case ExportDataSettingIds.Sigma:
+                    case ExportDataSettingIds.SIGMA_VALUE:
                         writeSigma(reading, writer, settings, setting.ExportPropertyName);
                         break;
-                    case ExportDataSettingIds.Sequence:
+                    case ExportDataSettingIds.SEQUENCE:
                         writeSequence(reading, writer, settings, setting.ExportPropertyName);
                         break;
-                    case ExportDataSettingIds.FiltersUsed:
+                    case ExportDataSettingIds.FILTERS_USED:
                         writeFiltersUsed(reading, writer, settings, setting.ExportPropertyName);
                         break;
-                    case ExportDataSettingIds.PassOrFail:
+                    case ExportDataSettingIds.PASS_FAIL:
                         writePassFail(reading, writer, settings, setting.ExportPropertyName);
                         break;
-                    case ExportDataSettingIds.TestResult:
+                    case ExportDataSettingIds.TEST_RESULT:
                         writeTestResult(reading, writer, settings, setting.ExportPropertyName);
                         break;
-                    case ExportDataSettingIds.SpotSize:
+                    case ExportDataSettingIds.SPOT_SIZE:
                         writeSpotSize(reading, writer, settings, setting.ExportPropertyName);
                         break;
-                    case ExportDataSettingIds.ThicknessCorrection:
+                    case ExportDataSettingIds.THICKNESS_CORRECTION:
                         writeThicknessCorrection(reading, writer, settings, setting.ExportPropertyName);
                         break;
-                    case ExportDataSettingIds.Audit:
+                    case ExportDataSettingIds.AUDIT:
                         writeAudit(reading, writer, settings, setting.ExportPropertyName);
                         break;
-                    case ExportDataSettingIds.MatrixElement:
+                    case ExportDataSettingIds.MATRIX_ELEMENT:
                         writeMatrixElement(reading, writer, settings, setting.ExportPropertyName);
                         break;
-                    case ExportDataSettingIds.ConditionNames:
+                    case ExportDataSettingIds.CONDITION_NAMES:
                         writeConditionNames(reading, writer, settings, setting.ExportPropertyName);
                         break;
-                    case ExportDataSettingIds.ConditionTime:
+                    case ExportDataSettingIds.CONDITION_TIMES:
                         writeConditionTime(reading, writer, settings, setting.ExportPropertyName);
                         break;
                 }
@@ -319,7 +319,7 @@ namespace Lanrilio.Elemental.Exporting.JsonExport
             // Unboxing requires the exact stored type. The entry must hold a float, or the cast
             // throws and ends the export at this reading. The same rule applies to every cast from
             // entry.Value below.
-            if(reading.TryGetData(DataEntryId.TimeBase, out var entry))
+            if(reading.TryGetData(DataEntryId.XRF_REAL_TIME, out var entry))
             {
                 var duration = (float)entry.Value;
                 writer.WriteNumber(title, duration);
@@ -341,7 +341,7 @@ namespace Lanrilio.Elemental.Exporting.JsonExport
         /// </summary>
         protected void writeResults(Reading reading, Utf8JsonWriter writer, JsonExportSettings settings)
         {
-            DataEntry statEntry = new DataEntry();
+            DataEntry statEntry = null;
 
             var resultSettings = settings.ExportDataSettings?.FirstOrDefault(setting => setting is ResultDataSetting) as ResultDataSetting;
 
@@ -392,28 +392,28 @@ namespace Lanrilio.Elemental.Exporting.JsonExport
                         }
                     }
 
-                    if (resultSettings.IsIncludingTestResult && result.Data.TryGetEntry(DataEntryId.TestResult, ref statEntry))
+                    if (resultSettings.IsIncludingTestResult && result.Data.TryGetEntry(DataEntryId.TEST_RESULT, out statEntry))
                     {
                         var testResult = (Reading.TestResult)statEntry.Value;
-                        if ((int)testResult != (int)Reading.TestResult.NoTest)
+                        if ((int)testResult != (int)Reading.TestResult.NONE)
                         {
                             // If both flags are set, BoolValue wins and the raw numeric value is
                             // written: -1 for negative, otherwise the enum's own value.
-                            if (resultSettings.TestResultInclusion.HasFlag(TestResultExportSettings.BoolValue))
+                            if (resultSettings.TestResultInclusion.HasFlag(TestResultExportSettings.NUMERIC))
                             {
                                 writer.WriteNumber(resultSettings.TestResultExportPropertyName, (int)testResult);
                             }
-                            else if (resultSettings.TestResultInclusion.HasFlag(TestResultExportSettings.String))
+                            else if (resultSettings.TestResultInclusion.HasFlag(TestResultExportSettings.TEXT))
                             {
                                 switch ((int)testResult)
                                 {
                                     case -1:
                                         writer.WriteString(resultSettings.TestResultExportPropertyName, resultSettings.NameNegative);
                                         break;
-                                    case (int)Reading.TestResult.Inconclusive:
+                                    case (int)Reading.TestResult.INCONCLUSIVE:
                                         writer.WriteString(resultSettings.TestResultExportPropertyName, resultSettings.NameInconclusive);
                                         break;
-                                    case (int)Reading.TestResult.Positive:
+                                    case (int)Reading.TestResult.POSITIVE:
                                         writer.WriteString(resultSettings.TestResultExportPropertyName, resultSettings.NamePositive);
                                         break;
                                     // Any value other than -1, Inconclusive or Positive is written
@@ -428,7 +428,7 @@ namespace Lanrilio.Elemental.Exporting.JsonExport
                         {
                             // NoTest writes a null only when EmptyIfNotAvailable is set. Otherwise
                             // the key is left out of this result's object.
-                            if (resultSettings.TestResultInclusion.HasFlag(TestResultExportSettings.EmptyIfNotAvailable))
+                            if (resultSettings.TestResultInclusion.HasFlag(TestResultExportSettings.ALWAYS))
                             {
                                 writer.WriteNull(resultSettings.TestResultExportPropertyName);
                             }
@@ -472,12 +472,12 @@ namespace Lanrilio.Elemental.Exporting.JsonExport
         protected void writeUnit(Reading reading, Utf8JsonWriter writer, JsonExportSettings settings, string title)
         {
             // The unit name text takes precedence over the Unit enum when both are present.
-            if (reading.TryGetData(DataEntryId.UnitNameFromBinary, out var lineEntry))
+            if (reading.TryGetData(DataEntryId.XL23D_USER_UNIT, out var lineEntry))
             {
                 var unit = (string)lineEntry.Value;
                 writer.WriteString(title, unit);
             }
-            else if (reading.TryGetData(DataEntryId.Unit, out var entry))
+            else if (reading.TryGetData(DataEntryId.UNIT, out var entry))
             {
                 var unit = (Unit)entry.Value;
                 writer.WriteString(title, unit.AsString());
@@ -535,7 +535,7 @@ namespace Lanrilio.Elemental.Exporting.JsonExport
 
         protected void writeUserLogin(Reading reading, Utf8JsonWriter writer, JsonExportSettings settings, string title)
         {
-            if (reading.TryGetData(DataEntryId.UserName, out var entry))
+            if (reading.TryGetData(DataEntryId.USER_LOGIN, out var entry))
             {
                 var userLogin = (string)entry.Value;
                 writer.WriteString(title, userLogin);
@@ -553,7 +553,7 @@ namespace Lanrilio.Elemental.Exporting.JsonExport
         {
             var drillDownSettings = settings.ExportDataSettings?.FirstOrDefault(setting => setting is DrillDownDataSetting) as DrillDownDataSetting;
 
-            if (reading.TryGetData(DataEntryId.DrillDown, out var entry))
+            if (reading.TryGetData(DataEntryId.KATANA_LASER_DRILLDOWN, out var entry))
             {
                 var drillDown = (DrillDown)entry.Value;
 
@@ -561,16 +561,16 @@ namespace Lanrilio.Elemental.Exporting.JsonExport
 
                 switch (drillDown)
                 {
-                    case DrillDown.Default:
+                    case DrillDown.DEFAULT:
                         drillDownText = drillDownSettings.NameDefault;
                         break;
-                    case DrillDown.Light:
+                    case DrillDown.LIGHT:
                         drillDownText = drillDownSettings.NameLight;
                         break;
-                    case DrillDown.Medium:
+                    case DrillDown.MEDIUM:
                         drillDownText = drillDownSettings.NameMedium;
                         break;
-                    case DrillDown.Heavy:
+                    case DrillDown.HEAVY:
                         drillDownText = drillDownSettings.NameHeavy;
                         break;
                     // An unrecognized drill-down value writes an empty string rather than null, so
@@ -593,10 +593,10 @@ namespace Lanrilio.Elemental.Exporting.JsonExport
 
         protected void writeMaterial(Reading reading, Utf8JsonWriter writer, JsonExportSettings settings, string title)
         {
-            DataEntry topMatch = new DataEntry();
+            DataEntry topMatch = null;
             string materialName;
 
-            AdditionalDataEntry materialEntry2 = new AdditionalDataEntry();
+            AdditionalDataEntry materialEntry2 = null;
             string materialName2;
 
             var materialSettings = settings.ExportDataSettings?.FirstOrDefault(setting => setting is MaterialDataSetting) as MaterialDataSetting;
@@ -606,7 +606,7 @@ namespace Lanrilio.Elemental.Exporting.JsonExport
             // index 0, the first match.
             if (materialSettings?.UseAnalyzerTopMatch ?? false)
             {
-                if (reading.Data.TryGetEntry(DataEntryId.TopMatch, 0, ref topMatch))
+                if (reading.Data.TryGetEntry(DataEntryId.MATCH_NAMES, 0, out topMatch))
                 {
                     materialName = (string)topMatch.Value;
                     writer.WriteString(title, materialName);
@@ -621,7 +621,7 @@ namespace Lanrilio.Elemental.Exporting.JsonExport
             }
             else
             {
-                if (reading.AdditionalData.TryGetEntry(AdditionalDataEntryId.MaterialName, ref materialEntry2))
+                if (reading.AdditionalData.TryGetEntry(AdditionalDataEntryId.SELECTED_MATERIAL_NAME, out materialEntry2))
                 {
                     materialName2 = (string)materialEntry2.Value;
                     writer.WriteString(title, materialName2);
@@ -655,7 +655,7 @@ namespace Lanrilio.Elemental.Exporting.JsonExport
 
         protected void writeSequence(Reading reading, Utf8JsonWriter writer, JsonExportSettings settings, string title)
         {
-            if (reading.TryGetData(DataEntryId.WorkListSequenceNumberFromBinary, out var numEntry))
+            if (reading.TryGetData(DataEntryId.XL23D_SEQUENCE_NUMBER, out var numEntry))
             {
                 // The sequence number must be stored as a byte, so it is written as a number from
                 // 0 to 255.
@@ -674,10 +674,10 @@ namespace Lanrilio.Elemental.Exporting.JsonExport
         protected void writeFiltersUsed(Reading reading, Utf8JsonWriter writer, JsonExportSettings settings, string title)
         {
             var filterSettings = settings.ExportDataSettings?.FirstOrDefault(setting => setting is FiltersUsedDataSetting) as FiltersUsedDataSetting;
-            Filter filter = Filter.NoFilter;
+            Filter filter = (Filter)0;
 
             // A missing entry or NoFilter writes nothing at all, regardless of WriteEmptyExports.
-            if (reading.TryGetData(DataEntryId.FiltersUsed, out var entry))
+            if (reading.TryGetData(DataEntryId.XL23D_FILTERS_USED, out var entry))
             {
                 filter = (Filter)entry.Value;
             }
@@ -686,7 +686,7 @@ namespace Lanrilio.Elemental.Exporting.JsonExport
                 return;
             }
 
-            if(filter == Filter.NoFilter)
+            if(filter == (Filter)0)
             {
                 return;
             }
@@ -695,29 +695,29 @@ namespace Lanrilio.Elemental.Exporting.JsonExport
             // uses the per-filter entries, not the flags, so a flagged filter without a thickness
             // entry is left out. Array form writes just the names, always in the order Main, Low,
             // High, Light.
-            if (filterSettings.Filters.HasFlag(FilterExportSettings.EachInAnObject))
+            if (filterSettings.Filters.HasFlag(FilterExportSettings.USED))
             {
                 writer.WriteStartObject(title);
 
-                if (reading.TryGetData(DataEntryId.FilterUsedMain, out var mainEntry))
+                if (reading.TryGetData(DataEntryId.XL23D_SPECTRUM_MAIN_LIVE_TIME, out var mainEntry))
                 {
                     var thickness = (float)mainEntry.Value;
                     writer.WriteNumber(filterSettings.NameMain, thickness);
                 }
 
-                if (reading.TryGetData(DataEntryId.FilterUsedLow, out var lowEntry))
+                if (reading.TryGetData(DataEntryId.XL23D_SPECTRUM_LOW_LIVE_TIME, out var lowEntry))
                 {
                     var thickness = (float)lowEntry.Value;
                     writer.WriteNumber(filterSettings.NameLow, thickness);
                 }
 
-                if (reading.TryGetData(DataEntryId.FilterUsedHigh, out var highEntry))
+                if (reading.TryGetData(DataEntryId.XL23D_SPECTRUM_HIGH_LIVE_TIME, out var highEntry))
                 {
                     var thickness = (float)highEntry.Value;
                     writer.WriteNumber(filterSettings.NameHigh, thickness);
                 }
 
-                if (reading.TryGetData(DataEntryId.FilterUsedLight, out var lightEntry))
+                if (reading.TryGetData(DataEntryId.XL23D_SPECTRUM_LIGHT_LIVE_TIME, out var lightEntry))
                 {
                     var thickness = (float)lightEntry.Value;
                     writer.WriteNumber(filterSettings.NameLight, thickness);
@@ -729,22 +729,22 @@ namespace Lanrilio.Elemental.Exporting.JsonExport
             {
                 writer.WriteStartArray(title);
 
-                if (filter.HasFlag(Filter.Main))
+                if (filter.HasFlag(Filter.MAIN))
                 {
                     writer.WriteStringValue(filterSettings.NameMain);
                 }
 
-                if (filter.HasFlag(Filter.Low))
+                if (filter.HasFlag(Filter.LOW))
                 {
                     writer.WriteStringValue(filterSettings.NameLow);
                 }
 
-                if (filter.HasFlag(Filter.High))
+                if (filter.HasFlag(Filter.HIGH))
                 {
                     writer.WriteStringValue(filterSettings.NameHigh);
                 }
 
-                if (filter.HasFlag(Filter.Light))
+                if (filter.HasFlag(Filter.LIGHT))
                 {
                     writer.WriteStringValue(filterSettings.NameLight);
                 }
@@ -759,7 +759,7 @@ namespace Lanrilio.Elemental.Exporting.JsonExport
 
             // Needs both the HasTestResult flag and a TestResult entry. Only -1 maps to fail and
             // Positive to pass. Inconclusive and any other value give null.
-            if (passFailSettings != null && reading.Flags.HasFlag(Reading.ReadingFlags.HasTestResult) && reading.TryGetData(DataEntryId.TestResult, out var entry))
+            if (passFailSettings != null && reading.Flags.HasFlag(Reading.ReadingFlags.PASS_FAIL) && reading.TryGetData(DataEntryId.TEST_RESULT, out var entry))
             {
                 var testResult = (Reading.TestResult)entry.Value;
 
@@ -768,7 +768,7 @@ namespace Lanrilio.Elemental.Exporting.JsonExport
                     case -1:
                         writer.WriteString(title, passFailSettings.NameFail);
                         break;
-                    case (int)Reading.TestResult.Positive:
+                    case (int)Reading.TestResult.POSITIVE:
                         writer.WriteString(title, passFailSettings.NamePass);
                         break;
                     default:
@@ -791,7 +791,7 @@ namespace Lanrilio.Elemental.Exporting.JsonExport
 
             // The value is written only when a MatrixElementDataSetting is present in the list.
             // Without it the field is treated as unavailable.
-            if (matrixSettings != null && reading.TryGetData(DataEntryId.AnalyzedMatrixElement, out var entry))
+            if (matrixSettings != null && reading.TryGetData(DataEntryId.FENXT_PROFILE_SELECTED_MATRIX_ELEMENT_SYMBOL, out var entry))
             {
                 writer.WriteString(title, (string)entry.Value);
             }
@@ -813,10 +813,10 @@ namespace Lanrilio.Elemental.Exporting.JsonExport
         {
             writer.WriteStartArray(title);
             int numConds;
-            DataEntry condition = new DataEntry();
+            DataEntry condition = null;
             for (numConds = 0; numConds < 10; numConds++)
             {
-                if (!reading.Data.TryGetEntry(FEnXTSpectrumDataEntryIds.GetConditionName(numConds), ref condition))
+                if (!reading.Data.TryGetEntry(FEnXTSpectrumDataEntryIds.GetConditionName(numConds), out condition))
                 {
                     break;
                 }
@@ -833,10 +833,10 @@ namespace Lanrilio.Elemental.Exporting.JsonExport
         {
             writer.WriteStartArray(title);
             int numConds;
-            DataEntry condition = new DataEntry();
+            DataEntry condition = null;
             for (numConds = 0; numConds < 10; numConds++)
             {
-                if (!reading.Data.TryGetEntry(FEnXTSpectrumDataEntryIds.GetRealTime(numConds), ref condition))
+                if (!reading.Data.TryGetEntry(FEnXTSpectrumDataEntryIds.GetRealTime(numConds), out condition))
                 {
                     break;
                 }
@@ -848,7 +848,7 @@ namespace Lanrilio.Elemental.Exporting.JsonExport
         protected void writeTestResult(Reading reading, Utf8JsonWriter writer, JsonExportSettings settings, string title)
         {
             var passFailSettings = settings.ExportDataSettings?.FirstOrDefault(setting => setting is TestResultDataSetting) as TestResultDataSetting;
-            if (passFailSettings != null && !reading.Flags.HasFlag(Reading.ReadingFlags.HasTestResult) && reading.TryGetData(DataEntryId.TestResult, out var entry))
+            if (passFailSettings != null && !reading.Flags.HasFlag(Reading.ReadingFlags.PASS_FAIL) && reading.TryGetData(DataEntryId.TEST_RESULT, out var entry))
             {
                 var testResult = (Reading.TestResult)entry.Value;
 
@@ -859,10 +859,10 @@ namespace Lanrilio.Elemental.Exporting.JsonExport
                     case -1:
                         writer.WriteString(title, passFailSettings.NameNegative);
                         break;
-                    case (int)Reading.TestResult.Inconclusive:
+                    case (int)Reading.TestResult.INCONCLUSIVE:
                         writer.WriteString(title, passFailSettings.NameInconclusive);
                         break;
-                    case (int)Reading.TestResult.Positive:
+                    case (int)Reading.TestResult.POSITIVE:
                         writer.WriteString(title, passFailSettings.NamePositive);
                         break;
                     default:
@@ -881,7 +881,7 @@ namespace Lanrilio.Elemental.Exporting.JsonExport
 
         protected void writeSpotSize(Reading reading, Utf8JsonWriter writer, JsonExportSettings settings, string title)
         {
-            if(reading.TryGetData(DataEntryId.SpotSizeFromBinary, out var entry))
+            if(reading.TryGetData(DataEntryId.XL23D_SPOT_SIZE, out var entry))
             {
                 var spotSize = (int)entry.Value;
                 writer.WriteNumber(title, spotSize);
@@ -897,7 +897,7 @@ namespace Lanrilio.Elemental.Exporting.JsonExport
 
         protected void writeThicknessCorrection(Reading reading, Utf8JsonWriter writer, JsonExportSettings settings, string title)
         {
-            if(reading.TryGetData(DataEntryId.ThicknessCorrectionTableNameFromBinary, out var entry))
+            if(reading.TryGetData(DataEntryId.XL23D_THICKNESS_CORRECTION, out var entry))
             {
                 var tableName = (string)entry.Value;
                 writer.WriteString(title, tableName);
@@ -913,7 +913,7 @@ namespace Lanrilio.Elemental.Exporting.JsonExport
 
         protected void writeAudit(Reading reading, Utf8JsonWriter writer, JsonExportSettings settings, string title)
         {
-            if(reading.TryGetData(DataEntryId.AuditResult, out var entry))
+            if(reading.TryGetData(DataEntryId.XL23D_AUDIT, out var entry))
             {
                 var auditResult = (Audit.Result)entry.Value;
                 // Audit text is localized in the fixed culture, so the output text stays the same

@@ -1,4 +1,3 @@
-using Lanrilio.Elemental.FenXT.Proto;
 using Lanrilio.Elemental.FenXT.Relays;
 using Lanrilio.Elemental.FenXT.Utilities;
 using Grpc.Core;
@@ -111,6 +110,8 @@ namespace Lanrilio.Elemental.FenXT
             }
             finally
             {
+                // Writing the headers back releases the read block DenyRead took.
+                Metadata.Write(metadata);
                 if (refreshTimer != null)
                 {
                     refreshTimer.Interval = BUFFERTIME;

@@ -1,4 +1,3 @@
-using Lanrilio.Elemental.FenXT.Proto;
 using Lanrilio.Elemental.FenXT.Relays;
 using Lanrilio.Elemental.FenXT.Utilities;
 using Lanrilio.Elemental.Generalized;
@@ -114,7 +113,7 @@ namespace Lanrilio.Elemental.FenXT
 
             // The device model enum must match the model number given to us.
             var device = new Device(response.DeviceInfo.SerialNumber);
-            device.DeviceType = DeviceType.Cybrix;
+            device.DeviceType = DeviceType.FenXT;
 
             Downloader.Device = device;
             return device;

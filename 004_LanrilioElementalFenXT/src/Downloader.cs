@@ -57,12 +57,12 @@ namespace Lanrilio.Elemental.FenXT
     {
       try
       {
-        // Searches newest-first starting from the given date. The local time is converted to UTC
+        // Searches towards younger measurements, starting from the given date. The local time is converted to UTC
         // for the Timestamp.
         var listMeasurementRequest = new ListMeasurementUUIDsRequest()
               {
                 StartDate = Timestamp.FromDateTime(oldest.ToUniversalTime()),
-                SearchDirection = ExportSearchDirection.Newest,
+                SearchDirection = ExportSearchDirection.Younger,
               };
 
         // The query is deferred but the RPC call is not, so only the call itself is covered by
@@ -117,32 +117,32 @@ namespace Lanrilio.Elemental.FenXT
       {
         switch (fxtField.Type)
         {
-          case FenXT.ExportMeasurement.Types.FieldType.Bool:
-            returnData.Add(UserDataEntryType.USER_DATA_TYPE_BOOL, fxtField.Label, fxtField.Content);
+          case FenXT.ExportMeasurement.Types.FieldType.Boolean:
+            returnData.Add(UserDataEntryType.BOOLEAN, fxtField.Label, fxtField.Content);
             break;
-          case FenXT.ExportMeasurement.Types.FieldType.Combo:
-            returnData.Add(UserDataEntryType.USER_DATA_TYPE_COMBO, fxtField.Label, fxtField.Content);
+          case FenXT.ExportMeasurement.Types.FieldType.Set:
+            returnData.Add(UserDataEntryType.SET, fxtField.Label, fxtField.Content);
             break;
-          case FenXT.ExportMeasurement.Types.FieldType.Label:
-            returnData.Add(UserDataEntryType.USER_DATA_TYPE_LABEL, fxtField.Label, fxtField.Content);
+          case FenXT.ExportMeasurement.Types.FieldType.Text:
+            returnData.Add(UserDataEntryType.TEXT, fxtField.Label, fxtField.Content);
             break;
-          case FenXT.ExportMeasurement.Types.FieldType.Line:
-            returnData.Add(UserDataEntryType.USER_DATA_TYPE_LINE, fxtField.Label, fxtField.Content);
+          case FenXT.ExportMeasurement.Types.FieldType.String:
+            returnData.Add(UserDataEntryType.STRING, fxtField.Label, fxtField.Content);
             break;
           case FenXT.ExportMeasurement.Types.FieldType.Number:
             var safeNrFromString = safeNumber(fxtField.Content);
-            returnData.Add(UserDataEntryType.USER_DATA_TYPE_NUMBER, fxtField.Label, safeNrFromString);
+            returnData.Add(UserDataEntryType.NUMBER, fxtField.Label, safeNrFromString);
             break;
-          case FenXT.ExportMeasurement.Types.FieldType.Selection:
-            returnData.Add(UserDataEntryType.USER_DATA_TYPE_SELECTION, fxtField.Label, fxtField.Content);
+          case FenXT.ExportMeasurement.Types.FieldType.Date:
+            returnData.Add(UserDataEntryType.DATE, fxtField.Label, fxtField.Content);
             break;
           // Image fields are left out here; GetReading adds them as user images.
           case FenXT.ExportMeasurement.Types.FieldType.Image:
             break;
           default:
-            // Unknown field types are still kept, as UNDEFINED entries holding the raw content.
+            // Unknown field types are still kept, as NOT_SUPPORTED entries holding the raw content.
             logger.Error($"UserDataEntryType \"{fxtField.Type}\" is not supported");
-            returnData.Add(UserDataEntryType.USER_DATA_TYPE_UNDEFINED, fxtField.Label, fxtField.Content);
+            returnData.Add(UserDataEntryType.NOT_SUPPORTED, fxtField.Label, fxtField.Content);
             break;
         }
       }
@@ -154,7 +154,7 @@ namespace Lanrilio.Elemental.FenXT
     /// </summary>
     /// <param name="id">The id to download.</param>
     /// <returns>A generalized Reading object which contains the information of the export.</returns>
-    public Reading GetReading(FenXTIdentity id)
+    public Generalized.Reading GetReading(FenXTIdentity id)
     {
       // Device is read once and must be set before calling, otherwise device.DeviceType throws.
       var device = Device;
@@ -166,20 +166,20 @@ namespace Lanrilio.Elemental.FenXT
 
       logger.TraceOrPrint($"Preparing Data.");
       /* 100s: Reading Meta-Information */
-      this.set(nameof(Reading.ReadingNumber), out var readingNumber, export.Measurement.MeasurementNumber);
+      this.set(nameof(Generalized.Reading.Number), out var readingNumber, export.Measurement.MeasurementNumber);
       // A missing creation time yields DateTime.MinValue instead of throwing. The value is
       // converted from UTC to local time.
-      this.set(nameof(Reading.TimeStamp), out var timeStamp, export.Measurement.CreatedAt?.ToDateTime().ToLocalTime() ?? DateTime.MinValue);
-      this.set(nameof(Reading.DeviceType), out var deviceType, device.DeviceType);
-      this.set(nameof(Reading.DeviceSerialNumber), out var deviceSerialNumber, device.SerialNumber);
-      this.set(nameof(Reading.ReadingType), out var readingType, Reading.ReadingType.NormalReading);
-      this.set(nameof(Reading.ReadingFlags), out var readingFlags, Reading.ReadingFlags.Valid);
-      this.set(nameof(Reading.ReadingSource), out var readingSource, ReadingSource.Device);
+      this.set(nameof(Generalized.Reading.TimeStamp), out var timeStamp, export.Measurement.CreatedAt?.ToDateTime().ToLocalTime() ?? DateTime.MinValue);
+      this.set(nameof(Generalized.Reading.DeviceType), out var deviceType, device.DeviceType);
+      this.set(nameof(Generalized.Reading.SerialNumber), out var deviceSerialNumber, device.SerialNumber);
+      this.set(nameof(Generalized.Reading.Type), out var readingType, Generalized.Reading.ReadingType.DEVICE_READING);
+      this.set(nameof(Generalized.Reading.Flags), out var readingFlags, Generalized.Reading.ReadingFlags.NONE);
+      this.set(nameof(Generalized.Reading.Source), out var readingSource, ReadingSource.DEVICE);
 
       /* 300s and 400s: Timestamp, taken values */
       var data = new DataCollection<DataEntry, DataEntryId>();
       var _8_100s_additional_info = new DataCollection<AdditionalDataEntry, AdditionalDataEntryId>();
-      data.Add(DataEntryId.DATA_ID_3101_GUID, export.Measurement.Uuid);
+      data.Add(DataEntryId.FENXT_MEASUREMENT_ID, export.Measurement.Uuid);
       var userDataFromSource = new DataCollection<UserDataEntry<string>, string>();
 
       // Unlike user images below, a malformed sample image is not caught, so
@@ -188,21 +188,21 @@ namespace Lanrilio.Elemental.FenXT
       {
         var img = new Lanrilio.Elemental.Generalized.Data.Image(Convert.FromBase64String(export.Measurement.MetaData.Image));
 
-        data.Add(DataEntryId.DATA_ID_381_SAMPLE_IMAGE, img);
+        data.Add(DataEntryId.CAMERA_MICRO_IMAGE, img);
       }
 
       logger.TraceOrPrint("Adding spectra.");
       addSpectra(export, data);
 
-      data.Add(DataEntryId.DATA_ID_300_OPERATOR, export.Measurement.MetaData.UserName);
-      data.Add(DataEntryId.DATA_ID_102_REAL_TIME, export.Measurement.Reading.Duration.ToBaseSecondsFloat());
-      data.Add(DataEntryId.DATA_ID_384_SAMPLE_BAD_REASON, export.Measurement.MetaData.FaultyDescription);
-      data.Add(DataEntryId.DATA_ID_385_SAMPLE_IS_BAD, export.Measurement.MetaData.IsFaulty);
-      data.Add(DataEntryId.DATA_ID_3102_SELECTED_MATRIX, export.Measurement.Reading.SelectedMatrix);
-      // The reading-level unit is the first non-None unit among the raw results. When all of them
-      // are None, or there are none, it maps to Undefined.
-      data.Add(DataEntryId.DATA_ID_1_UNIT, mapUnit(export.Measurement.Reading.RawResults.FirstOrDefault(rr => rr.Unit != ExportMeasurement.Types.Unit.None)?.Unit ?? ExportMeasurement.Types.Unit.None));
-      _8_100s_additional_info.Add(new AdditionalDataEntry(AdditionalDataEntryId.DATA_ID_3_IS_BAD, export.Measurement.MetaData.IsFaulty));
+      data.Add(DataEntryId.USER_LOGIN, export.Measurement.MetaData.UserName);
+      data.Add(DataEntryId.XRF_REAL_TIME, export.Measurement.Reading.Duration.ToBaseSecondsFloat());
+      data.Add(DataEntryId.FAULTY_DESCRIPTION, export.Measurement.MetaData.FaultyDescription);
+      data.Add(DataEntryId.IS_FAULTY, export.Measurement.MetaData.IsFaulty);
+      data.Add(DataEntryId.FENXT_SELECTED_MATRIX, export.Measurement.Reading.SelectedMatrix);
+      // The reading-level unit is the first non-Unspecified unit among the raw results. When all of them
+      // are Unspecified, or there are none, it maps to NONE.
+      data.Add(DataEntryId.UNIT, mapUnit(export.Measurement.Reading.RawResults.FirstOrDefault(rr => rr.Unit != ExportMeasurement.Types.Unit.Unspecified)?.Unit ?? ExportMeasurement.Types.Unit.Unspecified));
+      _8_100s_additional_info.Add(new AdditionalDataEntry(AdditionalDataEntryId.ERRONEOUS_MEASUREMENT, export.Measurement.MetaData.IsFaulty));
 
       // Image fields are handled here and skipped in GetUserDataFromSource. A bad base64 value is
       // logged and skipped without failing the reading.
@@ -216,7 +216,7 @@ namespace Lanrilio.Elemental.FenXT
             var img = new Lanrilio.Elemental.Generalized.Data.Image(Convert.FromBase64String(field.Content));
             
             logger.TraceOrPrint("Adding user image.");
-            data.Add(DataEntryId.DATA_ID_382_SAMPLE_USER_IMAGE, img);
+            data.Add(DataEntryId.USER_IMAGE, img);
           }
           catch (Exception ex)
           {
@@ -233,14 +233,14 @@ namespace Lanrilio.Elemental.FenXT
       {
         // The stored deviation is twice the raw standard deviation, and 2 is passed with it as its
         // factor. For example, StdDev 0.15 is stored as 0.3.
-        return new Reading.Result.StdDev(
+        return new Generalized.Reading.Result.StdDev(
                     rawResult.Name,
                     (float)(rawResult.Value),
                     (float)(rawResult.StdDev * 2),
                     2,
                     mapUnit(rawResult.Unit), new DataCollection<DataEntry, DataEntryId>()
                     {
-                      new DataEntry(DataEntryId.DATA_ID_3200_PEAK_RESULTS, export.Measurement.Reading.PeakResults.Select(pr =>
+                      new DataEntry(DataEntryId.FENXT_PEAK_RESULT, export.Measurement.Reading.PeakResults.Select(pr =>
                         new PeakResult(
                             pr.BackgroundArea,
                             pr.BackgroundStddev,
@@ -262,7 +262,7 @@ namespace Lanrilio.Elemental.FenXT
       getMaterials(export, data);
 
       logger.TraceOrPrint($"Assembling data.");
-      return new Reading(
+      return new Generalized.Reading(
         readingNumber,
         timeStamp,
         deviceType,
@@ -287,42 +287,42 @@ namespace Lanrilio.Elemental.FenXT
     }
     private void getProfileConfig(GetMeasurementExportResponse export, DataCollection<DataEntry, DataEntryId> data)
     {
-      data.Add(DataEntryId.DATA_ID_3105_PROFILE_GUID, export.Measurement.Profile?.Uuid);
+      data.Add(DataEntryId.FENXT_PROFILE_UUID, export.Measurement.Profile?.Uuid);
       // A missing profile name is stored as the literal text "NULL", while the other profile
       // fields store null.
-      data.Add(DataEntryId.DATA_ID_3100_PROFILE_NAME, export.Measurement.Profile?.Name ?? "NULL");
+      data.Add(DataEntryId.FENXT_PROFILE_NAME, export.Measurement.Profile?.Name ?? "NULL");
       // Activated and AutoDetectMatrix dereference Profile directly, so an export without a
       // profile throws here even though nearby lines use ?.
-      data.Add(DataEntryId.DATA_ID_3106_PROFILE_ACTIVATED, export.Measurement.Profile.Activated);
-      data.Add(DataEntryId.DATA_ID_3107_PROFILE_AUTODETECT, export.Measurement.Profile.AutoDetectMatrix);
-      data.Add(DataEntryId.DATA_ID_3109_PROFILE_FACTORY, export.Measurement.Profile?.Factory);
+      data.Add(DataEntryId.FENXT_PROFILE_ACTIVATED, export.Measurement.Profile.Activated);
+      data.Add(DataEntryId.FENXT_PROFILE_AUTO_DETECT_MATRIX, export.Measurement.Profile.AutoDetectMatrix);
+      data.Add(DataEntryId.FENXT_PROFILE_FACTORY, export.Measurement.Profile?.Factory);
       // Matrix, repository and reference entries are only added when their sub-message is present.
       // Otherwise only a trace line is written.
       if (export.Measurement.Profile?.SelectedMatrix != null)
       {
-        data.Add(DataEntryId.DATA_ID_3111_PROFILE_MATRIX_ATOMIC_NUMBER, export.Measurement.Profile?.SelectedMatrix.Element.AtomicNumber);
-        data.Add(DataEntryId.DATA_ID_3112_PROFILE_MATRIX_CAPTION, export.Measurement.Profile?.SelectedMatrix.Element.Symbol);
-        data.Add(DataEntryId.DATA_ID_3113_PROFILE_MATRIX_COMPOSITION_TYPE, export.Measurement.Profile?.SelectedMatrix.EntityCase.ToString());
+        data.Add(DataEntryId.FENXT_PROFILE_SELECTED_MATRIX_ELEMENT_ATOMIC_NUMBER, export.Measurement.Profile?.SelectedMatrix.Element.AtomicNumber);
+        data.Add(DataEntryId.FENXT_PROFILE_SELECTED_MATRIX_ELEMENT_SYMBOL, export.Measurement.Profile?.SelectedMatrix.Element.Symbol);
+        data.Add(DataEntryId.FENXT_PROFILE_SELECTED_MATRIX_ENTITY_CASE, export.Measurement.Profile?.SelectedMatrix.EntityCase.ToString());
       }
       else
       {
         logger.TraceOrPrint("No SELECTED_MATRIX.");
       }
-      data.Add(DataEntryId.DATA_ID_3114_PROFILE_OBJECTIVE, export.Measurement.Profile?.SelectedSubObjective.ToString());
+      data.Add(DataEntryId.FENXT_PROFILE_SELECTED_SUB_OBJECTIVE, export.Measurement.Profile?.SelectedSubObjective.ToString());
 
       if (export.Measurement.Profile?.Repository != null)
       {
-        data.Add(DataEntryId.DATA_ID_3115_PROFILE_REPOSITORY_TYPE, export.Measurement.Profile?.Repository.EntityCase.ToString());
-        data.Add(DataEntryId.DATA_ID_3116_PROFILE_REPOSITORY_GUID, export.Measurement.Profile?.Repository.Uuid);
-        data.Add(DataEntryId.DATA_ID_3117_PROFILE_REPOSITORY_NAME, export.Measurement.Profile?.Repository.Name);
-        data.Add(DataEntryId.DATA_ID_3118_PROFILE_REPOSITORY_MATERIAL_GROUP_GUID, export.Measurement.Profile?.Repository.MaterialGroup.Uuid);
-        data.Add(DataEntryId.DATA_ID_3119_PROFILE_REPOSITORY_MATERIAL_GROUP_NAME, export.Measurement.Profile?.Repository.MaterialGroup.Name);
-        data.Add(DataEntryId.DATA_ID_3120_PROFILE_REPOSITORY_MATERIAL_GROUPSET_GUID, export.Measurement.Profile?.Repository.MaterialGroupSet.Uuid);
-        data.Add(DataEntryId.DATA_ID_3121_PROFILE_REPOSITORY_MATERIAL_GROUPSET_NAME, export.Measurement.Profile?.Repository.MaterialGroupSet.Name);
-        data.Add(DataEntryId.DATA_ID_3122_PROFILE_REPOSITORY_THRESHOLD_GROUP_GUID, export.Measurement.Profile?.Repository.ThresholdGroup.Uuid);
-        data.Add(DataEntryId.DATA_ID_3123_PROFILE_REPOSITORY_THRESHOLD_GROUP_NAME, export.Measurement.Profile?.Repository.ThresholdGroup.Name);
-        data.Add(DataEntryId.DATA_ID_3124_PROFILE_REPOSITORY_THRESHOLD_GROUPSET_GUID, export.Measurement.Profile?.Repository.ThresholdGroupSet.Uuid);
-        data.Add(DataEntryId.DATA_ID_3125_PROFILE_REPOSITORY_THRESHOLD_GROUPSET_NAME, export.Measurement.Profile?.Repository.ThresholdGroupSet.Name);
+        data.Add(DataEntryId.FENXT_PROFILE_REPOSITORY_ENTITY_CASE, export.Measurement.Profile?.Repository.EntityCase.ToString());
+        data.Add(DataEntryId.FENXT_PROFILE_REPOSITORY_UUID, export.Measurement.Profile?.Repository.Uuid);
+        data.Add(DataEntryId.FENXT_PROFILE_REPOSITORY_NAME, export.Measurement.Profile?.Repository.Name);
+        data.Add(DataEntryId.FENXT_PROFILE_REPOSITORY_MATERIAL_GROUP_UUID, export.Measurement.Profile?.Repository.MaterialGroup.Uuid);
+        data.Add(DataEntryId.FENXT_PROFILE_REPOSITORY_MATERIAL_GROUP_NAME, export.Measurement.Profile?.Repository.MaterialGroup.Name);
+        data.Add(DataEntryId.FENXT_PROFILE_REPOSITORY_MATERIAL_GROUP_SET_UUID, export.Measurement.Profile?.Repository.MaterialGroupSet.Uuid);
+        data.Add(DataEntryId.FENXT_PROFILE_REPOSITORY_MATERIAL_GROUP_SET_NAME, export.Measurement.Profile?.Repository.MaterialGroupSet.Name);
+        data.Add(DataEntryId.FENXT_PROFILE_REPOSITORY_THRESHOLD_GROUP_UUID, export.Measurement.Profile?.Repository.ThresholdGroup.Uuid);
+        data.Add(DataEntryId.FENXT_PROFILE_REPOSITORY_THRESHOLD_GROUP_NAME, export.Measurement.Profile?.Repository.ThresholdGroup.Name);
+        data.Add(DataEntryId.FENXT_PROFILE_REPOSITORY_THRESHOLD_GROUP_SET_UUID, export.Measurement.Profile?.Repository.ThresholdGroupSet.Uuid);
+        data.Add(DataEntryId.FENXT_PROFILE_REPOSITORY_THRESHOLD_GROUP_SET_NAME, export.Measurement.Profile?.Repository.ThresholdGroupSet.Name);
       }
       else
       {
@@ -330,8 +330,8 @@ namespace Lanrilio.Elemental.FenXT
       }
       if (export.Measurement.Profile?.Reference != null)
       {
-        data.Add(DataEntryId.DATA_ID_3126_PROFILE_REFERENCE_GUID, export.Measurement.Profile?.Reference.Uuid);
-        data.Add(DataEntryId.DATA_ID_3127_PROFILE_REFERENCE_NAME, export.Measurement.Profile?.Reference.Name);
+        data.Add(DataEntryId.FENXT_PROFILE_REFERENCE_UUID, export.Measurement.Profile?.Reference.Uuid);
+        data.Add(DataEntryId.FENXT_PROFILE_REFERENCE_NAME, export.Measurement.Profile?.Reference.Name);
       }
       else
       {
@@ -342,11 +342,11 @@ namespace Lanrilio.Elemental.FenXT
     {
       // This count uses the same filter as the ranking below, so it equals the number of match
       // entries written.
-      data.Add(DataEntryId.DATA_ID_301_MATERIAL_NUMBER, export.Measurement.Reading.MaterialMatches.Count(match => match.MaterialGroupItem != null));
+      data.Add(DataEntryId.NUMBER_OF_MATCHES, export.Measurement.Reading.MaterialMatches.Count(match => match.MaterialGroupItem != null));
 
       this.set("PreferredMatchUUID", out var prefUuid, export.Measurement.MetaData.PreferredMatchUuid);
       var prefName = string.Empty;
-      data.Add(DataEntryId.DATA_ID_3103_PREFERRED_MATCH_GUID, prefUuid);
+      data.Add(DataEntryId.FENXT_PREFERRED_MATCH_UUID, prefUuid);
       // Matches without a MaterialGroupItem are dropped, then the rest are ranked by descending
       // quality. The index passed to each entry is that rank, so index 0 is the best match.
       export.Measurement.Reading.MaterialMatches.Where(match => match.MaterialGroupItem != null).OrderByDescending(match => match.Quality).For((match, index) =>
@@ -356,8 +356,8 @@ namespace Lanrilio.Elemental.FenXT
 
         // Leading and trailing spaces and underscores are stripped, e.g. "_Steel 304 " becomes
         // "Steel 304".
-        data.Add(new DataEntry(DataEntryId.DATA_ID_302_MATCH_NAME, name.Trim(MATERIAL_TRIM_CHARS.ToCharArray()), index));
-        data.Add(new DataEntry(DataEntryId.DATA_ID_303_MATCH_QUALITY, (float)match.Quality, index));
+        data.Add(new DataEntry(DataEntryId.MATCH_NAMES, name.Trim(MATERIAL_TRIM_CHARS.ToCharArray()), index));
+        data.Add(new DataEntry(DataEntryId.MATCH_QUALITIES, (float)match.Quality, index));
 
         // The preferred name stays empty when no ranked match carries the preferred UUID. If
         // several match, the last one visited wins.
@@ -366,7 +366,7 @@ namespace Lanrilio.Elemental.FenXT
           prefName = name.Trim(MATERIAL_TRIM_CHARS.ToCharArray());
         }
       });
-      data.Add(DataEntryId.DATA_ID_3104_PREFERRED_MATCH_NAME, prefName);
+      data.Add(DataEntryId.FENXT_PREFERRED_MATCH_NAME, prefName);
     }
 
     private static void addSpectra(GetMeasurementExportResponse export, DataCollection<DataEntry, DataEntryId> data)
@@ -385,7 +385,7 @@ namespace Lanrilio.Elemental.FenXT
         var spectrum = Encoding.ASCII.GetBytes(spec.Data.ConcatAsString(";"));
         using (var msSpect = new MemoryStream())
         {
-          using (var compressedStream = new GZipStream(msSpect, CompressionLevel.Optimal))
+          using (var compressedStream = new GZipStream(msSpect, System.IO.Compression.CompressionLevel.Optimal))
           {
             compressedStream.Write(spectrum, 0, spectrum.Length);
           }
@@ -412,20 +412,20 @@ namespace Lanrilio.Elemental.FenXT
     {
       switch (unit)
       {
-        case ExportMeasurement.Types.Unit.Ugcm2:
-          return Elemental.Unit.MicroGramPerSquareCentimeter;
-        case ExportMeasurement.Types.Unit.Ugg:
-          return Elemental.Unit.MicroGramPerGram;
-        case ExportMeasurement.Types.Unit.Percent:
-          return Elemental.Unit.Percent;
-        case ExportMeasurement.Types.Unit.CurrentPerTime:
-        // CurrentPerTime and None have no generalized counterpart and map to Undefined without
-        // logging an error.
-        case ExportMeasurement.Types.Unit.None:
-          return Elemental.Unit.Undefined;
+        case ExportMeasurement.Types.Unit.WeightPercent:
+          return Elemental.Unit.PERCENT;
+        case ExportMeasurement.Types.Unit.Counts:
+          return Elemental.Unit.COUNTS;
+        case ExportMeasurement.Types.Unit.Cps:
+          return Elemental.Unit.CPS;
+        case ExportMeasurement.Types.Unit.Other:
+          return Elemental.Unit.OTHER;
+        // Unspecified maps to NONE without logging an error.
+        case ExportMeasurement.Types.Unit.Unspecified:
+          return Elemental.Unit.NONE;
         default:
           logger.Error("The unit did not exist!");
-          return Elemental.Unit.Undefined;
+          return Elemental.Unit.NONE;
       }
     }
 
@@ -433,19 +433,21 @@ namespace Lanrilio.Elemental.FenXT
     {
       switch (type)
       {
-        case NameType.Chemical:
-          return Materials.MaterialName.NameType.Chemical;
-        case NameType.Common:
-          return Materials.MaterialName.NameType.Common;
-        case NameType.Composition:
-          return Materials.MaterialName.NameType.Composition;
-        case NameType.Name:
-          return Materials.MaterialName.NameType.Name;
-        case NameType.Undefined:
-          return Materials.MaterialName.NameType.Undefined;
+        case NameType.MaterialNumber:
+          return Materials.MaterialName.NameType.MATERIAL_NUMBER;
+        case NameType.ShortName:
+          return Materials.MaterialName.NameType.SHORT_NAME;
+        case NameType.CompanyName:
+          return Materials.MaterialName.NameType.COMPANY_NAME;
+        case NameType.OldName:
+          return Materials.MaterialName.NameType.OLD_NAME;
+        case NameType.OtherName:
+          return Materials.MaterialName.NameType.OTHER;
+        case NameType.Unspecified:
+          return Materials.MaterialName.NameType.NONE;
         default:
           logger.Error("The Material Name Type did not exist!");
-          return Materials.MaterialName.NameType.Undefined;
+          return Materials.MaterialName.NameType.NONE;
       }
     }
 

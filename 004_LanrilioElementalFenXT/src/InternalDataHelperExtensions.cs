@@ -42,7 +42,7 @@ namespace Lanrilio.Elemental.FenXT
         internal static void Add(this DataCollection<UserDataEntry<string>, string> self, UserDataEntryType entryType, string dataEntryId, object value)
         {
             Logger?.TraceOrPrint($"Adding UserDataEntry {dataEntryId} of type {entryType.ToString().CapsToPascal()} with value \"{value}\".");
-            self.Add(new UserDataEntry<string>(entryType, dataEntryId, value));
+            self.Add(new UserDataEntry<string>(entryType, dataEntryId, value, false));
         }
 
         /// <summary>

@@ -69,7 +69,7 @@ namespace Lanrilio.Elemental.FenXT
                                           // anyway.
                                           var deviceInfo = new DeviceInfo
                                                            {
-                                                               DeviceLocale = Locale.Unknown,
+                                                               DeviceLocale = Locale.Unspecified,
                                                                DeviceName = "?",
                                                                SerialNumber = "No Service",
                                                                DeviceType = "?",

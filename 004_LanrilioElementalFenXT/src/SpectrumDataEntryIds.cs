@@ -13,33 +13,33 @@ namespace Lanrilio.Elemental.FenXT
     public class SpectrumDataEntryIds
     {
         /// <summary>
-        /// Slot 0 maps to the ids ending in 1, and slot 9 to those ending in 10. The other methods
-        /// follow the same offset.
+        /// Slot 0 maps to the FENXT_SPECTRUM_0 ids, and slot 9 to the FENXT_SPECTRUM_9 ones. The
+        /// other methods follow the same rule.
         /// </summary>
         public static DataEntryId GetLiveTime(int index)
         {
             switch (index)
             {
                 case 0:
-                    return SpectrumDeviceLiveTimeNanoSeconds1;
+                    return FENXT_SPECTRUM_0_LIVE_TIME;
                 case 1:
-                    return SpectrumDeviceLiveTimeNanoSeconds2;
+                    return FENXT_SPECTRUM_1_LIVE_TIME;
                 case 2:
-                    return SpectrumDeviceLiveTimeNanoSeconds3;
+                    return FENXT_SPECTRUM_2_LIVE_TIME;
                 case 3:
-                    return SpectrumDeviceLiveTimeNanoSeconds4;
+                    return FENXT_SPECTRUM_3_LIVE_TIME;
                 case 4:
-                    return SpectrumDeviceLiveTimeNanoSeconds5;
+                    return FENXT_SPECTRUM_4_LIVE_TIME;
                 case 5:
-                    return SpectrumDeviceLiveTimeNanoSeconds6;
+                    return FENXT_SPECTRUM_5_LIVE_TIME;
                 case 6:
-                    return SpectrumDeviceLiveTimeNanoSeconds7;
+                    return FENXT_SPECTRUM_6_LIVE_TIME;
                 case 7:
-                    return SpectrumDeviceLiveTimeNanoSeconds8;
+                    return FENXT_SPECTRUM_7_LIVE_TIME;
                 case 8:
-                    return SpectrumDeviceLiveTimeNanoSeconds9;
+                    return FENXT_SPECTRUM_8_LIVE_TIME;
                 case 9:
-                    return SpectrumDeviceLiveTimeNanoSeconds10;
+                    return FENXT_SPECTRUM_9_LIVE_TIME;
                 // Any index outside 0 to 9, including negative ones, throws. The same rule applies
                 // in every method below.
                 default:
@@ -55,25 +55,25 @@ namespace Lanrilio.Elemental.FenXT
             switch (index)
             {
                 case 0:
-                    return SpectrumDeviceConditionName1;
+                    return FENXT_SPECTRUM_0_CONDITION_NAME;
                 case 1:
-                    return SpectrumDeviceConditionName2;
+                    return FENXT_SPECTRUM_1_CONDITION_NAME;
                 case 2:
-                    return SpectrumDeviceConditionName3;
+                    return FENXT_SPECTRUM_2_CONDITION_NAME;
                 case 3:
-                    return SpectrumDeviceConditionName4;
+                    return FENXT_SPECTRUM_3_CONDITION_NAME;
                 case 4:
-                    return SpectrumDeviceConditionName5;
+                    return FENXT_SPECTRUM_4_CONDITION_NAME;
                 case 5:
-                    return SpectrumDeviceConditionName6;
+                    return FENXT_SPECTRUM_5_CONDITION_NAME;
                 case 6:
-                    return SpectrumDeviceConditionName7;
+                    return FENXT_SPECTRUM_6_CONDITION_NAME;
                 case 7:
-                    return SpectrumDeviceConditionName8;
+                    return FENXT_SPECTRUM_7_CONDITION_NAME;
                 case 8:
-                    return SpectrumDeviceConditionName9;
+                    return FENXT_SPECTRUM_8_CONDITION_NAME;
                 case 9:
-                    return SpectrumDeviceConditionName10;
+                    return FENXT_SPECTRUM_9_CONDITION_NAME;
                 default:
                     throw new NotImplementedException("There are only 10 slots for spectra!");
             }
@@ -88,25 +88,25 @@ namespace Lanrilio.Elemental.FenXT
             switch (index)
             {
                 case 0:
-                    return DeviceFilters1;
+                    return FENXT_SPECTRUM_0_FILTERS;
                 case 1:
-                    return DeviceFilters2;
+                    return FENXT_SPECTRUM_1_FILTERS;
                 case 2:
-                    return DeviceFilters3;
+                    return FENXT_SPECTRUM_2_FILTERS;
                 case 3:
-                    return DeviceFilters4;
+                    return FENXT_SPECTRUM_3_FILTERS;
                 case 4:
-                    return DeviceFilters5;
+                    return FENXT_SPECTRUM_4_FILTERS;
                 case 5:
-                    return DeviceFilters6;
+                    return FENXT_SPECTRUM_5_FILTERS;
                 case 6:
-                    return DeviceFilters7;
+                    return FENXT_SPECTRUM_6_FILTERS;
                 case 7:
-                    return DeviceFilters8;
+                    return FENXT_SPECTRUM_7_FILTERS;
                 case 8:
-                    return DeviceFilters9;
+                    return FENXT_SPECTRUM_8_FILTERS;
                 case 9:
-                    return DeviceFilters10;
+                    return FENXT_SPECTRUM_9_FILTERS;
                 default:
                     throw new NotImplementedException("There are only 10 slots for spectra!");
             }
@@ -120,25 +120,25 @@ namespace Lanrilio.Elemental.FenXT
             switch (index)
             {
                 case 0:
-                    return SpectrumDeviceData1;
+                    return FENXT_SPECTRUM_0_DATA;
                 case 1:
-                    return SpectrumDeviceData2;
+                    return FENXT_SPECTRUM_1_DATA;
                 case 2:
-                    return SpectrumDeviceData3;
+                    return FENXT_SPECTRUM_2_DATA;
                 case 3:
-                    return SpectrumDeviceData4;
+                    return FENXT_SPECTRUM_3_DATA;
                 case 4:
-                    return SpectrumDeviceData5;
+                    return FENXT_SPECTRUM_4_DATA;
                 case 5:
-                    return SpectrumDeviceData6;
+                    return FENXT_SPECTRUM_5_DATA;
                 case 6:
-                    return SpectrumDeviceData7;
+                    return FENXT_SPECTRUM_6_DATA;
                 case 7:
-                    return SpectrumDeviceData8;
+                    return FENXT_SPECTRUM_7_DATA;
                 case 8:
-                    return SpectrumDeviceData9;
+                    return FENXT_SPECTRUM_8_DATA;
                 case 9:
-                    return SpectrumDeviceData10;
+                    return FENXT_SPECTRUM_9_DATA;
                 default:
                     throw new NotImplementedException("There are only 10 slots for spectra!");
             }
@@ -153,25 +153,25 @@ namespace Lanrilio.Elemental.FenXT
             switch (index)
             {
                 case 0:
-                    return SpectrumDeviceGain1;
+                    return FENXT_SPECTRUM_0_EV_PER_CHANNEL;
                 case 1:
-                    return SpectrumDeviceGain2;
+                    return FENXT_SPECTRUM_1_EV_PER_CHANNEL;
                 case 2:
-                    return SpectrumDeviceGain3;
+                    return FENXT_SPECTRUM_2_EV_PER_CHANNEL;
                 case 3:
-                    return SpectrumDeviceGain4;
+                    return FENXT_SPECTRUM_3_EV_PER_CHANNEL;
                 case 4:
-                    return SpectrumDeviceGain5;
+                    return FENXT_SPECTRUM_4_EV_PER_CHANNEL;
                 case 5:
-                    return SpectrumDeviceGain6;
+                    return FENXT_SPECTRUM_5_EV_PER_CHANNEL;
                 case 6:
-                    return SpectrumDeviceGain7;
+                    return FENXT_SPECTRUM_6_EV_PER_CHANNEL;
                 case 7:
-                    return SpectrumDeviceGain8;
+                    return FENXT_SPECTRUM_7_EV_PER_CHANNEL;
                 case 8:
-                    return SpectrumDeviceGain9;
+                    return FENXT_SPECTRUM_8_EV_PER_CHANNEL;
                 case 9:
-                    return SpectrumDeviceGain10;
+                    return FENXT_SPECTRUM_9_EV_PER_CHANNEL;
                 default:
                     throw new NotImplementedException("There are only 10 slots for spectra!");
             }
@@ -185,25 +185,25 @@ namespace Lanrilio.Elemental.FenXT
             switch (index)
             {
                 case 0:
-                    return SpectrumDeviceInputCounts1;
+                    return FENXT_SPECTRUM_0_INPUT_COUNTS;
                 case 1:
-                    return SpectrumDeviceInputCounts2;
+                    return FENXT_SPECTRUM_1_INPUT_COUNTS;
                 case 2:
-                    return SpectrumDeviceInputCounts3;
+                    return FENXT_SPECTRUM_2_INPUT_COUNTS;
                 case 3:
-                    return SpectrumDeviceInputCounts4;
+                    return FENXT_SPECTRUM_3_INPUT_COUNTS;
                 case 4:
-                    return SpectrumDeviceInputCounts5;
+                    return FENXT_SPECTRUM_4_INPUT_COUNTS;
                 case 5:
-                    return SpectrumDeviceInputCounts6;
+                    return FENXT_SPECTRUM_5_INPUT_COUNTS;
                 case 6:
-                    return SpectrumDeviceInputCounts7;
+                    return FENXT_SPECTRUM_6_INPUT_COUNTS;
                 case 7:
-                    return SpectrumDeviceInputCounts8;
+                    return FENXT_SPECTRUM_7_INPUT_COUNTS;
                 case 8:
-                    return SpectrumDeviceInputCounts9;
+                    return FENXT_SPECTRUM_8_INPUT_COUNTS;
                 case 9:
-                    return SpectrumDeviceInputCounts10;
+                    return FENXT_SPECTRUM_9_INPUT_COUNTS;
                 default:
                     throw new NotImplementedException("There are only 10 slots for spectra!");
             }
@@ -217,25 +217,25 @@ namespace Lanrilio.Elemental.FenXT
             switch (index)
             {
                 case 0:
-                    return SpectrumDeviceInputCountRate1;
+                    return FENXT_SPECTRUM_0_INPUT_COUNT_RATE;
                 case 1:
-                    return SpectrumDeviceInputCountRate2;
+                    return FENXT_SPECTRUM_1_INPUT_COUNT_RATE;
                 case 2:
-                    return SpectrumDeviceInputCountRate3;
+                    return FENXT_SPECTRUM_2_INPUT_COUNT_RATE;
                 case 3:
-                    return SpectrumDeviceInputCountRate4;
+                    return FENXT_SPECTRUM_3_INPUT_COUNT_RATE;
                 case 4:
-                    return SpectrumDeviceInputCountRate5;
+                    return FENXT_SPECTRUM_4_INPUT_COUNT_RATE;
                 case 5:
-                    return SpectrumDeviceInputCountRate6;
+                    return FENXT_SPECTRUM_5_INPUT_COUNT_RATE;
                 case 6:
-                    return SpectrumDeviceInputCountRate7;
+                    return FENXT_SPECTRUM_6_INPUT_COUNT_RATE;
                 case 7:
-                    return SpectrumDeviceInputCountRate8;
+                    return FENXT_SPECTRUM_7_INPUT_COUNT_RATE;
                 case 8:
-                    return SpectrumDeviceInputCountRate9;
+                    return FENXT_SPECTRUM_8_INPUT_COUNT_RATE;
                 case 9:
-                    return SpectrumDeviceInputCountRate10;
+                    return FENXT_SPECTRUM_9_INPUT_COUNT_RATE;
                 default:
                     throw new NotImplementedException("There are only 10 slots for spectra!");
             }
@@ -249,25 +249,25 @@ namespace Lanrilio.Elemental.FenXT
             switch (index)
             {
                 case 0:
-                    return SpectrumDeviceOutputCounts1;
+                    return FENXT_SPECTRUM_0_OUTPUT_COUNTS;
                 case 1:
-                    return SpectrumDeviceOutputCounts2;
+                    return FENXT_SPECTRUM_1_OUTPUT_COUNTS;
                 case 2:
-                    return SpectrumDeviceOutputCounts3;
+                    return FENXT_SPECTRUM_2_OUTPUT_COUNTS;
                 case 3:
-                    return SpectrumDeviceOutputCounts4;
+                    return FENXT_SPECTRUM_3_OUTPUT_COUNTS;
                 case 4:
-                    return SpectrumDeviceOutputCounts5;
+                    return FENXT_SPECTRUM_4_OUTPUT_COUNTS;
                 case 5:
-                    return SpectrumDeviceOutputCounts6;
+                    return FENXT_SPECTRUM_5_OUTPUT_COUNTS;
                 case 6:
-                    return SpectrumDeviceOutputCounts7;
+                    return FENXT_SPECTRUM_6_OUTPUT_COUNTS;
                 case 7:
-                    return SpectrumDeviceOutputCounts8;
+                    return FENXT_SPECTRUM_7_OUTPUT_COUNTS;
                 case 8:
-                    return SpectrumDeviceOutputCounts9;
+                    return FENXT_SPECTRUM_8_OUTPUT_COUNTS;
                 case 9:
-                    return SpectrumDeviceOutputCounts10;
+                    return FENXT_SPECTRUM_9_OUTPUT_COUNTS;
                 default:
                     throw new NotImplementedException("There are only 10 slots for spectra!");
             }
@@ -281,25 +281,25 @@ namespace Lanrilio.Elemental.FenXT
             switch (index)
             {
                 case 0:
-                    return SpectrumDeviceOutputCountRate1;
+                    return FENXT_SPECTRUM_0_OUTPUT_COUNT_RATE;
                 case 1:
-                    return SpectrumDeviceOutputCountRate2;
+                    return FENXT_SPECTRUM_1_OUTPUT_COUNT_RATE;
                 case 2:
-                    return SpectrumDeviceOutputCountRate3;
+                    return FENXT_SPECTRUM_2_OUTPUT_COUNT_RATE;
                 case 3:
-                    return SpectrumDeviceOutputCountRate4;
+                    return FENXT_SPECTRUM_3_OUTPUT_COUNT_RATE;
                 case 4:
-                    return SpectrumDeviceOutputCountRate5;
+                    return FENXT_SPECTRUM_4_OUTPUT_COUNT_RATE;
                 case 5:
-                    return SpectrumDeviceOutputCountRate6;
+                    return FENXT_SPECTRUM_5_OUTPUT_COUNT_RATE;
                 case 6:
-                    return SpectrumDeviceOutputCountRate7;
+                    return FENXT_SPECTRUM_6_OUTPUT_COUNT_RATE;
                 case 7:
-                    return SpectrumDeviceOutputCountRate8;
+                    return FENXT_SPECTRUM_7_OUTPUT_COUNT_RATE;
                 case 8:
-                    return SpectrumDeviceOutputCountRate9;
+                    return FENXT_SPECTRUM_8_OUTPUT_COUNT_RATE;
                 case 9:
-                    return SpectrumDeviceOutputCountRate10;
+                    return FENXT_SPECTRUM_9_OUTPUT_COUNT_RATE;
                 default:
                     throw new NotImplementedException("There are only 10 slots for spectra!");
             }
@@ -313,25 +313,25 @@ namespace Lanrilio.Elemental.FenXT
             switch (index)
             {
                 case 0:
-                    return SpectrumDeviceRealTimeNanoSeconds1;
+                    return FENXT_SPECTRUM_0_REAL_TIME;
                 case 1:
-                    return SpectrumDeviceRealTimeNanoSeconds2;
+                    return FENXT_SPECTRUM_1_REAL_TIME;
                 case 2:
-                    return SpectrumDeviceRealTimeNanoSeconds3;
+                    return FENXT_SPECTRUM_2_REAL_TIME;
                 case 3:
-                    return SpectrumDeviceRealTimeNanoSeconds4;
+                    return FENXT_SPECTRUM_3_REAL_TIME;
                 case 4:
-                    return SpectrumDeviceRealTimeNanoSeconds5;
+                    return FENXT_SPECTRUM_4_REAL_TIME;
                 case 5:
-                    return SpectrumDeviceRealTimeNanoSeconds6;
+                    return FENXT_SPECTRUM_5_REAL_TIME;
                 case 6:
-                    return SpectrumDeviceRealTimeNanoSeconds7;
+                    return FENXT_SPECTRUM_6_REAL_TIME;
                 case 7:
-                    return SpectrumDeviceRealTimeNanoSeconds8;
+                    return FENXT_SPECTRUM_7_REAL_TIME;
                 case 8:
-                    return SpectrumDeviceRealTimeNanoSeconds9;
+                    return FENXT_SPECTRUM_8_REAL_TIME;
                 case 9:
-                    return SpectrumDeviceRealTimeNanoSeconds10;
+                    return FENXT_SPECTRUM_9_REAL_TIME;
                 default:
                     throw new NotImplementedException("There are only 10 slots for spectra!");
             }
@@ -345,25 +345,25 @@ namespace Lanrilio.Elemental.FenXT
             switch (index)
             {
                 case 0:
-                    return SpectrumDeviceRunUuid1;
+                    return FENXT_SPECTRUM_0_RUN_UUID;
                 case 1:
-                    return SpectrumDeviceRunUuid2;
+                    return FENXT_SPECTRUM_1_RUN_UUID;
                 case 2:
-                    return SpectrumDeviceRunUuid3;
+                    return FENXT_SPECTRUM_2_RUN_UUID;
                 case 3:
-                    return SpectrumDeviceRunUuid4;
+                    return FENXT_SPECTRUM_3_RUN_UUID;
                 case 4:
-                    return SpectrumDeviceRunUuid5;
+                    return FENXT_SPECTRUM_4_RUN_UUID;
                 case 5:
-                    return SpectrumDeviceRunUuid6;
+                    return FENXT_SPECTRUM_5_RUN_UUID;
                 case 6:
-                    return SpectrumDeviceRunUuid7;
+                    return FENXT_SPECTRUM_6_RUN_UUID;
                 case 7:
-                    return SpectrumDeviceRunUuid8;
+                    return FENXT_SPECTRUM_7_RUN_UUID;
                 case 8:
-                    return SpectrumDeviceRunUuid9;
+                    return FENXT_SPECTRUM_8_RUN_UUID;
                 case 9:
-                    return SpectrumDeviceRunUuid10;
+                    return FENXT_SPECTRUM_9_RUN_UUID;
                 default:
                     throw new NotImplementedException("There are only 10 slots for spectra!");
             }
@@ -377,25 +377,25 @@ namespace Lanrilio.Elemental.FenXT
             switch (index)
             {
                 case 0:
-                    return SpectrumDeviceShapingTimeNanoSeconds1;
+                    return FENXT_SPECTRUM_0_SHAPING_TIME;
                 case 1:
-                    return SpectrumDeviceShapingTimeNanoSeconds2;
+                    return FENXT_SPECTRUM_1_SHAPING_TIME;
                 case 2:
-                    return SpectrumDeviceShapingTimeNanoSeconds3;
+                    return FENXT_SPECTRUM_2_SHAPING_TIME;
                 case 3:
-                    return SpectrumDeviceShapingTimeNanoSeconds4;
+                    return FENXT_SPECTRUM_3_SHAPING_TIME;
                 case 4:
-                    return SpectrumDeviceShapingTimeNanoSeconds5;
+                    return FENXT_SPECTRUM_4_SHAPING_TIME;
                 case 5:
-                    return SpectrumDeviceShapingTimeNanoSeconds6;
+                    return FENXT_SPECTRUM_5_SHAPING_TIME;
                 case 6:
-                    return SpectrumDeviceShapingTimeNanoSeconds7;
+                    return FENXT_SPECTRUM_6_SHAPING_TIME;
                 case 7:
-                    return SpectrumDeviceShapingTimeNanoSeconds8;
+                    return FENXT_SPECTRUM_7_SHAPING_TIME;
                 case 8:
-                    return SpectrumDeviceShapingTimeNanoSeconds9;
+                    return FENXT_SPECTRUM_8_SHAPING_TIME;
                 case 9:
-                    return SpectrumDeviceShapingTimeNanoSeconds10;
+                    return FENXT_SPECTRUM_9_SHAPING_TIME;
                 default:
                     throw new NotImplementedException("There are only 10 slots for spectra!");
             }
@@ -409,25 +409,25 @@ namespace Lanrilio.Elemental.FenXT
             switch (index)
             {
                 case 0:
-                    return SpectrumDeviceSourceIua1;
+                    return FENXT_SPECTRUM_0_SOURCE_IUA;
                 case 1:
-                    return SpectrumDeviceSourceIua2;
+                    return FENXT_SPECTRUM_1_SOURCE_IUA;
                 case 2:
-                    return SpectrumDeviceSourceIua3;
+                    return FENXT_SPECTRUM_2_SOURCE_IUA;
                 case 3:
-                    return SpectrumDeviceSourceIua4;
+                    return FENXT_SPECTRUM_3_SOURCE_IUA;
                 case 4:
-                    return SpectrumDeviceSourceIua5;
+                    return FENXT_SPECTRUM_4_SOURCE_IUA;
                 case 5:
-                    return SpectrumDeviceSourceIua6;
+                    return FENXT_SPECTRUM_5_SOURCE_IUA;
                 case 6:
-                    return SpectrumDeviceSourceIua7;
+                    return FENXT_SPECTRUM_6_SOURCE_IUA;
                 case 7:
-                    return SpectrumDeviceSourceIua8;
+                    return FENXT_SPECTRUM_7_SOURCE_IUA;
                 case 8:
-                    return SpectrumDeviceSourceIua9;
+                    return FENXT_SPECTRUM_8_SOURCE_IUA;
                 case 9:
-                    return SpectrumDeviceSourceIua10;
+                    return FENXT_SPECTRUM_9_SOURCE_IUA;
                 default:
                     throw new NotImplementedException("There are only 10 slots for spectra!");
             }
@@ -441,25 +441,25 @@ namespace Lanrilio.Elemental.FenXT
             switch (index)
             {
                 case 0:
-                    return SpectrumDeviceSourceUkv1;
+                    return FENXT_SPECTRUM_0_SOURCE_UKV;
                 case 1:
-                    return SpectrumDeviceSourceUkv2;
+                    return FENXT_SPECTRUM_1_SOURCE_UKV;
                 case 2:
-                    return SpectrumDeviceSourceUkv3;
+                    return FENXT_SPECTRUM_2_SOURCE_UKV;
                 case 3:
-                    return SpectrumDeviceSourceUkv4;
+                    return FENXT_SPECTRUM_3_SOURCE_UKV;
                 case 4:
-                    return SpectrumDeviceSourceUkv5;
+                    return FENXT_SPECTRUM_4_SOURCE_UKV;
                 case 5:
-                    return SpectrumDeviceSourceUkv6;
+                    return FENXT_SPECTRUM_5_SOURCE_UKV;
                 case 6:
-                    return SpectrumDeviceSourceUkv7;
+                    return FENXT_SPECTRUM_6_SOURCE_UKV;
                 case 7:
-                    return SpectrumDeviceSourceUkv8;
+                    return FENXT_SPECTRUM_7_SOURCE_UKV;
                 case 8:
-                    return SpectrumDeviceSourceUkv9;
+                    return FENXT_SPECTRUM_8_SOURCE_UKV;
                 case 9:
-                    return SpectrumDeviceSourceUkv10;
+                    return FENXT_SPECTRUM_9_SOURCE_UKV;
                 default:
                     throw new NotImplementedException("There are only 10 slots for spectra!");
             }
@@ -473,25 +473,25 @@ namespace Lanrilio.Elemental.FenXT
             switch (index)
             {
                 case 0:
-                    return SpectrumDeviceTimestampUtcMicroSeconds1;
+                    return FENXT_SPECTRUM_0_TIMESTAMP;
                 case 1:
-                    return SpectrumDeviceTimestampUtcMicroSeconds2;
+                    return FENXT_SPECTRUM_1_TIMESTAMP;
                 case 2:
-                    return SpectrumDeviceTimestampUtcMicroSeconds3;
+                    return FENXT_SPECTRUM_2_TIMESTAMP;
                 case 3:
-                    return SpectrumDeviceTimestampUtcMicroSeconds4;
+                    return FENXT_SPECTRUM_3_TIMESTAMP;
                 case 4:
-                    return SpectrumDeviceTimestampUtcMicroSeconds5;
+                    return FENXT_SPECTRUM_4_TIMESTAMP;
                 case 5:
-                    return SpectrumDeviceTimestampUtcMicroSeconds6;
+                    return FENXT_SPECTRUM_5_TIMESTAMP;
                 case 6:
-                    return SpectrumDeviceTimestampUtcMicroSeconds7;
+                    return FENXT_SPECTRUM_6_TIMESTAMP;
                 case 7:
-                    return SpectrumDeviceTimestampUtcMicroSeconds8;
+                    return FENXT_SPECTRUM_7_TIMESTAMP;
                 case 8:
-                    return SpectrumDeviceTimestampUtcMicroSeconds9;
+                    return FENXT_SPECTRUM_8_TIMESTAMP;
                 case 9:
-                    return SpectrumDeviceTimestampUtcMicroSeconds10;
+                    return FENXT_SPECTRUM_9_TIMESTAMP;
                 default:
                     throw new NotImplementedException("There are only 10 slots for spectra!");
             }
@@ -505,25 +505,25 @@ namespace Lanrilio.Elemental.FenXT
             switch (index)
             {
                 case 0:
-                    return SpectrumDeviceZeroChannelEv1;
+                    return FENXT_SPECTRUM_0_ZERO_CHANNEL_EV;
                 case 1:
-                    return SpectrumDeviceZeroChannelEv2;
+                    return FENXT_SPECTRUM_1_ZERO_CHANNEL_EV;
                 case 2:
-                    return SpectrumDeviceZeroChannelEv3;
+                    return FENXT_SPECTRUM_2_ZERO_CHANNEL_EV;
                 case 3:
-                    return SpectrumDeviceZeroChannelEv4;
+                    return FENXT_SPECTRUM_3_ZERO_CHANNEL_EV;
                 case 4:
-                    return SpectrumDeviceZeroChannelEv5;
+                    return FENXT_SPECTRUM_4_ZERO_CHANNEL_EV;
                 case 5:
-                    return SpectrumDeviceZeroChannelEv6;
+                    return FENXT_SPECTRUM_5_ZERO_CHANNEL_EV;
                 case 6:
-                    return SpectrumDeviceZeroChannelEv7;
+                    return FENXT_SPECTRUM_6_ZERO_CHANNEL_EV;
                 case 7:
-                    return SpectrumDeviceZeroChannelEv8;
+                    return FENXT_SPECTRUM_7_ZERO_CHANNEL_EV;
                 case 8:
-                    return SpectrumDeviceZeroChannelEv9;
+                    return FENXT_SPECTRUM_8_ZERO_CHANNEL_EV;
                 case 9:
-                    return SpectrumDeviceZeroChannelEv10;
+                    return FENXT_SPECTRUM_9_ZERO_CHANNEL_EV;
                 default:
                     throw new NotImplementedException("There are only 10 slots for spectra!");
             }

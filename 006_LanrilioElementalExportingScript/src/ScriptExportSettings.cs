@@ -4,7 +4,6 @@ using System.Linq;
 using System.Runtime.Serialization;
 using Lanrilio.Elemental.Cobra.Common.Localization;
 using Lanrilio.Elemental.Cobra.Common.Licensing;
-using Lanrilio.Elemental.Cobra.Common.SerializeHelper;
 using Lanrilio.Elemental.Exporting.CommonExportSettings;
 using Lanrilio.Elemental.Exporting.ScriptExport.Properties;
 using Lanrilio.Extentions;

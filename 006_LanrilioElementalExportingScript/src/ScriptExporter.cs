@@ -43,7 +43,7 @@ namespace Lanrilio.Elemental.Exporting.ScriptExport
         /// <summary>
         /// Gets a set of actions available to execuite when executing an export.
         /// </summary>
-        public ExporterActions AvailableActions { get; } = ExporterActions.GetData | ExporterActions.GetPreview;
+        public ExporterActions AvailableActions { get; } = ExporterActions.GET_DATA | ExporterActions.GET_PREVIEW_STRING;
 
         /// <summary>
         /// Stored by BindDeviceNames but not read by the script generation shown here.
@@ -254,18 +254,18 @@ namespace Lanrilio.Elemental.Exporting.ScriptExport
             CultureInfo cultureInfo = LocalizationHelper.CurrentCultureInfo;
 
             // Device types are flags, so one reading can count for both groups.
-            bool hasReadMeas = readings.Any(rd => rd.DeviceType.HasFlag(DeviceType.GoldCheckDeviceCore) || rd.DeviceType.HasFlag(DeviceType.GoldCheckDeviceIMX));
-            bool hasAlloyMeas = readings.Any(rd => rd.DeviceType.HasFlag(DeviceType.AlloySortDevice)
-                                                || rd.DeviceType.HasFlag(DeviceType.AlloySortHeavyDevice)
-                                                || rd.DeviceType.HasFlag(DeviceType.SXDevice)
-                                                || rd.DeviceType.HasFlag(DeviceType.PMIDevice));
+            bool hasReadMeas = readings.Any(rd => rd.DeviceType.HasFlag(DeviceType.KT100) || rd.DeviceType.HasFlag(DeviceType.KT100S));
+            bool hasAlloyMeas = readings.Any(rd => rd.DeviceType.HasFlag(DeviceType.XL2)
+                                                || rd.DeviceType.HasFlag(DeviceType.XL3)
+                                                || rd.DeviceType.HasFlag(DeviceType.XL5)
+                                                || rd.DeviceType.HasFlag(DeviceType.FenXT));
 
             // Common columns first; their order here is the order the list is returned in.
             List<ExportDataSetting> settings = new List<ExportDataSetting>(){
                 ExportDataSetting.GetExportDataSetting(ExportDataSettingIds.SERIAL_NUMBER, localizedResources.GetStringResource("serialNumber", cultureInfo)),
-                ExportDataSetting.GetExportDataSetting(ExportDataSettingIds.READINGNUMBER, localizedResources.GetStringResource("readingNumber", cultureInfo)),
+                ExportDataSetting.GetExportDataSetting(ExportDataSettingIds.READING_NUMBER, localizedResources.GetStringResource("readingNumber", cultureInfo)),
                 new ReadingTimeStampDataSetting(localizedResources.GetStringResource("readingTimestamp", cultureInfo)) { Format = cultureInfo.GetTimestampFormat() },
-                ExportDataSetting.GetExportDataSetting(ExportDataSettingIds.READINGMODE, localizedResources.GetStringResource("readingMode", cultureInfo)),
+                ExportDataSetting.GetExportDataSetting(ExportDataSettingIds.MODE, localizedResources.GetStringResource("readingMode", cultureInfo)),
             };
 
             // Duration is only offered when at least one alloy-type reading is present.
@@ -273,7 +273,7 @@ namespace Lanrilio.Elemental.Exporting.ScriptExport
                 settings.Add(ExportDataSetting.GetExportDataSetting(ExportDataSettingIds.DURATION, localizedResources.GetStringResource("duration", cultureInfo)));
 
             settings.Add(ExportDataSetting.GetExportDataSetting(ExportDataSettingIds.UNIT, localizedResources.GetStringResource("unit", cultureInfo)));
-            settings.Add(ExportDataSetting.GetExportDataSetting(ExportDataSettingIds.USER, localizedResources.GetStringResource("user", cultureInfo)));
+            settings.Add(ExportDataSetting.GetExportDataSetting(ExportDataSettingIds.USER_LOGIN, localizedResources.GetStringResource("user", cultureInfo)));
             // Null names leave the user data entries to supply their own labels.
             settings.Add(new UserDataDataSetting(null) { NameExportPropertyName = null, ValueExportPropertyName = null });
             settings.Add(new MaterialDataSetting(localizedResources.GetStringResource("material", cultureInfo)) { UseAnalyzerTopMatch = false });
@@ -297,8 +297,8 @@ namespace Lanrilio.Elemental.Exporting.ScriptExport
                                                                                                                                   NameLow = localizedResources.GetStringResource("lowFilter", cultureInfo),
                                                                                                                                   NameMain = localizedResources.GetStringResource("mainFilter")
                 });
-                settings.Add(ExportDataSetting.GetExportDataSetting(ExportDataSettingIds.SPOTSIZE, localizedResources.GetStringResource("spotSize", cultureInfo)));
-                settings.Add(ExportDataSetting.GetExportDataSetting(ExportDataSettingIds.THICKNESSCORRECTION, localizedResources.GetStringResource("thicknessCorrection", cultureInfo)));
+                settings.Add(ExportDataSetting.GetExportDataSetting(ExportDataSettingIds.SPOT_SIZE, localizedResources.GetStringResource("spotSize", cultureInfo)));
+                settings.Add(ExportDataSetting.GetExportDataSetting(ExportDataSettingIds.THICKNESS_CORRECTION, localizedResources.GetStringResource("thicknessCorrection", cultureInfo)));
             }
 
             // The drill-down setting is only added when a gold-check reading is present.
@@ -318,7 +318,7 @@ namespace Lanrilio.Elemental.Exporting.ScriptExport
                                                        NameInconclusive = TestResultLocalization.GetLocalizedTestResult(Reading.TestResult.INCONCLUSIVE, cultureInfo),
                                                        NameNegative = TestResultLocalization.GetLocalizedTestResult(Reading.TestResult.NEGATIVE, cultureInfo),
                                                        NamePositive = TestResultLocalization.GetLocalizedTestResult(Reading.TestResult.POSITIVE, cultureInfo),
-                                                       TestResultInclusion = TestResultExportSettings.FULLNAME
+                                                       TestResultInclusion = TestResultExportSettings.TEXT
                                                       });
             return settings;
         }

@@ -11,6 +11,7 @@ using System.Collections.Generic;
 using System.Globalization;
 using System.Linq;
 using System.Text;
+using TestResult = Lanrilio.Elemental.Generalized.Reading.TestResult;
 
 namespace Lanrilio.Elemental.Report.TableReport
 {
@@ -88,22 +89,22 @@ namespace Lanrilio.Elemental.Report.TableReport
               table.Columns.Add(new Column(localizationFormatter.GetStringResource("serialNumber"), reading => reading.DeviceTypeWithSerialNumber));
               break;
             case DataGroupFlags.Material:
-              if (table.Content.Any(r => r.AdditionalData.Any(ad => ad.Id == AdditionalDataEntryId.ComponentName)))
+              if (table.Content.Any(r => r.AdditionalData.Any(ad => ad.Id == AdditionalDataEntryId.SELECTED_MATERIAL_NAME)))
               { // contains material info
-                table.Columns.Add(new Column(localizationFormatter.GetStringResource("material"), reading => reading.AdditionalData.FirstOrDefault(ad => ad.Id == AdditionalDataEntryId.ComponentName)?.Value?.ToString() ?? string.Empty));
+                table.Columns.Add(new Column(localizationFormatter.GetStringResource("material"), reading => reading.AdditionalData.FirstOrDefault(ad => ad.Id == AdditionalDataEntryId.SELECTED_MATERIAL_NAME)?.Value?.ToString() ?? string.Empty));
               }
               break;
             case DataGroupFlags.TestResult:
-              if (table.Content.Any(r => r.Data.Any(d => d.Id == DataEntryId.TestResult)))
+              if (table.Content.Any(r => r.Data.Any(d => d.Id == DataEntryId.TEST_RESULT)))
               {
                 table.Columns.Add(new ColoredColumn(localizationFormatter.GetStringResource("result"), reading =>
                 {
-                  if (reading.Data.TryGetEntry(DataEntryId.TestResult, out var result))
+                  if (reading.Data.TryGetEntry(DataEntryId.TEST_RESULT, out var result))
                   {
                     TestResult testResult = (TestResult)result.Value;
                     // Pass/fail readings show only the localized verdict. Other readings prefix a
                     // symbol before the localized result.
-                    if (reading.Flags.HasFlag(Reading.ReadingFlags.PassFailReading))
+                    if (reading.Flags.HasFlag(Reading.ReadingFlags.PASS_FAIL))
                     {
                       return TestResultLocalization.GetLocalizedPassFailResult(testResult, localizationFormatter.Cultures.FirstOrDefault());
                     }
@@ -115,16 +116,16 @@ namespace Lanrilio.Elemental.Report.TableReport
                   return string.Empty;
                 }, reading =>
                 {
-                  if (reading.Data.TryGetEntry(DataEntryId.TestResult, out var result))
+                  if (reading.Data.TryGetEntry(DataEntryId.TEST_RESULT, out var result))
                   {
                     TestResult testResult = (TestResult)result.Value;
                     switch (testResult)
                     {
-                      case TestResult.FAIL:
+                      case TestResult.NEGATIVE:
                         return XColor.FromArgb(Lanrilio.Elemental.Cobra.Common.Colors.LanrilioTrafficLightMediumRed);
-                      case TestResult.WARN:
+                      case TestResult.INCONCLUSIVE:
                         return XColor.FromArgb(Lanrilio.Elemental.Cobra.Common.Colors.LanrilioTrafficLightMediumYellow);
-                      case TestResult.PASS:
+                      case TestResult.POSITIVE:
                         return XColor.FromArgb(Lanrilio.Elemental.Cobra.Common.Colors.LanrilioTrafficLightMediumGreen);
                       default:
                         break;
@@ -148,7 +149,7 @@ namespace Lanrilio.Elemental.Report.TableReport
               table.Columns.Add(new Column(localizationFormatter.GetStringResource("time"), reading => reading.TimeStamp.ToString("t", localizationFormatter.Cultures.First())));
               break;
             case DataGroupFlags.Matrix:
-              table.Columns.Add(new Column(localizationFormatter.GetStringResource("matrix"), reading => (reading.TryGetData(DataEntryId.MatrixName, out DataEntry entry)) ? entry.Value?.ToString() : string.Empty));
+              table.Columns.Add(new Column(localizationFormatter.GetStringResource("matrix"), reading => (reading.TryGetData(DataEntryId.KATANA_SELECTED_MATRIX, out DataEntry entry)) ? entry.Value?.ToString() : string.Empty));
               break;
           }
         }
@@ -315,7 +316,7 @@ namespace Lanrilio.Elemental.Report.TableReport
     {
       // An alloy unit code on the reading takes precedence. Otherwise the unit of the first result
       // is used, and an empty string when there are no results.
-      if (reading.Data.TryGetEntry(DataEntryId.AlloyUnitCode, out var unitData))
+      if (reading.Data.TryGetEntry(DataEntryId.XL23D_USER_UNIT, out var unitData))
       {
         return (string)unitData.Value;
       }
@@ -330,11 +331,11 @@ namespace Lanrilio.Elemental.Report.TableReport
       string description = ReadingModeLocalization.GetLocalizedModeName(reading, cultureInfo);
       // A profile name is appended to the mode name. Failing that, a total-count entry replaces
       // the mode name completely.
-      if (reading.Data.TryGetEntry(DataEntryId.MeasurmentProfileName, out DataEntry customData) && customData.Value is string profileName)
+      if (reading.Data.TryGetEntry(DataEntryId.FENXT_PROFILE_NAME, out DataEntry customData) && customData.Value is string profileName)
       {
         description += ": " + profileName;
       }
-      else if (reading.Data.TryGetEntry(DataEntryId.ReadingModeTotalCount, out DataEntry data))
+      else if (reading.Data.TryGetEntry(DataEntryId.XL23D_USER_MODE_NAME, out DataEntry data))
       {
         description = data.Value?.ToString() ?? "";
       }
@@ -350,7 +351,7 @@ namespace Lanrilio.Elemental.Report.TableReport
     protected bool isNonDetect(Reading.Result result)
     {
       // Results with a special coatings outcome string are always kept, whatever their value.
-      if (result.Data.TryGetEntry(DataEntryId.AlloyCoatingsResult, out var coatingsResultEntry) && CoatingsResultLocalization.HasSpecialCaseString((Reading.Result.CoatingsResult)coatingsResultEntry.Value))
+      if (result.Data.TryGetEntry(DataEntryId.XL23D_COATINGS_RESULT, out var coatingsResultEntry) && CoatingsResultLocalization.HasSpecialCaseString((Reading.Result.CoatingsResult)coatingsResultEntry.Value))
       {
         return false;
       }
@@ -364,7 +365,7 @@ namespace Lanrilio.Elemental.Report.TableReport
       {
         // A MinMax result is non-detected only when it carries a below-LOQ flag that converts to
         // true.
-        return result.Data.TryGetEntry(DataEntryId.AlloyResultBelowLoq, out DataEntry data) && Convert.ToBoolean(data.Value);
+        return result.Data.TryGetEntry(DataEntryId.KATANA_NON_DETECT, out DataEntry data) && Convert.ToBoolean(data.Value);
       }
       return false;
     }

@@ -25,7 +25,9 @@ using System.Windows;
 using System.Windows.Media;
 using System.Windows.Media.Imaging;
 using Color = PdfSharp.Drawing.XColor;
-using Point = System.Windows.Point;
+using Point = PdfSharp.Drawing.XPoint;
+using XFontStyle = PdfSharp.Drawing.XFontStyleEx;
+using ImageFormat = System.Drawing.Imaging.ImageFormat;
 
 namespace Lanrilio.Elemental.Report.TableReport
 {
@@ -167,7 +169,7 @@ namespace Lanrilio.Elemental.Report.TableReport
 				switch (field)
 				{
 					case DataGroupFlags.Material:
-						columns.Add(new Column(localizationFormatter.GetStringResource("material"), rd => rd.AdditionalData.TryGetEntry(AdditionalDataEntryId.Material, out var value) ? value.Value as string : string.Empty));
+						columns.Add(new Column(localizationFormatter.GetStringResource("material"), rd => rd.AdditionalData.TryGetEntry(AdditionalDataEntryId.SELECTED_MATERIAL_NAME, out var value) ? value.Value as string : string.Empty));
 						break;
 					case DataGroupFlags.Serialnumber:
 						columns.Add(new Column(localizationFormatter.GetStringResource("serialNumber"), rd => rd.DeviceTypeWithSerialNumber));
@@ -175,12 +177,12 @@ namespace Lanrilio.Elemental.Report.TableReport
 					case DataGroupFlags.TestResult:
 						columns.Add(new Column(localizationFormatter.GetStringResource("result"), rd =>
 														{
-															if (!rd.Data.TryGetEntry(Reading.DataEntryIds.TestResult, out var entry))
+															if (!rd.Data.TryGetEntry(DataEntryId.TEST_RESULT, out var entry))
 															{
 																return string.Empty;
 															}
 
-															return rd.Flags.HasFlag(Reading.ReadingFlags.UsePassFailResult)
+															return rd.Flags.HasFlag(Reading.ReadingFlags.PASS_FAIL)
 																? TestResultLocalization.GetLocalizedPassFailResult((Reading.TestResult)entry.Value, localizationFormatter.Cultures[0])
 																: $"{TestResultLocalization.GetTestResultSymbol((Reading.TestResult)entry.Value)} {TestResultLocalization.GetLocalizedTestResult((Reading.TestResult)entry.Value, mainCultureInfo)}";
 														}));
@@ -188,7 +190,7 @@ namespace Lanrilio.Elemental.Report.TableReport
 					case DataGroupFlags.Unit:
 						columns.Add(new Column(localizationFormatter.GetStringResource("unit"), reading =>
 														{
-															if (reading.Data.TryGetEntry(Reading.DataEntryIds.Unit, out var entry))
+															if (reading.Data.TryGetEntry(DataEntryId.XL23D_USER_UNIT, out var entry))
 															{
 																return (string) entry.Value;
 															}
@@ -196,7 +198,7 @@ namespace Lanrilio.Elemental.Report.TableReport
 															{
 																// With neither a stored unit nor any result, the
 																// ferrite number unit is shown as the fallback.
-																return reading.Results.FirstOrDefault()?.Unit.AsString() ?? Unit.FerriteFerriteNumber.AsString();
+																return reading.Results.FirstOrDefault()?.Unit.AsString() ?? Unit.FERRITE_NUMBER.AsString();
 															}
 														}));
 						break;
@@ -205,16 +207,16 @@ namespace Lanrilio.Elemental.Report.TableReport
 						// The header names both concepts when the selection mixes Positector and
 						// other devices, e.g. "measurementProfile/readingMode"; with no readings
 						// it stays empty.
-						if (readings.Any(reading => reading.DeviceType == (int)DeviceType.Positector))
+						if (readings.Any(reading => reading.DeviceType == DeviceType.Positector))
 						{
 							modeBuilder.Append(localizationFormatter.GetStringResource("measurementProfile"));
-							if (readings.Any(reading => reading.DeviceType != (int)DeviceType.Positector))
+							if (readings.Any(reading => reading.DeviceType != DeviceType.Positector))
 							{
 								modeBuilder.Append("/");
 								modeBuilder.Append(localizationFormatter.GetStringResource("readingMode"));
 							}
 						}
-						else if (readings.Any(reading => reading.DeviceType != (int)DeviceType.Positector))
+						else if (readings.Any(reading => reading.DeviceType != DeviceType.Positector))
 						{
 							modeBuilder.Append(localizationFormatter.GetStringResource("readingMode"));
 						}
@@ -225,11 +227,11 @@ namespace Lanrilio.Elemental.Report.TableReport
 															// A profile name is appended to the localized mode
 															// name, e.g. "Mode: Profile1"; without one, a stored
 															// ModeName replaces the localized name entirely.
-															if (reading.Data.TryGetEntry(Reading.DataEntryIds.MeasurementProfileName, out var profileEntry) && profileEntry.Value is string profileName)
+															if (reading.Data.TryGetEntry(DataEntryId.FENXT_PROFILE_NAME, out var profileEntry) && profileEntry.Value is string profileName)
 															{
 																modeName = modeName + ": " + profileName;
 															}
-															else if (reading.Data.TryGetEntry(Reading.DataEntryIds.ModeName, out var modeEntry))
+															else if (reading.Data.TryGetEntry(DataEntryId.XL23D_USER_MODE_NAME, out var modeEntry))
 															{
 																modeName = modeEntry.Value?.ToString() ?? "";
 															}
@@ -243,7 +245,7 @@ namespace Lanrilio.Elemental.Report.TableReport
 					case DataGroupFlags.Matrix:
 						columns.Add(new Column(localizationFormatter.GetStringResource("matrix"), reading =>
 														{
-															if (reading.TryGetData(Reading.DataEntryIds.Matrix, out var data))
+															if (reading.TryGetData(DataEntryId.KATANA_SELECTED_MATRIX, out var data))
 															{
 																return data.Value?.ToString();
 															}
@@ -934,7 +936,9 @@ namespace Lanrilio.Elemental.Report.TableReport
 				drawingVisual = new DrawingVisual();
 				drawingContext = drawingVisual.RenderOpen();
 
-				executeIfActive(() => previewgfx = XGraphics.FromDrawingContext(drawingContext, new XSize(1000, 1000), XGraphicsUnit.Presentation));
+				// PDFsharp's Core build cannot draw into a WPF DrawingContext: the preview graphics
+				// only measure, so the rendered preview page stays blank.
+				executeIfActive(() => previewgfx = XGraphics.CreateMeasureContext(new XSize(1000, 1000), XGraphicsUnit.Presentation, XPageDirection.Downwards, null));
 				// Fills the preview background white, with a height large enough to cover any
 				// page.
 				executeIfActive(() => previewgfx.DrawRectangle(XBrushes.White, 0, 0, previewPage.Width, 999999));
@@ -1043,30 +1047,22 @@ namespace Lanrilio.Elemental.Report.TableReport
 			XImage xImage;
 			using (var ms = new MemoryStream())
 			{
-				// Both overloads re-encode the image through a stream to get a WPF BitmapSource
-				// that PdfSharp can draw; this one loses transparency because it uses JPEG.
+				// Both overloads re-encode the image into a stream that PdfSharp reads
+				// (XImage.FromStream); this one loses transparency because it uses JPEG.
 				image.Save(ms, ImageFormat.Jpeg);
-				var bitmap = new BitmapImage();
-				bitmap.BeginInit();
-				bitmap.StreamSource = new MemoryStream(ms.ToArray());
-				bitmap.EndInit();
-				xImage = XImage.FromBitmapSource(bitmap);
+				xImage = XImage.FromStream(new MemoryStream(ms.ToArray()));
 			}
 
 			return xImage;
 		}
 
-		private static XImage getXImage(Image image)
+		private static XImage getXImage(System.Drawing.Image image)
 		{
 			XImage xImage;
 			using (var ms = new MemoryStream())
 			{
 				image.Save(ms, ImageFormat.Png);
-				var bitmap = new BitmapImage();
-				bitmap.BeginInit();
-				bitmap.StreamSource = new MemoryStream(ms.ToArray());
-				bitmap.EndInit();
-				xImage = XImage.FromBitmapSource(bitmap);
+				xImage = XImage.FromStream(new MemoryStream(ms.ToArray()));
 			}
 
 			return xImage;
@@ -1091,7 +1087,7 @@ namespace Lanrilio.Elemental.Report.TableReport
 			}
 
 			Reading.Result.CoatingsResult indicator = 0;
-			if(result.Data.TryGetEntry(Reading.DataEntryIds.CoatingsResult, out var inidicatorEntry))
+			if(result.Data.TryGetEntry(DataEntryId.XL23D_COATINGS_RESULT, out var inidicatorEntry))
 			{
 				indicator = (Reading.Result.CoatingsResult) inidicatorEntry.Value;
 			}

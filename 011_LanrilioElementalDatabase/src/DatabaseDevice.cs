@@ -1,4 +1,3 @@
-using Lanrilio.Elemental.Database.Materials;
 using Lanrilio.Elemental.Generalized;
 using Lanrilio.Elemental.Generalized.Data;
 using System;

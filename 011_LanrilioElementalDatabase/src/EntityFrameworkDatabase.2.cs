@@ -8,7 +8,6 @@ using Lanrilio.Extentions;
 using Lanrilio.Elemental.Generalized;
 using Lanrilio.Elemental.Generalized.Condition;
 using Lanrilio.Elemental.Generalized.Data;
-using Lanrilio.Elemental.Generalized.Materials;
 using Microsoft.EntityFrameworkCore;
 using NLog;
 using System.Diagnostics;
@@ -35,20 +34,20 @@ namespace Lanrilio.Elemental.Database
 		{
 			switch (comparison.Relation)
 			{
-				case Relation.Equals:
+				case Relation.EQUAL:
 					queryDevice = queryDevice.Where(d => d.SerialNumber.Equals(comparison.Value));
 					break;
-				case Relation.NotEquals:
+				case Relation.NOT_EQUAL:
 					queryDevice = queryDevice.Where(d => !d.SerialNumber.Equals(comparison.Value));
 					break;
-				case Relation.Contains:
+				case Relation.CONTAINS:
 					queryDevice = queryDevice.Where(d => d.SerialNumber.Contains(comparison.Value));
 					break;
 
-				case Relation.GreaterThan:
-				case Relation.GreaterOrEqual:
-				case Relation.LowerThan:
-				case Relation.LowerOrEqual:
+				case Relation.LESS:
+				case Relation.LESS_OR_EQUAL:
+				case Relation.GREATER:
+				case Relation.GREATER_OR_EQUAL:
 					throw new InvalidOperationException($"Cannot compare strings using {comparison.Relation}");
 				default: throw new InvalidOperationException($"Unknown comparison {comparison.Relation}.");
 			}
@@ -225,22 +224,22 @@ namespace Lanrilio.Elemental.Database
         {
             switch (comparison.Relation)
             {
-                case Relation.Equals:
+                case Relation.EQUAL:
                     queryReading = queryReading.Where(qr => qr.TimeStamp.Equals(comparison.Value));
                     break;
-                case Relation.NotEquals:
+                case Relation.NOT_EQUAL:
                     queryReading = queryReading.Where(qr => !qr.TimeStamp.Equals(comparison.Value));
                     break;
-                case Relation.GreaterThan:
+                case Relation.LESS:
                     queryReading = queryReading.Where(qr => qr.TimeStamp < comparison.Value);
                     break;
-                case Relation.LowerThan:
+                case Relation.GREATER:
                     queryReading = queryReading.Where(qr => qr.TimeStamp > comparison.Value);
                     break;
-                case Relation.GreaterOrEqual:
+                case Relation.LESS_OR_EQUAL:
                     queryReading = queryReading.Where(qr => qr.TimeStamp <= comparison.Value);
                     break;
-                case Relation.LowerOrEqual:
+                case Relation.GREATER_OR_EQUAL:
                     queryReading = queryReading.Where(qr => qr.TimeStamp >= comparison.Value);
                     break;
             }
@@ -258,22 +257,22 @@ namespace Lanrilio.Elemental.Database
         {
             switch (comparison.Relation)
             {
-                case Relation.Equals:
+                case Relation.EQUAL:
                     queryReading = queryReading.Where(qr => qr.DeviceNumber == comparison.Value);
                     break;
-                case Relation.NotEquals:
+                case Relation.NOT_EQUAL:
                     queryReading = queryReading.Where(qr => qr.DeviceNumber != comparison.Value);
                     break;
-                case Relation.GreaterThan:
+                case Relation.LESS:
                     queryReading = queryReading.Where(qr => qr.DeviceNumber < comparison.Value);
                     break;
-                case Relation.LowerThan:
+                case Relation.GREATER:
                     queryReading = queryReading.Where(qr => qr.DeviceNumber > comparison.Value);
                     break;
-                case Relation.GreaterOrEqual:
+                case Relation.LESS_OR_EQUAL:
                     queryReading = queryReading.Where(qr => qr.DeviceNumber <= comparison.Value);
                     break;
-                case Relation.LowerOrEqual:
+                case Relation.GREATER_OR_EQUAL:
                     queryReading = queryReading.Where(qr => qr.DeviceNumber >= comparison.Value);
                     break;
 
@@ -292,22 +291,22 @@ namespace Lanrilio.Elemental.Database
         {
             switch (comparison.Relation)
             {
-                case Relation.Equals:
+                case Relation.EQUAL:
                     queryReading = queryReading.Where(qr => qr.DeviceTimeStamp == comparison.Value);
                     break;
-                case Relation.NotEquals:
+                case Relation.NOT_EQUAL:
                     queryReading = queryReading.Where(qr => qr.DeviceTimeStamp != comparison.Value);
                     break;
-                case Relation.GreaterThan:
+                case Relation.LESS:
                     queryReading = queryReading.Where(qr => qr.DeviceTimeStamp < comparison.Value);
                     break;
-                case Relation.LowerThan:
+                case Relation.GREATER:
                     queryReading = queryReading.Where(qr => qr.DeviceTimeStamp > comparison.Value);
                     break;
-                case Relation.GreaterOrEqual:
+                case Relation.LESS_OR_EQUAL:
                     queryReading = queryReading.Where(qr => qr.DeviceTimeStamp <= comparison.Value);
                     break;
-                case Relation.LowerOrEqual:
+                case Relation.GREATER_OR_EQUAL:
                     queryReading = queryReading.Where(qr => qr.DeviceTimeStamp >= comparison.Value);
                     break;
             }

@@ -24,7 +24,7 @@ namespace Lanrilio.Elemental.Database
         /// Check whether a device exists.
         /// </summary>
         /// <param name="dataEntryCompare">The data entry condition that identifies the device.</param>
-        public async Task<bool?> DeviceExists(DataEntryCompare<DataEntryId> dataEntryCompare)
+        protected async Task<bool?> exists(DataEntryCompare<DataEntryId> dataEntryCompare)
         {
             try
             {
@@ -61,29 +61,29 @@ namespace Lanrilio.Elemental.Database
 
             switch (dec.Relation)
             {
-                case Relation.Equal:
+                case Relation.EQUAL:
                     // An empty or null Id matches every name. A row passes when either its current
                     // or its original value satisfies the relation.
                     queryUserData = queryUserData.Where(rud => (rud.Name.Equals(dec.Id) || string.IsNullOrEmpty(dec.Id)) && (rud.ValueInt == ((int)dec.Value) || rud.OriginalValueInt == ((int)dec.Value)));
                     break;
-                case Relation.NotEqual:
+                case Relation.NOT_EQUAL:
                     // This is the exact negation of the Equal filter. A row is dropped if either
                     // the current or the original value matches. For example, with ValueInt 5,
                     // OriginalValueInt 3 and a condition value of 3, the row is dropped.
                     queryUserData = queryUserData.Where(rud => !((rud.Name.Equals(dec.Id) || string.IsNullOrEmpty(dec.Id)) && (rud.ValueInt == ((int)dec.Value) || rud.OriginalValueInt == ((int)dec.Value))));
                     break;
-                case Relation.Smaller:
+                case Relation.LESS:
                     // Either column may satisfy the relation. For example, ValueInt 9 with
                     // OriginalValueInt 5 passes "smaller than 7".
                     queryUserData = queryUserData.Where(rud => (rud.Name.Equals(dec.Id) || string.IsNullOrEmpty(dec.Id)) && (rud.ValueInt < ((int)dec.Value) || rud.OriginalValueInt < ((int)dec.Value)));
                     break;
-                case Relation.Greater:
+                case Relation.GREATER:
                     queryUserData = queryUserData.Where(rud => (rud.Name.Equals(dec.Id) || string.IsNullOrEmpty(dec.Id)) && (rud.ValueInt > ((int)dec.Value) || rud.OriginalValueInt > ((int)dec.Value)));
                     break;
-                case Relation.SmallerEqual:
+                case Relation.LESS_OR_EQUAL:
                     queryUserData = queryUserData.Where(rud => (rud.Name.Equals(dec.Id) || string.IsNullOrEmpty(dec.Id)) && (rud.ValueInt <= ((int)dec.Value) || rud.OriginalValueInt <= ((int)dec.Value)));
                     break;
-                case Relation.GreaterEqual:
+                case Relation.GREATER_OR_EQUAL:
                     queryUserData = queryUserData.Where(rud => (rud.Name.Equals(dec.Id) || string.IsNullOrEmpty(dec.Id)) && (rud.ValueInt >= ((int)dec.Value) || rud.OriginalValueInt >= ((int)dec.Value)));
                     break;
                 default:
@@ -110,26 +110,26 @@ namespace Lanrilio.Elemental.Database
 
             switch (dec.Relation)
             {
-                case Relation.Equal:
+                case Relation.EQUAL:
                     // Float equality is exact. For example, 0.1f matches only a stored value with
                     // the same float representation.
                     queryUserData = queryUserData.Where(rud => (rud.Name.Equals(dec.Id) || string.IsNullOrEmpty(dec.Id)) && (rud.ValueFloat == ((float)dec.Value) || rud.OriginalValueFloat == ((float)dec.Value)));
                     break;
-                case Relation.NotEqual:
+                case Relation.NOT_EQUAL:
                     // This is the exact negation of the Equal filter, so a match in either column
                     // drops the row.
                     queryUserData = queryUserData.Where(rud => !((rud.Name.Equals(dec.Id) || string.IsNullOrEmpty(dec.Id)) && (rud.ValueFloat == ((float)dec.Value) || rud.OriginalValueFloat == ((float)dec.Value))));
                     break;
-                case Relation.Smaller:
+                case Relation.LESS:
                     queryUserData = queryUserData.Where(rud => (rud.Name.Equals(dec.Id) || string.IsNullOrEmpty(dec.Id)) && (rud.ValueFloat < ((float)dec.Value) || rud.OriginalValueFloat < ((float)dec.Value)));
                     break;
-                case Relation.Greater:
+                case Relation.GREATER:
                     queryUserData = queryUserData.Where(rud => (rud.Name.Equals(dec.Id) || string.IsNullOrEmpty(dec.Id)) && (rud.ValueFloat > ((float)dec.Value) || rud.OriginalValueFloat > ((float)dec.Value)));
                     break;
-                case Relation.SmallerEqual:
+                case Relation.LESS_OR_EQUAL:
                     queryUserData = queryUserData.Where(rud => (rud.Name.Equals(dec.Id) || string.IsNullOrEmpty(dec.Id)) && (rud.ValueFloat <= ((float)dec.Value) || rud.OriginalValueFloat <= ((float)dec.Value)));
                     break;
-                case Relation.GreaterEqual:
+                case Relation.GREATER_OR_EQUAL:
                     queryUserData = queryUserData.Where(rud => (rud.Name.Equals(dec.Id) || string.IsNullOrEmpty(dec.Id)) && (rud.ValueFloat >= ((float)dec.Value) || rud.OriginalValueFloat >= ((float)dec.Value)));
                     break;
                 default:
@@ -157,34 +157,34 @@ namespace Lanrilio.Elemental.Database
 
             switch (dec.Relation)
             {
-                case Relation.Equal:
+                case Relation.EQUAL:
                     // Null value columns are checked first, so a null in one column is skipped
                     // while the other column can still match.
                     queryUserData = queryUserData.Where(rud => (string.IsNullOrEmpty(dec.Id) || rud.Name.Equals(dec.Id)) && ((rud.ValueString != null && rud.ValueString.Equals(value)) || (rud.OriginalValueString != null && rud.OriginalValueString.Equals(value))));
                     break;
-                case Relation.EqualIgnoringCase:
+                case Relation.EQUAL_IGNORE_CASE:
                     // Both the name and the values are lowered before comparing, which makes name
                     // matching case-insensitive as well.
                     queryUserData = queryUserData.Where(rud => (string.IsNullOrEmpty(dec.Id) || rud.Name.ToLower().Equals(dec.Id.ToLower())) && ((rud.ValueString != null && rud.ValueString.ToLower().Equals(value.ToLower())) || (rud.OriginalValueString != null && rud.OriginalValueString.ToLower().Equals(value.ToLower()))));
                     break;
-                case Relation.NotEqual:
+                case Relation.NOT_EQUAL:
                     // A row is dropped only when its name matches and each value column is either
                     // null or equal to the value. A row whose current and original values are both
                     // null is therefore dropped. A row with value "a" and original "b" is kept
                     // when comparing with "a".
                     queryUserData = queryUserData.Where(rud => !((string.IsNullOrEmpty(dec.Id) || rud.Name.Equals(dec.Id)) && (rud.ValueString == null || rud.ValueString.Equals(value)) && (rud.OriginalValueString == null || rud.OriginalValueString.Equals(value))));
                     break;
-                case Relation.NotEqualIgnoringCase:
+                case Relation.NOT_EQUAL_IGNORE_CASE:
                     // The rule here is the same as for NotEqual, with names and values lowered
                     // before comparing.
                     queryUserData = queryUserData.Where(rud => !((rud.Name.ToLower().Equals(dec.Id.ToLower()) || string.IsNullOrEmpty(dec.Id)) && (rud.ValueString == null || rud.ValueString.ToLower().Equals(value.ToLower())) && (rud.OriginalValueString == null || rud.OriginalValueString.ToLower().Equals(value.ToLower()))));
                     break;
-                case Relation.Contains:
+                case Relation.CONTAINS:
                     // Name matching stays case-sensitive here. Only the substring test applies to
                     // the values.
                     queryUserData = queryUserData.Where(rud => (string.IsNullOrEmpty(dec.Id) || rud.Name.Equals(dec.Id)) && ((rud.ValueString != null && rud.ValueString.Contains(value)) || (rud.OriginalValueString != null && rud.OriginalValueString.Contains(value))));
                     break;
-                case Relation.ContainsIgnoringCase:
+                case Relation.CONTAINS_IGNORE_CASE:
                     // The name and the values are lowered on both sides before the substring test.
                     queryUserData = queryUserData.Where(rud => (string.IsNullOrEmpty(dec.Id) || rud.Name.ToLower().Equals(dec.Id.ToLower())) && ((rud.ValueString != null && rud.ValueString.ToLower().Contains(value.ToLower())) || (rud.OriginalValueString != null && rud.OriginalValueString.ToLower().Contains(value.ToLower()))));
                     break;
@@ -211,12 +211,12 @@ namespace Lanrilio.Elemental.Database
 
             switch (dec.Relation)
             {
-                case Relation.Equal:
+                case Relation.EQUAL:
                     // Either the current or the original bytes matching the condition value lets
                     // the row pass.
                     queryUserData = queryUserData.Where(rud => (rud.Name.Equals(dec.Id) || string.IsNullOrEmpty(dec.Id)) && (rud.ValueBytes.Equals(dec.Value) || rud.OriginalValueBytes.Equals(dec.Value)));
                     break;
-                case Relation.NotEqual:
+                case Relation.NOT_EQUAL:
                     // A row is dropped only when both the current and the original bytes equal the
                     // condition value. If just one of them matches, the row is kept.
                     queryUserData = queryUserData.Where(rud => !((rud.Name.Equals(dec.Id) || string.IsNullOrEmpty(dec.Id)) && rud.ValueBytes.Equals(dec.Value) && rud.OriginalValueBytes.Equals(dec.Value)));

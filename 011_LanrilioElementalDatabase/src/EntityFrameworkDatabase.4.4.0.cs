@@ -3,7 +3,6 @@ namespace Lanrilio.Elemental.Database
     using Lanrilio.Elemental.Generalized;
     using Lanrilio.Elemental.Generalized.Condition;
     using Lanrilio.Elemental.Generalized.Data;
-    using Lanrilio.Elemental.Generalized.Rules;
     using Lanrilio.Elemental.Materials;
     using Lanrilio.Extentions;
     using Microsoft.EntityFrameworkCore;
@@ -52,7 +51,7 @@ namespace Lanrilio.Elemental.Database
             foreach (var dec in condition.AdditionalData.Where(dec => dec.Relation == Relation.OR)) {
                 // OR entries are turned into Equal comparisons so their matches can be collected
                 // as ids to exclude.
-                var d = dec.HasMultipleValues ? new DataEntryCompare<AdditionalDataEntryId>(dec.Id, Relation.Equal, dec.Values) : new DataEntryCompare<AdditionalDataEntryId>(dec.Id, Relation.Equal, dec.Value);
+                var d = dec.HasMultipleValues ? new DataEntryCompare<AdditionalDataEntryId>(dec.Id, Relation.EQUAL, dec.Values) : new DataEntryCompare<AdditionalDataEntryId>(dec.Id, Relation.EQUAL, dec.Value);
                 if (dec.Value.IsInteger() || dec.Value is Enum) queryDataInclusive = compareDataInteger(queryDataInclusive, d);
                 else if (dec.Value.IsDecimal()) queryDataInclusive = compareDataFloat(queryDataInclusive, d);
                 else if (dec.ValueType == typeof(String)) queryDataInclusive = compareDataString(queryDataInclusive, d);
@@ -64,7 +63,7 @@ namespace Lanrilio.Elemental.Database
             foreach (var dec in condition.AdditionalData.Where(dec => dec.Relation == Relation.XOR)) {
                 // XOR entries become NotEqual comparisons, applied to the same query as the OR
                 // entries, so all of these filters stack onto one exclusion query.
-                var d = dec.HasMultipleValues ? new DataEntryCompare<AdditionalDataEntryId>(dec.Id, Relation.NotEqual, dec.Values) : new DataEntryCompare<AdditionalDataEntryId>(dec.Id, Relation.NotEqual, dec.Value);
+                var d = dec.HasMultipleValues ? new DataEntryCompare<AdditionalDataEntryId>(dec.Id, Relation.NOT_EQUAL, dec.Values) : new DataEntryCompare<AdditionalDataEntryId>(dec.Id, Relation.NOT_EQUAL, dec.Value);
                 if (dec.Value.IsInteger() || dec.Value is Enum) queryDataInclusive = compareDataInteger(queryDataInclusive, d);
                 else if (dec.Value.IsDecimal()) queryDataInclusive = compareDataFloat(queryDataInclusive, d);
                 else if (dec.ValueType == typeof(String)) queryDataInclusive = compareDataString(queryDataInclusive, d);
@@ -98,10 +97,10 @@ namespace Lanrilio.Elemental.Database
             {
                 var queryData = database.DatabaseReadingUserData.AsQueryable();
 
-                if (udd.Value.IsInteger() || udd.Value is Enum) queryData = compareDataInteger(queryData, udd);
-                else if (udd.Value.IsDecimal()) queryData = compareDataFloat(queryData, udd);
-                else if (udd.ValueType == typeof(String)) queryData = compareDataString(queryData, udd);
-                else queryData = compareDataBytes(queryData, udd);
+                if (udd.Value.IsInteger() || udd.Value is Enum) queryData = compareUserDataInteger(queryData, udd);
+                else if (udd.Value.IsDecimal()) queryData = compareUserDataFloat(queryData, udd);
+                else if (udd.ValueType == typeof(String)) queryData = compareUserDataString(queryData, udd);
+                else queryData = compareUserDataBytes(queryData, udd);
 
                 // As with additional data, null means no narrowing entry ran, and an empty list
                 // removes every reading.
@@ -112,19 +111,19 @@ namespace Lanrilio.Elemental.Database
             var queryDataInclusive = database.DatabaseReadingUserData.AsQueryable();
             Boolean exceptsData = false;
             foreach (var udd in condition.UserData.Where(udd => udd.Relation == Relation.OR)) {
-                var u = udd.HasMultipleValues ? new DataEntryCompare<UserDataEntryId>(udd.Id, Relation.Equal, udd.Values) : new DataEntryCompare<UserDataEntryId>(udd.Id, Relation.Equal, udd.Value);
-                if (udd.Value.IsInteger() || udd.Value is Enum) queryDataInclusive = compareDataInteger(queryDataInclusive, u);
-                else if (udd.Value.IsDecimal()) queryDataInclusive = compareDataFloat(queryDataInclusive, u);
-                else if (udd.ValueType == typeof(String)) queryDataInclusive = compareDataString(queryDataInclusive, u);
-                else queryDataInclusive = compareDataBytes(queryDataInclusive, u);
+                var u = udd.HasMultipleValues ? new DataEntryCompare<string>(udd.Id, Relation.EQUAL, udd.Values) : new DataEntryCompare<string>(udd.Id, Relation.EQUAL, udd.Value);
+                if (udd.Value.IsInteger() || udd.Value is Enum) queryDataInclusive = compareUserDataInteger(queryDataInclusive, u);
+                else if (udd.Value.IsDecimal()) queryDataInclusive = compareUserDataFloat(queryDataInclusive, u);
+                else if (udd.ValueType == typeof(String)) queryDataInclusive = compareUserDataString(queryDataInclusive, u);
+                else queryDataInclusive = compareUserDataBytes(queryDataInclusive, u);
                 exceptsData = true;
             }
             foreach (var udd in condition.UserData.Where(udd => udd.Relation == Relation.XOR)) {
-                var u = udd.HasMultipleValues ? new DataEntryCompare<UserDataEntryId>(udd.Id, Relation.NotEqual, udd.Values) : new DataEntryCompare<UserDataEntryId>(udd.Id, Relation.NotEqual, udd.Value);
-                if (udd.Value.IsInteger() || udd.Value is Enum) queryDataInclusive = compareDataInteger(queryDataInclusive, u);
-                else if (udd.Value.IsDecimal()) queryDataInclusive = compareDataFloat(queryDataInclusive, u);
-                else if (udd.ValueType == typeof(String)) queryDataInclusive = compareDataString(queryDataInclusive, u);
-                else queryDataInclusive = compareDataBytes(queryDataInclusive, u);
+                var u = udd.HasMultipleValues ? new DataEntryCompare<string>(udd.Id, Relation.NOT_EQUAL, udd.Values) : new DataEntryCompare<string>(udd.Id, Relation.NOT_EQUAL, udd.Value);
+                if (udd.Value.IsInteger() || udd.Value is Enum) queryDataInclusive = compareUserDataInteger(queryDataInclusive, u);
+                else if (udd.Value.IsDecimal()) queryDataInclusive = compareUserDataFloat(queryDataInclusive, u);
+                else if (udd.ValueType == typeof(String)) queryDataInclusive = compareUserDataString(queryDataInclusive, u);
+                else queryDataInclusive = compareUserDataBytes(queryDataInclusive, u);
                 exceptsData = true;
             }
             var exceptReadingIdsFromData = await queryDataInclusive.Select(rd => rd.ReadingId).Distinct().ToListAsync();
@@ -267,11 +266,9 @@ namespace Lanrilio.Elemental.Database
         protected async Task<bool> delete (Device device)
         {
             try {
-                // Deletion only marks the device for sync as deleted and saves the mark through
-                // update; the row stays in the table.
-                device.Sync = SynchronizationState.Delete;
-                // Returns false if no device matches the serial number and type.
-                var r = await update(device);
+                // The device is removed with its data, readings and their data (DeleteDevice).
+                // Returns false if no stored device matches the storage id.
+                var r = await DeleteDevice(device);
 
                 return r;
             }
@@ -287,12 +284,8 @@ namespace Lanrilio.Elemental.Database
         protected async Task<bool> delete (Reading reading)
         {
             try {
-                // The reading is soft-deleted: it keeps its row and is marked for deletion through
-                // the sync state.
-                reading.Sync = SynchronizationState.Delete;
-                // The mark is set on the caller's object before the save, so it stays even when
-                // update returns false.
-                var r = await update(reading);
+                // The reading is removed with its data, user data and results (DeleteReading).
+                var r = await DeleteReading(reading);
 
                 return r;
             }
@@ -308,7 +301,7 @@ namespace Lanrilio.Elemental.Database
         protected async Task<bool> delete(NamedStorableHolder namedStorableHolder)
         {
             try {
-                // Unlike devices and readings, user settings are removed for good.
+                // Like devices and readings, user settings are removed for good.
                 var dus = database.DatabaseUserSettings.Find((long)namedStorableHolder.StorageId);
                 database.DatabaseUserSettings.Remove(dus);
                 await database.SaveChangesAsync();

@@ -14,7 +14,7 @@ namespace Lanrilio.Elemental.Database
 {
     public abstract partial class EntityFrameworkDatabase<T> : IDatabase, IReadingsSource where T : EntityFrameworkDatabaseContext
     {
-        public async Task<ProgressiveLoader<Reading>> GetReadingsProgressiveAsync(Readings condition, int id)
+        protected async Task<ProgressiveLoader<Reading>> getProgressive(Readings condition, Guid id)
         {
             // A null condition returns null, as any failure below does.
             if (condition == null)
@@ -135,20 +135,9 @@ namespace Lanrilio.Elemental.Database
 
                 var progressiveLoader = new ProgressiveLoader<Reading>(id, databaseReadings.Count);
 
-                // The loader is returned before any reading is populated; this task fills them in
-                // the background, and the catch below does not cover work done inside it.
-                Task.Run(() =>
-                {
-                    int i = 0;
-                    foreach (var reading in progressiveLoader.Source)
-                    {
-                        // Pairs the loader's items with databaseReadings by position, so Source
-                        // must yield no more items than the Count it was created with.
-                        var databaseReading = databaseReadings[i++];
-                        PopulateReading(databaseReading, reading);
-                        progressiveLoader.PushNext(reading);
-                    }
-                });
+                // The loader is returned before any reading is sent; this task sends them in the
+                // background, and the catch below does not cover work done inside it.
+                Task.Run(() => loadReadingsProgressive(progressiveLoader, databaseReadings));
 
                 return progressiveLoader;
             }

@@ -9,15 +9,8 @@ using System.Threading.Tasks;
 using Lanrilio;
 using Lanrilio.Extentions;
 using Lanrilio.Elemental.Generalized;
-using Lanrilio.Elemental.MaterialCalculations.MaterialSpecific;
 using Lanrilio.Elemental.Generalized.Condition;
-using Lanrilio.Elemental.Flags;
-using Lanrilio.Elemental.Database.Condition;
-using Lanrilio.Elemental.Database.Condition.Wrappers;
-using Lanrilio.Elemental.Database.CompareRangeCalculation;
-using Lanrilio.Elemental.Database.CompareRangeCalculation.AroundRelativer;
-using Lanrilio.Elemental.Database.CompareRangeCalculation.AroundAbsolute;
-using Lanrilio.Elemental.Database.Condition.DatabaseSpecific;
+using Condition = Lanrilio.Elemental.Generalized.Condition;
 
 using Microsoft.EntityFrameworkCore;
 
@@ -70,9 +63,11 @@ namespace Lanrilio.Elemental.Database
                         .ToListAsync();
                 }
             }
-            queryReading = queryReading.Where(
-                a => readingIdsFromData.Contains(a.Id)
-            );
+            // Without user data conditions there is no id list, and the readings stay as they are.
+            if (readingIdsFromData != null)
+                queryReading = queryReading.Where(
+                    a => readingIdsFromData.Contains(a.Id)
+                );
 
             return queryReading;
         }

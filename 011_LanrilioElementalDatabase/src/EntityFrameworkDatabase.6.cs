@@ -9,6 +9,9 @@ using System.Linq;
 
 namespace Lanrilio.Elemental.Database
 {
+    // This piece is the weighing and pipetting database's (RootCondition, DataEntryId parts, one
+    // material library per device); it does not fit this product's model and is not built.
+#if WEIGHING_PIPETTING_DATABASE
     /// <summary>
     /// A basic database for sqlite3 database files for weighing and pipetting devices.
     /// </summary>
@@ -443,6 +446,7 @@ namespace Lanrilio.Elemental.Database
         #endregion
 
     }
+#endif
 
     /// <summary>
     /// A class for helping the Entity Framework database context class.

@@ -9,6 +9,7 @@ using System.IO;
 using System.Linq;
 using System.Threading.Tasks;
 using Lanrilio.Extentions;
+using Condition = Lanrilio.Elemental.Generalized.Condition;
 
 namespace Lanrilio.Elemental.Database {
     /// <summary>

@@ -70,7 +70,7 @@ namespace Lanrilio.Elemental.Database
         /// </summary>
         public override async Task<bool> Store(Reading reading)
         {
-            var operation = new Lanrilio.Elemental.Database.Operation.InsertOperation(reading);
+            Lanrilio.Elemental.Database.Operation.Operation operation = new Lanrilio.Elemental.Database.Operation.InsertOperation(reading);
 
             this.operationQueue.Enqueue(operation);
             // tryStartQueue is called after Enqueue. If the order were reversed, a drain that had
@@ -83,7 +83,7 @@ namespace Lanrilio.Elemental.Database
 
         public override async Task<bool> Store(Device device)
         {
-            var operation = new Lanrilio.Elemental.Database.Operation.InsertOperation(device);
+            Lanrilio.Elemental.Database.Operation.Operation operation = new Lanrilio.Elemental.Database.Operation.InsertOperation(device);
 
             this.operationQueue.Enqueue(operation);
             this.tryStartQueue();
@@ -94,7 +94,7 @@ namespace Lanrilio.Elemental.Database
 
         public override async Task<bool> Store(MaterialLibrary materialLibrary)
         {
-            var operation = new Lanrilio.Elemental.Database.Operation.InsertOperation(materialLibrary);
+            Lanrilio.Elemental.Database.Operation.Operation operation = new Lanrilio.Elemental.Database.Operation.InsertOperation(materialLibrary);
 
             this.operationQueue.Enqueue(operation);
             this.tryStartQueue();
@@ -105,7 +105,7 @@ namespace Lanrilio.Elemental.Database
 
         public override async Task<bool> Store(NamedStorableHolder namedStorableHolder)
         {
-            var operation = new Lanrilio.Elemental.Database.Operation.InsertOperation(namedStorableHolder);
+            Lanrilio.Elemental.Database.Operation.Operation operation = new Lanrilio.Elemental.Database.Operation.InsertOperation(namedStorableHolder);
 
             this.operationQueue.Enqueue(operation);
             this.tryStartQueue();
@@ -116,7 +116,7 @@ namespace Lanrilio.Elemental.Database
 
         public override async Task<bool> Update(Reading reading)
         {
-            var operation = new Lanrilio.Elemental.Database.Operation.UpdateOperation(reading);
+            Lanrilio.Elemental.Database.Operation.Operation operation = new Lanrilio.Elemental.Database.Operation.UpdateOperation(reading);
 
             this.operationQueue.Enqueue(operation);
             this.tryStartQueue();
@@ -127,7 +127,7 @@ namespace Lanrilio.Elemental.Database
 
         public override async Task<bool> Update(Device device)
         {
-            var operation = new Lanrilio.Elemental.Database.Operation.UpdateOperation(device);
+            Lanrilio.Elemental.Database.Operation.Operation operation = new Lanrilio.Elemental.Database.Operation.UpdateOperation(device);
 
             this.operationQueue.Enqueue(operation);
             this.tryStartQueue();
@@ -138,7 +138,7 @@ namespace Lanrilio.Elemental.Database
 
         public override async Task<bool> Update(MaterialLibrary materialLibrary)
         {
-            var operation = new Lanrilio.Elemental.Database.Operation.UpdateOperation(materialLibrary);
+            Lanrilio.Elemental.Database.Operation.Operation operation = new Lanrilio.Elemental.Database.Operation.UpdateOperation(materialLibrary);
 
             this.operationQueue.Enqueue(operation);
             this.tryStartQueue();
@@ -149,7 +149,7 @@ namespace Lanrilio.Elemental.Database
 
         public override async Task<bool> Update(NamedStorableHolder namedStorableHolder)
         {
-            var operation = new Lanrilio.Elemental.Database.Operation.UpdateOperation(namedStorableHolder);
+            Lanrilio.Elemental.Database.Operation.Operation operation = new Lanrilio.Elemental.Database.Operation.UpdateOperation(namedStorableHolder);
 
             this.operationQueue.Enqueue(operation);
             this.tryStartQueue();
@@ -164,7 +164,7 @@ namespace Lanrilio.Elemental.Database
         /// </summary>
         public override async Task<bool> UpdateSync(Device device)
         {
-            var operation = new Lanrilio.Elemental.Database.Operation.UpdateSyncOperation(device);
+            Lanrilio.Elemental.Database.Operation.Operation operation = new Lanrilio.Elemental.Database.Operation.UpdateSyncOperation(device);
 
             this.operationQueue.Enqueue(operation);
             this.tryStartQueue();
@@ -175,7 +175,7 @@ namespace Lanrilio.Elemental.Database
 
         public override async Task<bool> Delete(Reading reading)
         {
-            var operation = new Lanrilio.Elemental.Database.Operation.DeleteOperation(reading);
+            Lanrilio.Elemental.Database.Operation.Operation operation = new Lanrilio.Elemental.Database.Operation.DeleteOperation(reading);
 
             this.operationQueue.Enqueue(operation);
             this.tryStartQueue();
@@ -186,7 +186,7 @@ namespace Lanrilio.Elemental.Database
 
         public override async Task<bool> Delete(Device device)
         {
-            var operation = new Lanrilio.Elemental.Database.Operation.DeleteOperation(device);
+            Lanrilio.Elemental.Database.Operation.Operation operation = new Lanrilio.Elemental.Database.Operation.DeleteOperation(device);
             this.operationQueue.Enqueue(operation);
             this.tryStartQueue();
 
@@ -196,7 +196,7 @@ namespace Lanrilio.Elemental.Database
 
         public override async Task<bool> Delete(NamedStorableHolder settings)
         {
-            var operation = new Lanrilio.Elemental.Database.Operation.DeleteOperation(settings);
+            Lanrilio.Elemental.Database.Operation.Operation operation = new Lanrilio.Elemental.Database.Operation.DeleteOperation(settings);
             this.operationQueue.Enqueue(operation);
             this.tryStartQueue();
 
@@ -210,7 +210,7 @@ namespace Lanrilio.Elemental.Database
         /// </summary>
         public override async Task<bool> DeleteFactoryMaterialLibrary(String materialLibraryName)
         {
-            var operation = new Lanrilio.Elemental.Database.Operation.DeleteOperation(materialLibraryName, Lanrilio.Elemental.Database.Operation.StringIdentifiedOperations.FACTORY_MATERIAL_LIBRARY);
+            Lanrilio.Elemental.Database.Operation.Operation operation = new Lanrilio.Elemental.Database.Operation.DeleteOperation(materialLibraryName, Lanrilio.Elemental.Database.Operation.StringIdentifiedOperations.FACTORY_MATERIAL_LIBRARY);
             this.operationQueue.Enqueue(operation);
             this.tryStartQueue();
 
@@ -224,7 +224,7 @@ namespace Lanrilio.Elemental.Database
         /// </summary>
         public override async Task<bool?> Exists(Reading reading)
         {
-            var operation = new Lanrilio.Elemental.Database.Operation.ExistsOperation(reading);
+            Lanrilio.Elemental.Database.Operation.Operation operation = new Lanrilio.Elemental.Database.Operation.ExistsOperation(reading);
             this.operationQueue.Enqueue(operation);
             this.tryStartQueue();
 
@@ -240,7 +240,7 @@ namespace Lanrilio.Elemental.Database
 
         public override async Task<bool?> Exists(IQueryReading queryReading)
         {
-            var operation = new Lanrilio.Elemental.Database.Operation.ExistsOperation(queryReading);
+            Lanrilio.Elemental.Database.Operation.Operation operation = new Lanrilio.Elemental.Database.Operation.ExistsOperation(queryReading);
             this.operationQueue.Enqueue(operation);
             this.tryStartQueue();
 
@@ -254,7 +254,7 @@ namespace Lanrilio.Elemental.Database
 
         public override async Task<bool?> Exists(Device device)
         {
-            var operation = new Lanrilio.Elemental.Database.Operation.ExistsOperation(device);
+            Lanrilio.Elemental.Database.Operation.Operation operation = new Lanrilio.Elemental.Database.Operation.ExistsOperation(device);
             this.operationQueue.Enqueue(operation);
             this.tryStartQueue();
 
@@ -268,7 +268,7 @@ namespace Lanrilio.Elemental.Database
 
         public override async Task<bool?> Exists(DataEntryCompare<DataEntryId> dataEntryCompare)
         {
-            var operation = new Lanrilio.Elemental.Database.Operation.ExistsOperation(dataEntryCompare);
+            Lanrilio.Elemental.Database.Operation.Operation operation = new Lanrilio.Elemental.Database.Operation.ExistsOperation(dataEntryCompare);
             this.operationQueue.Enqueue(operation);
             this.tryStartQueue();
 
@@ -282,7 +282,7 @@ namespace Lanrilio.Elemental.Database
 
         public override async Task<bool?> ExistsFactoryMaterialLibrary(String materialLibraryName)
         {
-            var operation = new Lanrilio.Elemental.Database.Operation.ExistsOperation(materialLibraryName, Lanrilio.Elemental.Database.Operation.StringIdentifiedOperations.FACTORY_MATERIAL_LIBRARY);
+            Lanrilio.Elemental.Database.Operation.Operation operation = new Lanrilio.Elemental.Database.Operation.ExistsOperation(materialLibraryName, Lanrilio.Elemental.Database.Operation.StringIdentifiedOperations.FACTORY_MATERIAL_LIBRARY);
             this.operationQueue.Enqueue(operation);
             this.tryStartQueue();
 
@@ -299,7 +299,7 @@ namespace Lanrilio.Elemental.Database
         /// </summary>
         public override async Task<Reading[]> Get(Readings condition)
         {
-            var operation = new Lanrilio.Elemental.Database.Operation.GetOperation(condition);
+            Lanrilio.Elemental.Database.Operation.Operation operation = new Lanrilio.Elemental.Database.Operation.GetOperation(condition);
             this.operationQueue.Enqueue(operation);
             this.tryStartQueue();
 
@@ -313,7 +313,7 @@ namespace Lanrilio.Elemental.Database
 
         public override async Task<Reading> GetReading(Int64 storageId)
         {
-            var operation = new Lanrilio.Elemental.Database.Operation.GetReadingOperation(storageId);
+            Lanrilio.Elemental.Database.Operation.Operation operation = new Lanrilio.Elemental.Database.Operation.GetReadingOperation(storageId);
             this.operationQueue.Enqueue(operation);
             this.tryStartQueue();
 
@@ -331,7 +331,7 @@ namespace Lanrilio.Elemental.Database
         /// </summary>
         public override async Task<Lanrilio.ProgressiveLoader<Reading>> GetProgressive(Readings condition, Guid id)
         {
-            var operation = new Lanrilio.Elemental.Database.Operation.GetOperation(condition, id);
+            Lanrilio.Elemental.Database.Operation.Operation operation = new Lanrilio.Elemental.Database.Operation.GetOperation(condition, id);
             this.operationQueue.Enqueue(operation);
             this.tryStartQueue();
 
@@ -352,7 +352,7 @@ namespace Lanrilio.Elemental.Database
             if (!condition.IsValid())
                 throw new Exception("The condition is not valid");
 
-            var operation = new Lanrilio.Elemental.Database.Operation.GetOperation(condition);
+            Lanrilio.Elemental.Database.Operation.Operation operation = new Lanrilio.Elemental.Database.Operation.GetOperation(condition);
             this.operationQueue.Enqueue(operation);
             this.tryStartQueue();
 
@@ -366,7 +366,7 @@ namespace Lanrilio.Elemental.Database
 
         public override async Task<MaterialLibrary> GetFactoryMaterialLibrary(String materialLibraryName)
         {
-            var operation = new Lanrilio.Elemental.Database.Operation.GetOperation(materialLibraryName, Lanrilio.Elemental.Database.Operation.StringIdentifiedOperations.FACTORY_MATERIAL_LIBRARY);
+            Lanrilio.Elemental.Database.Operation.Operation operation = new Lanrilio.Elemental.Database.Operation.GetOperation(materialLibraryName, Lanrilio.Elemental.Database.Operation.StringIdentifiedOperations.FACTORY_MATERIAL_LIBRARY);
             this.operationQueue.Enqueue(operation);
             this.tryStartQueue();
 
@@ -384,7 +384,7 @@ namespace Lanrilio.Elemental.Database
         /// </summary>
         public override async Task<Version> GetFactoryMaterialLibraryVersion(String materialLibraryName)
         {
-            var operation = new Lanrilio.Elemental.Database.Operation.GetOperation(materialLibraryName, Lanrilio.Elemental.Database.Operation.StringIdentifiedOperations.FACTORY_MATERIAL_LIBRARY_VERSION);
+            Lanrilio.Elemental.Database.Operation.Operation operation = new Lanrilio.Elemental.Database.Operation.GetOperation(materialLibraryName, Lanrilio.Elemental.Database.Operation.StringIdentifiedOperations.FACTORY_MATERIAL_LIBRARY_VERSION);
             this.operationQueue.Enqueue(operation);
             this.tryStartQueue();
 
@@ -398,7 +398,7 @@ namespace Lanrilio.Elemental.Database
 
         public override async Task<MaterialLibrary[]> GetFactoryMaterialLibraries()
         {
-            var operation = new Lanrilio.Elemental.Database.Operation.GetAllFactoryMaterialLibraries();
+            Lanrilio.Elemental.Database.Operation.Operation operation = new Lanrilio.Elemental.Database.Operation.GetAllFactoryMaterialLibraries();
             this.operationQueue.Enqueue(operation);
             this.tryStartQueue();
 
@@ -416,7 +416,7 @@ namespace Lanrilio.Elemental.Database
         /// </summary>
         public override async Task<NamedStorableHolder[]> GetUserSettings()
         {
-            var operation = new Lanrilio.Elemental.Database.Operation.GetUserSettingsOperation();
+            Lanrilio.Elemental.Database.Operation.Operation operation = new Lanrilio.Elemental.Database.Operation.GetUserSettingsOperation();
             this.operationQueue.Enqueue(operation);
             this.tryStartQueue();
 
@@ -442,7 +442,7 @@ namespace Lanrilio.Elemental.Database
         /// </summary>
         public override async Task<String[]> GetAllUserDataIds()
         {
-            var operation = new Lanrilio.Elemental.Database.Operation.GetAllUserDataIdsOperation();
+            Lanrilio.Elemental.Database.Operation.Operation operation = new Lanrilio.Elemental.Database.Operation.GetAllUserDataIdsOperation();
             this.operationQueue.Enqueue(operation);
             this.tryStartQueue();
 
@@ -469,7 +469,7 @@ namespace Lanrilio.Elemental.Database
         /// </summary>
         public override async Task<String[]> GetAllUsers()
         {
-            var operation = new Lanrilio.Elemental.Database.Operation.GetAllUsersOperation();
+            Lanrilio.Elemental.Database.Operation.Operation operation = new Lanrilio.Elemental.Database.Operation.GetAllUsersOperation();
             this.operationQueue.Enqueue(operation);
             this.tryStartQueue();
 

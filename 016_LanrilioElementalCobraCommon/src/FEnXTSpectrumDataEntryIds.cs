@@ -4,40 +4,39 @@ using Lanrilio.Elemental.Generalized.Data;
 namespace Lanrilio.Elemental.Cobra.Common
 {
 	/// <summary>
-	/// Maps a zero-based spectrum slot index to its DataEntryId: index 0 is SpectrumOutput1 and 9
-	/// is SpectrumOutput10. Every getter accepts only 0 to 9. Any other index, negatives included,
+	/// Maps a zero-based spectrum slot index to its DataEntryId: index 0 is FENXT_SPECTRUM_0 and 9
+	/// is FENXT_SPECTRUM_9. Every getter accepts only 0 to 9. Any other index, negatives included,
 	/// throws NotImplementedException, so callers handling a bad index must catch that type.
 	/// </summary>
 	public class FEnXTSpectrumDataEntryIds
 	{
 		/// <summary>
-		/// Index 4 yields SpectrumOutput5LiveTime, because the enum names count from one while the
-		/// index counts from zero.
+		/// Index 4 yields FENXT_SPECTRUM_4_LIVE_TIME.
 		/// </summary>
 		public static DataEntryId GetLiveTime(int index)
 		{
 			switch (index)
 			{
 			case 0:
-				return DataEntryId.SpectrumOutput1LiveTime;
+				return DataEntryId.FENXT_SPECTRUM_0_LIVE_TIME;
 			case 1:
-				return DataEntryId.SpectrumOutput2LiveTime;
+				return DataEntryId.FENXT_SPECTRUM_1_LIVE_TIME;
 			case 2:
-				return DataEntryId.SpectrumOutput3LiveTime;
+				return DataEntryId.FENXT_SPECTRUM_2_LIVE_TIME;
 			case 3:
-				return DataEntryId.SpectrumOutput4LiveTime;
+				return DataEntryId.FENXT_SPECTRUM_3_LIVE_TIME;
 			case 4:
-				return DataEntryId.SpectrumOutput5LiveTime;
+				return DataEntryId.FENXT_SPECTRUM_4_LIVE_TIME;
 			case 5:
-				return DataEntryId.SpectrumOutput6LiveTime;
+				return DataEntryId.FENXT_SPECTRUM_5_LIVE_TIME;
 			case 6:
-				return DataEntryId.SpectrumOutput7LiveTime;
+				return DataEntryId.FENXT_SPECTRUM_6_LIVE_TIME;
 			case 7:
-				return DataEntryId.SpectrumOutput8LiveTime;
+				return DataEntryId.FENXT_SPECTRUM_7_LIVE_TIME;
 			case 8:
-				return DataEntryId.SpectrumOutput9LiveTime;
+				return DataEntryId.FENXT_SPECTRUM_8_LIVE_TIME;
 			case 9:
-				return DataEntryId.SpectrumOutput10LiveTime;
+				return DataEntryId.FENXT_SPECTRUM_9_LIVE_TIME;
 			default:
 					// All sixteen getters share this limit; an eleventh slot needs a new case in
 					// every switch.
@@ -46,65 +45,65 @@ namespace Lanrilio.Elemental.Cobra.Common
 		}
 
 		/// <summary>
-		/// Condition name entry for the slot; index 0 gives SpectrumOutput1ConditionName.
+		/// Condition name entry for the slot; index 0 gives FENXT_SPECTRUM_0_CONDITION_NAME.
 		/// </summary>
 		public static DataEntryId GetConditionName(int index)
 		{
 			switch (index)
 			{
 			case 0:
-				return DataEntryId.SpectrumOutput1ConditionName;
+				return DataEntryId.FENXT_SPECTRUM_0_CONDITION_NAME;
 			case 1:
-				return DataEntryId.SpectrumOutput2ConditionName;
+				return DataEntryId.FENXT_SPECTRUM_1_CONDITION_NAME;
 			case 2:
-				return DataEntryId.SpectrumOutput3ConditionName;
+				return DataEntryId.FENXT_SPECTRUM_2_CONDITION_NAME;
 			case 3:
-				return DataEntryId.SpectrumOutput4ConditionName;
+				return DataEntryId.FENXT_SPECTRUM_3_CONDITION_NAME;
 			case 4:
-				return DataEntryId.SpectrumOutput5ConditionName;
+				return DataEntryId.FENXT_SPECTRUM_4_CONDITION_NAME;
 			case 5:
-				return DataEntryId.SpectrumOutput6ConditionName;
+				return DataEntryId.FENXT_SPECTRUM_5_CONDITION_NAME;
 			case 6:
-				return DataEntryId.SpectrumOutput7ConditionName;
+				return DataEntryId.FENXT_SPECTRUM_6_CONDITION_NAME;
 			case 7:
-				return DataEntryId.SpectrumOutput8ConditionName;
+				return DataEntryId.FENXT_SPECTRUM_7_CONDITION_NAME;
 			case 8:
-				return DataEntryId.SpectrumOutput9ConditionName;
+				return DataEntryId.FENXT_SPECTRUM_8_CONDITION_NAME;
 			case 9:
-				return DataEntryId.SpectrumOutput10ConditionName;
+				return DataEntryId.FENXT_SPECTRUM_9_CONDITION_NAME;
 			default:
 				throw new NotImplementedException("There are only 10 slots for spectra!");
 			}
 		}
 
 		/// <summary>
-		/// The method name differs from the enum: it returns the per-slot Configuration entries,
-		/// e.g. index 2 gives SpectrumOutput3Configuration.
+		/// The method name differs from the enum: it returns the per-slot FILTERS entries,
+		/// e.g. index 2 gives FENXT_SPECTRUM_2_FILTERS.
 		/// </summary>
 		public static DataEntryId GetFilters(int index)
 		{
 			switch (index)
 			{
 			case 0:
-				return DataEntryId.SpectrumOutput1Configuration;
+				return DataEntryId.FENXT_SPECTRUM_0_FILTERS;
 			case 1:
-				return DataEntryId.SpectrumOutput2Configuration;
+				return DataEntryId.FENXT_SPECTRUM_1_FILTERS;
 			case 2:
-				return DataEntryId.SpectrumOutput3Configuration;
+				return DataEntryId.FENXT_SPECTRUM_2_FILTERS;
 			case 3:
-				return DataEntryId.SpectrumOutput4Configuration;
+				return DataEntryId.FENXT_SPECTRUM_3_FILTERS;
 			case 4:
-				return DataEntryId.SpectrumOutput5Configuration;
+				return DataEntryId.FENXT_SPECTRUM_4_FILTERS;
 			case 5:
-				return DataEntryId.SpectrumOutput6Configuration;
+				return DataEntryId.FENXT_SPECTRUM_5_FILTERS;
 			case 6:
-				return DataEntryId.SpectrumOutput7Configuration;
+				return DataEntryId.FENXT_SPECTRUM_6_FILTERS;
 			case 7:
-				return DataEntryId.SpectrumOutput8Configuration;
+				return DataEntryId.FENXT_SPECTRUM_7_FILTERS;
 			case 8:
-				return DataEntryId.SpectrumOutput9Configuration;
+				return DataEntryId.FENXT_SPECTRUM_8_FILTERS;
 			case 9:
-				return DataEntryId.SpectrumOutput10Configuration;
+				return DataEntryId.FENXT_SPECTRUM_9_FILTERS;
 			default:
 				throw new NotImplementedException("There are only 10 slots for spectra!");
 			}
@@ -112,417 +111,417 @@ namespace Lanrilio.Elemental.Cobra.Common
 
 		/// <summary>
 		/// Spectrum data entry for the slot; index 9, the last valid one, gives
-		/// SpectrumOutput10Data.
+		/// FENXT_SPECTRUM_9_DATA.
 		/// </summary>
 		public static DataEntryId GetData(int index)
 		{
 			switch (index)
 			{
 			case 0:
-				return DataEntryId.SpectrumOutput1Data;
+				return DataEntryId.FENXT_SPECTRUM_0_DATA;
 			case 1:
-				return DataEntryId.SpectrumOutput2Data;
+				return DataEntryId.FENXT_SPECTRUM_1_DATA;
 			case 2:
-				return DataEntryId.SpectrumOutput3Data;
+				return DataEntryId.FENXT_SPECTRUM_2_DATA;
 			case 3:
-				return DataEntryId.SpectrumOutput4Data;
+				return DataEntryId.FENXT_SPECTRUM_3_DATA;
 			case 4:
-				return DataEntryId.SpectrumOutput5Data;
+				return DataEntryId.FENXT_SPECTRUM_4_DATA;
 			case 5:
-				return DataEntryId.SpectrumOutput6Data;
+				return DataEntryId.FENXT_SPECTRUM_5_DATA;
 			case 6:
-				return DataEntryId.SpectrumOutput7Data;
+				return DataEntryId.FENXT_SPECTRUM_6_DATA;
 			case 7:
-				return DataEntryId.SpectrumOutput8Data;
+				return DataEntryId.FENXT_SPECTRUM_7_DATA;
 			case 8:
-				return DataEntryId.SpectrumOutput9Data;
+				return DataEntryId.FENXT_SPECTRUM_8_DATA;
 			case 9:
-				return DataEntryId.SpectrumOutput10Data;
+				return DataEntryId.FENXT_SPECTRUM_9_DATA;
 			default:
 				throw new NotImplementedException("There are only 10 slots for spectra!");
 			}
 		}
 
 		/// <summary>
-		/// Returns the EVchannel entries; index 1 gives SpectrumOutput2EVchannel.
+		/// Returns the eV-per-channel entries; index 1 gives FENXT_SPECTRUM_1_EV_PER_CHANNEL.
 		/// </summary>
 		public static DataEntryId GetEvPerChannel(int index)
 		{
 			switch (index)
 			{
 			case 0:
-				return DataEntryId.SpectrumOutput1EVchannel;
+				return DataEntryId.FENXT_SPECTRUM_0_EV_PER_CHANNEL;
 			case 1:
-				return DataEntryId.SpectrumOutput2EVchannel;
+				return DataEntryId.FENXT_SPECTRUM_1_EV_PER_CHANNEL;
 			case 2:
-				return DataEntryId.SpectrumOutput3EVchannel;
+				return DataEntryId.FENXT_SPECTRUM_2_EV_PER_CHANNEL;
 			case 3:
-				return DataEntryId.SpectrumOutput4EVchannel;
+				return DataEntryId.FENXT_SPECTRUM_3_EV_PER_CHANNEL;
 			case 4:
-				return DataEntryId.SpectrumOutput5EVchannel;
+				return DataEntryId.FENXT_SPECTRUM_4_EV_PER_CHANNEL;
 			case 5:
-				return DataEntryId.SpectrumOutput6EVchannel;
+				return DataEntryId.FENXT_SPECTRUM_5_EV_PER_CHANNEL;
 			case 6:
-				return DataEntryId.SpectrumOutput7EVchannel;
+				return DataEntryId.FENXT_SPECTRUM_6_EV_PER_CHANNEL;
 			case 7:
-				return DataEntryId.SpectrumOutput8EVchannel;
+				return DataEntryId.FENXT_SPECTRUM_7_EV_PER_CHANNEL;
 			case 8:
-				return DataEntryId.SpectrumOutput9EVchannel;
+				return DataEntryId.FENXT_SPECTRUM_8_EV_PER_CHANNEL;
 			case 9:
-				return DataEntryId.SpectrumOutput10EVchannel;
+				return DataEntryId.FENXT_SPECTRUM_9_EV_PER_CHANNEL;
 			default:
 				throw new NotImplementedException("There are only 10 slots for spectra!");
 			}
 		}
 
 		/// <summary>
-		/// Input counts map to the Icounts entries, e.g. index 5 gives SpectrumOutput6Icounts.
+		/// Input counts map to the INPUT_COUNTS entries, e.g. index 5 gives FENXT_SPECTRUM_5_INPUT_COUNTS.
 		/// </summary>
 		public static DataEntryId GetInputCounts(int index)
 		{
 			switch (index)
 			{
 			case 0:
-				return DataEntryId.SpectrumOutput1Icounts;
+				return DataEntryId.FENXT_SPECTRUM_0_INPUT_COUNTS;
 			case 1:
-				return DataEntryId.SpectrumOutput2Icounts;
+				return DataEntryId.FENXT_SPECTRUM_1_INPUT_COUNTS;
 			case 2:
-				return DataEntryId.SpectrumOutput3Icounts;
+				return DataEntryId.FENXT_SPECTRUM_2_INPUT_COUNTS;
 			case 3:
-				return DataEntryId.SpectrumOutput4Icounts;
+				return DataEntryId.FENXT_SPECTRUM_3_INPUT_COUNTS;
 			case 4:
-				return DataEntryId.SpectrumOutput5Icounts;
+				return DataEntryId.FENXT_SPECTRUM_4_INPUT_COUNTS;
 			case 5:
-				return DataEntryId.SpectrumOutput6Icounts;
+				return DataEntryId.FENXT_SPECTRUM_5_INPUT_COUNTS;
 			case 6:
-				return DataEntryId.SpectrumOutput7Icounts;
+				return DataEntryId.FENXT_SPECTRUM_6_INPUT_COUNTS;
 			case 7:
-				return DataEntryId.SpectrumOutput8Icounts;
+				return DataEntryId.FENXT_SPECTRUM_7_INPUT_COUNTS;
 			case 8:
-				return DataEntryId.SpectrumOutput9Icounts;
+				return DataEntryId.FENXT_SPECTRUM_8_INPUT_COUNTS;
 			case 9:
-				return DataEntryId.SpectrumOutput10Icounts;
+				return DataEntryId.FENXT_SPECTRUM_9_INPUT_COUNTS;
 			default:
 				throw new NotImplementedException("There are only 10 slots for spectra!");
 			}
 		}
 
 		/// <summary>
-		/// Rate counterpart of GetInputCounts; index 0 gives SpectrumOutput1InputCountRate.
+		/// Rate counterpart of GetInputCounts; index 0 gives FENXT_SPECTRUM_0_INPUT_COUNT_RATE.
 		/// </summary>
 		public static DataEntryId GetInputCountRate(int index)
 		{
 			switch (index)
 			{
 			case 0:
-				return DataEntryId.SpectrumOutput1InputCountRate;
+				return DataEntryId.FENXT_SPECTRUM_0_INPUT_COUNT_RATE;
 			case 1:
-				return DataEntryId.SpectrumOutput2InputCountRate;
+				return DataEntryId.FENXT_SPECTRUM_1_INPUT_COUNT_RATE;
 			case 2:
-				return DataEntryId.SpectrumOutput3InputCountRate;
+				return DataEntryId.FENXT_SPECTRUM_2_INPUT_COUNT_RATE;
 			case 3:
-				return DataEntryId.SpectrumOutput4InputCountRate;
+				return DataEntryId.FENXT_SPECTRUM_3_INPUT_COUNT_RATE;
 			case 4:
-				return DataEntryId.SpectrumOutput5InputCountRate;
+				return DataEntryId.FENXT_SPECTRUM_4_INPUT_COUNT_RATE;
 			case 5:
-				return DataEntryId.SpectrumOutput6InputCountRate;
+				return DataEntryId.FENXT_SPECTRUM_5_INPUT_COUNT_RATE;
 			case 6:
-				return DataEntryId.SpectrumOutput7InputCountRate;
+				return DataEntryId.FENXT_SPECTRUM_6_INPUT_COUNT_RATE;
 			case 7:
-				return DataEntryId.SpectrumOutput8InputCountRate;
+				return DataEntryId.FENXT_SPECTRUM_7_INPUT_COUNT_RATE;
 			case 8:
-				return DataEntryId.SpectrumOutput9InputCountRate;
+				return DataEntryId.FENXT_SPECTRUM_8_INPUT_COUNT_RATE;
 			case 9:
-				return DataEntryId.SpectrumOutput10InputCountRate;
+				return DataEntryId.FENXT_SPECTRUM_9_INPUT_COUNT_RATE;
 			default:
 				throw new NotImplementedException("There are only 10 slots for spectra!");
 			}
 		}
 
 		/// <summary>
-		/// Output counts map to the Ocounts entries, e.g. index 7 gives SpectrumOutput8Ocounts.
+		/// Output counts map to the OUTPUT_COUNTS entries, e.g. index 7 gives FENXT_SPECTRUM_7_OUTPUT_COUNTS.
 		/// </summary>
 		public static DataEntryId GetOutputCounts(int index)
 		{
 			switch (index)
 			{
 			case 0:
-				return DataEntryId.SpectrumOutput1Ocounts;
+				return DataEntryId.FENXT_SPECTRUM_0_OUTPUT_COUNTS;
 			case 1:
-				return DataEntryId.SpectrumOutput2Ocounts;
+				return DataEntryId.FENXT_SPECTRUM_1_OUTPUT_COUNTS;
 			case 2:
-				return DataEntryId.SpectrumOutput3Ocounts;
+				return DataEntryId.FENXT_SPECTRUM_2_OUTPUT_COUNTS;
 			case 3:
-				return DataEntryId.SpectrumOutput4Ocounts;
+				return DataEntryId.FENXT_SPECTRUM_3_OUTPUT_COUNTS;
 			case 4:
-				return DataEntryId.SpectrumOutput5Ocounts;
+				return DataEntryId.FENXT_SPECTRUM_4_OUTPUT_COUNTS;
 			case 5:
-				return DataEntryId.SpectrumOutput6Ocounts;
+				return DataEntryId.FENXT_SPECTRUM_5_OUTPUT_COUNTS;
 			case 6:
-				return DataEntryId.SpectrumOutput7Ocounts;
+				return DataEntryId.FENXT_SPECTRUM_6_OUTPUT_COUNTS;
 			case 7:
-				return DataEntryId.SpectrumOutput8Ocounts;
+				return DataEntryId.FENXT_SPECTRUM_7_OUTPUT_COUNTS;
 			case 8:
-				return DataEntryId.SpectrumOutput9Ocounts;
+				return DataEntryId.FENXT_SPECTRUM_8_OUTPUT_COUNTS;
 			case 9:
-				return DataEntryId.SpectrumOutput10Ocounts;
+				return DataEntryId.FENXT_SPECTRUM_9_OUTPUT_COUNTS;
 			default:
 				throw new NotImplementedException("There are only 10 slots for spectra!");
 			}
 		}
 
 		/// <summary>
-		/// The enum members spell this OutputCountrate with a lower-case r; index 8 gives
-		/// SpectrumOutput9OutputCountrate.
+		/// Output count rate entry for the slot; index 8 gives
+		/// FENXT_SPECTRUM_8_OUTPUT_COUNT_RATE.
 		/// </summary>
 		public static DataEntryId GetOutputCountRate(int index)
 		{
 			switch (index)
 			{
 			case 0:
-				return DataEntryId.SpectrumOutput1OutputCountrate;
+				return DataEntryId.FENXT_SPECTRUM_0_OUTPUT_COUNT_RATE;
 			case 1:
-				return DataEntryId.SpectrumOutput2OutputCountrate;
+				return DataEntryId.FENXT_SPECTRUM_1_OUTPUT_COUNT_RATE;
 			case 2:
-				return DataEntryId.SpectrumOutput3OutputCountrate;
+				return DataEntryId.FENXT_SPECTRUM_2_OUTPUT_COUNT_RATE;
 			case 3:
-				return DataEntryId.SpectrumOutput4OutputCountrate;
+				return DataEntryId.FENXT_SPECTRUM_3_OUTPUT_COUNT_RATE;
 			case 4:
-				return DataEntryId.SpectrumOutput5OutputCountrate;
+				return DataEntryId.FENXT_SPECTRUM_4_OUTPUT_COUNT_RATE;
 			case 5:
-				return DataEntryId.SpectrumOutput6OutputCountrate;
+				return DataEntryId.FENXT_SPECTRUM_5_OUTPUT_COUNT_RATE;
 			case 6:
-				return DataEntryId.SpectrumOutput7OutputCountrate;
+				return DataEntryId.FENXT_SPECTRUM_6_OUTPUT_COUNT_RATE;
 			case 7:
-				return DataEntryId.SpectrumOutput8OutputCountrate;
+				return DataEntryId.FENXT_SPECTRUM_7_OUTPUT_COUNT_RATE;
 			case 8:
-				return DataEntryId.SpectrumOutput9OutputCountrate;
+				return DataEntryId.FENXT_SPECTRUM_8_OUTPUT_COUNT_RATE;
 			case 9:
-				return DataEntryId.SpectrumOutput10OutputCountrate;
+				return DataEntryId.FENXT_SPECTRUM_9_OUTPUT_COUNT_RATE;
 			default:
 				throw new NotImplementedException("There are only 10 slots for spectra!");
 			}
 		}
 
 		/// <summary>
-		/// Index 6 gives SpectrumOutput7RealTime.
+		/// Index 6 gives FENXT_SPECTRUM_6_REAL_TIME.
 		/// </summary>
 		public static DataEntryId GetRealTime(int index)
 		{
 			switch (index)
 			{
 			case 0:
-				return DataEntryId.SpectrumOutput1RealTime;
+				return DataEntryId.FENXT_SPECTRUM_0_REAL_TIME;
 			case 1:
-				return DataEntryId.SpectrumOutput2RealTime;
+				return DataEntryId.FENXT_SPECTRUM_1_REAL_TIME;
 			case 2:
-				return DataEntryId.SpectrumOutput3RealTime;
+				return DataEntryId.FENXT_SPECTRUM_2_REAL_TIME;
 			case 3:
-				return DataEntryId.SpectrumOutput4RealTime;
+				return DataEntryId.FENXT_SPECTRUM_3_REAL_TIME;
 			case 4:
-				return DataEntryId.SpectrumOutput5RealTime;
+				return DataEntryId.FENXT_SPECTRUM_4_REAL_TIME;
 			case 5:
-				return DataEntryId.SpectrumOutput6RealTime;
+				return DataEntryId.FENXT_SPECTRUM_5_REAL_TIME;
 			case 6:
-				return DataEntryId.SpectrumOutput7RealTime;
+				return DataEntryId.FENXT_SPECTRUM_6_REAL_TIME;
 			case 7:
-				return DataEntryId.SpectrumOutput8RealTime;
+				return DataEntryId.FENXT_SPECTRUM_7_REAL_TIME;
 			case 8:
-				return DataEntryId.SpectrumOutput9RealTime;
+				return DataEntryId.FENXT_SPECTRUM_8_REAL_TIME;
 			case 9:
-				return DataEntryId.SpectrumOutput10RealTime;
+				return DataEntryId.FENXT_SPECTRUM_9_REAL_TIME;
 			default:
 				throw new NotImplementedException("There are only 10 slots for spectra!");
 			}
 		}
 
 		/// <summary>
-		/// Run UUID entry for the slot; index 2 gives SpectrumOutput3RunUuid.
+		/// Run UUID entry for the slot; index 2 gives FENXT_SPECTRUM_2_RUN_UUID.
 		/// </summary>
 		public static DataEntryId GetRunUuid(int index)
 		{
 			switch (index)
 			{
 			case 0:
-				return DataEntryId.SpectrumOutput1RunUuid;
+				return DataEntryId.FENXT_SPECTRUM_0_RUN_UUID;
 			case 1:
-				return DataEntryId.SpectrumOutput2RunUuid;
+				return DataEntryId.FENXT_SPECTRUM_1_RUN_UUID;
 			case 2:
-				return DataEntryId.SpectrumOutput3RunUuid;
+				return DataEntryId.FENXT_SPECTRUM_2_RUN_UUID;
 			case 3:
-				return DataEntryId.SpectrumOutput4RunUuid;
+				return DataEntryId.FENXT_SPECTRUM_3_RUN_UUID;
 			case 4:
-				return DataEntryId.SpectrumOutput5RunUuid;
+				return DataEntryId.FENXT_SPECTRUM_4_RUN_UUID;
 			case 5:
-				return DataEntryId.SpectrumOutput6RunUuid;
+				return DataEntryId.FENXT_SPECTRUM_5_RUN_UUID;
 			case 6:
-				return DataEntryId.SpectrumOutput7RunUuid;
+				return DataEntryId.FENXT_SPECTRUM_6_RUN_UUID;
 			case 7:
-				return DataEntryId.SpectrumOutput8RunUuid;
+				return DataEntryId.FENXT_SPECTRUM_7_RUN_UUID;
 			case 8:
-				return DataEntryId.SpectrumOutput9RunUuid;
+				return DataEntryId.FENXT_SPECTRUM_8_RUN_UUID;
 			case 9:
-				return DataEntryId.SpectrumOutput10RunUuid;
+				return DataEntryId.FENXT_SPECTRUM_9_RUN_UUID;
 			default:
 				throw new NotImplementedException("There are only 10 slots for spectra!");
 			}
 		}
 
 		/// <summary>
-		/// Index 3 gives SpectrumOutput4ShapingTime.
+		/// Index 3 gives FENXT_SPECTRUM_3_SHAPING_TIME.
 		/// </summary>
 		public static DataEntryId GetShapingTime(int index)
 		{
 			switch (index)
 			{
 			case 0:
-				return DataEntryId.SpectrumOutput1ShapingTime;
+				return DataEntryId.FENXT_SPECTRUM_0_SHAPING_TIME;
 			case 1:
-				return DataEntryId.SpectrumOutput2ShapingTime;
+				return DataEntryId.FENXT_SPECTRUM_1_SHAPING_TIME;
 			case 2:
-				return DataEntryId.SpectrumOutput3ShapingTime;
+				return DataEntryId.FENXT_SPECTRUM_2_SHAPING_TIME;
 			case 3:
-				return DataEntryId.SpectrumOutput4ShapingTime;
+				return DataEntryId.FENXT_SPECTRUM_3_SHAPING_TIME;
 			case 4:
-				return DataEntryId.SpectrumOutput5ShapingTime;
+				return DataEntryId.FENXT_SPECTRUM_4_SHAPING_TIME;
 			case 5:
-				return DataEntryId.SpectrumOutput6ShapingTime;
+				return DataEntryId.FENXT_SPECTRUM_5_SHAPING_TIME;
 			case 6:
-				return DataEntryId.SpectrumOutput7ShapingTime;
+				return DataEntryId.FENXT_SPECTRUM_6_SHAPING_TIME;
 			case 7:
-				return DataEntryId.SpectrumOutput8ShapingTime;
+				return DataEntryId.FENXT_SPECTRUM_7_SHAPING_TIME;
 			case 8:
-				return DataEntryId.SpectrumOutput9ShapingTime;
+				return DataEntryId.FENXT_SPECTRUM_8_SHAPING_TIME;
 			case 9:
-				return DataEntryId.SpectrumOutput10ShapingTime;
+				return DataEntryId.FENXT_SPECTRUM_9_SHAPING_TIME;
 			default:
 				throw new NotImplementedException("There are only 10 slots for spectra!");
 			}
 		}
 
 		/// <summary>
-		/// The enum members use upper-case IUA; index 4 gives SpectrumOutput5SourceIUA.
+		/// The enum members use upper-case IUA; index 4 gives FENXT_SPECTRUM_4_SOURCE_IUA.
 		/// </summary>
 		public static DataEntryId GetSourceIua(int index)
 		{
 			switch (index)
 			{
 			case 0:
-				return DataEntryId.SpectrumOutput1SourceIUA;
+				return DataEntryId.FENXT_SPECTRUM_0_SOURCE_IUA;
 			case 1:
-				return DataEntryId.SpectrumOutput2SourceIUA;
+				return DataEntryId.FENXT_SPECTRUM_1_SOURCE_IUA;
 			case 2:
-				return DataEntryId.SpectrumOutput3SourceIUA;
+				return DataEntryId.FENXT_SPECTRUM_2_SOURCE_IUA;
 			case 3:
-				return DataEntryId.SpectrumOutput4SourceIUA;
+				return DataEntryId.FENXT_SPECTRUM_3_SOURCE_IUA;
 			case 4:
-				return DataEntryId.SpectrumOutput5SourceIUA;
+				return DataEntryId.FENXT_SPECTRUM_4_SOURCE_IUA;
 			case 5:
-				return DataEntryId.SpectrumOutput6SourceIUA;
+				return DataEntryId.FENXT_SPECTRUM_5_SOURCE_IUA;
 			case 6:
-				return DataEntryId.SpectrumOutput7SourceIUA;
+				return DataEntryId.FENXT_SPECTRUM_6_SOURCE_IUA;
 			case 7:
-				return DataEntryId.SpectrumOutput8SourceIUA;
+				return DataEntryId.FENXT_SPECTRUM_7_SOURCE_IUA;
 			case 8:
-				return DataEntryId.SpectrumOutput9SourceIUA;
+				return DataEntryId.FENXT_SPECTRUM_8_SOURCE_IUA;
 			case 9:
-				return DataEntryId.SpectrumOutput10SourceIUA;
+				return DataEntryId.FENXT_SPECTRUM_9_SOURCE_IUA;
 			default:
 				throw new NotImplementedException("There are only 10 slots for spectra!");
 			}
 		}
 
 		/// <summary>
-		/// The enum members use upper-case UKV; index 5 gives SpectrumOutput6SourceUKV.
+		/// The enum members use upper-case UKV; index 5 gives FENXT_SPECTRUM_5_SOURCE_UKV.
 		/// </summary>
 		public static DataEntryId GetSourceUkv(int index)
 		{
 			switch (index)
 			{
 			case 0:
-				return DataEntryId.SpectrumOutput1SourceUKV;
+				return DataEntryId.FENXT_SPECTRUM_0_SOURCE_UKV;
 			case 1:
-				return DataEntryId.SpectrumOutput2SourceUKV;
+				return DataEntryId.FENXT_SPECTRUM_1_SOURCE_UKV;
 			case 2:
-				return DataEntryId.SpectrumOutput3SourceUKV;
+				return DataEntryId.FENXT_SPECTRUM_2_SOURCE_UKV;
 			case 3:
-				return DataEntryId.SpectrumOutput4SourceUKV;
+				return DataEntryId.FENXT_SPECTRUM_3_SOURCE_UKV;
 			case 4:
-				return DataEntryId.SpectrumOutput5SourceUKV;
+				return DataEntryId.FENXT_SPECTRUM_4_SOURCE_UKV;
 			case 5:
-				return DataEntryId.SpectrumOutput6SourceUKV;
+				return DataEntryId.FENXT_SPECTRUM_5_SOURCE_UKV;
 			case 6:
-				return DataEntryId.SpectrumOutput7SourceUKV;
+				return DataEntryId.FENXT_SPECTRUM_6_SOURCE_UKV;
 			case 7:
-				return DataEntryId.SpectrumOutput8SourceUKV;
+				return DataEntryId.FENXT_SPECTRUM_7_SOURCE_UKV;
 			case 8:
-				return DataEntryId.SpectrumOutput9SourceUKV;
+				return DataEntryId.FENXT_SPECTRUM_8_SOURCE_UKV;
 			case 9:
-				return DataEntryId.SpectrumOutput10SourceUKV;
+				return DataEntryId.FENXT_SPECTRUM_9_SOURCE_UKV;
 			default:
 				throw new NotImplementedException("There are only 10 slots for spectra!");
 			}
 		}
 
 		/// <summary>
-		/// Index 8 gives SpectrumOutput9Timestamp.
+		/// Index 8 gives FENXT_SPECTRUM_8_TIMESTAMP.
 		/// </summary>
 		public static DataEntryId GetTimestamp(int index)
 		{
 			switch (index)
 			{
 			case 0:
-				return DataEntryId.SpectrumOutput1Timestamp;
+				return DataEntryId.FENXT_SPECTRUM_0_TIMESTAMP;
 			case 1:
-				return DataEntryId.SpectrumOutput2Timestamp;
+				return DataEntryId.FENXT_SPECTRUM_1_TIMESTAMP;
 			case 2:
-				return DataEntryId.SpectrumOutput3Timestamp;
+				return DataEntryId.FENXT_SPECTRUM_2_TIMESTAMP;
 			case 3:
-				return DataEntryId.SpectrumOutput4Timestamp;
+				return DataEntryId.FENXT_SPECTRUM_3_TIMESTAMP;
 			case 4:
-				return DataEntryId.SpectrumOutput5Timestamp;
+				return DataEntryId.FENXT_SPECTRUM_4_TIMESTAMP;
 			case 5:
-				return DataEntryId.SpectrumOutput6Timestamp;
+				return DataEntryId.FENXT_SPECTRUM_5_TIMESTAMP;
 			case 6:
-				return DataEntryId.SpectrumOutput7Timestamp;
+				return DataEntryId.FENXT_SPECTRUM_6_TIMESTAMP;
 			case 7:
-				return DataEntryId.SpectrumOutput8Timestamp;
+				return DataEntryId.FENXT_SPECTRUM_7_TIMESTAMP;
 			case 8:
-				return DataEntryId.SpectrumOutput9Timestamp;
+				return DataEntryId.FENXT_SPECTRUM_8_TIMESTAMP;
 			case 9:
-				return DataEntryId.SpectrumOutput10Timestamp;
+				return DataEntryId.FENXT_SPECTRUM_9_TIMESTAMP;
 			default:
 				throw new NotImplementedException("There are only 10 slots for spectra!");
 			}
 		}
 
 		/// <summary>
-		/// Returns the Zchannel entries; index 9 gives SpectrumOutput10Zchannel.
+		/// Returns the zero-channel eV entries; index 9 gives FENXT_SPECTRUM_9_ZERO_CHANNEL_EV.
 		/// </summary>
 		public static DataEntryId GetZeroChannelEv(int index)
 		{
 			switch (index)
 			{
 			case 0:
-				return DataEntryId.SpectrumOutput1Zchannel;
+				return DataEntryId.FENXT_SPECTRUM_0_ZERO_CHANNEL_EV;
 			case 1:
-				return DataEntryId.SpectrumOutput2Zchannel;
+				return DataEntryId.FENXT_SPECTRUM_1_ZERO_CHANNEL_EV;
 			case 2:
-				return DataEntryId.SpectrumOutput3Zchannel;
+				return DataEntryId.FENXT_SPECTRUM_2_ZERO_CHANNEL_EV;
 			case 3:
-				return DataEntryId.SpectrumOutput4Zchannel;
+				return DataEntryId.FENXT_SPECTRUM_3_ZERO_CHANNEL_EV;
 			case 4:
-				return DataEntryId.SpectrumOutput5Zchannel;
+				return DataEntryId.FENXT_SPECTRUM_4_ZERO_CHANNEL_EV;
 			case 5:
-				return DataEntryId.SpectrumOutput6Zchannel;
+				return DataEntryId.FENXT_SPECTRUM_5_ZERO_CHANNEL_EV;
 			case 6:
-				return DataEntryId.SpectrumOutput7Zchannel;
+				return DataEntryId.FENXT_SPECTRUM_6_ZERO_CHANNEL_EV;
 			case 7:
-				return DataEntryId.SpectrumOutput8Zchannel;
+				return DataEntryId.FENXT_SPECTRUM_7_ZERO_CHANNEL_EV;
 			case 8:
-				return DataEntryId.SpectrumOutput9Zchannel;
+				return DataEntryId.FENXT_SPECTRUM_8_ZERO_CHANNEL_EV;
 			case 9:
-				return DataEntryId.SpectrumOutput10Zchannel;
+				return DataEntryId.FENXT_SPECTRUM_9_ZERO_CHANNEL_EV;
 			default:
 				throw new NotImplementedException("There are only 10 slots for spectra!");
 			}

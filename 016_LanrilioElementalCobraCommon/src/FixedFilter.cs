@@ -1,7 +1,7 @@
 using System;
 using System.Linq;
 using Lanrilio.Elemental.Generalized.Condition;
-using Lanrilio.Elemental.Generalized.Reading;
+using static Lanrilio.Elemental.Generalized.Reading;
 
 namespace Lanrilio.Elemental.Cobra.Common
 {
@@ -24,11 +24,11 @@ namespace Lanrilio.Elemental.Cobra.Common
 
 		public Readings GetReadings(Generalized.Device[] allDevices, bool isExpertMode)
 		{
-			// In expert mode, a set containing AlphaBetaGamma is narrowed to its BetaGamma
+			// In expert mode, a set containing device readings also takes the calibration
 			// readings; otherwise the stored set is returned as given.
-			if (isExpertMode && readings.ReadingTypes.Contains(ReadingType.AlphaBetaGamma))
+			if (isExpertMode && readings.ReadingTypes.Contains(ReadingType.DEVICE_READING))
 			{
-				return readings.ReadingTypeIs(ReadingType.BetaGamma);
+				return readings.ReadingTypeIs(ReadingType.DEVICE_CALIBRATION);
 			}
 
 			return readings;

@@ -1,7 +1,7 @@
 using Lanrilio.Elemental.Generalized;
 using Lanrilio.Elemental.Generalized.Condition;
 using Lanrilio.Elemental.Generalized.Data;
-using Lanrilio.Elemental.Generalized.Reading;
+using static Lanrilio.Elemental.Generalized.Reading;
 using Lanrilio.Extentions;
 using System;
 using System.Linq;
@@ -37,7 +37,7 @@ namespace Lanrilio.Elemental.Cobra.Common
             TestResult = TestResultFilter.None;
             IsTestResultFiltered = false;
             // Filtering on system checks is on by default, with the switch off. So a new filter
-            // keeps neutron, gamma and moisture readings rather than system checks.
+            // keeps single, device-averaged and program-averaged readings rather than system checks.
             IsSystemCheckFiltered = true;
             SystemCheckSwitch = false;
         }
@@ -281,34 +281,34 @@ namespace Lanrilio.Elemental.Cobra.Common
             {
                 if (this.SystemCheckSwitch)
                 {
-                    readings = readings.ReadingTypeIs(ReadingType.SYSTEM_CHECK);
+                    readings = readings.ReadingTypeIs(ReadingType.DEVICE_SYSTEM_CHECK);
                 }
                 else
                 {
                     readings = readings
-                        .ReadingTypeIs(ReadingType.NEUTRONES)
-                        .ReadingTypeIs(ReadingType.GAMMA)
-                        .ReadingTypeIs(ReadingType.MEASURE_MOISTURE);
+                        .ReadingTypeIs(ReadingType.DEVICE_READING)
+                        .ReadingTypeIs(ReadingType.DEVICE_AVERAGE)
+                        .ReadingTypeIs(ReadingType.PROGRAM_AVERAGE);
                 }
             }
             else
             {
                 readings = readings
-                        .ReadingTypeIs(ReadingType.GAMMA)
-                        .ReadingTypeIs(ReadingType.SYSTEM_CHECK)
-                        .ReadingTypeIs(ReadingType.NEUTRONES)
-                        .ReadingTypeIs(ReadingType.MEASURE_MOISTURE);
+                        .ReadingTypeIs(ReadingType.DEVICE_AVERAGE)
+                        .ReadingTypeIs(ReadingType.DEVICE_SYSTEM_CHECK)
+                        .ReadingTypeIs(ReadingType.DEVICE_READING)
+                        .ReadingTypeIs(ReadingType.PROGRAM_AVERAGE);
             }
-            // The easy-mode condition is added only in expert mode.
+            // Calibration readings are added only in expert mode.
             if (isExpertMode)
             {
-                readings = readings.ReadingTypeIs(ReadingType.EASY_MODE);
+                readings = readings.ReadingTypeIs(ReadingType.DEVICE_CALIBRATION);
             }
             return readings;
         }
         /// <summary>
         /// Each set flag adds one accepted result value. For example, Positive|Inconclusive gives
-        /// Positive and Undefined. Inconclusive maps to the reading's Undefined result.
+        /// POSITIVE and INCONCLUSIVE.
         /// </summary>
         private Readings filterTestResult(Readings readings)
         {
@@ -317,18 +317,18 @@ namespace Lanrilio.Elemental.Cobra.Common
                 List<object> testResultValues = new List<object>();
                 if (TestResult.HasFlag(TestResultFilter.Positive))
                 {
-                    testResultValues.Add(Generalized.Reading.TestResult.Positive);
+                    testResultValues.Add(Generalized.Reading.TestResult.POSITIVE);
 
                 }
                 if (TestResult.HasFlag(TestResultFilter.Negative))
                 {
-                    testResultValues.Add(Generalized.Reading.TestResult.Negative);
+                    testResultValues.Add(Generalized.Reading.TestResult.NEGATIVE);
                 }
                 if (TestResult.HasFlag(TestResultFilter.Inconclusive))
                 {
-                    testResultValues.Add(Generalized.Reading.TestResult.Undefined);
+                    testResultValues.Add(Generalized.Reading.TestResult.INCONCLUSIVE);
                 }
-                readings = readings.DataIs(new DataEntryCompare<DataEntryId>(DataEntryId.TestResult, Relation.Equal, testResultValues.ToArray()));
+                readings = readings.DataIs(new DataEntryCompare<DataEntryId>(DataEntryId.TEST_RESULT, Relation.EQUAL, testResultValues.ToArray()));
             }
 
             return readings;
@@ -361,11 +361,11 @@ namespace Lanrilio.Elemental.Cobra.Common
         {
             if (IsErroneousReading == false)
             {
-                readings = readings.AdditionalDataIs(new DataEntryCompare<AdditionalDataEntryId>(AdditionalDataEntryId.FlagErroneousReading, Relation.NotEqual, true));
+                readings = readings.AdditionalDataIs(new DataEntryCompare<AdditionalDataEntryId>(AdditionalDataEntryId.ERRONEOUS_MEASUREMENT, Relation.NOT_EQUAL, true));
             }
             else if (IsErroneousReading == true)
             {
-                readings = readings.AdditionalDataIs(new DataEntryCompare<AdditionalDataEntryId>(AdditionalDataEntryId.FlagErroneousReading, Relation.Equal, true));
+                readings = readings.AdditionalDataIs(new DataEntryCompare<AdditionalDataEntryId>(AdditionalDataEntryId.ERRONEOUS_MEASUREMENT, Relation.EQUAL, true));
             }
 
             return readings;
@@ -375,7 +375,7 @@ namespace Lanrilio.Elemental.Cobra.Common
             // Blank material text adds no condition, even when the material switch is on.
             if (this.IsMaterialFiltered && !string.IsNullOrWhiteSpace(Material))
             {
-                readings = readings.AdditionalDataIs(new DataEntryCompare<AdditionalDataEntryId>(AdditionalDataEntryId.MaterialId, Relation.EqualIgnoreCase, this.Material));
+                readings = readings.AdditionalDataIs(new DataEntryCompare<AdditionalDataEntryId>(AdditionalDataEntryId.SELECTED_MATERIAL_NAME, Relation.EQUAL_IGNORE_CASE, this.Material));
             }
 
             return readings;
@@ -392,11 +392,11 @@ namespace Lanrilio.Elemental.Cobra.Common
                     // but compares against an empty string.
                     if (!string.IsNullOrWhiteSpace(entry.Item1) && !string.IsNullOrWhiteSpace(entry.Item2))
                     {
-                        readings = readings.UserDataIs(new DataEntryCompare<string>(entry.Item1, Relation.EqualIgnoreCase, entry.Item2));
+                        readings = readings.UserDataIs(new DataEntryCompare<string>(entry.Item1, Relation.EQUAL_IGNORE_CASE, entry.Item2));
                     }
                     else
                     {
-                        readings = readings.UserDataIs(new DataEntryCompare<string>(entry.Item1, Relation.EqualIgnoreCase, string.Empty));
+                        readings = readings.UserDataIs(new DataEntryCompare<string>(entry.Item1, Relation.EQUAL_IGNORE_CASE, string.Empty));
                     }
                 }
             }
@@ -408,7 +408,7 @@ namespace Lanrilio.Elemental.Cobra.Common
             // Blank user name text adds no condition, even when the switch is on.
             if (this.IsUserNameFiltered && !string.IsNullOrWhiteSpace(UserName))
             {
-                readings = readings.DataIs(new DataEntryCompare<DataEntryId>(DataEntryId.UserName, Relation.EqualIgnoreCase, this.UserName));
+                readings = readings.DataIs(new DataEntryCompare<DataEntryId>(DataEntryId.USER_LOGIN, Relation.EQUAL_IGNORE_CASE, this.UserName));
             }
             return readings;
         }
@@ -422,16 +422,16 @@ namespace Lanrilio.Elemental.Cobra.Common
                     // FromTo adds the upper bound and then falls through to Since, so both bounds
                     // apply.
                     case DatePickType.FromTo:
-                        readings = readings.DeviceTimeStampIs(new Generalized.Condition.Comparison<DateTime>(this.DateTo, Relation.LessOrEqual));
+                        readings = readings.DeviceTimeStampIs(new Generalized.Condition.Comparison<DateTime>(this.DateTo, Relation.LESS_OR_EQUAL));
                         goto case DatePickType.Since;
                     case DatePickType.Since:
-                        readings = readings.DeviceTimeStampIs(new Generalized.Condition.Comparison<DateTime>(this.DateFrom, Relation.GreaterOrEqual));
+                        readings = readings.DeviceTimeStampIs(new Generalized.Condition.Comparison<DateTime>(this.DateFrom, Relation.GREATER_OR_EQUAL));
                         break;
                     // Counts back from today's midnight and has no upper bound. For example, Days
                     // = 7 on the 10th keeps readings from the 3rd 00:00 onward.
                     case DatePickType.Relative:
                         var dateTo = DateTime.Now.Date.AddDays(-Days);
-                        readings = readings.DeviceTimeStampIs(new Generalized.Condition.Comparison<DateTime>(dateTo, Relation.GreaterOrEqual));
+                        readings = readings.DeviceTimeStampIs(new Generalized.Condition.Comparison<DateTime>(dateTo, Relation.GREATER_OR_EQUAL));
                         break;
                 }
             }

@@ -8,7 +8,7 @@ using Lanrilio.Elemental.Cobra.Common.Localization;
 using Lanrilio.Elemental.Extentions;
 using Lanrilio.Elemental.Generalized;
 using Lanrilio.Elemental.Generalized.Data;
-using Lanrilio.Elemental.Generalized.Reading;
+using static Lanrilio.Elemental.Generalized.Reading;
 using NLog;
 using PdfSharp.Drawing;
 using Lanrilio.Localization;
@@ -65,13 +65,13 @@ namespace Lanrilio.Elemental.Report.SingleReport
 
             // The default is None, so the row formats as a plain number unless the result's data
             // carries a COATINGS_RESULT entry.
-            coatingsResult = Result.CoatingsResult.None;
+            coatingsResult = Result.CoatingsResult.NONE;
 
             if (result != null)
             {
                 unit = result.Unit;
 
-                if (result.Data.TryGetEntry(DataEntryId.COATINGS_RESULT, out DataEntry entry))
+                if (result.Data.TryGetEntry(DataEntryId.XL23D_COATINGS_RESULT, out DataEntry entry))
                 {
                     coatingsResult = (Result.CoatingsResult)entry.Value;
                 }
@@ -102,7 +102,7 @@ namespace Lanrilio.Elemental.Report.SingleReport
                     result.Data.TryGetEntry(DataEntryId.TEST_RESULT, out DataEntry testResultData))
                 {
                     // True only when the entry exists and holds something other than Unassigned.
-                    return (TestResult)testResultData?.Value != TestResult.Unassigned;
+                    return (TestResult)testResultData?.Value != TestResult.NONE;
                 }
 
                 return false;
@@ -420,7 +420,7 @@ namespace Lanrilio.Elemental.Report.SingleReport
 
                     if (isDeviationInsideSpecification())
                     {
-                        if (ValueRangeIndicationType == ValueRangeIndicationTypes.Contain)
+                        if (ValueRangeIndicationType == ValueRangeIndicationTypes.THREE_COLOR_INDICATOR)
                         {
                             indicated = yellow;
                         }
@@ -459,7 +459,7 @@ namespace Lanrilio.Elemental.Report.SingleReport
                 {
                     // Green for Inside indication, or when the LOD is under the maximum and the
                     // minimum is not positive. Yellow otherwise.
-                    if ((ValueRangeIndicationType == ValueRangeIndicationTypes.Inside) ||
+                    if ((ValueRangeIndicationType == ValueRangeIndicationTypes.TWO_COLOR_INDICATOR) ||
                         ((LOD < specification.SpecifiedMaximum.Value) && !(specification.SpecifiedMinimum.Value > 0)))
                     {
                         indicated = green;
@@ -502,7 +502,7 @@ namespace Lanrilio.Elemental.Report.SingleReport
             {
                 if (checkIfInsideWithError())
                 {
-                    if (ValueRangeIndicationType == ValueRangeIndicationTypes.Contain)
+                    if (ValueRangeIndicationType == ValueRangeIndicationTypes.THREE_COLOR_INDICATOR)
                     {
                         indicated = yellow;
                     }
@@ -574,7 +574,7 @@ namespace Lanrilio.Elemental.Report.SingleReport
             }
             else if (result is Result.MinMax minMaxError)
             {
-                if (result.Data.TryGetEntry(DataEntryId.LOD, out DataEntry lod))
+                if (result.Data.TryGetEntry(DataEntryId.KATANA_NON_DETECT, out DataEntry lod))
                 {
                     return Convert.ToBoolean(lod.Value);
                 }
@@ -595,7 +595,7 @@ namespace Lanrilio.Elemental.Report.SingleReport
             }
             else if (result is Result.MinMax deviationError)
             {
-                if (result.Data.TryGetEntry(DataEntryId.LOD, out DataEntry lod))
+                if (result.Data.TryGetEntry(DataEntryId.KATANA_NON_DETECT, out DataEntry lod))
                 {
                     float test = deviationError.Maximum;
 
@@ -623,7 +623,7 @@ namespace Lanrilio.Elemental.Report.SingleReport
             // Missing data or a missing entry both mean Unassigned.
             if (result?.Data == null)
             {
-                return TestResult.Unassigned;
+                return TestResult.NONE;
             }
 
             if (result.Data.TryGetEntry(DataEntryId.TEST_RESULT, out DataEntry testResultData))
@@ -631,7 +631,7 @@ namespace Lanrilio.Elemental.Report.SingleReport
                 return (TestResult)testResultData.Value;
             }
 
-            return TestResult.Unassigned;
+            return TestResult.NONE;
         }
     }
 }

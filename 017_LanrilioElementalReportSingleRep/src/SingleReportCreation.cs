@@ -1,7 +1,6 @@
 using Lanrilio.Elemental.Cobra.Common;
 using Lanrilio.Elemental.Cobra.Common.Licensing;
 using Lanrilio.Elemental.Cobra.Common.Localization;
-using Lanrilio.Elemental.Converters;
 using Lanrilio.Elemental.Extentions;
 using Lanrilio.Elemental.Generalized;
 using Lanrilio.Elemental.Generalized.Data;
@@ -26,7 +25,8 @@ using System.Windows.Media.Imaging;
 using Image = Lanrilio.Elemental.Generalized.Data.Image;
 using Margin = Lanrilio.Elemental.Cobra.Common.Margin;
 using XImage = PdfSharp.Drawing.XImage;
-using Point = System.Windows.Point;
+using Point = PdfSharp.Drawing.XPoint;
+using XFontStyle = PdfSharp.Drawing.XFontStyleEx;
 using Colors = Lanrilio.Elemental.Cobra.Common.Colors;
 using Result = Lanrilio.Elemental.Generalized.Reading.Result;
 
@@ -581,7 +581,7 @@ namespace Lanrilio.Elemental.Report.SingleReport {
             logger.Trace("Retrieving images.");
             var additionalDataEntries =
                 reading.AdditionalData.
-                    Where(ad => ad.Id == AdditionalDataEntryId.UserImage).
+                    Where(ad => ad.Id == AdditionalDataEntryId.USER_IMAGE).
                     OrderBy(ad => ad.Index);
             var imagesToBeDrawn =
                 new List<Image>();
@@ -1184,19 +1184,19 @@ namespace Lanrilio.Elemental.Report.SingleReport {
                 // uses black regular text. Specification cells always stay black.
                 if (this.settings.TestedElementsColored) {
                     switch (resultRow.TestResult) {
-                        case Generalized.Reading.TestResult.LowFail: {
+                        case Generalized.Reading.TestResult.NEGATIVE: {
                             xBrushTestResult = new XSolidBrush(XColor.FromArgb(Colors.LanrilioTrafficLightMediumRed));
-                            xFontTestResult = new XFont(this.pageText.Name, this.pageText.Size, XFontStyle.Bold, this.options);
+                            xFontTestResult = new XFont(this.pageText.FontFamily.Name, this.pageText.Size, XFontStyle.Bold, this.options);
                             break;
                         }
-                        case Generalized.Reading.TestResult.Indifferent: {
+                        case Generalized.Reading.TestResult.INCONCLUSIVE: {
                             xBrushTestResult = new XSolidBrush(XColor.FromArgb(Colors.LanrilioTrafficLightMediumYellow));
-                            xFontTestResult = new XFont(this.pageText.Name, this.pageText.Size, XFontStyle.Bold, this.options);
+                            xFontTestResult = new XFont(this.pageText.FontFamily.Name, this.pageText.Size, XFontStyle.Bold, this.options);
                             break;
                         }
-                        case Generalized.Reading.TestResult.Pass: {
+                        case Generalized.Reading.TestResult.POSITIVE: {
                             xBrushTestResult = new XSolidBrush(XColor.FromArgb(Colors.LanrilioTrafficLightMediumGreen));
-                            xFontTestResult = new XFont(this.pageText.Name, this.pageText.Size, XFontStyle.Bold, this.options);
+                            xFontTestResult = new XFont(this.pageText.FontFamily.Name, this.pageText.Size, XFontStyle.Bold, this.options);
                             break;
                         }
                         default: {
@@ -1391,7 +1391,7 @@ namespace Lanrilio.Elemental.Report.SingleReport {
                 if (this.showReadingNo) {
                     items.Add(this.headerMeasurementNumber, this.readingNumberText);
                 }
-                if (reading.DeviceType.GetDeviceGroup() == DeviceGroup.FluorescenceAnalyser) {
+                if (reading.DeviceType.GetDeviceGroup() == DeviceGroup.XL23D) {
                     if (this.showMode) {
                         items.Add(this.headerReadingMode, this.readingModeText);
                     }
@@ -1450,10 +1450,10 @@ namespace Lanrilio.Elemental.Report.SingleReport {
                         microscopeImage = null,
                         macroImage = null,
                         userImage = null;
-                    if (reading.Data.TryGetEntry(DataEntryId.MicroImage, out var microImageEntry)) {
+                    if (reading.Data.TryGetEntry(DataEntryId.CAMERA_MICRO_IMAGE, out var microImageEntry)) {
                         microscopeImage = microImageEntry.Value as Image;
                     }
-                    if (reading.Data.TryGetEntry(DataEntryId.MacroImage, out var macroImageEntry)) {
+                    if (reading.Data.TryGetEntry(DataEntryId.CAMPERA_MACRO_IMAGE, out var macroImageEntry)) {
                         macroImage = macroImageEntry.Value as Image;
                     }
                     if (LicensingHelper.HasProfessionalLicense) {
@@ -1478,13 +1478,13 @@ namespace Lanrilio.Elemental.Report.SingleReport {
                             this.macroImageAsUserImage = true;
                             userImage = microscopeImage;
                         } else if (this.settings.ShowFirstUserImageRight &&
-                            reading.AdditionalData.TryGetEntry(AdditionalDataEntryId.UserImage, 0, out var userImageEntry) &&
+                            reading.AdditionalData.TryGetEntry(AdditionalDataEntryId.USER_IMAGE, 0, out var userImageEntry) &&
                             ((!this.settings.LimitUserImages) | (this.settings.UserImagesMaxNumber > 0))) {
                             logger.Trace("First user image selected.");
                             userImage = new Image(userImageEntry.Value as byte[]);
                             this.firstUserImageShownRight = true;
                         }
-                    } else if (reading.AdditionalData.TryGetEntry(AdditionalDataEntryId.UserImage, 0, out var userImageEntry2)) {
+                    } else if (reading.AdditionalData.TryGetEntry(AdditionalDataEntryId.USER_IMAGE, 0, out var userImageEntry2)) {
                         logger.Trace("First user image selected by BASIC order.");
                         userImage = new Image(userImageEntry2.Value as byte[]);
                         this.firstUserImageShownRight = true;
@@ -1553,7 +1553,7 @@ namespace Lanrilio.Elemental.Report.SingleReport {
             }
             // Without a professional license, the user login is shown whenever the reading has
             // one. With a license, ShowUser decides.
-            if ((LicensingHelper.HasProfessionalLicense ? this.settings.ShowUser : true) && reading.Data.TryGetEntry(DataEntryId.UserLogin, out var userLoginEntry)) {
+            if ((LicensingHelper.HasProfessionalLicense ? this.settings.ShowUser : true) && reading.Data.TryGetEntry(DataEntryId.USER_LOGIN, out var userLoginEntry)) {
                 if (userLoginEntry.Value is string userLogin) {
                     logger.Trace("Drawing user login.");
                     this.pageCursor.X = this.pageMarginLeft + this.datacols[0];
@@ -1597,7 +1597,7 @@ namespace Lanrilio.Elemental.Report.SingleReport {
                 // Keeps the half-line spacing when no matrix line is drawn.
                 this.pageCursor.Y += this.pageText.GetHeight() * 0.5;
             }
-            if (this.settings.ShowMaterial && reading.AdditionalData.TryGetEntry(AdditionalDataEntryId.MaterialId, out var materialEntry)) {
+            if (this.settings.ShowMaterial && reading.AdditionalData.TryGetEntry(AdditionalDataEntryId.SELECTED_MATERIAL_NAME, out var materialEntry)) {
                 if (materialEntry.Value is string materialName && !String.IsNullOrWhiteSpace(materialName)) {
                     logger.Trace("Drawing material.");
 
@@ -1613,7 +1613,7 @@ namespace Lanrilio.Elemental.Report.SingleReport {
                 }
             }
 
-            if (this.settings.ShowTestResult && reading.Data.TryGetEntry(DataEntryId.FinalTestResult, out var testResultEntry)) {
+            if (this.settings.ShowTestResult && reading.Data.TryGetEntry(DataEntryId.TEST_RESULT, out var testResultEntry)) {
                 string testResultCaption;
                 string testResultResult;
                 logger.Trace("Drawing test result.");
@@ -1622,7 +1622,7 @@ namespace Lanrilio.Elemental.Report.SingleReport {
                 this.pageCursor.Y += this.pageText.GetHeight() * 1.5;
                 // Pass/fail readings use the pass/fail caption and wording. Other readings use the
                 // general test result texts.
-                if (reading.Flags.HasFlag(Generalized.Reading.ReadingFlags.PassFailTesting)) {
+                if (reading.Flags.HasFlag(Generalized.Reading.ReadingFlags.PASS_FAIL)) {
                     testResultCaption = $"{this.singleLineLocalizationFormatter.GetStringResource("passFail")}:";
                     testResultResult = TestResultLocalization.GetLocalizedPassFailResult(testResult, this.singleLineLocalizationFormatter.Cultures);
                 } else {
@@ -1652,11 +1652,11 @@ namespace Lanrilio.Elemental.Report.SingleReport {
         private (MaterialLibraryTypes, IMaterial) getSelectedMaterial(Reading reading) {
             var additionalData = reading.AdditionalData;
             AdditionalDataEntry materialIdEntry;
-            if (additionalData.TryGetEntry(AdditionalDataEntryId.MaterialId, out materialIdEntry)) {
+            if (additionalData.TryGetEntry(AdditionalDataEntryId.SELECTED_MATERIAL_NAME, out materialIdEntry)) {
                 AdditionalDataEntry materialLibraryEntry;
                 string selectedMaterialID = (string)materialIdEntry.Value;
                 AdditionalDataEntry materialNameEntry, materialLibraryTypeEntry;
-                if (additionalData.TryGetEntry(AdditionalDataEntryId.MaterialName, out materialNameEntry) && additionalData.TryGetEntry(AdditionalDataEntryId.MaterialLibraryName, out materialLibraryEntry) && additionalData.TryGetEntry(AdditionalDataEntryId.MaterialLibraryType, out materialLibraryTypeEntry) && (MaterialLibraryTypes)materialLibraryTypeEntry.Value == MaterialLibraryTypes.USER) {
+                if (additionalData.TryGetEntry(AdditionalDataEntryId.SELECTED_MATERIAL_NAME_TYPE, out materialNameEntry) && additionalData.TryGetEntry(AdditionalDataEntryId.SELECTED_MATERIAL_LIBRARY, out materialLibraryEntry) && additionalData.TryGetEntry(AdditionalDataEntryId.SELECTED_MATERIAL_LIBRARY_TYPE, out materialLibraryTypeEntry) && (MaterialLibraryTypes)materialLibraryTypeEntry.Value == MaterialLibraryTypes.USER_LIBRARY) {
                     Materials.MaterialName.NameType selectedMaterial = (Materials.MaterialName.NameType)materialNameEntry.Value;
                     Lanrilio.Elemental.Materials.MaterialLibrary selectedMaterialLibrary = this.factoryMaterialLibraries.FirstOrDefault((Lanrilio.Elemental.Materials.MaterialLibrary library) => {
                         return library.Name.Equals(((string)materialLibraryEntry.Value));
@@ -1666,12 +1666,12 @@ namespace Lanrilio.Elemental.Report.SingleReport {
                     }
                 }
             }
-            return (MaterialLibraryTypes.FACTORY, null);
+            return (MaterialLibraryTypes.FACTORY_LIBRARY, null);
         }
 
         private string getInstrument(Generalized.Reading reading) {
             switch (reading.DeviceType) {
-                case DeviceType.Unknown:
+                case DeviceType.UNKNOWN:
                 case DeviceType.NDC: {
                     return string.Empty;
                 }
@@ -1688,7 +1688,7 @@ namespace Lanrilio.Elemental.Report.SingleReport {
                     var deviceName = reading.DeviceTypeWithSerialNumber.Substring(0, reading.DeviceTypeWithSerialNumber.IndexOf('-'));
                     return $"Niton {deviceName}";
                 }
-                case DeviceType.XL2plus: {
+                case DeviceType.XL2PLUS: {
                     return "Niton XL2 plus";
                 } 
                 case DeviceType.XLt: {
@@ -1713,7 +1713,7 @@ namespace Lanrilio.Elemental.Report.SingleReport {
 
         private string getSerial(Generalized.Reading reading) {
             switch (reading.DeviceType) {
-                case DeviceType.Unknown:
+                case DeviceType.UNKNOWN:
                 case DeviceType.NDC: {
                     return string.Empty;
                 }
@@ -1721,7 +1721,7 @@ namespace Lanrilio.Elemental.Report.SingleReport {
                     return reading.SerialNumber;
                 }
                 case DeviceType.XL2:
-                case DeviceType.XL2plus:
+                case DeviceType.XL2PLUS:
                 case DeviceType.XL3:
                 case DeviceType.XLt:
                 case DeviceType.XL5:
@@ -1858,7 +1858,7 @@ namespace Lanrilio.Elemental.Report.SingleReport {
             Unit unit;
             // Without a primary unit entry, the enum's zero value is used. Only specification-only
             // rows use this unit.
-            if (reading.Data.TryGetEntry(DataEntryId.PrimaryUnit, out var primUnitEntry)) {
+            if (reading.Data.TryGetEntry(DataEntryId.UNIT, out var primUnitEntry)) {
                 unit = (Unit)primUnitEntry.Value;
             } else {
                 unit = 0;
@@ -1868,7 +1868,7 @@ namespace Lanrilio.Elemental.Report.SingleReport {
             // If the first result whose name starts with "Al" is a standard-deviation result and
             // its error in percent exceeds CONVERSION_OFFSET_BORDER, that result is not listed.
             if ((reading.Results.FirstOrDefault(r => r.Name.StartsWith("Al")) as Result.StdDev) is Result.StdDev aluminiumResult) {
-                if (aluminiumResult.Unit.GetConvertToFactor(Unit.Percent) * aluminiumResult.Error > CONVERSION_OFFSET_BORDER) {
+                if (aluminiumResult.Unit.GetConvertToFactor(Unit.PERCENT) * aluminiumResult.Error > CONVERSION_OFFSET_BORDER) {
                     conversionOffset = true;
                 }
             }
@@ -1905,7 +1905,7 @@ namespace Lanrilio.Elemental.Report.SingleReport {
             foreach (var result in resultsWithoutSpecification) {
                 bool reverseDisplay = false;
                 // In user libraries, the material's remainder element is displayed reversed.
-                if (selectedMaterialLibraryType == MaterialLibraryTypes.USER) {
+                if (selectedMaterialLibraryType == MaterialLibraryTypes.USER_LIBRARY) {
                     var userMaterial = selectedMaterial as Materials.Material;
                     reverseDisplay =
                         userMaterial?.HasRemainder == true &&
@@ -1935,7 +1935,7 @@ namespace Lanrilio.Elemental.Report.SingleReport {
                     FirstOrDefault((spec) =>
                         (spec?.Element?.Symbol?.Equals(result?.Name)) == true);
                 bool reverseDisplay = false;
-                if (selectedMaterialLibraryType == MaterialLibraryTypes.USER) {
+                if (selectedMaterialLibraryType == MaterialLibraryTypes.USER_LIBRARY) {
                     var userMaterial = selectedMaterial as Materials.Material;
                     reverseDisplay =
                         userMaterial.HasRemainder &&
@@ -1978,7 +1978,7 @@ namespace Lanrilio.Elemental.Report.SingleReport {
             this.headersUnit = new string[] { "" };
             logger.Trace("Prepare results.");
             if (reading.Results.Any()) {
-                if (reading.Data.TryGetEntry(DataEntryId.UnitAsTranslationAsString, out var unitEntry)) {
+                if (reading.Data.TryGetEntry(DataEntryId.XL23D_USER_UNIT, out var unitEntry)) {
                     this.headersUnit = new string[] { (string)unitEntry.Value };
                 } else {
                     this.headersUnit = new string[] { reading?.Results?.FirstOrDefault()?.Unit.AsString() ?? string.Empty };
@@ -2001,15 +2001,15 @@ namespace Lanrilio.Elemental.Report.SingleReport {
 
             // A condition name is appended to the mode text. An application name replaces the mode
             // text, and is used only when there is no condition name.
-            if (reading.Data.TryGetEntry(DataEntryId.ConditionName, out var conditionNameEntry)) {
+            if (reading.Data.TryGetEntry(DataEntryId.FENXT_PROFILE_NAME, out var conditionNameEntry)) {
                 if (conditionNameEntry.Value is string conditionName) {
                     this.readingModeText += ": " + conditionName;
                 }
-            } else if (reading.Data.TryGetEntry(DataEntryId.ApplicationName, out var applicationNameEntry)) {
+            } else if (reading.Data.TryGetEntry(DataEntryId.XL23D_USER_MODE_NAME, out var applicationNameEntry)) {
                 this.readingModeText = applicationNameEntry.Value?.ToString() ?? "";
             }
 
-            if (reading.Data.TryGetEntry(DataEntryId.MatrixRemainderName, out var matrixEntry)) {
+            if (reading.Data.TryGetEntry(DataEntryId.KATANA_SELECTED_MATRIX, out var matrixEntry)) {
                 this.matrixText = matrixEntry.Value?.ToString();
             }
 
@@ -2017,7 +2017,7 @@ namespace Lanrilio.Elemental.Report.SingleReport {
             logger.Trace("Loading duration.");
             // The duration is shown only for a float entry, with one decimal in the main culture;
             // for example, 12.34 gives "12.3 s".
-            if (reading.Data.TryGetEntry(DataEntryId.WhoTime, out var whoTimeEntry)) {
+            if (reading.Data.TryGetEntry(DataEntryId.XRF_REAL_TIME, out var whoTimeEntry)) {
                 switch (whoTimeEntry.Value) {
                     case float time: {
                         this.durationText = $"{time.ToString(this.onedigitsdecimals, this.mainCultureInfo.NumberFormat)} s";
@@ -2033,7 +2033,7 @@ namespace Lanrilio.Elemental.Report.SingleReport {
                     instrumentImage =
                         (System.Drawing.Image)this.localizedResources.GetResource<object>("xl2_dia");
                     break;
-                case DeviceType.XL2plus:
+                case DeviceType.XL2PLUS:
                     instrumentImage =
                         (System.Drawing.Image)this.localizedResources.GetResource<object>("XL2plus_dia");
                     break;
@@ -2610,12 +2610,15 @@ namespace Lanrilio.Elemental.Report.SingleReport {
                 this.drawingVisual = new DrawingVisual();
                 this.drawingContext = this.drawingVisual.RenderOpen();
 
+                // PDFsharp's Core build cannot draw into a WPF DrawingContext: the preview graphics
+                // only measure, so the rendered preview page stays blank.
                 this.executeIfActive(() => {
                     this.previewgfx =
-                        XGraphics.FromDrawingContext(
-                            this.drawingContext,
+                        XGraphics.CreateMeasureContext(
                             new XSize(1000, 1000),
-                            XGraphicsUnit.Presentation);
+                            XGraphicsUnit.Presentation,
+                            XPageDirection.Downwards,
+                            null);
                 });
                 this.executeIfActive(() => {
                     // The rectangle paints a white page background under all later drawing, at

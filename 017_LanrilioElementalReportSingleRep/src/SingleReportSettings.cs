@@ -1028,7 +1028,7 @@ namespace Lanrilio.Elemental.Report.SingleReport
 			this.AlwaysShowTestedElements = true;
 			this.ShowTestedElementsFirst = true;
 			this.HideNonTestedElements = false;
-			this.LogoPosition = Alignment.TopLeft;
+			this.LogoPosition = Alignment.Left;
 			this.LogoZoom = logoZoomDefault;
 			this.AdditionalImagePosition = Alignment.Center;
 			this.AdditionalImageZoom = additionalImageDefault;
@@ -1047,7 +1047,7 @@ namespace Lanrilio.Elemental.Report.SingleReport
 			this.ShowMaterial = true;
 			this.ShowSpecification = true;
 			this.ShowHitIndicator = true;
-			this.HitIndicatorType = ValueRangeIndicationTypes.ValueRangeHerrera;
+			this.HitIndicatorType = ValueRangeIndicationTypes.THREE_COLOR_INDICATOR;
 			this.OnlyShowAnalyzed = false;
 			this.ShowTestResult = true;
 			this.UsePerforatorMargin = false;

@@ -5,9 +5,7 @@ using System.Text;
 using System.Xml;
 using System.Xml.Serialization;
 using Lanrilio.Elemental.Cobra.Common;
-using Lanrilio.Elemental.Report.SingleReport.Reporting.Elements;
 using Lanrilio.Elemental.Reporting;
-using Lanrilio.Elemental.Samples;
 
 namespace Lanrilio.Elemental.Report.SingleReport
 {

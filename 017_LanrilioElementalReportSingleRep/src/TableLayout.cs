@@ -41,7 +41,7 @@ namespace Lanrilio.Elemental.Report.SingleReport
             set => ColumnDefinitions[columnName] = value;
         }
 
-        public void AddColumn(string name, double width)
+        public void AddColumn(string name, double width = 0)
         {
             ColumnDefinitions.Add(name, width);
         }

@@ -16,6 +16,11 @@ namespace Lanrilio.Elemental
 		XL3 = 20130,
 		XL5 = 20150,
 		KT100 = 30000,
-		KT100S = 30001
+		KT100S = 30001,
+
+		// Named by the report plug-ins (007, 017); no device code of this product reads them yet.
+		XLt = 20110,
+		NDC = 40000,
+		Positector = 50000
 	};
 }

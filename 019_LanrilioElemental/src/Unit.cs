@@ -150,7 +150,12 @@ namespace Lanrilio.Elemental
 		MG_FT2 = 4502,
 
 		[UnitAttribute("oz/ft²", UnitType.AREA_DENSITY, 3.05152E+02f)]
-		OZ_FT2 = 4600
+		OZ_FT2 = 4600,
+
+		// Ferrite content (named by the table report, 007)
+
+		[UnitAttribute("FN", UnitType.UNSPECIFIED, 1.0f)]
+		FERRITE_NUMBER = 5000
 	};
 
 	/// <summary>

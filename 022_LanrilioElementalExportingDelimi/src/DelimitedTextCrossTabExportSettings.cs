@@ -104,28 +104,28 @@ namespace Lanrilio.Elemental.Exporting.DelimitedTextCrossTabExport
       var local = LocalizationHelper.GetLocalizedResources<Properties.Local>();
       var exportDataSettings = new List<ExportDataSetting>
       {
-        ExportDataSetting.GetExportDataSetting(ExportDataSettingIds.SerialNumber, local.GetStringResource(nameof(Properties.Local.serialNumber), cultureInfo))
+        ExportDataSetting.GetExportDataSetting(ExportDataSettingIds.SERIAL_NUMBER, local.GetStringResource(nameof(Properties.Local.serialNumber), cultureInfo))
       };
 
       // The device name column is present only with a professional licence, so the column list
       // differs between licences.
       if (LicensingHelper.HasProfessionalLicense)
       {
-        exportDataSettings.Add(ExportDataSetting.GetExportDataSetting(ExportDataSettingIds.DeviceName, local.GetStringResource(nameof(Properties.Local.deviceName), cultureInfo)));
+        exportDataSettings.Add(ExportDataSetting.GetExportDataSetting(ExportDataSettingIds.DEVICE_NAME, local.GetStringResource(nameof(Properties.Local.deviceName), cultureInfo)));
       }
 
       exportDataSettings.AddRange(new ExportDataSetting[]
       {
-        ExportDataSetting.GetExportDataSetting(ExportDataSettingIds.ReadingNumber, local.GetStringResource(nameof(Properties.Local.readingNumber), cultureInfo)),
+        ExportDataSetting.GetExportDataSetting(ExportDataSettingIds.READING_NUMBER, local.GetStringResource(nameof(Properties.Local.readingNumber), cultureInfo)),
         new ReadingTimeStampDataSetting(local.GetStringResource(nameof(Properties.Local.readingTimestamp), cultureInfo))
         {
           // Timestamp format follows the given culture.
           Format = cultureInfo.GetTimestampFormat()
         },
-        ExportDataSetting.GetExportDataSetting(ExportDataSettingIds.ReadingMode, local.GetStringResource(nameof(Properties.Local.readingMode), cultureInfo)),
-        ExportDataSetting.GetExportDataSetting(ExportDataSettingIds.ReadingDuration, local.GetStringResource(nameof(Properties.Local.duration), cultureInfo)),
-        ExportDataSetting.GetExportDataSetting(ExportDataSettingIds.Unit, local.GetStringResource(nameof(Properties.Local.unit), cultureInfo)),
-        ExportDataSetting.GetExportDataSetting(ExportDataSettingIds.User, local.GetStringResource(nameof(Properties.Local.user), cultureInfo)),
+        ExportDataSetting.GetExportDataSetting(ExportDataSettingIds.MODE, local.GetStringResource(nameof(Properties.Local.readingMode), cultureInfo)),
+        ExportDataSetting.GetExportDataSetting(ExportDataSettingIds.DURATION, local.GetStringResource(nameof(Properties.Local.duration), cultureInfo)),
+        ExportDataSetting.GetExportDataSetting(ExportDataSettingIds.UNIT, local.GetStringResource(nameof(Properties.Local.unit), cultureInfo)),
+        ExportDataSetting.GetExportDataSetting(ExportDataSettingIds.USER_LOGIN, local.GetStringResource(nameof(Properties.Local.user), cultureInfo)),
         new UserDataDataSetting(null)
         {
           NameExportPropertyName = null,
@@ -140,21 +140,21 @@ namespace Lanrilio.Elemental.Exporting.DelimitedTextCrossTabExport
         {
           // Test and pass/fail results are written as localized words rather than numbers.
           UseNumeric = false,
-          NameInconclusive = Cobra.Common.Localization.TestResultLocalization.GetLocalizedTestResult(Generalized.Reading.TestResult.Inconclusive, cultureInfo),
-          NameNegative = Cobra.Common.Localization.TestResultLocalization.GetLocalizedTestResult(Generalized.Reading.TestResult.Negative, cultureInfo),
-          NamePositive = Cobra.Common.Localization.TestResultLocalization.GetLocalizedTestResult(Generalized.Reading.TestResult.Positive, cultureInfo)
+          NameInconclusive = Cobra.Common.Localization.TestResultLocalization.GetLocalizedTestResult(Generalized.Reading.TestResult.INCONCLUSIVE, cultureInfo),
+          NameNegative = Cobra.Common.Localization.TestResultLocalization.GetLocalizedTestResult(Generalized.Reading.TestResult.NEGATIVE, cultureInfo),
+          NamePositive = Cobra.Common.Localization.TestResultLocalization.GetLocalizedTestResult(Generalized.Reading.TestResult.POSITIVE, cultureInfo)
         },
         new PassFailDataSetting(local.GetStringResource(nameof(Properties.Local.passFailResult), cultureInfo))
         {
           UseNumeric = false,
-          NameFail = Cobra.Common.Localization.TestResultLocalization.GetLocalizedPassFailResult(Generalized.Reading.TestResult.Negative, cultureInfo),
-          NamePass = Cobra.Common.Localization.TestResultLocalization.GetLocalizedPassFailResult(Generalized.Reading.TestResult.Positive, cultureInfo)
+          NameFail = Cobra.Common.Localization.TestResultLocalization.GetLocalizedPassFailResult(Generalized.Reading.TestResult.NEGATIVE, cultureInfo),
+          NamePass = Cobra.Common.Localization.TestResultLocalization.GetLocalizedPassFailResult(Generalized.Reading.TestResult.POSITIVE, cultureInfo)
         },
         new MatrixElementDataSetting(local.GetStringResource(nameof(Properties.Local.matrixElement),cultureInfo)),
         new ConditionNamesDataSetting(local.GetStringResource(nameof(Properties.Local.conditionNames), cultureInfo)),
         new ConditionTimeDataSetting(local.GetStringResource(nameof(Properties.Local.conditionTime), cultureInfo)),
-        ExportDataSetting.GetExportDataSetting(ExportDataSettingIds.Sigma, local.GetStringResource(nameof(Properties.Local.sigmaValue), cultureInfo)),
-        ExportDataSetting.GetExportDataSetting(ExportDataSettingIds.Audit, local.GetStringResource(nameof(Properties.Local.audit), cultureInfo)),
+        ExportDataSetting.GetExportDataSetting(ExportDataSettingIds.SIGMA_VALUE, local.GetStringResource(nameof(Properties.Local.sigmaValue), cultureInfo)),
+        ExportDataSetting.GetExportDataSetting(ExportDataSettingIds.AUDIT, local.GetStringResource(nameof(Properties.Local.audit), cultureInfo)),
         new FiltersUsedDataSetting(local.GetStringResource(nameof(Properties.Local.filtersUsed), cultureInfo))
         {
           NameHigh = local.GetStringResource(nameof(Properties.Local.highFilter), cultureInfo),
@@ -162,15 +162,15 @@ namespace Lanrilio.Elemental.Exporting.DelimitedTextCrossTabExport
           NameLow = local.GetStringResource(nameof(Properties.Local.lowFilter), cultureInfo),
           NameMain = local.GetStringResource(nameof(Properties.Local.mainFilter), cultureInfo)
         },
-        ExportDataSetting.GetExportDataSetting(ExportDataSettingIds.SpotSize, local.GetStringResource(nameof(Properties.Local.spotSize), cultureInfo)),
-        ExportDataSetting.GetExportDataSetting(ExportDataSettingIds.ThicknessCorrection, local.GetStringResource(nameof(Properties.Local.thicknessCorrection), cultureInfo)),
+        ExportDataSetting.GetExportDataSetting(ExportDataSettingIds.SPOT_SIZE, local.GetStringResource(nameof(Properties.Local.spotSize), cultureInfo)),
+        ExportDataSetting.GetExportDataSetting(ExportDataSettingIds.THICKNESS_CORRECTION, local.GetStringResource(nameof(Properties.Local.thicknessCorrection), cultureInfo)),
         new DrillDownDataSetting(local.GetStringResource(nameof(Properties.Local.drillDown), cultureInfo))
         {
           // Drill-down retract settings are written as localized names.
-          NameDefault = Cobra.Common.Localization.DrillDownLocalization.GetLocalized(Katana.DrillDown.RetractDefault, cultureInfo),
-          NameHeavy = Cobra.Common.Localization.DrillDownLocalization.GetLocalized(Katana.DrillDown.RetractHeavy, cultureInfo),
-          NameLight = Cobra.Common.Localization.DrillDownLocalization.GetLocalized(Katana.DrillDown.RetractLight, cultureInfo),
-          NameMedium = Cobra.Common.Localization.DrillDownLocalization.GetLocalized(Katana.DrillDown.RetractMedium, cultureInfo)
+          NameDefault = Cobra.Common.Localization.DrillDownLocalization.GetLocalized(Katana.DrillDown.DEFAULT, cultureInfo),
+          NameHeavy = Cobra.Common.Localization.DrillDownLocalization.GetLocalized(Katana.DrillDown.HEAVY, cultureInfo),
+          NameLight = Cobra.Common.Localization.DrillDownLocalization.GetLocalized(Katana.DrillDown.LIGHT, cultureInfo),
+          NameMedium = Cobra.Common.Localization.DrillDownLocalization.GetLocalized(Katana.DrillDown.MEDIUM, cultureInfo)
         },
         new ResultDataSetting(null)
         {
@@ -180,10 +180,10 @@ namespace Lanrilio.Elemental.Exporting.DelimitedTextCrossTabExport
           MinExportPropertyName = $" {local.GetStringResource(nameof(Properties.Local.min),cultureInfo)}",
           StdDevExportPropertyName = $" {local.GetStringResource(nameof(Properties.Local.stdDev),cultureInfo)}",
           TestResultExportPropertyName = $" {local.GetStringResource(nameof(Properties.Local.testResult),cultureInfo)}",
-          NameInconclusive = Cobra.Common.Localization.TestResultLocalization.GetLocalizedTestResult(Generalized.Reading.TestResult.Inconclusive, cultureInfo),
-          NameNegative = Cobra.Common.Localization.TestResultLocalization.GetLocalizedTestResult(Generalized.Reading.TestResult.Negative, cultureInfo),
-          NamePositive = Cobra.Common.Localization.TestResultLocalization.GetLocalizedTestResult(Generalized.Reading.TestResult.Positive, cultureInfo),
-          TestResultInclusion = TestResultExportSettings.Numeric
+          NameInconclusive = Cobra.Common.Localization.TestResultLocalization.GetLocalizedTestResult(Generalized.Reading.TestResult.INCONCLUSIVE, cultureInfo),
+          NameNegative = Cobra.Common.Localization.TestResultLocalization.GetLocalizedTestResult(Generalized.Reading.TestResult.NEGATIVE, cultureInfo),
+          NamePositive = Cobra.Common.Localization.TestResultLocalization.GetLocalizedTestResult(Generalized.Reading.TestResult.POSITIVE, cultureInfo),
+          TestResultInclusion = TestResultExportSettings.NUMERIC
         }
       });
 

@@ -142,15 +142,15 @@ namespace Lanrilio.Elemental.Exporting.DelimitedTextCrossTabExport
     {
       get
       {
-        return this.decimalSeparators ?? (this.decimalSeparators = new List<ObjectLocalizingViewModel<Elemental.Exporting.DecimalSeparator>>
+        return this.decimalSeparators ?? (this.decimalSeparators = new List<ObjectLocalizingViewModel<DecimalSeparator>>
         {
-          new Elemental.Exporting.DecimalSeparator("comma", ","),
-          new Elemental.Exporting.DecimalSeparator("dot", ".")
+          new DecimalSeparator("comma", ","),
+          new DecimalSeparator("dot", ".")
         });
       }
     }
 
-    public ObjectLocalizingViewModel<Elemental.Exporting.DecimalSeparator> DecimalSeparatorsSelectedItem
+    public ObjectLocalizingViewModel<DecimalSeparator> DecimalSeparatorsSelectedItem
     {
       get
       {
@@ -316,15 +316,15 @@ namespace Lanrilio.Elemental.Exporting.DelimitedTextCrossTabExport
       }
       switch (id)
       {
-        case Inclusion.Both:
+        case Inclusion.Include:
           this.UseTextQualifier = true;
           this.AlwaysUseTextQualifier = false;
           break;
-        case Inclusion.None:
+        case Inclusion.Exclude:
           this.UseTextQualifier = false;
           this.AlwaysUseTextQualifier = false;
           break;
-        case Inclusion.Required:
+        case Inclusion.IncludeExclusive:
           this.UseTextQualifier = true;
           this.AlwaysUseTextQualifier = true;
           break;
@@ -338,11 +338,11 @@ namespace Lanrilio.Elemental.Exporting.DelimitedTextCrossTabExport
     {
       switch (id)
       {
-        case Inclusion.Both:
+        case Inclusion.Include:
           return this.UseTextQualifier && !this.AlwaysUseTextQualifier;
-        case Inclusion.None:
+        case Inclusion.Exclude:
           return !this.UseTextQualifier && !this.AlwaysUseTextQualifier;
-        case Inclusion.Required:
+        case Inclusion.IncludeExclusive:
           return this.UseTextQualifier && this.AlwaysUseTextQualifier;
       }
       return false;

@@ -19,7 +19,7 @@ namespace Lanrilio.Elemental.Exporting.DelimitedTextCrossTabExport
 
         public DelimitedTextCrossTabExporter() { }
 
-        public ExporterActions AvailableActions => ExporterActions.GetData | ExporterActions.GetPreviewString;
+        public ExporterActions AvailableActions => ExporterActions.GET_DATA | ExporterActions.GET_PREVIEW_STRING;
 
         /// <summary>
         /// Only GetData and GetPreviewString are advertised in AvailableActions. This method only
@@ -220,62 +220,62 @@ namespace Lanrilio.Elemental.Exporting.DelimitedTextCrossTabExport
 
                 switch (columnSetting.Id)
                 {
-                    case CommonExportSettings.ExportDataSettingIds.ReadingNumber:
+                    case CommonExportSettings.ExportDataSettingIds.READING_NUMBER:
                         crosstab.AddColumn(columnSetting.ExportPropertyName, reading => reading.Number);
                         break;
 
-                    case CommonExportSettings.ExportDataSettingIds.ReadingMode:
+                    case CommonExportSettings.ExportDataSettingIds.MODE:
                         // Mode, drill-down and audit texts use the fixed "en" culture regardless
                         // of the UI culture. Timestamps, by contrast, use the current culture.
                         crosstab.AddColumn(columnSetting.ExportPropertyName, reading => Cobra.Common.Localization.ReadingModeLocalization.GetLocalizedModeName(reading, defaultCulture) ?? string.Empty);
                         break;
 
-                    case CommonExportSettings.ExportDataSettingIds.DrillDown:
+                    case CommonExportSettings.ExportDataSettingIds.DRILL_DOWN:
                         var drillDownSettings = (CommonExportSettings.DrillDownDataSetting)columnSetting;
                         crosstab.AddColumn(drillDownSettings.ExportPropertyName,
                             reading =>
                             {
-                                if (!reading.Data.TryGetEntry(Generalized.Data.DataEntryId.DrillDown, out var entry))
+                                if (!reading.Data.TryGetEntry(Generalized.Data.DataEntryId.KATANA_LASER_DRILLDOWN, out var entry))
                                     return string.Empty;
 
                                 return Cobra.Common.Localization.DrillDownLocalization.GetLocalized((Katana.DrillDown)entry.Value, defaultCulture) ?? string.Empty;
                             });
                         break;
 
-                    case CommonExportSettings.ExportDataSettingIds.SpotSize:
-                        crosstab.AddColumn(columnSetting.ExportPropertyName, reading => reading.Data.TryGetEntry(Generalized.Data.DataEntryId.SpotSize, out var entry) ? entry.Value.ToString() : string.Empty);
+                    case CommonExportSettings.ExportDataSettingIds.SPOT_SIZE:
+                        crosstab.AddColumn(columnSetting.ExportPropertyName, reading => reading.Data.TryGetEntry(Generalized.Data.DataEntryId.XL23D_SPOT_SIZE, out var entry) ? entry.Value.ToString() : string.Empty);
                         break;
 
-                    case CommonExportSettings.ExportDataSettingIds.ThicknessCorrection:
-                        crosstab.AddColumn(columnSetting.ExportPropertyName, reading => reading.Data.TryGetEntry(Generalized.Data.DataEntryId.ThicknessCorrection, out var entry) ? entry.Value.ToString() : string.Empty);
+                    case CommonExportSettings.ExportDataSettingIds.THICKNESS_CORRECTION:
+                        crosstab.AddColumn(columnSetting.ExportPropertyName, reading => reading.Data.TryGetEntry(Generalized.Data.DataEntryId.XL23D_THICKNESS_CORRECTION, out var entry) ? entry.Value.ToString() : string.Empty);
                         break;
 
-                    case CommonExportSettings.ExportDataSettingIds.SpectrumIdentifier:
+                    case CommonExportSettings.ExportDataSettingIds.SERIAL_NUMBER:
                         crosstab.AddColumn(columnSetting.ExportPropertyName, reading => ((Generalized.Reading)reading).SerialNumber ?? string.Empty);
                         break;
 
-                    case CommonExportSettings.ExportDataSettingIds.DeviceName:
+                    case CommonExportSettings.ExportDataSettingIds.DEVICE_NAME:
                         // The bound device-name lookup wins. The serial number is the fallback
                         // when no lookup is bound or the lookup returns null.
                         crosstab.AddColumn(columnSetting.ExportPropertyName, reading => getDeviceName?.Invoke(reading) ?? reading.SerialNumber ?? string.Empty);
                         break;
 
-                    case CommonExportSettings.ExportDataSettingIds.Audit:
+                    case CommonExportSettings.ExportDataSettingIds.AUDIT:
                         crosstab.AddColumn(columnSetting.ExportPropertyName,
                             reading =>
                             {
-                                if (!reading.Data.TryGetEntry(Generalized.Data.DataEntryId.AuditResult, out var entry))
+                                if (!reading.Data.TryGetEntry(Generalized.Data.DataEntryId.XL23D_AUDIT, out var entry))
                                     return string.Empty;
 
                                 return Cobra.Common.Localization.AuDITLocalization.GetMessage((XL23D.Audit.Result)entry.Value, defaultCulture);
                             });
                         break;
 
-                    case CommonExportSettings.ExportDataSettingIds.SigmaValue:
+                    case CommonExportSettings.ExportDataSettingIds.SIGMA_VALUE:
                         crosstab.AddColumn(columnSetting.ExportPropertyName, reading => reading.Results.TryGetFirst(out Generalized.Reading.Result.StdDev stdDev) ? stdDev.Sigma.ToString() : string.Empty);
                         break;
 
-                    case CommonExportSettings.ExportDataSettingIds.TestResult:
+                    case CommonExportSettings.ExportDataSettingIds.TEST_RESULT:
                         var testResult = (CommonExportSettings.TestResultDataSetting)columnSetting;
                         crosstab.AddColumn(testResult.ExportPropertyName,
                             reading =>
@@ -284,8 +284,8 @@ namespace Lanrilio.Elemental.Exporting.DelimitedTextCrossTabExport
                                 // mutually exclusive by the IndividualResultsSent flag. A reading
                                 // fills exactly one of the two columns, or neither when the entry
                                 // is missing.
-                                if (!reading.Flags.HasFlag(Generalized.Reading.ReadingFlags.IndividualResultsSent)
-                                && reading.Data.TryGetEntry(Generalized.Data.DataEntryId.TestResult, out var entry))
+                                if (!reading.Flags.HasFlag(Generalized.Reading.ReadingFlags.PASS_FAIL)
+                                && reading.Data.TryGetEntry(Generalized.Data.DataEntryId.TEST_RESULT, out var entry))
                                 {
                                     // The numeric form is the raw enum value. For the named form,
                                     // values without a case here fall through to an empty cell.
@@ -294,13 +294,13 @@ namespace Lanrilio.Elemental.Exporting.DelimitedTextCrossTabExport
 
                                     switch ((Generalized.Reading.TestResult)entry.Value)
                                     {
-                                        case Generalized.Reading.TestResult.Positive:
+                                        case Generalized.Reading.TestResult.POSITIVE:
                                             return testResult.NamePositive;
 
-                                        case Generalized.Reading.TestResult.Negative:
+                                        case Generalized.Reading.TestResult.NEGATIVE:
                                             return testResult.NameNegative;
 
-                                        case Generalized.Reading.TestResult.Inconclusive:
+                                        case Generalized.Reading.TestResult.INCONCLUSIVE:
                                             return testResult.NameInconclusive;
                                     }
                                 }
@@ -309,13 +309,13 @@ namespace Lanrilio.Elemental.Exporting.DelimitedTextCrossTabExport
                             });
                         break;
 
-                    case CommonExportSettings.ExportDataSettingIds.PassFailResult:
+                    case CommonExportSettings.ExportDataSettingIds.PASS_FAIL:
                         var passFail = (CommonExportSettings.PassFailDataSetting)columnSetting;
                         crosstab.AddColumn(passFail.ExportPropertyName,
                             reading =>
                             {
-                                if (reading.Flags.HasFlag(Generalized.Reading.ReadingFlags.IndividualResultsSent)
-                                && reading.Data.TryGetEntry(Generalized.Data.DataEntryId.TestResult, out var entry))
+                                if (reading.Flags.HasFlag(Generalized.Reading.ReadingFlags.PASS_FAIL)
+                                && reading.Data.TryGetEntry(Generalized.Data.DataEntryId.TEST_RESULT, out var entry))
                                 {
                                     if (passFail.UseNumeric)
                                         return ((int)entry.Value).ToString();
@@ -324,10 +324,10 @@ namespace Lanrilio.Elemental.Exporting.DelimitedTextCrossTabExport
                                     // other value give an empty cell.
                                     switch ((Generalized.Reading.TestResult)entry.Value)
                                     {
-                                        case Generalized.Reading.TestResult.Positive:
+                                        case Generalized.Reading.TestResult.POSITIVE:
                                             return passFail.NamePass;
 
-                                        case Generalized.Reading.TestResult.Negative:
+                                        case Generalized.Reading.TestResult.NEGATIVE:
                                             return passFail.NameFail;
                                     }
                                 }
@@ -336,17 +336,17 @@ namespace Lanrilio.Elemental.Exporting.DelimitedTextCrossTabExport
                             });
                         break;
 
-                    case CommonExportSettings.ExportDataSettingIds.ReadingTimeStamp:
+                    case CommonExportSettings.ExportDataSettingIds.READING_TIMESTAMP:
                         var readingTimeStamp = (CommonExportSettings.ReadingTimeStampDataSetting)columnSetting;
                         crosstab.AddColumn(readingTimeStamp.ExportPropertyName, reading => ((Generalized.Reading)reading).TimeStamp.ToString(readingTimeStamp.Format, Localization.LocalizationHelper.CurrentCultureInfo));
                         break;
 
-                    case CommonExportSettings.ExportDataSettingIds.FiltersUsed:
+                    case CommonExportSettings.ExportDataSettingIds.FILTERS_USED:
                         var filtersUsed = (CommonExportSettings.FiltersUsedDataSetting)columnSetting;
                         crosstab.AddColumn(filtersUsed.ExportPropertyName,
                             reading =>
                             {
-                                if (reading.Data.TryGetEntry(Generalized.Data.DataEntryId.FiltersUsed, out var entry))
+                                if (reading.Data.TryGetEntry(Generalized.Data.DataEntryId.XL23D_FILTERS_USED, out var entry))
                                 {
                                     var filter = (XL23D.Filter)entry.Value;
                                     return getFiltersUsed(filter, filtersUsed);
@@ -358,27 +358,27 @@ namespace Lanrilio.Elemental.Exporting.DelimitedTextCrossTabExport
                         // spaces. Otherwise separate per-filter columns follow as well. A flag
                         // such as Main forces its column; FirstAvailable adds it only if at least
                         // one reading carries that filter type.
-                        if (filtersUsed.Filters.HasFlag(CommonExportSettings.FilterExportSettings.Combined))
+                        if (filtersUsed.Filters.HasFlag(CommonExportSettings.FilterExportSettings.NONE))
                             break;
-                        if (filtersUsed.Filters.HasFlag(CommonExportSettings.FilterExportSettings.Main)
-                        || (filtersUsed.Filters.HasFlag(CommonExportSettings.FilterExportSettings.FirstAvailable)
-                        && readings.Any(rd => rd.Data.Any(d => (Generalized.Data.DataEntryId)d.Id == Generalized.Data.DataEntryId.MainFilterType))))
-                            crosstab.AddColumn(filtersUsed.NameMain, rd => rd.Data.TryGetEntry(Generalized.Data.DataEntryId.MainFilterType, out var entry) ? entry.Value?.ToString() : string.Empty);
-                        if (filtersUsed.Filters.HasFlag(CommonExportSettings.FilterExportSettings.Low)
-                        || (filtersUsed.Filters.HasFlag(CommonExportSettings.FilterExportSettings.FirstAvailable)
-                        && readings.Any(rd => rd.Data.Any(d => (Generalized.Data.DataEntryId)d.Id == Generalized.Data.DataEntryId.LowFilterType))))
-                            crosstab.AddColumn(filtersUsed.NameLow, rd => rd.Data.TryGetEntry(Generalized.Data.DataEntryId.LowFilterType, out var entry) ? entry.Value?.ToString() : string.Empty);
-                        if (filtersUsed.Filters.HasFlag(CommonExportSettings.FilterExportSettings.High)
-                        || (filtersUsed.Filters.HasFlag(CommonExportSettings.FilterExportSettings.FirstAvailable)
-                        && readings.Any(rd => rd.Data.Any(d => (Generalized.Data.DataEntryId)d.Id == Generalized.Data.DataEntryId.HighFilterType))))
-                            crosstab.AddColumn(filtersUsed.NameHigh, rd => rd.Data.TryGetEntry(Generalized.Data.DataEntryId.HighFilterType, out var entry) ? entry.Value?.ToString() : string.Empty);
-                        if (filtersUsed.Filters.HasFlag(CommonExportSettings.FilterExportSettings.Light)
-                        || (filtersUsed.Filters.HasFlag(CommonExportSettings.FilterExportSettings.FirstAvailable)
-                        && readings.Any(rd => rd.Data.Any(d => (Generalized.Data.DataEntryId)d.Id == Generalized.Data.DataEntryId.LightFilterType))))
-                            crosstab.AddColumn(filtersUsed.NameLight, rd => rd.Data.TryGetEntry(Generalized.Data.DataEntryId.LightFilterType, out var entry) ? entry.Value?.ToString() : string.Empty);
+                        if (filtersUsed.Filters.HasFlag(CommonExportSettings.FilterExportSettings.MAIN)
+                        || (filtersUsed.Filters.HasFlag(CommonExportSettings.FilterExportSettings.USED)
+                        && readings.Any(rd => rd.Data.Any(d => (Generalized.Data.DataEntryId)d.Id == Generalized.Data.DataEntryId.XL23D_SPECTRUM_MAIN_LIVE_TIME))))
+                            crosstab.AddColumn(filtersUsed.NameMain, rd => rd.Data.TryGetEntry(Generalized.Data.DataEntryId.XL23D_SPECTRUM_MAIN_LIVE_TIME, out var entry) ? entry.Value?.ToString() : string.Empty);
+                        if (filtersUsed.Filters.HasFlag(CommonExportSettings.FilterExportSettings.LOW)
+                        || (filtersUsed.Filters.HasFlag(CommonExportSettings.FilterExportSettings.USED)
+                        && readings.Any(rd => rd.Data.Any(d => (Generalized.Data.DataEntryId)d.Id == Generalized.Data.DataEntryId.XL23D_SPECTRUM_LOW_LIVE_TIME))))
+                            crosstab.AddColumn(filtersUsed.NameLow, rd => rd.Data.TryGetEntry(Generalized.Data.DataEntryId.XL23D_SPECTRUM_LOW_LIVE_TIME, out var entry) ? entry.Value?.ToString() : string.Empty);
+                        if (filtersUsed.Filters.HasFlag(CommonExportSettings.FilterExportSettings.HIGH)
+                        || (filtersUsed.Filters.HasFlag(CommonExportSettings.FilterExportSettings.USED)
+                        && readings.Any(rd => rd.Data.Any(d => (Generalized.Data.DataEntryId)d.Id == Generalized.Data.DataEntryId.XL23D_SPECTRUM_HIGH_LIVE_TIME))))
+                            crosstab.AddColumn(filtersUsed.NameHigh, rd => rd.Data.TryGetEntry(Generalized.Data.DataEntryId.XL23D_SPECTRUM_HIGH_LIVE_TIME, out var entry) ? entry.Value?.ToString() : string.Empty);
+                        if (filtersUsed.Filters.HasFlag(CommonExportSettings.FilterExportSettings.LIGHT)
+                        || (filtersUsed.Filters.HasFlag(CommonExportSettings.FilterExportSettings.USED)
+                        && readings.Any(rd => rd.Data.Any(d => (Generalized.Data.DataEntryId)d.Id == Generalized.Data.DataEntryId.XL23D_SPECTRUM_LIGHT_LIVE_TIME))))
+                            crosstab.AddColumn(filtersUsed.NameLight, rd => rd.Data.TryGetEntry(Generalized.Data.DataEntryId.XL23D_SPECTRUM_LIGHT_LIVE_TIME, out var entry) ? entry.Value?.ToString() : string.Empty);
                         break;
 
-                    case CommonExportSettings.ExportDataSettingIds.Result:
+                    case CommonExportSettings.ExportDataSettingIds.RESULTS:
                         var resultSettings = (CommonExportSettings.ResultDataSetting)columnSetting;
                         // DistinctList keeps the first occurrence of each name, so one column is
                         // made per distinct result name across all readings. For example, readings
@@ -460,29 +460,29 @@ namespace Lanrilio.Elemental.Exporting.DelimitedTextCrossTabExport
                             // test result for this name. Once this named-result column is added,
                             // the continue skips the numeric-flag column for the same name, so at
                             // most one test-result column exists per result name.
-                            if (resultSettings.TestResultInclusion.HasFlag(CommonExportSettings.TestResultExportSettings.IndividualResults))
+                            if (resultSettings.TestResultInclusion.HasFlag(CommonExportSettings.TestResultExportSettings.TEXT))
                             {
-                                if (resultSettings.TestResultInclusion.HasFlag(CommonExportSettings.TestResultExportSettings.Always) || readings.Any(reading => reading.Results.Any(result => result.Name == resultName &&
-                                                                                                                                                                 result.Data.Any(data => data.Id == Generalized.Data.DataEntryId.TestResult && (Generalized.Reading.TestResult)data.Value != Generalized.Reading.TestResult.NotAvailable))))
+                                if (resultSettings.TestResultInclusion.HasFlag(CommonExportSettings.TestResultExportSettings.ALWAYS) || readings.Any(reading => reading.Results.Any(result => result.Name == resultName &&
+                                                                                                                                                                 result.Data.Any(data => data.Id == Generalized.Data.DataEntryId.TEST_RESULT && (Generalized.Reading.TestResult)data.Value != Generalized.Reading.TestResult.NONE))))
                                 {
                                     var testResultName = $"{resultName}{resultSettings.TestResultExportPropertyName}";
                                     crosstab.AddColumn(testResultName, reading =>
                                     {
-                                        var value = reading?.Results?.FirstOrDefault(rs => rs?.Name?.Equals(resultName) == true)?.Data?.FirstOrDefault(data => data.Id == Generalized.Data.DataEntryId.TestResult)?.Value;
+                                        var value = reading?.Results?.FirstOrDefault(rs => rs?.Name?.Equals(resultName) == true)?.Data?.FirstOrDefault(data => data.Id == Generalized.Data.DataEntryId.TEST_RESULT)?.Value;
                                         // A missing entry is treated as NotAvailable, which maps
                                         // to an empty cell below.
                                         if (value == null)
-                                            value = Generalized.Reading.TestResult.NotAvailable;
+                                            value = Generalized.Reading.TestResult.NONE;
                                         var readingTestResult = (Generalized.Reading.TestResult)value;
                                         switch (readingTestResult)
                                         {
-                                            case Generalized.Reading.TestResult.Positive:
+                                            case Generalized.Reading.TestResult.POSITIVE:
                                                 return string.Format("{0}", resultSettings.NamePositive);
 
-                                            case Generalized.Reading.TestResult.Negative:
+                                            case Generalized.Reading.TestResult.NEGATIVE:
                                                 return string.Format("{0}", resultSettings.NameNegative);
 
-                                            case Generalized.Reading.TestResult.Inconclusive:
+                                            case Generalized.Reading.TestResult.INCONCLUSIVE:
                                                 return string.Format("{0}", resultSettings.NameInconclusive);
 
                                             default:
@@ -492,23 +492,23 @@ namespace Lanrilio.Elemental.Exporting.DelimitedTextCrossTabExport
                                     continue;
                                 }
                             }
-                            if (resultSettings.TestResultInclusion.HasFlag(CommonExportSettings.TestResultExportSettings.IndividualFlags))
+                            if (resultSettings.TestResultInclusion.HasFlag(CommonExportSettings.TestResultExportSettings.NUMERIC))
                             {
-                                if (resultSettings.TestResultInclusion.HasFlag(CommonExportSettings.TestResultExportSettings.Always) || readings.Any(reading => reading.Results.Any(result => result.Name == resultName &&
-                                                                                                                                                                 result.Data.Any(data => data.Id == Generalized.Data.DataEntryId.TestResult && (Generalized.Reading.TestResult)data.Value != Generalized.Reading.TestResult.NotAvailable))))
+                                if (resultSettings.TestResultInclusion.HasFlag(CommonExportSettings.TestResultExportSettings.ALWAYS) || readings.Any(reading => reading.Results.Any(result => result.Name == resultName &&
+                                                                                                                                                                 result.Data.Any(data => data.Id == Generalized.Data.DataEntryId.TEST_RESULT && (Generalized.Reading.TestResult)data.Value != Generalized.Reading.TestResult.NONE))))
                                 {
                                     var testResultName = $"{resultName}{resultSettings.TestResultExportPropertyName}";
                                     crosstab.AddColumn(testResultName, reading =>
                                     {
-                                        var value = reading?.Results?.FirstOrDefault(rs => rs?.Name?.Equals(resultName) == true)?.Data?.FirstOrDefault(data => data.Id == Generalized.Data.DataEntryId.TestResult)?.Value;
+                                        var value = reading?.Results?.FirstOrDefault(rs => rs?.Name?.Equals(resultName) == true)?.Data?.FirstOrDefault(data => data.Id == Generalized.Data.DataEntryId.TEST_RESULT)?.Value;
                                         if (value == null)
-                                            value = Generalized.Reading.TestResult.NotAvailable;
+                                            value = Generalized.Reading.TestResult.NONE;
                                         var readingTestResult = (Generalized.Reading.TestResult)value;
                                         switch (readingTestResult)
                                         {
-                                            case Generalized.Reading.TestResult.Positive:
-                                            case Generalized.Reading.TestResult.Negative:
-                                            case Generalized.Reading.TestResult.Inconclusive:
+                                            case Generalized.Reading.TestResult.POSITIVE:
+                                            case Generalized.Reading.TestResult.NEGATIVE:
+                                            case Generalized.Reading.TestResult.INCONCLUSIVE:
                                                 // The flags column shows the enum's integer value
                                                 // instead of a localized name.
                                                 return string.Format("{0}", (int)readingTestResult);
@@ -522,7 +522,7 @@ namespace Lanrilio.Elemental.Exporting.DelimitedTextCrossTabExport
                         }
                         break;
 
-                    case CommonExportSettings.ExportDataSettingIds.UserData:
+                    case CommonExportSettings.ExportDataSettingIds.USER_DATA:
                         var userDataSetting = (CommonExportSettings.UserDataDataSetting)columnSetting;
                         var userDataIds = new DistinctList<string>();
                         if (userDataSetting.UseAllInReading)
@@ -541,23 +541,23 @@ namespace Lanrilio.Elemental.Exporting.DelimitedTextCrossTabExport
                         }
                         break;
 
-                    case CommonExportSettings.ExportDataSettingIds.Duration:
+                    case CommonExportSettings.ExportDataSettingIds.DURATION:
                         // Only a float entry is written, with one decimal. For example, 12.34
                         // becomes "12.3", or "12,3" with a comma separator. Other value types give
                         // an empty cell.
-                        crosstab.AddColumn(columnSetting.ExportPropertyName, reading => reading?.Data?.TryGetEntry(Generalized.Data.DataEntryId.DurationSingleAnalysis, out var entry) == true && entry?.Value is float value ? value.ToString("F1", numberFormat) : string.Empty);
+                        crosstab.AddColumn(columnSetting.ExportPropertyName, reading => reading?.Data?.TryGetEntry(Generalized.Data.DataEntryId.XRF_REAL_TIME, out var entry) == true && entry?.Value is float value ? value.ToString("F1", numberFormat) : string.Empty);
                         break;
 
-                    case CommonExportSettings.ExportDataSettingIds.Unit:
+                    case CommonExportSettings.ExportDataSettingIds.UNIT:
                         crosstab.AddColumn(columnSetting.ExportPropertyName, reading =>
                         {
                             // A stored unit description takes precedence over the Unit enum. A
                             // failing cast or conversion of the enum is logged and yields an empty
                             // cell, so one bad reading does not abort the export.
-                            if (reading?.Data != null && reading.Data.TryGetEntry(Generalized.Data.DataEntryId.UnitDescription, out var descriptionEntry) && descriptionEntry?.Value != null)
+                            if (reading?.Data != null && reading.Data.TryGetEntry(Generalized.Data.DataEntryId.XL23D_USER_UNIT, out var descriptionEntry) && descriptionEntry?.Value != null)
                                 return (string)descriptionEntry.Value;
 
-                            if (reading?.Data != null && reading.Data.TryGetEntry(Generalized.Data.DataEntryId.Unit, out var entry) && entry != null)
+                            if (reading?.Data != null && reading.Data.TryGetEntry(Generalized.Data.DataEntryId.UNIT, out var entry) && entry != null)
                             {
                                 try
                                 {
@@ -573,11 +573,11 @@ namespace Lanrilio.Elemental.Exporting.DelimitedTextCrossTabExport
                         });
                         break;
 
-                    case CommonExportSettings.ExportDataSettingIds.User:
-                        crosstab.AddColumn(columnSetting.ExportPropertyName, reading => reading?.Data != null && reading.Data.TryGetEntry(Generalized.Data.DataEntryId.UserName, out var entry) && entry?.Value is string userName ? userName : string.Empty);
+                    case CommonExportSettings.ExportDataSettingIds.USER_LOGIN:
+                        crosstab.AddColumn(columnSetting.ExportPropertyName, reading => reading?.Data != null && reading.Data.TryGetEntry(Generalized.Data.DataEntryId.USER_LOGIN, out var entry) && entry?.Value is string userName ? userName : string.Empty);
                         break;
 
-                    case CommonExportSettings.ExportDataSettingIds.ConditionNames:
+                    case CommonExportSettings.ExportDataSettingIds.CONDITION_NAMES:
                         crosstab.AddColumn(columnSetting.ExportPropertyName ?? "conditionNames", reading =>
                         {
                             var measurementTimes = new List<string>();
@@ -596,7 +596,7 @@ namespace Lanrilio.Elemental.Exporting.DelimitedTextCrossTabExport
                         );
                         break;
 
-                    case CommonExportSettings.ExportDataSettingIds.ConditionTime:
+                    case CommonExportSettings.ExportDataSettingIds.CONDITION_TIMES:
                         crosstab.AddColumn(columnSetting.ExportPropertyName ?? "conditionTimes", reading =>
                         {
                             var measurementTimes = new List<string>();
@@ -614,22 +614,22 @@ namespace Lanrilio.Elemental.Exporting.DelimitedTextCrossTabExport
                         });
                         break;
 
-                    case CommonExportSettings.ExportDataSettingIds.Material:
+                    case CommonExportSettings.ExportDataSettingIds.MATERIAL:
                         var materialSetting = (CommonExportSettings.MaterialDataSetting)columnSetting;
                         if (materialSetting.UseAnalyzerTopMatch)
                         {
                             // The top analyzer match is read from Data at index 0; the other
                             // branch reads the material name from AdditionalData.
-                            crosstab.AddColumn(columnSetting.ExportPropertyName, reading => reading?.Data != null && reading.Data.TryGetEntry(Generalized.Data.DataEntryId.TopMaterialMatchName, 0, out var entry) && entry?.Value is string materialName ? materialName : string.Empty);
+                            crosstab.AddColumn(columnSetting.ExportPropertyName, reading => reading?.Data != null && reading.Data.TryGetEntry(Generalized.Data.DataEntryId.MATCH_NAMES, 0, out var entry) && entry?.Value is string materialName ? materialName : string.Empty);
                         }
                         else
                         {
-                            crosstab.AddColumn(columnSetting.ExportPropertyName, reading => reading?.Data != null && reading.AdditionalData.TryGetEntry(Generalized.Data.AdditionalDataEntryId.MaterialName, out var entry) && entry?.Value is string materialName ? materialName : string.Empty);
+                            crosstab.AddColumn(columnSetting.ExportPropertyName, reading => reading?.Data != null && reading.AdditionalData.TryGetEntry(Generalized.Data.AdditionalDataEntryId.SELECTED_MATERIAL_NAME, out var entry) && entry?.Value is string materialName ? materialName : string.Empty);
                         }
                         break;
 
-                    case CommonExportSettings.ExportDataSettingIds.MatrixElement:
-                        crosstab.AddColumn(columnSetting.ExportPropertyName ?? "matrixElement", reading => reading.Data.FirstOrDefault(d => (Generalized.Data.DataEntryId)d.Id == Generalized.Data.DataEntryId.MatrixElement)?.Value?.ToString() ?? string.Empty);
+                    case CommonExportSettings.ExportDataSettingIds.MATRIX_ELEMENT:
+                        crosstab.AddColumn(columnSetting.ExportPropertyName ?? "matrixElement", reading => reading.Data.FirstOrDefault(d => (Generalized.Data.DataEntryId)d.Id == Generalized.Data.DataEntryId.FENXT_PROFILE_SELECTED_MATRIX_ELEMENT_SYMBOL)?.Value?.ToString() ?? string.Empty);
                         break;
 
                     default:
@@ -652,13 +652,13 @@ namespace Lanrilio.Elemental.Exporting.DelimitedTextCrossTabExport
         private static string getFiltersUsed(XL23D.Filter filter, CommonExportSettings.FiltersUsedDataSetting filtersUsed)
         {
             var filterNames = new List<string>();
-            if (filter.HasFlag(XL23D.Filter.Main))
+            if (filter.HasFlag(XL23D.Filter.MAIN))
                 filterNames.Add(filtersUsed.NameMain);
-            if (filter.HasFlag(XL23D.Filter.Low))
+            if (filter.HasFlag(XL23D.Filter.LOW))
                 filterNames.Add(filtersUsed.NameLow);
-            if (filter.HasFlag(XL23D.Filter.High))
+            if (filter.HasFlag(XL23D.Filter.HIGH))
                 filterNames.Add(filtersUsed.NameHigh);
-            if (filter.HasFlag(XL23D.Filter.Light))
+            if (filter.HasFlag(XL23D.Filter.LIGHT))
                 filterNames.Add(filtersUsed.NameLight);
 
             return filterNames.ConcatAsString(" ");
@@ -672,29 +672,29 @@ namespace Lanrilio.Elemental.Exporting.DelimitedTextCrossTabExport
         /// </summary>
         private List<CommonExportSettings.ExportDataSetting> generateBasicExportDataSettings(Generalized.Reading[] readings)
         {
-            var localizedResources = LocalizationHelper.GetLocalizedResources<DelimitedTextCrossTabExport.Properties.Local>();
+            var localizedResources = LocalizationHelper.GetLocalizedResources<Properties.Local>();
             var dateCulture = Localization.LocalizationHelper.CurrentCultureInfo;
-            bool hasDrillDown = readings.Any(rd => rd.DeviceType.HasFlag(DeviceType.XTRF) || rd.DeviceType.HasFlag(DeviceType.EnXTRF));
-            bool hasVacuum = readings.Any(rd => rd.DeviceType.HasFlag(DeviceType.CobraUltraVac) || rd.DeviceType.HasFlag(DeviceType.CobraVac) || rd.DeviceType.HasFlag(DeviceType.CobraUltraHeatVac) || rd.DeviceType.HasFlag(DeviceType.CobraMedVac) || rd.DeviceType.HasFlag(DeviceType.EnXTPlus));
+            bool hasDrillDown = readings.Any(rd => rd.DeviceType.HasFlag(DeviceType.KT100) || rd.DeviceType.HasFlag(DeviceType.KT100S));
+            bool hasVacuum = readings.Any(rd => rd.DeviceType.HasFlag(DeviceType.XL2) || rd.DeviceType.HasFlag(DeviceType.XL2PLUS) || rd.DeviceType.HasFlag(DeviceType.XL3) || rd.DeviceType.HasFlag(DeviceType.XL5) || rd.DeviceType.HasFlag(DeviceType.FenXT));
 
             var exportSettings = new List<CommonExportSettings.ExportDataSetting>()
             {
-                CommonExportSettings.ExportDataSetting.GetExportDataSetting(CommonExportSettings.ExportDataSettingIds.SpectrumIdentifier, localizedResources.GetStringResource("serialNumber", dateCulture)),
-                CommonExportSettings.ExportDataSetting.GetExportDataSetting(CommonExportSettings.ExportDataSettingIds.ReadingNumber, localizedResources.GetStringResource("readingNumber", dateCulture)),
+                CommonExportSettings.ExportDataSetting.GetExportDataSetting(CommonExportSettings.ExportDataSettingIds.SERIAL_NUMBER, localizedResources.GetStringResource("serialNumber", dateCulture)),
+                CommonExportSettings.ExportDataSetting.GetExportDataSetting(CommonExportSettings.ExportDataSettingIds.READING_NUMBER, localizedResources.GetStringResource("readingNumber", dateCulture)),
                 new CommonExportSettings.ReadingTimeStampDataSetting(localizedResources.GetStringResource("readingTimestamp", dateCulture))
                 {
                     Format = dateCulture.GetTimestampFormat()
                 },
-                CommonExportSettings.ExportDataSetting.GetExportDataSetting(CommonExportSettings.ExportDataSettingIds.ReadingMode, localizedResources.GetStringResource("readingMode", dateCulture))
+                CommonExportSettings.ExportDataSetting.GetExportDataSetting(CommonExportSettings.ExportDataSettingIds.MODE, localizedResources.GetStringResource("readingMode", dateCulture))
             };
 
             if (hasVacuum)
             {
-                exportSettings.Add(CommonExportSettings.ExportDataSetting.GetExportDataSetting(CommonExportSettings.ExportDataSettingIds.Duration, localizedResources.GetStringResource("duration", dateCulture)));
+                exportSettings.Add(CommonExportSettings.ExportDataSetting.GetExportDataSetting(CommonExportSettings.ExportDataSettingIds.DURATION, localizedResources.GetStringResource("duration", dateCulture)));
             }
 
-            exportSettings.Add(CommonExportSettings.ExportDataSetting.GetExportDataSetting(CommonExportSettings.ExportDataSettingIds.Unit, localizedResources.GetStringResource("unit", dateCulture)));
-            exportSettings.Add(CommonExportSettings.ExportDataSetting.GetExportDataSetting(CommonExportSettings.ExportDataSettingIds.User, localizedResources.GetStringResource("user", dateCulture)));
+            exportSettings.Add(CommonExportSettings.ExportDataSetting.GetExportDataSetting(CommonExportSettings.ExportDataSettingIds.UNIT, localizedResources.GetStringResource("unit", dateCulture)));
+            exportSettings.Add(CommonExportSettings.ExportDataSetting.GetExportDataSetting(CommonExportSettings.ExportDataSettingIds.USER_LOGIN, localizedResources.GetStringResource("user", dateCulture)));
             // A null name makes this produce one column per user-data id named by the id itself.
             // Its UseAllInReading setting is taken from the setting's own default.
             exportSettings.Add(new CommonExportSettings.UserDataDataSetting(null) { NameExportPropertyName = null, ValueExportPropertyName = null });
@@ -706,21 +706,21 @@ namespace Lanrilio.Elemental.Exporting.DelimitedTextCrossTabExport
                 exportSettings.Add(new CommonExportSettings.TestResultDataSetting(localizedResources.GetStringResource("testResult", dateCulture))
                 {
                     UseNumeric = false,
-                    NameInconclusive = Cobra.Common.Localization.TestResultLocalization.GetLocalizedTestResult(Generalized.Reading.TestResult.Inconclusive, dateCulture),
-                    NameNegative = Cobra.Common.Localization.TestResultLocalization.GetLocalizedTestResult(Generalized.Reading.TestResult.Negative, dateCulture),
-                    NamePositive = Cobra.Common.Localization.TestResultLocalization.GetLocalizedTestResult(Generalized.Reading.TestResult.Positive, dateCulture)
+                    NameInconclusive = Cobra.Common.Localization.TestResultLocalization.GetLocalizedTestResult(Generalized.Reading.TestResult.INCONCLUSIVE, dateCulture),
+                    NameNegative = Cobra.Common.Localization.TestResultLocalization.GetLocalizedTestResult(Generalized.Reading.TestResult.NEGATIVE, dateCulture),
+                    NamePositive = Cobra.Common.Localization.TestResultLocalization.GetLocalizedTestResult(Generalized.Reading.TestResult.POSITIVE, dateCulture)
                 });
                 exportSettings.Add(new CommonExportSettings.PassFailDataSetting(localizedResources.GetStringResource("passFailResult", dateCulture))
                 {
                     UseNumeric = false,
-                    NameFail = Cobra.Common.Localization.TestResultLocalization.GetLocalizedPassFailResult(Generalized.Reading.TestResult.Negative, dateCulture),
-                    NamePass = Cobra.Common.Localization.TestResultLocalization.GetLocalizedPassFailResult(Generalized.Reading.TestResult.Positive, dateCulture)
+                    NameFail = Cobra.Common.Localization.TestResultLocalization.GetLocalizedPassFailResult(Generalized.Reading.TestResult.NEGATIVE, dateCulture),
+                    NamePass = Cobra.Common.Localization.TestResultLocalization.GetLocalizedPassFailResult(Generalized.Reading.TestResult.POSITIVE, dateCulture)
                 });
                 exportSettings.Add(new CommonExportSettings.MatrixElementDataSetting(localizedResources.GetStringResource("matrixElement", dateCulture)));
                 exportSettings.Add(new CommonExportSettings.ConditionNamesDataSetting(localizedResources.GetStringResource("conditionNames", dateCulture)));
                 exportSettings.Add(new CommonExportSettings.ConditionTimeDataSetting(localizedResources.GetStringResource("conditionTime", dateCulture)));
-                exportSettings.Add(CommonExportSettings.ExportDataSetting.GetExportDataSetting(CommonExportSettings.ExportDataSettingIds.SigmaValue, localizedResources.GetStringResource("sigmaValue", dateCulture)));
-                exportSettings.Add(CommonExportSettings.ExportDataSetting.GetExportDataSetting(CommonExportSettings.ExportDataSettingIds.Audit, localizedResources.GetStringResource("audit", dateCulture)));
+                exportSettings.Add(CommonExportSettings.ExportDataSetting.GetExportDataSetting(CommonExportSettings.ExportDataSettingIds.SIGMA_VALUE, localizedResources.GetStringResource("sigmaValue", dateCulture)));
+                exportSettings.Add(CommonExportSettings.ExportDataSetting.GetExportDataSetting(CommonExportSettings.ExportDataSettingIds.AUDIT, localizedResources.GetStringResource("audit", dateCulture)));
                 exportSettings.Add(new CommonExportSettings.FiltersUsedDataSetting(localizedResources.GetStringResource("filtersUsed", dateCulture))
                 {
                     NameHigh = localizedResources.GetStringResource("highFilter", dateCulture),
@@ -728,18 +728,18 @@ namespace Lanrilio.Elemental.Exporting.DelimitedTextCrossTabExport
                     NameLow = localizedResources.GetStringResource("lowFilter", dateCulture),
                     NameMain = localizedResources.GetStringResource("mainFilter")
                 });
-                exportSettings.Add(CommonExportSettings.ExportDataSetting.GetExportDataSetting(CommonExportSettings.ExportDataSettingIds.SpotSize, localizedResources.GetStringResource("spotSize", dateCulture)));
-                exportSettings.Add(CommonExportSettings.ExportDataSetting.GetExportDataSetting(CommonExportSettings.ExportDataSettingIds.ThicknessCorrection, localizedResources.GetStringResource("thicknessCorrection", dateCulture)));
+                exportSettings.Add(CommonExportSettings.ExportDataSetting.GetExportDataSetting(CommonExportSettings.ExportDataSettingIds.SPOT_SIZE, localizedResources.GetStringResource("spotSize", dateCulture)));
+                exportSettings.Add(CommonExportSettings.ExportDataSetting.GetExportDataSetting(CommonExportSettings.ExportDataSettingIds.THICKNESS_CORRECTION, localizedResources.GetStringResource("thicknessCorrection", dateCulture)));
             }
 
             if (hasDrillDown)
             {
                 exportSettings.Add(new CommonExportSettings.DrillDownDataSetting(localizedResources.GetStringResource("drillDown", dateCulture))
                 {
-                    NameDefault = Cobra.Common.Localization.DrillDownLocalization.GetLocalized(Katana.DrillDown.Default, dateCulture),
-                    NameHeavy = Cobra.Common.Localization.DrillDownLocalization.GetLocalized(Katana.DrillDown.Heavy, dateCulture),
-                    NameLight = Cobra.Common.Localization.DrillDownLocalization.GetLocalized(Katana.DrillDown.Light, dateCulture),
-                    NameMedium = Cobra.Common.Localization.DrillDownLocalization.GetLocalized(Katana.DrillDown.Medium, dateCulture)
+                    NameDefault = Cobra.Common.Localization.DrillDownLocalization.GetLocalized(Katana.DrillDown.DEFAULT, dateCulture),
+                    NameHeavy = Cobra.Common.Localization.DrillDownLocalization.GetLocalized(Katana.DrillDown.HEAVY, dateCulture),
+                    NameLight = Cobra.Common.Localization.DrillDownLocalization.GetLocalized(Katana.DrillDown.LIGHT, dateCulture),
+                    NameMedium = Cobra.Common.Localization.DrillDownLocalization.GetLocalized(Katana.DrillDown.MEDIUM, dateCulture)
                 });
             }
 
@@ -754,12 +754,12 @@ namespace Lanrilio.Elemental.Exporting.DelimitedTextCrossTabExport
                 MinExportPropertyName = " " + localizedResources.GetStringResource("min", dateCulture),
                 StdDevExportPropertyName = " " + localizedResources.GetStringResource("stdDev", dateCulture),
                 TestResultExportPropertyName = " " + localizedResources.GetStringResource("testResult", dateCulture),
-                NameInconclusive = Cobra.Common.Localization.TestResultLocalization.GetLocalizedTestResult(Generalized.Reading.TestResult.Inconclusive, dateCulture),
-                NameNegative = Cobra.Common.Localization.TestResultLocalization.GetLocalizedTestResult(Generalized.Reading.TestResult.Negative, dateCulture),
-                NamePositive = Cobra.Common.Localization.TestResultLocalization.GetLocalizedTestResult(Generalized.Reading.TestResult.Positive, dateCulture),
-                TestResultInclusion = CommonExportSettings.TestResultExportSettings.IndividualResults
+                NameInconclusive = Cobra.Common.Localization.TestResultLocalization.GetLocalizedTestResult(Generalized.Reading.TestResult.INCONCLUSIVE, dateCulture),
+                NameNegative = Cobra.Common.Localization.TestResultLocalization.GetLocalizedTestResult(Generalized.Reading.TestResult.NEGATIVE, dateCulture),
+                NamePositive = Cobra.Common.Localization.TestResultLocalization.GetLocalizedTestResult(Generalized.Reading.TestResult.POSITIVE, dateCulture),
+                TestResultInclusion = CommonExportSettings.TestResultExportSettings.TEXT
             });
-            exportSettings.Add(CommonExportSettings.ExportDataSetting.GetExportDataSetting(CommonExportSettings.ExportDataSettingIds.SpectrumIdentifier, localizedResources.GetStringResource("matrixElement", dateCulture)));
+            exportSettings.Add(CommonExportSettings.ExportDataSetting.GetExportDataSetting(CommonExportSettings.ExportDataSettingIds.SERIAL_NUMBER, localizedResources.GetStringResource("matrixElement", dateCulture)));
 
             return exportSettings;
         }
@@ -772,7 +772,7 @@ namespace Lanrilio.Elemental.Exporting.DelimitedTextCrossTabExport
         protected string formatElementValue(float? value, NumberFormatInfo numberFormat, Generalized.Reading reading)
         {
             string decimalFormat = "F3";
-            if (reading.Data.TryGetEntry(Generalized.Data.DataEntryId.Unit, out var unitEntry))
+            if (reading.Data.TryGetEntry(Generalized.Data.DataEntryId.UNIT, out var unitEntry))
             {
                 // The cast assumes the Unit entry holds a Unit value. Any exception propagates to
                 // the caller's catch, failing the whole export or preview.

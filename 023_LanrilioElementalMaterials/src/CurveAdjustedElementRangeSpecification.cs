@@ -1,6 +1,6 @@
 using Lanrilio.Elemental.Extentions;
 using Lanrilio.Elemental.Generalized;
-using Lanrilio.Elemental.Generalized.Reading;
+using static Lanrilio.Elemental.Generalized.Reading;
 using NLog;
 using System;
 using System.Collections.Generic;
@@ -63,7 +63,7 @@ namespace Lanrilio.Elemental.Materials
 			assessmentGraphLock = new ReaderWriterLockSlim();
 
 			Element = null;
-			Unit = Unit.Undefined;
+			Unit = Unit.NONE;
 			SpecifiedMinimum = null;
 			SpecifiedMaximum = null;
 		}

@@ -1,6 +1,6 @@
 using Lanrilio.Elemental.Extentions;
 using Lanrilio.Elemental.Generalized;
-using Lanrilio.Elemental.Generalized.Reading;
+using static Lanrilio.Elemental.Generalized.Reading;
 using System;
 using System.Runtime.Serialization;
 

@@ -1,6 +1,6 @@
 using Lanrilio.Elemental.Extentions;
 using Lanrilio.Elemental.Generalized;
-using Lanrilio.Elemental.Generalized.Reading;
+using static Lanrilio.Elemental.Generalized.Reading;
 using NLog;
 using System;
 using System.Runtime.Serialization;
@@ -33,7 +33,7 @@ namespace Lanrilio.Elemental.Materials
 			// Every property is reset here; the other constructors chain through this one, so any
 			// entry missing from a serialized stream keeps these defaults.
 			Element = null;
-			Unit = Unit.Undefined;
+			Unit = Unit.NONE;
 			// A weight of 1 leaves the perfect assessment equal to the range centre, e.g. range
 			// 2..6 gives a perfect score of 4.
 			MatchingWeight = 1.0f;

@@ -271,9 +271,9 @@ namespace Lanrilio.Elemental.Materials
         /// </summary>
         private static bool preCheckElementResult(Generalized.Reading.Result result)
         {
-            if (global::Lanrilio.Elemental.Extentions.UnitExtentions.GetUnitType(result.Unit) == UnitType.MassOrMolConcentration)
+            if (global::Lanrilio.Elemental.Extentions.UnitExtentions.GetUnitType(result.Unit) == UnitType.CONCENTRATION)
             {
-                if (result.Value * global::Lanrilio.Elemental.Extentions.UnitExtentions.GetConvertToFactor(result.Unit, Unit.PercentageByWeight) >= MIN_BASE_PERCENT)
+                if (result.Value * global::Lanrilio.Elemental.Extentions.UnitExtentions.GetConvertToFactor(result.Unit, Unit.PERCENT) >= MIN_BASE_PERCENT)
                 {
                     return true;
                 }

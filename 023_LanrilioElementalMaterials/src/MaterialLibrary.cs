@@ -349,11 +349,11 @@ namespace Lanrilio.Elemental.Materials {
                 return null;
             }
 
-            if (reading.TryGetData(DataEntryId.DataEntryTypeIdSampleID, out DataEntry resNumMatchesNode)) {
+            if (reading.TryGetData(DataEntryId.NUMBER_OF_MATCHES, out DataEntry resNumMatchesNode)) {
                 int numberOfMatches = (int)resNumMatchesNode.Value;
-                if (reading.DeviceType == DeviceTypeId.Discovery && reading.TryGetData(DataEntryId.DiscoveryOreMatchNameId, out DataEntry matchNameNode)) {
+                if (reading.DeviceType == DeviceType.FenXT && reading.TryGetData(DataEntryId.FENXT_PREFERRED_MATCH_NAME, out DataEntry matchNameNode)) {
                     return matchNameNode?.Value?.ToString() ?? "";
-                } else if (numberOfMatches > 0 && reading.Data.TryGetEntry(DataEntryId.DataEntryTypeIdSampleAlloyName, 0, out DataEntry nameValueNode)) {
+                } else if (numberOfMatches > 0 && reading.Data.TryGetEntry(DataEntryId.MATCH_NAMES, 0, out DataEntry nameValueNode)) {
                     return (string)nameValueNode.Value;
                 } else {
                     logger.Info("Reading with storage id {0} (#{1} from {2}) top match not found.", reading.StorageId?.ToString() ?? "NULL", reading.Number, reading.SerialNumber ?? "NULL");

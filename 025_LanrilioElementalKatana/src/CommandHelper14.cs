@@ -3,7 +3,8 @@ using System.Linq;
 
 namespace Lanrilio.Elemental.Katana
 {
-    using V14;
+    using Socket = V14.Socket;
+    using Types = V14.Types;
 
     /// <summary>
     /// Helper class to construct messages.
@@ -19,7 +20,7 @@ namespace Lanrilio.Elemental.Katana
         {
             get
             {
-                return Version.Software_1_4;
+                return Version.V14;
             }
         }
 
@@ -237,16 +238,16 @@ namespace Lanrilio.Elemental.Katana
 
             switch (drillDown)
             {
-                case DrillDown.Default:
+                case DrillDown.DEFAULT:
                     type = Types.DrillDownLevel.DEFAULT;
                     break;
-                case DrillDown.Light:
+                case DrillDown.LIGHT:
                     type = Types.DrillDownLevel.LIGHT;
                     break;
-                case DrillDown.Medium:
+                case DrillDown.MEDIUM:
                     type = Types.DrillDownLevel.MEDIUM;
                     break;
-                case DrillDown.Heavy:
+                case DrillDown.HEAVY:
                     type = Types.DrillDownLevel.HEAVY;
                     break;
                 default:

@@ -213,8 +213,7 @@ namespace Lanrilio.Elemental.Katana
         }
 
         /// <summary>
-        /// Maps the common drill-down levels to the 1.5 levels. BASIC has no 1.5 counterpart and is
-        /// sent as NONE, like any undefined value.
+        /// Maps the common drill-down levels to the 1.5 levels. Any undefined value is sent as NONE.
         /// </summary>
         public IMessage TakeScan(DrillDown drillDown)
         {
@@ -237,10 +236,8 @@ namespace Lanrilio.Elemental.Katana
                 case DrillDown.HEAVY:
                     drilldown = DrillDownLevel.HEAVY;
                     break;
-                // The default label shares BASIC's branch, so unknown enum values still produce a
-                // command.
+                // Unknown enum values still produce a command.
                 default:
-                case DrillDown.BASIC:
                     drilldown = DrillDownLevel.NONE;
                     break;
             }

@@ -11,7 +11,7 @@ namespace Lanrilio.Elemental.Katana
     /// </summary>
     public class CommandHelper152 : ICommand
     {
-        public Version Version => Version.V15_2;
+        public Version Version => Version.V152;
 
         /// <summary>
         /// Last id handed out; starts at 0, so the first command gets "1".
@@ -267,16 +267,16 @@ namespace Lanrilio.Elemental.Katana
             // sent.
             switch (drillDown)
             {
-                case DrillDown.Default:
+                case DrillDown.DEFAULT:
                     drillLevel = DrillDownLevel.DEFAULT;
                     break;
-                case DrillDown.Light:
+                case DrillDown.LIGHT:
                     drillLevel = DrillDownLevel.LIGHT;
                     break;
-                case DrillDown.Medium:
+                case DrillDown.MEDIUM:
                     drillLevel = DrillDownLevel.MEDIUM;
                     break;
-                case DrillDown.Heavy:
+                case DrillDown.HEAVY:
                     drillLevel = DrillDownLevel.HEAVY;
                     break;
                 default:

@@ -18,7 +18,7 @@ namespace Lanrilio.Elemental.Katana
 
         public Version Version
         {
-            get { return Version.Ver16; }
+            get { return Version.V16; }
         }
 
         /// <summary>
@@ -214,19 +214,19 @@ namespace Lanrilio.Elemental.Katana
             // no request for drill-down.
             switch (drillDown)
             {
-                case DrillDown.None:
+                case DrillDown.NONE:
                     level = DrillDownLevel.NONE;
                     break;
-                case DrillDown.Default:
+                case DrillDown.DEFAULT:
                     level = DrillDownLevel.DEFAULT;
                     break;
-                case DrillDown.Light:
+                case DrillDown.LIGHT:
                     level = DrillDownLevel.LIGHT;
                     break;
-                case DrillDown.Medium:
+                case DrillDown.MEDIUM:
                     level = DrillDownLevel.MEDIUM;
                     break;
-                case DrillDown.Heavy:
+                case DrillDown.HEAVY:
                     level = DrillDownLevel.HEAVY;
                     break;
                 default:

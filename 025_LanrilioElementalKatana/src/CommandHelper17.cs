@@ -1,4 +1,5 @@
 using System;
+using System.Linq;
 using Lanrilio.Elemental.Katana.V17.Socket;
 using Lanrilio.Elemental.Katana.V17.Types;
 
@@ -19,10 +20,9 @@ namespace Lanrilio.Elemental.Katana
 		/// </summary>
 		public Version Version
 		{
-			// Reports v16 although this helper builds 1.7 messages.
 			get
 			{
-				return Version.v16;
+				return Version.V17;
 			}
 		}
 
@@ -280,6 +280,20 @@ namespace Lanrilio.Elemental.Katana
 			command.id = getAndIncrementRunningId();
 			command.Item = CommandEnum.RemoveAllResults;
 			command.ItemElementName = ItemChoiceType.simple;
+			Message message = new Message();
+			message.Item = command;
+			return message;
+		}
+
+		///<summary>
+		///	Instructs the spectrometer to compute the average of the given scans.
+		///</summary>
+		public IMessage ComputeAverageScan(int[] scanNumbers)
+		{
+			var command = new Command();
+			command.id = getAndIncrementRunningId();
+			command.Item = new AverageScanList { scanID = scanNumbers.Select(n => n.ToString()).ToArray() };
+			command.ItemElementName = ItemChoiceType.computeAverageScan;
 			Message message = new Message();
 			message.Item = command;
 			return message;

@@ -1,5 +1,4 @@
 using System;
-using V18 = Lanrilio.Elemental.Katana.V18.Socket;
 using V18Types = Lanrilio.Elemental.Katana.V18.Types;
 using System.Xml.Serialization;
 using Lanrilio.Elemental.Katana.V18.Socket;
@@ -26,11 +25,11 @@ namespace Lanrilio.Elemental.Katana
             id = 0;
             // Messages from any other version are rejected by throwing rather than by returning
             // false.
-            if (!(message is V18.Message))
+            if (!(message is V18.Socket.Message))
                 throw new Exception("Cannot cast message to software 1.7 message.");
 
             bool result;
-            var response = (message.Item as V18.Response);
+            var response = (message.Item as V18.Socket.Response);
             // Items carrying their own id take precedence; otherwise only a Response can supply
             // one, and anything else yields false with id 0.
             if (message.Item is IId id1)
@@ -42,14 +41,14 @@ namespace Lanrilio.Elemental.Katana
 
         public IMessage Login(string password)
         {
-            var item = new V18.Command
+            var item = new V18.Socket.Command
             {
                 id = getAndIncrementRunningId(),
                 Item = password,
-                ItemElementName = V18.ItemChoiceType.login
+                ItemElementName = V18.Socket.ItemChoiceType.login
             };
 
-            return new V18.Message
+            return new V18.Socket.Message
             {
                 Item = item
             };
@@ -57,14 +56,14 @@ namespace Lanrilio.Elemental.Katana
 
         public IMessage Logout()
         {
-            var item = new V18.Command
+            var item = new V18.Socket.Command
             {
                 id = getAndIncrementRunningId(),
-                Item = V18.CommandEnum.Logout,
-                ItemElementName = V18.ItemChoiceType.simple
+                Item = V18.Socket.CommandEnum.Logout,
+                ItemElementName = V18.Socket.ItemChoiceType.simple
             };
 
-            return new V18.Message
+            return new V18.Socket.Message
             {
                 Item = item
             };
@@ -72,25 +71,25 @@ namespace Lanrilio.Elemental.Katana
 
         public IMessage QueryReadings(DateTime startDate, DateTime endDate)
         {
-            var dateRange = new V18.CommandGetResultsDateRange()
+            var dateRange = new V18.Socket.CommandGetResultsDateRange()
             {
                 start = startDate,
                 stop = endDate
             };
 
-            var getResults = new V18.CommandGetResults()
+            var getResults = new V18.Socket.CommandGetResults()
             {
                 Item = dateRange
             };
 
-            var item = new V18.Command
+            var item = new V18.Socket.Command
             {
                 id = getAndIncrementRunningId(),
                 Item = getResults,
-                ItemElementName = V18.ItemChoiceType.getResults
+                ItemElementName = V18.Socket.ItemChoiceType.getResults
             };
 
-            return new V18.Message
+            return new V18.Socket.Message
             {
                 Item = item
             };
@@ -101,14 +100,14 @@ namespace Lanrilio.Elemental.Katana
         /// </summary>
         public IMessage QueryReadings()
         {
-            var item = new V18.Command
+            var item = new V18.Socket.Command
             {
                 id = getAndIncrementRunningId(),
                 Item = new CommandGetResults(),
-                ItemElementName = V18.ItemChoiceType.getResults
+                ItemElementName = V18.Socket.ItemChoiceType.getResults
             };
 
-            return new V18.Message
+            return new V18.Socket.Message
             {
                 Item = item
             };
@@ -116,20 +115,20 @@ namespace Lanrilio.Elemental.Katana
 
         public IMessage DownloadReading(int number)
         {
-            var getResult = new V18.CommandGetResult
+            var getResult = new V18.Socket.CommandGetResult
             {
                 scanID = number.ToString(),
                 includeGraph = true
             };
 
-            var item = new V18.Command
+            var item = new V18.Socket.Command
             {
                 id = getAndIncrementRunningId(),
                 Item = getResult,
-                ItemElementName = V18.ItemChoiceType.getResult
+                ItemElementName = V18.Socket.ItemChoiceType.getResult
             };
 
-            return new V18.Message
+            return new V18.Socket.Message
             {
                 Item = item
             };
@@ -137,14 +136,14 @@ namespace Lanrilio.Elemental.Katana
 
         public IMessage GetSettings()
         {
-            var item = new V18.Command
+            var item = new V18.Socket.Command
             {
                 id = getAndIncrementRunningId(),
-                Item = V18.CommandEnum.GetSettings,
-                ItemElementName = V18.ItemChoiceType.simple
+                Item = V18.Socket.CommandEnum.GetSettings,
+                ItemElementName = V18.Socket.ItemChoiceType.simple
             };
 
-            return new V18.Message
+            return new V18.Socket.Message
             {
                 Item = item
             };
@@ -152,14 +151,14 @@ namespace Lanrilio.Elemental.Katana
 
         public IMessage GetDataEntryPrompts()
         {
-            var item = new V18.Command
+            var item = new V18.Socket.Command
             {
                 id = getAndIncrementRunningId(),
-                Item = V18.CommandEnum.GetDataEntryPrompts,
-                ItemElementName = V18.ItemChoiceType.simple
+                Item = V18.Socket.CommandEnum.GetDataEntryPrompts,
+                ItemElementName = V18.Socket.ItemChoiceType.simple
             };
 
-            return new V18.Message
+            return new V18.Socket.Message
             {
                 Item = item
             };
@@ -170,7 +169,7 @@ namespace Lanrilio.Elemental.Katana
         /// </summary>
         public IMessage SetDataEntry(string prompt, string entry)
         {
-            var item = new V18.Command
+            var item = new V18.Socket.Command
             {
                 id = getAndIncrementRunningId(),
                 Item = new V18Types.DataEntryResponses
@@ -180,10 +179,10 @@ namespace Lanrilio.Elemental.Katana
                         new V18Types.DataEntryResponse {prompt = prompt, Value = entry}
                     }
                 },
-                ItemElementName = V18.ItemChoiceType.setDataEntryResponse
+                ItemElementName = V18.Socket.ItemChoiceType.setDataEntryResponse
             };
 
-            return new V18.Message
+            return new V18.Socket.Message
             {
                 Item = item
             };
@@ -191,14 +190,14 @@ namespace Lanrilio.Elemental.Katana
 
         public IMessage SetTag(string tag)
         {
-            var item = new V18.Command
+            var item = new V18.Socket.Command
             {
                 id = getAndIncrementRunningId(),
                 Item = tag,
-                ItemElementName = V18.ItemChoiceType.setUserTag
+                ItemElementName = V18.Socket.ItemChoiceType.setUserTag
             };
 
-            return new V18.Message
+            return new V18.Socket.Message
             {
                 Item = item
             };
@@ -206,14 +205,14 @@ namespace Lanrilio.Elemental.Katana
 
         public IMessage ClearResults()
         {
-            var item = new V18.Command
+            var item = new V18.Socket.Command
             {
                 id = getAndIncrementRunningId(),
-                Item = V18.CommandEnum.ClearResults,
-                ItemElementName = V18.ItemChoiceType.simple
+                Item = V18.Socket.CommandEnum.ClearResults,
+                ItemElementName = V18.Socket.ItemChoiceType.simple
             };
 
-            return new V18.Message
+            return new V18.Socket.Message
             {
                 Item = item
             };
@@ -223,25 +222,25 @@ namespace Lanrilio.Elemental.Katana
         {
             // Any DrillDown value not named here is sent as None, not as Default.
             var typedDrillDown =
-                drillDown == DrillDown.ApplicationDefault ? V18Types.DrillDownLevel.Default :
-                drillDown == DrillDown.Light ? V18Types.DrillDownLevel.Light :
-                drillDown == DrillDown.Medium ? V18Types.DrillDownLevel.Medium :
-                drillDown == DrillDown.Hard ? V18Types.DrillDownLevel.Heavy :
+                drillDown == DrillDown.DEFAULT ? V18Types.DrillDownLevel.Default :
+                drillDown == DrillDown.LIGHT ? V18Types.DrillDownLevel.Light :
+                drillDown == DrillDown.MEDIUM ? V18Types.DrillDownLevel.Medium :
+                drillDown == DrillDown.HEAVY ? V18Types.DrillDownLevel.Heavy :
                 V18Types.DrillDownLevel.None;
 
-            var takeScan = new V18.TakeScan()
+            var takeScan = new V18.Socket.TakeScan()
             {
                 Value = typedDrillDown
             };
 
-            var item = new V18.Command
+            var item = new V18.Socket.Command
             {
                 id = getAndIncrementRunningId(),
                 Item = takeScan,
-                ItemElementName = V18.ItemChoiceType.takeScan
+                ItemElementName = V18.Socket.ItemChoiceType.takeScan
             };
 
-            return new V18.Message
+            return new V18.Socket.Message
             {
                 Item = item
             };
@@ -249,14 +248,14 @@ namespace Lanrilio.Elemental.Katana
 
         public IMessage CancelScan()
         {
-            var item = new V18.Command
+            var item = new V18.Socket.Command
             {
                 id = getAndIncrementRunningId(),
-                Item = V18.CommandEnum.CancelScan,
-                ItemElementName = V18.ItemChoiceType.simple
+                Item = V18.Socket.CommandEnum.CancelScan,
+                ItemElementName = V18.Socket.ItemChoiceType.simple
             };
 
-            return new V18.Message
+            return new V18.Socket.Message
             {
                 Item = item
             };
@@ -264,14 +263,14 @@ namespace Lanrilio.Elemental.Katana
 
         public IMessage RemoveAllResults()
         {
-            var item = new V18.Command
+            var item = new V18.Socket.Command
             {
                 id = getAndIncrementRunningId(),
-                Item = V18.CommandEnum.RemoveAllResults,
-                ItemElementName = V18.ItemChoiceType.simple
+                Item = V18.Socket.CommandEnum.RemoveAllResults,
+                ItemElementName = V18.Socket.ItemChoiceType.simple
             };
 
-            return new V18.Message
+            return new V18.Socket.Message
             {
                 Item = item
             };
@@ -285,14 +284,14 @@ namespace Lanrilio.Elemental.Katana
 
         public IMessage GetSpectrometerInfo()
         {
-            var item = new V18.Command
+            var item = new V18.Socket.Command
             {
                 id = getAndIncrementRunningId(),
-                Item = V18.CommandEnum.GetSpectrometerInfo,
-                ItemElementName = V18.ItemChoiceType.simple
+                Item = V18.Socket.CommandEnum.GetSpectrometerInfo,
+                ItemElementName = V18.Socket.ItemChoiceType.simple
             };
 
-            return new V18.Message
+            return new V18.Socket.Message
             {
                 Item = item
             };

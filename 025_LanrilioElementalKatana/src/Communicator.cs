@@ -82,22 +82,22 @@ namespace Lanrilio.Elemental.Katana
             this.connectDone = new ManualResetEvent(false);
             switch (version)
             {
-                case Version.Software_1_4:
+                case Version.V14:
                     xmlSerializer = new XmlSerializer(typeof(V14.Socket.Message));
                     break;
-                case Version.Software_1_5:
+                case Version.V15:
                     xmlSerializer = new XmlSerializer(typeof(V15.Socket.Message));
                     break;
-                case Version.Software_1_5_2:
+                case Version.V152:
                     xmlSerializer = new XmlSerializer(typeof(V152.Socket.Message));
                     break;
-                case Version.Software_1_6_1:
+                case Version.V16:
                     xmlSerializer = new XmlSerializer(typeof(V16.Socket.Message));
                     break;
-                case Version.Software_1_7_0:
+                case Version.V17:
                     xmlSerializer = new XmlSerializer(typeof(V17.Socket.Message));
                     break;
-                case Version.Software_1_8_4:
+                case Version.V18:
                     xmlSerializer = new XmlSerializer(typeof(V18.Socket.Message));
                     break;
                 default:

@@ -11,6 +11,7 @@ using Error = Lanrilio.Elemental.Katana.Universal.Error;
 using SpectrometerInfo = Lanrilio.Elemental.Katana.Universal.SpectrometerInfo;
 using Logger = NLog.Logger;
 using LogManager = NLog.LogManager;
+using ResultScanEntry = Lanrilio.Elemental.Katana.V14.Socket.ResultScanEntry;
 
 namespace Lanrilio.Elemental.Katana
 {
@@ -27,7 +28,7 @@ namespace Lanrilio.Elemental.Katana
 
             if (type.Equals(typeof(Lanrilio.Elemental.Katana.V14.Socket.Command)))
                 return MessageType.Command;
-            else if (type.Equals(typeof(Lanrilio.Elemental.Katana.Helpers.ResponseHelper)))
+            else if (type.Equals(typeof(Lanrilio.Elemental.Katana.V14.Socket.Response)))
                 return MessageType.Response;
             else if (type.Equals(typeof(Lanrilio.Elemental.Katana.V14.Socket.Status)))
                 return MessageType.Status;
@@ -312,7 +313,7 @@ namespace Lanrilio.Elemental.Katana
             if (results == null)
                 throw new ArgumentNullException("Results must not be null");
 
-            Lanrilio.Elemental.Generalized.Reading.ReadingType readingType = isSystemCheck ? Reading.ReadingType.SystemCheck : Reading.ReadingType.Reading;
+            Lanrilio.Elemental.Generalized.Reading.ReadingType readingType = isSystemCheck ? Reading.ReadingType.DEVICE_SYSTEM_CHECK : Reading.ReadingType.DEVICE_READING;
 
             var environment = header?.environment;
 
@@ -334,14 +335,14 @@ namespace Lanrilio.Elemental.Katana
             // The null-conditional checks below repeat guards already thrown above; they do not
             // change behaviour.
             if (queryReading?.User != null)
-                dataEntries.Add(new DataEntry(DataEntryId.User, queryReading.User));
+                dataEntries.Add(new DataEntry(DataEntryId.USER_LOGIN, queryReading.User));
             if (userName != null)
-                dataEntries.Add(new DataEntry(DataEntryId.UserName, userName));
+                dataEntries.Add(new DataEntry(DataEntryId.KATANA_SCAN_NAME, userName));
             if (queryReading?.XmlFileName != null)
-                dataEntries.Add(new DataEntry(DataEntryId.XmlFileName, queryReading.XmlFileName));
+                dataEntries.Add(new DataEntry(DataEntryId.KATANA_XML_FILE_NAME, queryReading.XmlFileName));
             if (results?.selectedMatrix != null)
-                dataEntries.Add(new DataEntry(DataEntryId.SelectedMatrix, results.selectedMatrix));
-            dataEntries.Add(new DataEntry(DataEntryId.ResultUnit, Lanrilio.Elemental.Unit.Percent));
+                dataEntries.Add(new DataEntry(DataEntryId.KATANA_SELECTED_MATRIX, results.selectedMatrix));
+            dataEntries.Add(new DataEntry(DataEntryId.UNIT, Lanrilio.Elemental.Unit.PERCENT));
 
 
             if (alloyMatches != null)
@@ -350,7 +351,7 @@ namespace Lanrilio.Elemental.Katana
                 // NumberOfAlloyMatches is 9 and only indexes 0 to 8 are added, in the device's
                 // order.
                 var count = Math.Min(9, alloyMatches.Length);
-                dataEntries.Add(new DataEntry(DataEntryId.NumberOfAlloyMatches, count));
+                dataEntries.Add(new DataEntry(DataEntryId.NUMBER_OF_MATCHES, count));
 
                 for (int i = 0; i < count; i++)
                     dataEntries.AddArray(getAlloyMatch(alloyMatches[i], i));
@@ -358,33 +359,33 @@ namespace Lanrilio.Elemental.Katana
 
             if (environment != null)
             {
-                dataEntries.Add(new DataEntry(DataEntryId.SpectrometerTemperature, environment.spectrometerTemperature));
+                dataEntries.Add(new DataEntry(DataEntryId.KATANA_ENVIRONMENT_SPECTROMETER_TEMPERATURE, environment.spectrometerTemperature));
                 if (environment.spectrometerInternalTemperatureSpecified)
-                    dataEntries.Add(new DataEntry(DataEntryId.LocalSpectrometerTemperature, environment.spectrometerInternalTemperature));
-                dataEntries.Add(new DataEntry(DataEntryId.AmbientTemperature, environment.upwardTemperature));
-                dataEntries.Add(new DataEntry(DataEntryId.AmbientLaserFaceCenterTemperature, environment.ambientLaserCenterTemperature));
-                dataEntries.Add(new DataEntry(DataEntryId.AmbientLaserFaceEdgeTemperature, environment.ambientLaserEdgeTemperature));
-                dataEntries.Add(new DataEntry(DataEntryId.CoolantTemperature, environment.tecTemperature));
-                dataEntries.Add(new DataEntry(DataEntryId.CoolantCurrent, environment.tecCurrent));
+                    dataEntries.Add(new DataEntry(DataEntryId.KATANA_ENVIRONMENT_SPECTROMETER_INTERNAL_TEMPERATURE, environment.spectrometerInternalTemperature));
+                dataEntries.Add(new DataEntry(DataEntryId.KATANA_ENVIRONMENT_UPWARD_TEMPERATURE, environment.upwardTemperature));
+                dataEntries.Add(new DataEntry(DataEntryId.KATANA_ENVIRONMENT_AMBIENT_LASER_CENTER_TEMPERATURE, environment.ambientLaserCenterTemperature));
+                dataEntries.Add(new DataEntry(DataEntryId.KATANA_ENVIRONMENT_AMBIENT_LASER_EDGE_TEMPERATURE, environment.ambientLaserEdgeTemperature));
+                dataEntries.Add(new DataEntry(DataEntryId.KATANA_ENVIRONMENT_TEC_TEMPERATURE, environment.tecTemperature));
+                dataEntries.Add(new DataEntry(DataEntryId.KATANA_ENVIRONMENT_TEC_CURRENT, environment.tecCurrent));
             }
 
             if (laser != null)
             {
-                dataEntries.Add(new DataEntry(DataEntryId.PumpPulseDuration, laser.pumpPulseDuration));
-                dataEntries.Add(new DataEntry(DataEntryId.PulseFrequency, laser.pulseFrequency));
-                dataEntries.Add(new DataEntry(DataEntryId.PumpCurrent, laser.current));
+                dataEntries.Add(new DataEntry(DataEntryId.KATANA_LASER_PUMP_PULSE_DURATION, laser.pumpPulseDuration));
+                dataEntries.Add(new DataEntry(DataEntryId.KATANA_LASER_PULSE_FREQUENCY, laser.pulseFrequency));
+                dataEntries.Add(new DataEntry(DataEntryId.KATANA_LASER_CURRENT, laser.current));
                 if (laser.drillDownSpecified)
-                    dataEntries.Add(new DataEntry(DataEntryId.DrillDown, getDrillDown(laser.drillDown)));
+                    dataEntries.Add(new DataEntry(DataEntryId.KATANA_LASER_DRILLDOWN, getDrillDown(laser.drillDown)));
             }
 
             if (spectrometer != null)
             {
-                dataEntries.Add(new DataEntry(DataEntryId.SpectrometerSerialNumber, spectrometer.serial));
+                dataEntries.Add(new DataEntry(DataEntryId.KATANA_SPECTROMETER_SERIAL, spectrometer.serial));
                 var detector = spectrometer.detector;
                 if (detector != null)
                 {
-                    dataEntries.Add(new DataEntry(DataEntryId.SpectrometerNumberOfPixels, detector.pixels));
-                    dataEntries.Add(new DataEntry(DataEntryId.SpectrometerDetectorType, detector.type));
+                    dataEntries.Add(new DataEntry(DataEntryId.KATANA_SPECTROMETER_DETECTOR_PIXELS, detector.pixels));
+                    dataEntries.Add(new DataEntry(DataEntryId.KATANA_SPECTROMETER_DETECTOR_TYPE, detector.type));
                 }
 
                 var settings = spectrometer.settings;
@@ -394,21 +395,21 @@ namespace Lanrilio.Elemental.Katana
                     // TryParse, so a missing or malformed value throws and the whole reading
                     // fails. integrationDelay is parsed with the current culture's decimal
                     // separator.
-                    dataEntries.Add(new DataEntry(DataEntryId.SpectrometerAdcBits, int.Parse(settings.adcBits)));
-                    dataEntries.Add(new DataEntry(DataEntryId.SpectrometerIntegrationDelay, float.Parse(settings.integrationDelay)));
-                    dataEntries.Add(new DataEntry(DataEntryId.SpectrometerIntegrationTime, settings.integrationTime));
-                    dataEntries.Add(new DataEntry(DataEntryId.SpectrometerNumberOfAverages, int.Parse(settings.numAverages)));
-                    dataEntries.Add(new DataEntry(DataEntryId.SpectrometerPrescanEnabled, settings.prescanEnabled));
-                    dataEntries.Add(new DataEntry(DataEntryId.SpectrometerSaturationDetectionEnabled, settings.saturationDetectionEnabled));
+                    dataEntries.Add(new DataEntry(DataEntryId.KATANA_SPECTROMETER_SETTINGS_ADC_BITS, int.Parse(settings.adcBits)));
+                    dataEntries.Add(new DataEntry(DataEntryId.KATANA_SPECTROMETER_SETTINGS_INTEGRATION_DELAY, float.Parse(settings.integrationDelay)));
+                    dataEntries.Add(new DataEntry(DataEntryId.KATANA_SPECTROMETER_SETTINGS_INTEGRATION_TIME, settings.integrationTime));
+                    dataEntries.Add(new DataEntry(DataEntryId.KATANA_SPECTROMETER_SETTINGS_NUM_AVERAGES, int.Parse(settings.numAverages)));
+                    dataEntries.Add(new DataEntry(DataEntryId.KATANA_SPECTROMETER_SETTINGS_PRESCAN_ENABLED, settings.prescanEnabled));
+                    dataEntries.Add(new DataEntry(DataEntryId.KATANA_SPECTROMETER_SETTINGS_SATURATION_DETECTION_ENABLED, settings.saturationDetectionEnabled));
                     var range = settings.range;
                     if (range != null)
                     {
                         int min;
                         if (int.TryParse(range.min, out min))
-                            dataEntries.Add(new DataEntry(DataEntryId.SpectrometerSmoothingRangeMin, min));
+                            dataEntries.Add(new DataEntry(DataEntryId.KATANA_SPECTROMETER_SETTINGS_RANGE_MIN, min));
                         int max;
                         if (int.TryParse(range.max, out max))
-                            dataEntries.Add(new DataEntry(DataEntryId.SpectrometerSmoothingRangeMax, max));
+                            dataEntries.Add(new DataEntry(DataEntryId.KATANA_SPECTROMETER_SETTINGS_RANGE_MAX, max));
                     }
 
                     var darkCorrection = settings.darkCorrection;
@@ -416,16 +417,16 @@ namespace Lanrilio.Elemental.Katana
                     // Dark correction is recorded only when it is switched on and its percent
                     // parses as an integer; when it is off, no entry is added at all.
                     if (darkCorrection != null && darkCorrection.Value && int.TryParse(darkCorrection.percent, out percent))
-                        dataEntries.Add(new DataEntry(DataEntryId.SpectrometerDarkCorrection, percent));
+                        dataEntries.Add(new DataEntry(DataEntryId.KATANA_SPECTROMETER_SETTINGS_DARK_CORRECTION_PERCENT, percent));
 
                     var smoothing = settings.smoothing;
                     if (smoothing != null)
                     {
                         if (smoothing.type != null)
-                            dataEntries.Add(new DataEntry(DataEntryId.SpectrometerSmoothingType, smoothing.type));
+                            dataEntries.Add(new DataEntry(DataEntryId.KATANA_SPECTROMETER_SETTINGS_SMOOTHING_TYPE, smoothing.type));
                         int pixels;
                         if (int.TryParse(smoothing.pixels, out pixels))
-                            dataEntries.Add(new DataEntry(DataEntryId.SpectrometerSmoothingPixels, pixels));
+                            dataEntries.Add(new DataEntry(DataEntryId.KATANA_SPECTROMETER_SETTINGS_SMOOTHING_PIXELS, pixels));
                     }
 
                 }
@@ -435,19 +436,19 @@ namespace Lanrilio.Elemental.Katana
                 {
                     if (wavelengthCalibration.coefficients?.Any() == true)
                     {
-                        dataEntries.Add(new DataEntry(DataEntryId.SpectrometerNumberOfCoefficients, wavelengthCalibration.coefficients.Length));
+                        dataEntries.Add(new DataEntry(DataEntryId.KATANA_SPECTROMETER_WAVELENGTH_CALIBRATION_ORDERS, wavelengthCalibration.coefficients.Length));
                         // Coefficients keep their position as the entry index, so coefficient i of
                         // the calibration polynomial is stored under index i and
                         // NumberOfCoefficients gives the count to read back.
                         wavelengthCalibration.coefficients.For((coefficient, i) =>
                         {
-                            dataEntries.Add(new DataEntry(DataEntryId.SpectrometerCoefficient, (float)coefficient.Value, i));
+                            dataEntries.Add(new DataEntry(DataEntryId.KATANA_SPECTROMETER_WAVELENGTH_CALIBRATION_ORDER, (float)coefficient.Value, i));
                         });
                     }
                     if (wavelengthCalibration.correlationSpecified)
-                        dataEntries.Add(new DataEntry(DataEntryId.SpectrometerCorrelation, wavelengthCalibration.correlation));
+                        dataEntries.Add(new DataEntry(DataEntryId.KATANA_SPECTROMETER_WAVELENGTH_CALIBRATION_CORRELATION, wavelengthCalibration.correlation));
                     if (wavelengthCalibration.stdDevSpecified)
-                        dataEntries.Add(new DataEntry(DataEntryId.SpectrometerStdDev, wavelengthCalibration.stdDev));
+                        dataEntries.Add(new DataEntry(DataEntryId.KATANA_SPECTROMETER_WAVELENGTH_CALIBRATION_STD_DEV, wavelengthCalibration.stdDev));
 
                 }
 
@@ -459,7 +460,7 @@ namespace Lanrilio.Elemental.Katana
                     // Any failure while building or serialising the spectrum, including a null
                     // pixel list, is swallowed so that the rest of the reading is still returned
                     // without a spectrum entry.
-                    dataEntries.Add(new DataEntry(DataEntryId.SerializableSpectrum, new Spectrum(singleAxisData.pixel.Select(pix => new Spectrum.Point(pix.wave, pix.orig, pix.dark, pix.corr)).ToArray()).Serialize(), 0));
+                    dataEntries.Add(new DataEntry(DataEntryId.KATANA_SPECTRA, new Spectrum(singleAxisData.pixel.Select(pix => new Spectrum.Point(pix.wave, pix.orig, pix.dark, pix.corr)).ToArray()).Serialize(), 0));
                 }
                 catch (Exception)
                 {
@@ -476,7 +477,7 @@ namespace Lanrilio.Elemental.Katana
             {
                 // Only the first downloaded image is attached, as a single CroppedSinglePoint
                 // entry; the remaining images are not stored on the reading.
-                dataEntries.Add(images.Select(image => new DataEntry(DataEntryId.CroppedSinglePoint, image)).FirstOrDefault());
+                dataEntries.Add(images.Select(image => new DataEntry(DataEntryId.CAMERA_IMAGE, image)).FirstOrDefault());
             }
 
 
@@ -486,9 +487,8 @@ namespace Lanrilio.Elemental.Katana
                 readingResults = components.Select(component => getResult(component)).ToArray();
             }
 
-            // Readings from this protocol are always marked Enclosed and sourced from the
-            // cassette.
-            return new Reading(readingNumber, queryReading.TimeStamp, queryReading.DeviceType, queryReading.SerialNumber, readingType, Reading.ReadingFlags.Enclosed, ReadingSource.Cassette, dataEntries, userDataEntries, additionalDataEntries, readingResults);
+            // Readings from this protocol always carry no flags and are sourced from the device.
+            return new Reading(readingNumber, queryReading.TimeStamp, queryReading.DeviceType, queryReading.SerialNumber, readingType, Reading.ReadingFlags.NONE, ReadingSource.DEVICE, dataEntries, userDataEntries, additionalDataEntries, readingResults);
 
         }
         #endregion
@@ -510,22 +510,22 @@ namespace Lanrilio.Elemental.Katana
         }
 
         /// <summary>
-        /// Any drill-down value not listed maps to Unknown instead of throwing.
+        /// Any drill-down value not listed maps to Default instead of throwing.
         /// </summary>
         private Lanrilio.Elemental.Katana.DrillDown getDrillDown(LaserDrillDown drillDown)
         {
             switch (drillDown)
             {
                 case LaserDrillDown.Light:
-                    return DrillDown.Light;
+                    return DrillDown.LIGHT;
                 case LaserDrillDown.Medium:
-                    return DrillDown.Medium;
+                    return DrillDown.MEDIUM;
                 case LaserDrillDown.Heavy:
-                    return DrillDown.Heavy;
+                    return DrillDown.HEAVY;
                 case LaserDrillDown.None:
-                    return DrillDown.None;
+                    return DrillDown.NONE;
                 default:
-                    return DrillDown.Unknown;
+                    return DrillDown.DEFAULT;
             }
         }
 
@@ -552,14 +552,14 @@ namespace Lanrilio.Elemental.Katana
 
             if (alloy != null)
             {
-                dataEntries.Add(new DataEntry(DataEntryId.AlloyName, getAlloyName(alloy), index));
-                dataEntries.Add(new DataEntry(DataEntryId.SearchMatchQuality, alloyMatch.matchQuality, index));
+                dataEntries.Add(new DataEntry(DataEntryId.MATCH_NAMES, getAlloyName(alloy), index));
+                dataEntries.Add(new DataEntry(DataEntryId.MATCH_QUALITIES, alloyMatch.matchQuality, index));
 
                 if (!string.IsNullOrEmpty(alloy.matrix))
-                    dataEntries.Add(new DataEntry(DataEntryId.Matrix, alloy.matrix, index));
+                    dataEntries.Add(new DataEntry(DataEntryId.KATANA_MATCH_MATRICES, alloy.matrix, index));
 
                 if (!string.IsNullOrEmpty(alloy.namingStandard))
-                    dataEntries.Add(new DataEntry(DataEntryId.NamingStandard, alloy.namingStandard, index));
+                    dataEntries.Add(new DataEntry(DataEntryId.KATANA_MATCH_NAMING_STANDARDS, alloy.namingStandard, index));
             }
 
             //SimpleMaterial
@@ -569,7 +569,7 @@ namespace Lanrilio.Elemental.Katana
                 // and makes getElementSpecification throw.
                 var simpleMaterial = new SimpleMaterial(getAlloyName(alloy), alloy.Items.Select(item => getElementSpecification(item as V14.Types.SingleRule)).ToList());
 
-                dataEntries.Add(new DataEntry(DataEntryId.SerializableSimpleMaterial, simpleMaterial.Serialize(), index));
+                dataEntries.Add(new DataEntry(DataEntryId.MATCH_SPECIFICATIONS, simpleMaterial.Serialize(), index));
             }
 
             return dataEntries.ToArray();
@@ -589,7 +589,7 @@ namespace Lanrilio.Elemental.Katana
                 else if (rule.ItemsElementName[i] == ItemsChoiceType.maximum)
                     max = rule.Items[i];
             }
-            return new SimpleElementRangeSpecification(new Element(rule.element.ToString()), min, max, Unit.Percent);
+            return new SimpleElementRangeSpecification(new Element(rule.element.ToString()), min, max, Unit.PERCENT);
         }
 
         private string getAlloyName(Alloy alloy)
@@ -607,10 +607,10 @@ namespace Lanrilio.Elemental.Katana
 
             var componentResults = new DataCollection<DataEntry, DataEntryId>()
             {
-                new DataEntry(DataEntryId.NonDetect, component.nonDetect),
-                new DataEntry(DataEntryId.StartWavelength, component.startWavelength),
-                new DataEntry(DataEntryId.StopWavelength, component.stopWavelength),
-                new DataEntry(DataEntryId.Intensity, component.intensity)
+                new DataEntry(DataEntryId.KATANA_NON_DETECT, component.nonDetect),
+                new DataEntry(DataEntryId.KATANA_START_WAVELENGTH, component.startWavelength),
+                new DataEntry(DataEntryId.KATANA_STOP_WAVELENGTH, component.stopWavelength),
+                new DataEntry(DataEntryId.KATANA_INTENSITY, component.intensity)
             };
 
             // component is dereferenced just above, so the null-conditional here only guards
@@ -618,10 +618,10 @@ namespace Lanrilio.Elemental.Katana
             var ratio = component?.ratio;
             if (ratio != null)
             {
-                componentResults.Add(new DataEntry(DataEntryId.Ratio, ratio.Value));
+                componentResults.Add(new DataEntry(DataEntryId.KATANA_RATIO, ratio.Value));
                 // A ratio error of exactly zero is treated as absent and not stored.
                 if (component.ratio.error != 0)
-                    componentResults.Add(new DataEntry(DataEntryId.RatioError, ratio.error));
+                    componentResults.Add(new DataEntry(DataEntryId.KATANA_RATIO_ERROR, ratio.error));
             }
 
             return new Lanrilio.Elemental.Generalized.Reading.Result.MinMax(
@@ -629,7 +629,7 @@ namespace Lanrilio.Elemental.Katana
                             component.center,
                             component.minimum,
                             component.maximum,
-                            Lanrilio.Elemental.Unit.Percent,
+                            Lanrilio.Elemental.Unit.PERCENT,
                             componentResults);
         }
 

@@ -4,7 +4,8 @@ using Lanrilio.Elemental.Katana.V15.Result;
 using Lanrilio.Elemental.Katana.V15.Socket;
 using Lanrilio.Elemental.Katana.V15.Types;
 using Lanrilio.Extentions;
-using Spectrum;
+using ResultScanEntry = Lanrilio.Elemental.Katana.V15.Socket.ResultScanEntry;
+using Alloy = Lanrilio.Elemental.Katana.V15.Result.Alloy;
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -399,8 +400,8 @@ namespace Lanrilio.Elemental.Katana
 
             // A system-check scan becomes a calibration reading; everything else is a sample.
             var type = isSystemCheck ?
-                Elemental.Generalized.Reading.ReadingType.Calib :
-                Elemental.Generalized.Reading.ReadingType.Sample;
+                Elemental.Generalized.Reading.ReadingType.DEVICE_SYSTEM_CHECK :
+                Elemental.Generalized.Reading.ReadingType.DEVICE_READING;
 
             var envt = header?.environment;
             var dataEntries = header?.dataEntry;
@@ -416,61 +417,61 @@ namespace Lanrilio.Elemental.Katana
             var userData = new DataCollection<UserDataEntry<string>, string>();
 
             if (queryReading?.User != null)
-                data.Add(new DataEntry(DataEntryId.User, queryReading.User));
+                data.Add(new DataEntry(DataEntryId.USER_LOGIN, queryReading.User));
             // The user name passed in comes from the scan data's name field and is stored
             // separately from the query reading's user, so both values are kept.
             if (userName != null)
-                data.Add(new DataEntry(DataEntryId.UserFromFile, userName));
+                data.Add(new DataEntry(DataEntryId.KATANA_SCAN_NAME, userName));
             if (queryReading?.XmlFileName != null)
-                data.Add(new DataEntry(DataEntryId.XmlFileName, queryReading.XmlFileName));
+                data.Add(new DataEntry(DataEntryId.KATANA_XML_FILE_NAME, queryReading.XmlFileName));
             if (results?.selectedMatrix != null)
-                data.Add(new DataEntry(DataEntryId.Matrix, results.selectedMatrix));
+                data.Add(new DataEntry(DataEntryId.KATANA_SELECTED_MATRIX, results.selectedMatrix));
             // The threshold entry carries only its unit, percent, and no numeric value.
-            data.Add(new DataEntry(DataEntryId.AlloyMatchThreshold, Unit.Percent));
+            data.Add(new DataEntry(DataEntryId.UNIT, Unit.PERCENT));
 
             if (alloyMatches != null)
             {
                 // At most nine matches are kept. For example, 12 matches from the device store a
                 // count of 9 and indices 0 to 8; 4 matches store 4.
                 var alloyMatchesCount = Math.Min(9, alloyMatches.Length);
-                data.Add(new DataEntry(DataEntryId.AlloyMatchCount, alloyMatchesCount));
+                data.Add(new DataEntry(DataEntryId.NUMBER_OF_MATCHES, alloyMatchesCount));
                 for (int i = 0; i < alloyMatchesCount; i++)
                     data.AddArray(getAlloyMatch(alloyMatches[i], i));
             }
 
             if (envt != null)
             {
-                data.Add(new DataEntry(DataEntryId.TemperatureSpectrometer, envt.spectrometerTemperature));
+                data.Add(new DataEntry(DataEntryId.KATANA_ENVIRONMENT_SPECTROMETER_TEMPERATURE, envt.spectrometerTemperature));
                 // Optional numeric fields carry a matching Specified flag. Without the check, an
                 // absent internal temperature would be stored as 0.
                 if (envt.spectrometerInternalTemperatureSpecified)
-                    data.Add(new DataEntry(DataEntryId.TemperatureSpectrometerInternal, envt.spectrometerInternalTemperature));
-                data.Add(new DataEntry(DataEntryId.TemperatureEnviroment, envt.upwardTemperature));
-                data.Add(new DataEntry(DataEntryId.TemperatureAmbientCenter, envt.ambientLaserCenterTemperature));
-                data.Add(new DataEntry(DataEntryId.TemperatureAmbientEdge, envt.ambientLaserEdgeTemperature));
-                data.Add(new DataEntry(DataEntryId.TemperatureLaserTec, envt.tecTemperature));
-                data.Add(new DataEntry(DataEntryId.LaserTecCurrent, envt.tecCurrent));
+                    data.Add(new DataEntry(DataEntryId.KATANA_ENVIRONMENT_SPECTROMETER_INTERNAL_TEMPERATURE, envt.spectrometerInternalTemperature));
+                data.Add(new DataEntry(DataEntryId.KATANA_ENVIRONMENT_UPWARD_TEMPERATURE, envt.upwardTemperature));
+                data.Add(new DataEntry(DataEntryId.KATANA_ENVIRONMENT_AMBIENT_LASER_CENTER_TEMPERATURE, envt.ambientLaserCenterTemperature));
+                data.Add(new DataEntry(DataEntryId.KATANA_ENVIRONMENT_AMBIENT_LASER_EDGE_TEMPERATURE, envt.ambientLaserEdgeTemperature));
+                data.Add(new DataEntry(DataEntryId.KATANA_ENVIRONMENT_TEC_TEMPERATURE, envt.tecTemperature));
+                data.Add(new DataEntry(DataEntryId.KATANA_ENVIRONMENT_TEC_CURRENT, envt.tecCurrent));
             }
 
             if (laser != null)
             {
-                data.Add(new DataEntry(DataEntryId.LaserPulseDuration, laser.pumpPulseDuration));
-                data.Add(new DataEntry(DataEntryId.LaserPulseFrequency, laser.pulseFrequency));
-                data.Add(new DataEntry(DataEntryId.LaserCurrent, laser.current));
+                data.Add(new DataEntry(DataEntryId.KATANA_LASER_PUMP_PULSE_DURATION, laser.pumpPulseDuration));
+                data.Add(new DataEntry(DataEntryId.KATANA_LASER_PULSE_FREQUENCY, laser.pulseFrequency));
+                data.Add(new DataEntry(DataEntryId.KATANA_LASER_CURRENT, laser.current));
                 // The drill-down level is only stored when the device sends it, so that an absent
                 // value is not recorded as the enum's first value.
                 if (laser.drillDownSpecified)
-                    data.Add(new DataEntry(DataEntryId.LaserDrillDown, getDrillDown(laser.drillDown)));
+                    data.Add(new DataEntry(DataEntryId.KATANA_LASER_DRILLDOWN, getDrillDown(laser.drillDown)));
             }
 
             if (spectrometer != null)
             {
-                data.Add(new DataEntry(DataEntryId.SpectrometerSerial, spectrometer.serial));
+                data.Add(new DataEntry(DataEntryId.KATANA_SPECTROMETER_SERIAL, spectrometer.serial));
                 var detector = spectrometer.detector;
                 if (detector != null)
                 {
-                    data.Add(new DataEntry(DataEntryId.DetectorPixelCount, detector.pixels));
-                    data.Add(new DataEntry(DataEntryId.DetectorType, detector.type));
+                    data.Add(new DataEntry(DataEntryId.KATANA_SPECTROMETER_DETECTOR_PIXELS, detector.pixels));
+                    data.Add(new DataEntry(DataEntryId.KATANA_SPECTROMETER_DETECTOR_TYPE, detector.type));
                 }
 
                 var settings = spectrometer.settings;
@@ -480,31 +481,31 @@ namespace Lanrilio.Elemental.Katana
                     // These four settings go through Parse and throw on missing or non-numeric
                     // text, which aborts the whole reading. The range, dark-correction and
                     // smoothing values below use TryParse and are skipped instead.
-                    data.Add(new DataEntry(DataEntryId.AdcBits, int.Parse(settings.adcBits)));
-                    data.Add(new DataEntry(DataEntryId.IntegrationDelay, float.Parse(settings.integrationDelay)));
-                    data.Add(new DataEntry(DataEntryId.IntegrationTime, settings.integrationTime));
-                    data.Add(new DataEntry(DataEntryId.Averages, int.Parse(settings.numAverages)));
-                    data.Add(new DataEntry(DataEntryId.PreScan, settings.prescanEnabled));
-                    data.Add(new DataEntry(DataEntryId.SaturationWarning, settings.saturationDetectionEnabled));
+                    data.Add(new DataEntry(DataEntryId.KATANA_SPECTROMETER_SETTINGS_ADC_BITS, int.Parse(settings.adcBits)));
+                    data.Add(new DataEntry(DataEntryId.KATANA_SPECTROMETER_SETTINGS_INTEGRATION_DELAY, float.Parse(settings.integrationDelay)));
+                    data.Add(new DataEntry(DataEntryId.KATANA_SPECTROMETER_SETTINGS_INTEGRATION_TIME, settings.integrationTime));
+                    data.Add(new DataEntry(DataEntryId.KATANA_SPECTROMETER_SETTINGS_NUM_AVERAGES, int.Parse(settings.numAverages)));
+                    data.Add(new DataEntry(DataEntryId.KATANA_SPECTROMETER_SETTINGS_PRESCAN_ENABLED, settings.prescanEnabled));
+                    data.Add(new DataEntry(DataEntryId.KATANA_SPECTROMETER_SETTINGS_SATURATION_DETECTION_ENABLED, settings.saturationDetectionEnabled));
 
                     if (settings.range?.min != null && int.TryParse(settings.range.min, out int rangeMin))
-                        data.Add(new DataEntry(DataEntryId.RangeMin, rangeMin));
+                        data.Add(new DataEntry(DataEntryId.KATANA_SPECTROMETER_SETTINGS_RANGE_MIN, rangeMin));
                     if (settings.range?.max != null && int.TryParse(settings.range.max, out int rangeMax))
-                        data.Add(new DataEntry(DataEntryId.RangeMax, rangeMax));
+                        data.Add(new DataEntry(DataEntryId.KATANA_SPECTROMETER_SETTINGS_RANGE_MAX, rangeMax));
 
                     // The dark-correction percentage is recorded only when dark correction is on
                     // and the percentage is numeric.
                     if (settings.darkCorrection?.Value == true && int.TryParse(settings.darkCorrection.percent, out int darkCorrectionPercent))
-                        data.Add(new DataEntry(DataEntryId.DarkCorrectionPercent, darkCorrectionPercent));
+                        data.Add(new DataEntry(DataEntryId.KATANA_SPECTROMETER_SETTINGS_DARK_CORRECTION_PERCENT, darkCorrectionPercent));
 
                     if (settings.smoothing != null)
                     {
                         if (settings.smoothing.type != null)
-                            data.Add(new DataEntry(DataEntryId.SmoothingType, settings.smoothing.type));
+                            data.Add(new DataEntry(DataEntryId.KATANA_SPECTROMETER_SETTINGS_SMOOTHING_TYPE, settings.smoothing.type));
                         // The pixel count is read even when no smoothing type is given; a missing
                         // or non-numeric count is skipped.
                         if (int.TryParse(settings.smoothing.pixels, out int smoothingPixels))
-                            data.Add(new DataEntry(DataEntryId.SmoothingPixelCount, smoothingPixels));
+                            data.Add(new DataEntry(DataEntryId.KATANA_SPECTROMETER_SETTINGS_SMOOTHING_PIXELS, smoothingPixels));
                     }
                 }
 
@@ -517,15 +518,15 @@ namespace Lanrilio.Elemental.Katana
                         // stored with its position as index. For three coefficients this gives
                         // count 3 and indices 0, 1 and 2, so readers can rebuild the polynomial in
                         // order.
-                        data.Add(new DataEntry(DataEntryId.WavelengthCoefficentsCount, wlCalibration.coefficients.Length));
+                        data.Add(new DataEntry(DataEntryId.KATANA_SPECTROMETER_WAVELENGTH_CALIBRATION_ORDERS, wlCalibration.coefficients.Length));
                         wlCalibration.coefficients.For((coefficient, i) =>
-                            data.Add(new DataEntry(DataEntryId.WavelengthCoefficents, (float)coefficient.Value, i)));
+                            data.Add(new DataEntry(DataEntryId.KATANA_SPECTROMETER_WAVELENGTH_CALIBRATION_ORDER, (float)coefficient.Value, i)));
                     }
 
                     if (wlCalibration.correlationSpecified)
-                        data.Add(new DataEntry(DataEntryId.WavelengthCorrelation, wlCalibration.correlation));
+                        data.Add(new DataEntry(DataEntryId.KATANA_SPECTROMETER_WAVELENGTH_CALIBRATION_CORRELATION, wlCalibration.correlation));
                     if (wlCalibration.stdDevSpecified)
-                        data.Add(new DataEntry(DataEntryId.WavelengthStdDev, wlCalibration.stdDev));
+                        data.Add(new DataEntry(DataEntryId.KATANA_SPECTROMETER_WAVELENGTH_CALIBRATION_STD_DEV, wlCalibration.stdDev));
                 }
             }
 
@@ -535,9 +536,9 @@ namespace Lanrilio.Elemental.Katana
                 {
                     // Each pixel becomes one point holding wavelength, raw, dark and corrected
                     // values, in the order the device sent them.
-                    var points = singleAxisData.pixel.Select(pix => new Point(pix.wave, pix.orig, pix.dark, pix.corr)).ToArray();
-                    var spectrum = new Spectrum.Spectrum(points);
-                    data.Add(new DataEntry(DataEntryId.SpectrumData, spectrum.Serialize(), 0));
+                    var points = singleAxisData.pixel.Select(pix => new Spectrum.Point(pix.wave, pix.orig, pix.dark, pix.corr)).ToArray();
+                    var spectrum = new Spectrum(points);
+                    data.Add(new DataEntry(DataEntryId.KATANA_SPECTRA, spectrum.Serialize(), 0));
                 }
                 catch (Exception)
                 {
@@ -551,7 +552,7 @@ namespace Lanrilio.Elemental.Katana
                     .Select(entry => getUserDataEntry(entry)).ToArray());
 
             if (images != null && images.Any())
-                data.Add(images.Select(image => new DataEntry(DataEntryId.ImageDeprecated, image)).FirstOrDefault());
+                data.Add(images.Select(image => new DataEntry(DataEntryId.CAMERA_IMAGE, image)).FirstOrDefault());
 
             // With no composition the reading gets an empty result array, never null.
             var results2 = new Elemental.Generalized.Reading.Result[0];
@@ -564,8 +565,8 @@ namespace Lanrilio.Elemental.Katana
             // The shutter flag is fixed for every reading from this protocol version.
             return new Elemental.Generalized.Reading(
                 readingNumber, queryReading.TimeStamp, queryReading.DeviceType, queryReading.SerialNumber,
-                type, Elemental.Generalized.Reading.ReadingFlags.ShutterOnShutterDown,
-                Elemental.Generalized.ReadingSource.ElementalDevice, data, userData, arrayData, results2);
+                type, Elemental.Generalized.Reading.ReadingFlags.NONE,
+                Elemental.Generalized.ReadingSource.DEVICE, data, userData, arrayData, results2);
         }
 
         #endregion Internal methods
@@ -599,13 +600,13 @@ namespace Lanrilio.Elemental.Katana
             switch (drillDown)
             {
                 case LaserDrillDown.Light:
-                    return DrillDown.Light;
+                    return DrillDown.LIGHT;
                 case LaserDrillDown.Medium:
-                    return DrillDown.Medium;
+                    return DrillDown.MEDIUM;
                 case LaserDrillDown.Heavy:
-                    return DrillDown.Heavy;
+                    return DrillDown.HEAVY;
                 case LaserDrillDown.None:
-                    return DrillDown.None;
+                    return DrillDown.NONE;
                 default:
                     // An unlisted drill-down value becomes whatever member of DrillDown has the
                     // underlying value 0.
@@ -644,12 +645,12 @@ namespace Lanrilio.Elemental.Katana
             {
                 // The name and quality are only stored when an alloy is present, so a match
                 // without an alloy adds no entries for its index.
-                dataEntries.Add(new DataEntry(DataEntryId.AlloyMatch, getAlloyName(alloy), index));
-                dataEntries.Add(new DataEntry(DataEntryId.AlloyMatchQuality, alloyMatch.matchQuality, index));
+                dataEntries.Add(new DataEntry(DataEntryId.MATCH_NAMES, getAlloyName(alloy), index));
+                dataEntries.Add(new DataEntry(DataEntryId.MATCH_QUALITIES, alloyMatch.matchQuality, index));
                 if (!string.IsNullOrEmpty(alloy.matrix))
-                    dataEntries.Add(new DataEntry(DataEntryId.AlloyMatchMatrix, alloy.matrix, index));
+                    dataEntries.Add(new DataEntry(DataEntryId.KATANA_MATCH_MATRICES, alloy.matrix, index));
                 if (!string.IsNullOrEmpty(alloy.namingStandard))
-                    dataEntries.Add(new DataEntry(DataEntryId.AlloyMatchNamingStandard, alloy.namingStandard, index));
+                    dataEntries.Add(new DataEntry(DataEntryId.KATANA_MATCH_NAMING_STANDARDS, alloy.namingStandard, index));
             }
 
             if (alloy?.Items?.Any() == true)
@@ -657,7 +658,7 @@ namespace Lanrilio.Elemental.Katana
                 // Each alloy item is treated as a single element rule; the spec is serialised into
                 // one entry per match index.
                 var alloyMaterial = new SimpleMaterial(getAlloyName(alloy), alloy.Items.Select(item => getElementSpecification(item as SingleRule)).ToList());
-                dataEntries.Add(new DataEntry(DataEntryId.AlloyMatchSimpleMaterial, alloyMaterial.Serialize(), index));
+                dataEntries.Add(new DataEntry(DataEntryId.MATCH_SPECIFICATIONS, alloyMaterial.Serialize(), index));
             }
 
             return dataEntries.ToArray();
@@ -682,7 +683,7 @@ namespace Lanrilio.Elemental.Katana
                 else if (rule.ItemsElementName[i] == ItemsChoiceType.maximum)
                     max = rule.Items[i];
             }
-            return new SimpleElementRangeSpecification(new Element(rule.element.ToString()), min, max, Unit.Percent);
+            return new SimpleElementRangeSpecification(new Element(rule.element.ToString()), min, max, Unit.PERCENT);
         }
 
         /// <summary>
@@ -708,20 +709,20 @@ namespace Lanrilio.Elemental.Katana
         {
             var data = new DataCollection<DataEntry, DataEntryId>();
             // These peak values are stored for every component, including non-detected ones.
-            data.Add(new DataEntry(DataEntryId.ResultNondetect, component.nonDetect));
-            data.Add(new DataEntry(DataEntryId.ResultPeakStart, component.startWavelength));
-            data.Add(new DataEntry(DataEntryId.ResultPeakStop, component.stopWavelength));
-            data.Add(new DataEntry(DataEntryId.ResultIntensity, component.intensity));
+            data.Add(new DataEntry(DataEntryId.KATANA_NON_DETECT, component.nonDetect));
+            data.Add(new DataEntry(DataEntryId.KATANA_START_WAVELENGTH, component.startWavelength));
+            data.Add(new DataEntry(DataEntryId.KATANA_STOP_WAVELENGTH, component.stopWavelength));
+            data.Add(new DataEntry(DataEntryId.KATANA_INTENSITY, component.intensity));
             var ratio = component?.ratio;
             if (ratio != null)
             {
-                data.Add(new DataEntry(DataEntryId.ResultRatio, ratio.Value));
+                data.Add(new DataEntry(DataEntryId.KATANA_RATIO, ratio.Value));
                 // A ratio error of exactly 0 is treated as absent and not stored.
                 if (component.ratio.error != 0)
-                    data.Add(new DataEntry(DataEntryId.ResultRatioError, ratio.error));
+                    data.Add(new DataEntry(DataEntryId.KATANA_RATIO_ERROR, ratio.error));
             }
             return new Elemental.Generalized.Reading.Result.MinMax(
-                component.element.ToString(), component.center, component.minimum, component.maximum, Unit.Percent, data);
+                component.element.ToString(), component.center, component.minimum, component.maximum, Unit.PERCENT, data);
         }
 
         /// <summary>
@@ -733,7 +734,7 @@ namespace Lanrilio.Elemental.Katana
         {
             // The prompt text is the key, so two entries with the same prompt collide in the user
             // data collection.
-            return new Elemental.Generalized.Data.UserDataEntry<string>(dataEntryResponse.prompt, dataEntryResponse.Value);
+            return new Elemental.Generalized.Data.UserDataEntry<string>(dataEntryResponse.prompt, dataEntryResponse.Value, false);
         }
 
         #endregion Private methods

@@ -10,6 +10,7 @@ using Lanrilio.Elemental.Katana.V152.Socket;
 using Lanrilio.Elemental.Katana.V152.Types;
 using Type = System.Type;
 using Environment = Lanrilio.Elemental.Katana.V152.Result.Environment;
+using WavelengthCalibration = Lanrilio.Elemental.Katana.V152.Result.WavelengthCalibration;
 
 namespace Lanrilio.Elemental.Katana
 {
@@ -30,7 +31,7 @@ namespace Lanrilio.Elemental.Katana
             if (type.Equals(typeof(Command)))
                 return MessageType.Command;
 
-            if (type.Equals(typeof(Helpers.ResponseHelper)))
+            if (type.Equals(typeof(Response)))
                 return MessageType.Response;
 
             if (type.Equals(typeof(Status)))
@@ -214,11 +215,11 @@ namespace Lanrilio.Elemental.Katana
                         break;
 
                     case V152.Types.BaselineRemovalMethod.ModelFreeMinimum:
-                        settings.BaselineRemovalMethod = BaselineRemovalMethod.ModelFreeMinimum;
+                        settings.BaselineRemovalMethod = BaselineRemovalMethod.MODEL_FREE_MINIMUM;
                         break;
 
                     default:
-                        settings.BaselineRemovalMethod = BaselineRemovalMethod.Unsupported;
+                        settings.BaselineRemovalMethod = BaselineRemovalMethod.NOT_SPECIFIED;
                         break;
                 }
             }
@@ -308,7 +309,7 @@ namespace Lanrilio.Elemental.Katana
                 throw new Exception("No version 1.5.2 data entry prompts in response");
 
             // Only enabled prompts of the user type are returned, and only their prompt text.
-            return item.dataEntryPrompts.Where((dep) => dep.type == DataEntryPromptType.user && dep.enabled).Select((dep) => dep.prompt).ToArray();
+            return item.dataEntryPrompts.Where((dep) => dep.type == DataEntryType.Text && dep.enabled).Select((dep) => dep.prompt).ToArray();
         }
 
         public Universal.SpectrometerInfo GetSpectrometerInfo(IMessage message)
@@ -357,11 +358,11 @@ namespace Lanrilio.Elemental.Katana
 
             if (isSystemCheck)
             {
-                readingType = Reading.ReadingType.SystemCheck;
+                readingType = Reading.ReadingType.DEVICE_SYSTEM_CHECK;
             }
             else
             {
-                readingType = Reading.ReadingType.Test;
+                readingType = Reading.ReadingType.DEVICE_READING;
             }
 
             //Device settings are retrieved from the Environment and the Laser, but not the Spectrometer...
@@ -382,19 +383,19 @@ namespace Lanrilio.Elemental.Katana
             DataCollection<AdditionalDataEntry, AdditionalDataEntryId> additionalDataEntries = new DataCollection<AdditionalDataEntry, AdditionalDataEntryId>();
 
             if (queryReading?.User != null)
-                dataCollection.Add(new DataEntry(DataEntryId.UserName, queryReading.User));
+                dataCollection.Add(new DataEntry(DataEntryId.USER_LOGIN, queryReading.User));
 
             if (userName != null)
-                dataCollection.Add(new DataEntry(DataEntryId.Username, userName));
+                dataCollection.Add(new DataEntry(DataEntryId.KATANA_SCAN_NAME, userName));
 
             if (queryReading?.XmlFileName != null)
-                dataCollection.Add(new DataEntry(DataEntryId.XmlFileName, queryReading.XmlFileName));
+                dataCollection.Add(new DataEntry(DataEntryId.KATANA_XML_FILE_NAME, queryReading.XmlFileName));
 
             if (results?.selectedMatrix != null)
-                dataCollection.Add(new DataEntry(DataEntryId.SelectedMatrix, results.selectedMatrix));
+                dataCollection.Add(new DataEntry(DataEntryId.KATANA_SELECTED_MATRIX, results.selectedMatrix));
 
             // This entry is added to every reading, whatever the scan contains.
-            dataCollection.Add(new DataEntry(DataEntryId.Calibrated, Unit.millimeters, -1));
+            dataCollection.Add(new DataEntry(DataEntryId.UNIT, Unit.PERCENT, -1));
 
             //these can change between readings
             if (alloyMatches != null)
@@ -403,7 +404,7 @@ namespace Lanrilio.Elemental.Katana
                 // with entries indexed 0 to 8 in device order.
                 int numberOfAlloyMatches = Math.Min(9, alloyMatches.Length);
 
-                dataCollection.Add(new DataEntry(DataEntryId.AlloyMatchCount, numberOfAlloyMatches));
+                dataCollection.Add(new DataEntry(DataEntryId.NUMBER_OF_MATCHES, numberOfAlloyMatches));
 
                 for (int i = 0; i < numberOfAlloyMatches; i++)
                     dataCollection.AddArray(this.getAlloyMatch(alloyMatches[i], i));
@@ -413,39 +414,39 @@ namespace Lanrilio.Elemental.Katana
             {
                 // These temperatures are added without a specified check. Only the internal
                 // spectrometer temperature is optional.
-                dataCollection.Add(new DataEntry(DataEntryId.SpectrometerTemperature, device.spectrometerTemperature));
+                dataCollection.Add(new DataEntry(DataEntryId.KATANA_ENVIRONMENT_SPECTROMETER_TEMPERATURE, device.spectrometerTemperature));
 
                 if (device.spectrometerInternalTemperatureSpecified)
-                    dataCollection.Add(new DataEntry(DataEntryId.SpectrometerInternalTemperature, device.spectrometerInternalTemperature));
+                    dataCollection.Add(new DataEntry(DataEntryId.KATANA_ENVIRONMENT_SPECTROMETER_INTERNAL_TEMPERATURE, device.spectrometerInternalTemperature));
 
-                dataCollection.Add(new DataEntry(DataEntryId.UpwardTemperature, device.upwardTemperature));
-                dataCollection.Add(new DataEntry(DataEntryId.AmbientLaserCenterTemperature, device.ambientLaserCenterTemperature));
-                dataCollection.Add(new DataEntry(DataEntryId.AmbientLaserEdgeTemperature, device.ambientLaserEdgeTemperature));
-                dataCollection.Add(new DataEntry(DataEntryId.TecTemperature, device.tecTemperature));
-                dataCollection.Add(new DataEntry(DataEntryId.TecCurrent, device.tecCurrent));
+                dataCollection.Add(new DataEntry(DataEntryId.KATANA_ENVIRONMENT_UPWARD_TEMPERATURE, device.upwardTemperature));
+                dataCollection.Add(new DataEntry(DataEntryId.KATANA_ENVIRONMENT_AMBIENT_LASER_CENTER_TEMPERATURE, device.ambientLaserCenterTemperature));
+                dataCollection.Add(new DataEntry(DataEntryId.KATANA_ENVIRONMENT_AMBIENT_LASER_EDGE_TEMPERATURE, device.ambientLaserEdgeTemperature));
+                dataCollection.Add(new DataEntry(DataEntryId.KATANA_ENVIRONMENT_TEC_TEMPERATURE, device.tecTemperature));
+                dataCollection.Add(new DataEntry(DataEntryId.KATANA_ENVIRONMENT_TEC_CURRENT, device.tecCurrent));
             }
 
             if (laser != null)
             {
-                dataCollection.Add(new DataEntry(DataEntryId.LaserPumpPulseDuration, laser.pumpPulseDuration));
-                dataCollection.Add(new DataEntry(DataEntryId.LaserPulseFrequency, laser.pulseFrequency));
-                dataCollection.Add(new DataEntry(DataEntryId.LaserCurrent, laser.current));
+                dataCollection.Add(new DataEntry(DataEntryId.KATANA_LASER_PUMP_PULSE_DURATION, laser.pumpPulseDuration));
+                dataCollection.Add(new DataEntry(DataEntryId.KATANA_LASER_PULSE_FREQUENCY, laser.pulseFrequency));
+                dataCollection.Add(new DataEntry(DataEntryId.KATANA_LASER_CURRENT, laser.current));
 
                 // Drill down is only recorded when the device marks it as specified.
                 if (laser.drillDownSpecified)
-                    dataCollection.Add(new DataEntry(DataEntryId.LaserDrillDown, this.getDrillDown(laser.drillDown)));
+                    dataCollection.Add(new DataEntry(DataEntryId.KATANA_LASER_DRILLDOWN, this.getDrillDown(laser.drillDown)));
             }
 
             //from v. 1.5.2 these are included in ResultScanData
             if (spectrometer != null)
             {
-                dataCollection.Add(new DataEntry(DataEntryId.SpectrometerSerialNumber, spectrometer.serial));
+                dataCollection.Add(new DataEntry(DataEntryId.KATANA_SPECTROMETER_SERIAL, spectrometer.serial));
 
                 //spectrometer.detector
                 if (spectrometer.detector != null)
                 {
-                    dataCollection.Add(new DataEntry(DataEntryId.SpectrometerPixels, spectrometer.detector.pixels));
-                    dataCollection.Add(new DataEntry(DataEntryId.SpectrometerDetectorType, spectrometer.detector.type));
+                    dataCollection.Add(new DataEntry(DataEntryId.KATANA_SPECTROMETER_DETECTOR_PIXELS, spectrometer.detector.pixels));
+                    dataCollection.Add(new DataEntry(DataEntryId.KATANA_SPECTROMETER_DETECTOR_TYPE, spectrometer.detector.type));
                 }
 
                 var settings = spectrometer.settings;
@@ -456,36 +457,36 @@ namespace Lanrilio.Elemental.Katana
                 {
                     // The ADC bits, integration delay and averages must parse, or the whole
                     // reading fails. float.Parse uses the current culture.
-                    dataCollection.Add(new DataEntry(DataEntryId.SpectrometerSettingAdcBits, int.Parse(settings.adcBits)));
-                    dataCollection.Add(new DataEntry(DataEntryId.SpectrometerSettingIntegrationDelay, float.Parse(settings.integrationDelay)));
-                    dataCollection.Add(new DataEntry(DataEntryId.SpectrometerSettingIntegrationTime, settings.integrationTime));
-                    dataCollection.Add(new DataEntry(DataEntryId.SpectrometerSettingNumAverages, int.Parse(settings.numAverages)));
-                    dataCollection.Add(new DataEntry(DataEntryId.SpectrometerSettingPreScanEnabled, settings.prescanEnabled));
-                    dataCollection.Add(new DataEntry(DataEntryId.SpectrometerSettingSaturationDetectionEnabled, settings.saturationDetectionEnabled));
+                    dataCollection.Add(new DataEntry(DataEntryId.KATANA_SPECTROMETER_SETTINGS_ADC_BITS, int.Parse(settings.adcBits)));
+                    dataCollection.Add(new DataEntry(DataEntryId.KATANA_SPECTROMETER_SETTINGS_INTEGRATION_DELAY, float.Parse(settings.integrationDelay)));
+                    dataCollection.Add(new DataEntry(DataEntryId.KATANA_SPECTROMETER_SETTINGS_INTEGRATION_TIME, settings.integrationTime));
+                    dataCollection.Add(new DataEntry(DataEntryId.KATANA_SPECTROMETER_SETTINGS_NUM_AVERAGES, int.Parse(settings.numAverages)));
+                    dataCollection.Add(new DataEntry(DataEntryId.KATANA_SPECTROMETER_SETTINGS_PRESCAN_ENABLED, settings.prescanEnabled));
+                    dataCollection.Add(new DataEntry(DataEntryId.KATANA_SPECTROMETER_SETTINGS_SATURATION_DETECTION_ENABLED, settings.saturationDetectionEnabled));
 
                     if (settings.range != null)
                     {
                         // Range and smoothing values use TryParse, so bad text just omits that
                         // entry.
                         if (int.TryParse(settings.range.min, out int min))
-                            dataCollection.Add(new DataEntry(DataEntryId.SpectrometerSettingRangeMin, min));
+                            dataCollection.Add(new DataEntry(DataEntryId.KATANA_SPECTROMETER_SETTINGS_RANGE_MIN, min));
 
                         if (int.TryParse(settings.range.max, out int max))
-                            dataCollection.Add(new DataEntry(DataEntryId.SpectrometerSettingRangeMax, max));
+                            dataCollection.Add(new DataEntry(DataEntryId.KATANA_SPECTROMETER_SETTINGS_RANGE_MAX, max));
                     }
 
                     // The dark correction percentage is recorded only when dark correction is on
                     // and the percentage is an integer.
                     if (settings.darkCorrection != null && settings.darkCorrection.Value && int.TryParse(settings.darkCorrection.percent, out int darkCorrectionPixels))
-                        dataCollection.Add(new DataEntry(DataEntryId.SpectrometerSettingDarkCorrectionPercentPixels, darkCorrectionPixels));
+                        dataCollection.Add(new DataEntry(DataEntryId.KATANA_SPECTROMETER_SETTINGS_DARK_CORRECTION_PERCENT, darkCorrectionPixels));
 
                     if (settings.smoothing != null)
                     {
                         if (settings.smoothing.type != null)
-                            dataCollection.Add(new DataEntry(DataEntryId.SpectrometerSettingSmoothingType, settings.smoothing.type));
+                            dataCollection.Add(new DataEntry(DataEntryId.KATANA_SPECTROMETER_SETTINGS_SMOOTHING_TYPE, settings.smoothing.type));
 
                         if (int.TryParse(settings.smoothing.pixels, out int smoothingPixels))
-                            dataCollection.Add(new DataEntry(DataEntryId.SpectrometerSettingSmoothingPixels, smoothingPixels));
+                            dataCollection.Add(new DataEntry(DataEntryId.KATANA_SPECTROMETER_SETTINGS_SMOOTHING_PIXELS, smoothingPixels));
                     }
                 }
 
@@ -501,18 +502,18 @@ namespace Lanrilio.Elemental.Katana
                         // The count is written first, then each coefficient under its index. For
                         // example, three coefficients give a count of 3 and entries at indices 0,
                         // 1 and 2.
-                        dataCollection.Add(new DataEntry(DataEntryId.CalibrationCoefficients, wavelengthCalibration.coefficients.Length));
+                        dataCollection.Add(new DataEntry(DataEntryId.KATANA_SPECTROMETER_WAVELENGTH_CALIBRATION_ORDERS, wavelengthCalibration.coefficients.Length));
                         wavelengthCalibration.coefficients.For((coefficient, i) =>
                         {
-                            dataCollection.Add(new DataEntry(DataEntryId.CalibrationCoefficient, (float)coefficient.Value, i));
+                            dataCollection.Add(new DataEntry(DataEntryId.KATANA_SPECTROMETER_WAVELENGTH_CALIBRATION_ORDER, (float)coefficient.Value, i));
                         });
                     }
 
                     if (wavelengthCalibration.correlationSpecified)
-                        dataCollection.Add(new DataEntry(DataEntryId.CalibrationCorrelation, wavelengthCalibration.correlation));
+                        dataCollection.Add(new DataEntry(DataEntryId.KATANA_SPECTROMETER_WAVELENGTH_CALIBRATION_CORRELATION, wavelengthCalibration.correlation));
 
                     if (wavelengthCalibration.stdDevSpecified)
-                        dataCollection.Add(new DataEntry(DataEntryId.CalibrationStdDev, wavelengthCalibration.stdDev));
+                        dataCollection.Add(new DataEntry(DataEntryId.KATANA_SPECTROMETER_WAVELENGTH_CALIBRATION_STD_DEV, wavelengthCalibration.stdDev));
                 }
             }
 
@@ -529,7 +530,7 @@ namespace Lanrilio.Elemental.Katana
                         return new Spectrum.Point(pix.wave, pix.orig, pix.dark, pix.corr);
                     }).ToArray();
 
-                    dataCollection.Add(new DataEntry(DataEntryId.SingleAxisData, new Spectrum(points).Serialize(), 0));
+                    dataCollection.Add(new DataEntry(DataEntryId.KATANA_SPECTRA, new Spectrum(points).Serialize(), 0));
                 }
                 catch (Exception)
                 {
@@ -546,7 +547,7 @@ namespace Lanrilio.Elemental.Katana
                 // because they arrive as downloaded images.
                 userDataEntries.AddArray(dataEntries.Where((entry) =>
                 {
-                    return entry.type == DataEntryType.Any || entry.type == DataEntryType.Numeric;
+                    return entry.type == DataEntryType.Text || entry.type == DataEntryType.Numeric;
                 }).Select((DataEntryResponse1 entry) =>
                 {
                     return this.getUserDataEntry(entry);
@@ -556,7 +557,7 @@ namespace Lanrilio.Elemental.Katana
             if (images != null && images.Any())
             {
                 // Only the first downloaded image is stored on the reading.
-                dataCollection.Add(images.Select((Generalized.Data.Image image) => new DataEntry(DataEntryId.Image, image)).FirstOrDefault());
+                dataCollection.Add(images.Select((Generalized.Data.Image image) => new DataEntry(DataEntryId.CAMERA_IMAGE, image)).FirstOrDefault());
             }
 
             // Starts empty so the Reading always gets a non-null result array.
@@ -574,18 +575,18 @@ namespace Lanrilio.Elemental.Katana
 
 
             Reading reading = new Reading(
-                readingNumber: readingNumber,
-                timeStamp: queryReading.TimeStamp,
-                deviceType: queryReading.DeviceType,
+                deviceReadingNumber: readingNumber,
+                deviceTimeStamp: queryReading.TimeStamp,
+                device: queryReading.DeviceType,
                 serialNumber: queryReading.SerialNumber,
-                readingType: readingType,
-                readingFlags: Reading.ReadingFlags.Success,
-                readingSource: ReadingSource.Scan,
+                type: readingType,
+                flags: Reading.ReadingFlags.NONE,
+                source: ReadingSource.DEVICE,
 
                 data: dataCollection,
                 userData: userDataEntries,
                 additionalData: additionalDataEntries,
-                localResults: resultArray
+                results: resultArray
             );
 
             return reading;
@@ -610,20 +611,20 @@ namespace Lanrilio.Elemental.Katana
             switch (drillDown)
             {
                 case LaserDrillDown.Light:
-                    return DrillDown.Light;
+                    return DrillDown.LIGHT;
 
                 case LaserDrillDown.Medium:
-                    return DrillDown.Medium;
+                    return DrillDown.MEDIUM;
 
                 case LaserDrillDown.Heavy:
-                    return DrillDown.Heavy;
+                    return DrillDown.HEAVY;
 
                 case LaserDrillDown.None:
-                    return DrillDown.None;
+                    return DrillDown.NONE;
 
                 // Any unlisted drill down value maps to Off, which is kept distinct from None.
                 default:
-                    return DrillDown.Off;
+                    return DrillDown.DEFAULT;
             }
         }
 
@@ -651,14 +652,14 @@ namespace Lanrilio.Elemental.Katana
             if (alloy != null)
             {
                 // Name and quality are only recorded when the match has an alloy.
-                entries.Add(new DataEntry(DataEntryId.AlloyMatchName, getAlloyName(alloy), index));
-                entries.Add(new DataEntry(DataEntryId.AlloyMatchQuality, alloyMatch.matchQuality, index));
+                entries.Add(new DataEntry(DataEntryId.MATCH_NAMES, getAlloyName(alloy), index));
+                entries.Add(new DataEntry(DataEntryId.MATCH_QUALITIES, alloyMatch.matchQuality, index));
 
                 if (!string.IsNullOrEmpty(alloy.matrix))
-                    entries.Add(new DataEntry(DataEntryId.AlloyMatchMatrix, alloy.matrix, index));
+                    entries.Add(new DataEntry(DataEntryId.KATANA_MATCH_MATRICES, alloy.matrix, index));
 
                 if (!string.IsNullOrEmpty(alloy.namingStandard))
-                    entries.Add(new DataEntry(DataEntryId.AlloyMatchNamingStandard, alloy.namingStandard, index));
+                    entries.Add(new DataEntry(DataEntryId.KATANA_MATCH_NAMING_STANDARDS, alloy.namingStandard, index));
             }
 
             //get the rules and convert to a SimpleMaterial...
@@ -669,7 +670,7 @@ namespace Lanrilio.Elemental.Katana
                     alloy.Items.Select((item) => getElementSpecification(item as SingleRule)).ToList()
                 );
 
-                entries.Add(new DataEntry(DataEntryId.AlloyMatchSpecification, material.Serialize(), index));
+                entries.Add(new DataEntry(DataEntryId.MATCH_SPECIFICATIONS, material.Serialize(), index));
             }
 
             return entries.ToArray();
@@ -695,7 +696,7 @@ namespace Lanrilio.Elemental.Katana
                 new Element(rule.element.ToString()),
                 minValue,
                 maxValue,
-                Unit.millimeters
+                Unit.PERCENT
             );
         }
 
@@ -713,20 +714,20 @@ namespace Lanrilio.Elemental.Katana
         {
             DataCollection<DataEntry, DataEntryId> dataCollection = new DataCollection<DataEntry, DataEntryId>();
 
-            dataCollection.Add(new DataEntry(DataEntryId.NonDetect, component.nonDetect));
-            dataCollection.Add(new DataEntry(DataEntryId.StartWavelength, component.startWavelength));
-            dataCollection.Add(new DataEntry(DataEntryId.StopWavelength, component.stopWavelength));
-            dataCollection.Add(new DataEntry(DataEntryId.PeakIntensity, component.intensity));
+            dataCollection.Add(new DataEntry(DataEntryId.KATANA_NON_DETECT, component.nonDetect));
+            dataCollection.Add(new DataEntry(DataEntryId.KATANA_START_WAVELENGTH, component.startWavelength));
+            dataCollection.Add(new DataEntry(DataEntryId.KATANA_STOP_WAVELENGTH, component.stopWavelength));
+            dataCollection.Add(new DataEntry(DataEntryId.KATANA_INTENSITY, component.intensity));
 
             //If there is a specified ratio
             ComponentRatio ratio = component?.ratio;
             if (ratio != null)
             {
-                dataCollection.Add(new DataEntry(DataEntryId.ComponentRatio, ratio.Value));
+                dataCollection.Add(new DataEntry(DataEntryId.KATANA_RATIO, ratio.Value));
 
                 // A ratio error of exactly 0 is treated as absent and not stored.
                 if (component.ratio.error != 0)
-                    dataCollection.Add(new DataEntry(DataEntryId.ComponentRatioError, ratio.error));
+                    dataCollection.Add(new DataEntry(DataEntryId.KATANA_RATIO_ERROR, ratio.error));
             }
 
             return new Reading.Result.MinMax(
@@ -734,7 +735,7 @@ namespace Lanrilio.Elemental.Katana
                 component.center,
                 component.minimum,
                 component.maximum,
-                Unit.millimeters,
+                Unit.PERCENT,
                 dataCollection
             );
         }

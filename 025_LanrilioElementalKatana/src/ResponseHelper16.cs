@@ -223,13 +223,13 @@ namespace Lanrilio.Elemental.Katana
                 switch (settings.baselineRemovalMethod.Value)
                 {
                     case Lanrilio.Elemental.Katana.V16.Types.BaselineRemovalMethod.EWMA:
-                        device.BaselineRemovalMethod = Universal.BaselineRemovalMethod.EWMA;
+                        device.BaselineRemovalMethod = BaselineRemovalMethod.EWMA;
                         break;
                     case Lanrilio.Elemental.Katana.V16.Types.BaselineRemovalMethod.ModelFreeMinimum:
-                        device.BaselineRemovalMethod = Universal.BaselineRemovalMethod.ModelFreeMinimum;
+                        device.BaselineRemovalMethod = BaselineRemovalMethod.MODEL_FREE_MINIMUM;
                         break;
                     default:
-                        device.BaselineRemovalMethod = Universal.BaselineRemovalMethod.Unsupported;
+                        device.BaselineRemovalMethod = BaselineRemovalMethod.NOT_SPECIFIED;
                         break;
                 }
             }
@@ -330,7 +330,7 @@ namespace Lanrilio.Elemental.Katana
             if (response16.dataEntryPrompts == null)
                 throw new Exception("No version 1.6 data entry prompts in response");
 
-            return response16.dataEntryPrompts.Where((dep) => { return dep.type == DataEntryPromptType.String && dep.enabled; }).Select((dep) => { return dep.prompt; }).ToArray();
+            return response16.dataEntryPrompts.Where((dep) => { return dep.type == DataEntryType.Text && dep.enabled; }).Select((dep) => { return dep.prompt; }).ToArray();
         }
 
         /// <summary>
@@ -366,7 +366,7 @@ namespace Lanrilio.Elemental.Katana
 
             // System check takes precedence over the average flag, so an averaged system check is
             // still typed SystemCheck.
-            var readingType = (isSystemCheck) ? Reading.ReadingType.SystemCheck : (header.isAverage) ? Reading.ReadingType.Average : Reading.ReadingType.SingleScan;
+            var readingType = (isSystemCheck) ? Reading.ReadingType.DEVICE_SYSTEM_CHECK : (header.isAverage) ? Reading.ReadingType.DEVICE_AVERAGE : Reading.ReadingType.DEVICE_READING;
 
             V16.Result.Environment environment = header?.environment;
             DataEntryResponse1[] dataEntries = header?.dataEntry;
@@ -382,25 +382,25 @@ namespace Lanrilio.Elemental.Katana
 
             // Index -1 marks a single, unindexed entry; indexed entries use 0 and up.
             if (queryReading?.User != null)
-                dataDataCollection.Add(new DataEntry(DataEntryId.Operator, queryReading.User, -1));
+                dataDataCollection.Add(new DataEntry(DataEntryId.USER_LOGIN, queryReading.User, -1));
 
             if (userName != null)
-                dataDataCollection.Add(new DataEntry(DataEntryId.OperatorSpectrometer, userName, -1));
+                dataDataCollection.Add(new DataEntry(DataEntryId.KATANA_SCAN_NAME, userName, -1));
 
             if(queryReading?.XmlFileName != null)
-                dataDataCollection.Add(new DataEntry(DataEntryId.MemoryIndex, queryReading.XmlFileName, -1));
+                dataDataCollection.Add(new DataEntry(DataEntryId.KATANA_XML_FILE_NAME, queryReading.XmlFileName, -1));
 
             if(results?.selectedMatrix != null)
-                dataDataCollection.Add(new DataEntry(DataEntryId.SelectedMatrix, results.selectedMatrix, -1));
+                dataDataCollection.Add(new DataEntry(DataEntryId.KATANA_SELECTED_MATRIX, results.selectedMatrix, -1));
 
-            dataDataCollection.Add(new DataEntry(DataEntryId.Unit, Unit.PercentageWeight, -1));
+            dataDataCollection.Add(new DataEntry(DataEntryId.UNIT, Unit.PERCENT, -1));
 
             if (alloyMatches != null)
             {
                 // At most nine alloy matches are kept; for example twelve matches give
                 // NumberOfAlloy 9 and indexes 0 to 8.
                 int alloysMax = Math.Min(9, alloyMatches.Length);
-                dataDataCollection.Add(new DataEntry(DataEntryId.NumberOfAlloy, alloysMax, -1));
+                dataDataCollection.Add(new DataEntry(DataEntryId.NUMBER_OF_MATCHES, alloysMax, -1));
 
                 for (int i = 0; i < alloysMax; i++)
                     dataDataCollection.AddArray(getAlloyMatch(alloyMatches[i], i));
@@ -408,38 +408,38 @@ namespace Lanrilio.Elemental.Katana
 
             if (environment != null)
             {
-                dataDataCollection.Add(new DataEntry(DataEntryId.DeviceTemperatureUpward, environment.spectrometerTemperature, -1));
+                dataDataCollection.Add(new DataEntry(DataEntryId.KATANA_ENVIRONMENT_SPECTROMETER_TEMPERATURE, environment.spectrometerTemperature, -1));
 
                 // The internal temperature is optional in the schema and is added only when its
                 // Specified flag is set.
                 if(environment.spectrometerInternalTemperatureSpecified)
-                    dataDataCollection.Add(new DataEntry(DataEntryId.DeviceInternalTemperatureUpward, environment.spectrometerInternalTemperature, -1));
+                    dataDataCollection.Add(new DataEntry(DataEntryId.KATANA_ENVIRONMENT_SPECTROMETER_INTERNAL_TEMPERATURE, environment.spectrometerInternalTemperature, -1));
 
-                dataDataCollection.Add(new DataEntry(DataEntryId.DeviceTemperatureSpectrometerUpward, environment.upwardTemperature, -1));
-                dataDataCollection.Add(new DataEntry(DataEntryId.AmbientLaserCenter, environment.ambientLaserCenterTemperature, -1));
-                dataDataCollection.Add(new DataEntry(DataEntryId.AmbientLaserEdge, environment.ambientLaserEdgeTemperature, -1));
-                dataDataCollection.Add(new DataEntry(DataEntryId.TemperatureTEC, environment.tecTemperature, -1));
-                dataDataCollection.Add(new DataEntry(DataEntryId.CurrentTEC, environment.tecCurrent, -1));
+                dataDataCollection.Add(new DataEntry(DataEntryId.KATANA_ENVIRONMENT_UPWARD_TEMPERATURE, environment.upwardTemperature, -1));
+                dataDataCollection.Add(new DataEntry(DataEntryId.KATANA_ENVIRONMENT_AMBIENT_LASER_CENTER_TEMPERATURE, environment.ambientLaserCenterTemperature, -1));
+                dataDataCollection.Add(new DataEntry(DataEntryId.KATANA_ENVIRONMENT_AMBIENT_LASER_EDGE_TEMPERATURE, environment.ambientLaserEdgeTemperature, -1));
+                dataDataCollection.Add(new DataEntry(DataEntryId.KATANA_ENVIRONMENT_TEC_TEMPERATURE, environment.tecTemperature, -1));
+                dataDataCollection.Add(new DataEntry(DataEntryId.KATANA_ENVIRONMENT_TEC_CURRENT, environment.tecCurrent, -1));
             }
 
             if (laser != null)
             {
-                dataDataCollection.Add(new DataEntry(DataEntryId.PumpPulseDuration, laser.pumpPulseDuration, -1));
-                dataDataCollection.Add(new DataEntry(DataEntryId.PumpPulseFrequency, laser.pulseFrequency, -1));
-                dataDataCollection.Add(new DataEntry(DataEntryId.DeviceCurrent, laser.current, -1));
+                dataDataCollection.Add(new DataEntry(DataEntryId.KATANA_LASER_PUMP_PULSE_DURATION, laser.pumpPulseDuration, -1));
+                dataDataCollection.Add(new DataEntry(DataEntryId.KATANA_LASER_PULSE_FREQUENCY, laser.pulseFrequency, -1));
+                dataDataCollection.Add(new DataEntry(DataEntryId.KATANA_LASER_CURRENT, laser.current, -1));
 
                 if (laser.drillDownSpecified)
-                    dataDataCollection.Add(new DataEntry(DataEntryId.DrillDown, getDrillDown(laser.drillDown), -1));
+                    dataDataCollection.Add(new DataEntry(DataEntryId.KATANA_LASER_DRILLDOWN, getDrillDown(laser.drillDown), -1));
             }
 
             if (spectrometer != null)
             {
-                dataDataCollection.Add(new DataEntry(DataEntryId.SerialSpectrometer, spectrometer.serial, -1));
+                dataDataCollection.Add(new DataEntry(DataEntryId.KATANA_SPECTROMETER_SERIAL, spectrometer.serial, -1));
 
                 if (spectrometer.detector != null)
                 {
-                    dataDataCollection.Add(new DataEntry(DataEntryId.NumberOfPixel, spectrometer.detector.pixels, -1));
-                    dataDataCollection.Add(new DataEntry(DataEntryId.PixelType, spectrometer.detector.type, -1));
+                    dataDataCollection.Add(new DataEntry(DataEntryId.KATANA_SPECTROMETER_DETECTOR_PIXELS, spectrometer.detector.pixels, -1));
+                    dataDataCollection.Add(new DataEntry(DataEntryId.KATANA_SPECTROMETER_DETECTOR_TYPE, spectrometer.detector.type, -1));
                 }
 
                 if (spectrometer.settings != null)
@@ -447,12 +447,12 @@ namespace Lanrilio.Elemental.Katana
                     // These settings arrive as text and are parsed strictly, so a missing or
                     // malformed adcBits, integrationDelay or numAverages throws and aborts the
                     // whole reading.
-                    dataDataCollection.Add(new DataEntry(DataEntryId.ADCBits, int.Parse(spectrometer.settings.adcBits), -1));
-                    dataDataCollection.Add(new DataEntry(DataEntryId.PrescanDelay, float.Parse(spectrometer.settings.integrationDelay), -1));
-                    dataDataCollection.Add(new DataEntry(DataEntryId.IntegrationTime, spectrometer.settings.integrationTime, -1));
-                    dataDataCollection.Add(new DataEntry(DataEntryId.NumberOfAverages, int.Parse(spectrometer.settings.numAverages), -1));
-                    dataDataCollection.Add(new DataEntry(DataEntryId.PrescanEnabled, spectrometer.settings.prescanEnabled, -1));
-                    dataDataCollection.Add(new DataEntry(DataEntryId.SaturationDetection, spectrometer.settings.saturationDetectionEnabled, -1));
+                    dataDataCollection.Add(new DataEntry(DataEntryId.KATANA_SPECTROMETER_SETTINGS_ADC_BITS, int.Parse(spectrometer.settings.adcBits), -1));
+                    dataDataCollection.Add(new DataEntry(DataEntryId.KATANA_SPECTROMETER_SETTINGS_INTEGRATION_DELAY, float.Parse(spectrometer.settings.integrationDelay), -1));
+                    dataDataCollection.Add(new DataEntry(DataEntryId.KATANA_SPECTROMETER_SETTINGS_INTEGRATION_TIME, spectrometer.settings.integrationTime, -1));
+                    dataDataCollection.Add(new DataEntry(DataEntryId.KATANA_SPECTROMETER_SETTINGS_NUM_AVERAGES, int.Parse(spectrometer.settings.numAverages), -1));
+                    dataDataCollection.Add(new DataEntry(DataEntryId.KATANA_SPECTROMETER_SETTINGS_PRESCAN_ENABLED, spectrometer.settings.prescanEnabled, -1));
+                    dataDataCollection.Add(new DataEntry(DataEntryId.KATANA_SPECTROMETER_SETTINGS_SATURATION_DETECTION_ENABLED, spectrometer.settings.saturationDetectionEnabled, -1));
 
                     PixelRange pixelRange = spectrometer.settings.range;
                     if (pixelRange != null)
@@ -461,9 +461,9 @@ namespace Lanrilio.Elemental.Katana
                         // The spectral range is parsed leniently; a bound that is not an integer
                         // is left out alone.
                         if (int.TryParse(pixelRange.min, out min))
-                            dataDataCollection.Add(new DataEntry(DataEntryId.SpectralRangeMin, min, -1));
+                            dataDataCollection.Add(new DataEntry(DataEntryId.KATANA_SPECTROMETER_SETTINGS_RANGE_MIN, min, -1));
                         if (int.TryParse(pixelRange.max, out max))
-                            dataDataCollection.Add(new DataEntry(DataEntryId.SpectralRangeMax, max, -1));
+                            dataDataCollection.Add(new DataEntry(DataEntryId.KATANA_SPECTROMETER_SETTINGS_RANGE_MAX, max, -1));
                     }
 
                     var darkCorrection = spectrometer.settings.darkCorrection;
@@ -473,7 +473,7 @@ namespace Lanrilio.Elemental.Katana
                     {
                         int percent;
                         if (int.TryParse(darkCorrection.percent, out percent))
-                            dataDataCollection.Add(new DataEntry(DataEntryId.DarkCorrectionThreshold, percent, -1));
+                            dataDataCollection.Add(new DataEntry(DataEntryId.KATANA_SPECTROMETER_SETTINGS_DARK_CORRECTION_PERCENT, percent, -1));
                     }
 
                     var smoothing = spectrometer.settings.smoothing;
@@ -481,11 +481,11 @@ namespace Lanrilio.Elemental.Katana
                     if (smoothing != null)
                     {
                         if (smoothing.type != null)
-                            dataDataCollection.Add(new DataEntry(DataEntryId.SmoothingType, smoothing.type, -1));
+                            dataDataCollection.Add(new DataEntry(DataEntryId.KATANA_SPECTROMETER_SETTINGS_SMOOTHING_TYPE, smoothing.type, -1));
 
                         int pixels;
                         if (int.TryParse(smoothing.pixels, out pixels))
-                            dataDataCollection.Add(new DataEntry(DataEntryId.SmoothingPixel, pixels, -1));
+                            dataDataCollection.Add(new DataEntry(DataEntryId.KATANA_SPECTROMETER_SETTINGS_SMOOTHING_PIXELS, pixels, -1));
                     }
                 }
 
@@ -494,20 +494,20 @@ namespace Lanrilio.Elemental.Katana
                 {
                     if (wavelengthCalibration.coefficients?.Any() == true)
                     {
-                        dataDataCollection.Add(new DataEntry(DataEntryId.NumberOfCoefficients, wavelengthCalibration.coefficients.Length, -1));
+                        dataDataCollection.Add(new DataEntry(DataEntryId.KATANA_SPECTROMETER_WAVELENGTH_CALIBRATION_ORDERS, wavelengthCalibration.coefficients.Length, -1));
                         // Each coefficient gets its position as index, so coefficient i of n lines
                         // up with NumberOfCoefficients n.
                         wavelengthCalibration.coefficients.For((coefficient, i) =>
                         {
-                            dataDataCollection.Add(new DataEntry(DataEntryId.Coefficient, (float)coefficient.Value, i));
+                            dataDataCollection.Add(new DataEntry(DataEntryId.KATANA_SPECTROMETER_WAVELENGTH_CALIBRATION_ORDER, (float)coefficient.Value, i));
                         });
                     }
 
                     if(wavelengthCalibration.correlationSpecified)
-                        dataDataCollection.Add(new DataEntry(DataEntryId.Correlation, wavelengthCalibration.correlation, -1));
+                        dataDataCollection.Add(new DataEntry(DataEntryId.KATANA_SPECTROMETER_WAVELENGTH_CALIBRATION_CORRELATION, wavelengthCalibration.correlation, -1));
 
                     if (wavelengthCalibration.stdDevSpecified)
-                        dataDataCollection.Add(new DataEntry(DataEntryId.Standarddeviation, wavelengthCalibration.stdDev, -1));
+                        dataDataCollection.Add(new DataEntry(DataEntryId.KATANA_SPECTROMETER_WAVELENGTH_CALIBRATION_STD_DEV, wavelengthCalibration.stdDev, -1));
                 }
             }
 
@@ -518,7 +518,7 @@ namespace Lanrilio.Elemental.Katana
                 try
                 {
                     var spectrum = singleAxisData.pixel.Select(pix => { return new Spectrum.Point(pix.wave, pix.orig, pix.dark, pix.corr); }).ToArray();
-                    dataDataCollection.Add(new DataEntry(DataEntryId.ChartSpectrum, new Spectrum(spectrum).Serialize(), 0));
+                    dataDataCollection.Add(new DataEntry(DataEntryId.KATANA_SPECTRA, new Spectrum(spectrum).Serialize(), 0));
                 }
                 catch (Exception) { }
             }
@@ -526,11 +526,11 @@ namespace Lanrilio.Elemental.Katana
             // Only string and numeric entries become user data; image entries are handled through
             // the downloaded images instead.
             if (dataEntries != null)
-                userDataCollection.AddArray(dataEntries.Where((entry) => { return entry.type == DataEntryType.String || entry.type == DataEntryType.Numeric; }).Select((entry) => { return getUserDataEntry(entry); }).ToArray());
+                userDataCollection.AddArray(dataEntries.Where((entry) => { return entry.type == DataEntryType.Text || entry.type == DataEntryType.Numeric; }).Select((entry) => { return getUserDataEntry(entry); }).ToArray());
 
             // Only the first downloaded image is attached, however many were passed.
             if (images != null && images.Any())
-                dataDataCollection.Add(images.Select((image) => { return new DataEntry(DataEntryId.ImageSpectrometer, image, -1); }).FirstOrDefault());
+                dataDataCollection.Add(images.Select((image) => { return new DataEntry(DataEntryId.CAMERA_IMAGE, image, -1); }).FirstOrDefault());
 
             // Starts empty so the reading never carries null results when no composition is
             // reported.
@@ -541,7 +541,7 @@ namespace Lanrilio.Elemental.Katana
                 results2 = allResults;
             }
 
-            return new Reading(readingNumber, queryReading.TimeStamp, queryReading.DeviceType, queryReading.SerialNumber, readingType, Reading.ReadingFlags.None, ReadingSource.Device, dataDataCollection, userDataCollection, additionalDataCollection, results2);
+            return new Reading(readingNumber, queryReading.TimeStamp, queryReading.DeviceType, queryReading.SerialNumber, readingType, Reading.ReadingFlags.NONE, ReadingSource.DEVICE, dataDataCollection, userDataCollection, additionalDataCollection, results2);
         }
 
         private Response getMessageAsResponse(IMessage message)
@@ -559,15 +559,15 @@ namespace Lanrilio.Elemental.Katana
             switch(drillDown)
             {
                 case LaserDrillDown.Light:
-                    return DrillDown.Light;
+                    return DrillDown.LIGHT;
                 case LaserDrillDown.Medium:
-                    return DrillDown.Medium;
+                    return DrillDown.MEDIUM;
                 case LaserDrillDown.Heavy:
-                    return DrillDown.Heavy;
+                    return DrillDown.HEAVY;
                 case LaserDrillDown.None:
-                    return DrillDown.None;
+                    return DrillDown.NONE;
                 default:
-                    return DrillDown.Unsupported;
+                    return DrillDown.DEFAULT;
             }
         }
 
@@ -588,14 +588,14 @@ namespace Lanrilio.Elemental.Katana
 
             if (alloy != null)
             {
-                dataEntries.Add(new DataEntry(DataEntryId.Alloy, getAlloyName(alloy), index));
-                dataEntries.Add(new DataEntry(DataEntryId.MatchQuality, alloyMatch.matchQuality, index));
+                dataEntries.Add(new DataEntry(DataEntryId.MATCH_NAMES, getAlloyName(alloy), index));
+                dataEntries.Add(new DataEntry(DataEntryId.MATCH_QUALITIES, alloyMatch.matchQuality, index));
 
                 if(!string.IsNullOrEmpty(alloy.matrix))
-                    dataEntries.Add(new DataEntry(DataEntryId.Matrix, alloy.matrix, index));
+                    dataEntries.Add(new DataEntry(DataEntryId.KATANA_MATCH_MATRICES, alloy.matrix, index));
 
                 if(!string.IsNullOrEmpty(alloy.namingStandard))
-                    dataEntries.Add(new DataEntry(DataEntryId.NamingStandard, alloy.namingStandard, index));
+                    dataEntries.Add(new DataEntry(DataEntryId.KATANA_MATCH_NAMING_STANDARDS, alloy.namingStandard, index));
             }
 
             if (alloy?.Items != null && alloy.Items.Any())
@@ -603,7 +603,7 @@ namespace Lanrilio.Elemental.Katana
                 // Each rule item is cast with as, so an item that is not a SingleRule reaches
                 // getElementSpecification as null and throws there.
                 SimpleMaterial material = new SimpleMaterial(getAlloyName(alloy), alloy.Items.Select((item) => { return getElementSpecification(item as SingleRule); }).ToList());
-                dataEntries.Add(new DataEntry(DataEntryId.Material, material.Serialize(), index));
+                dataEntries.Add(new DataEntry(DataEntryId.MATCH_SPECIFICATIONS, material.Serialize(), index));
             }
 
             return dataEntries.ToArray();
@@ -624,7 +624,7 @@ namespace Lanrilio.Elemental.Katana
                     max = rule.Items[i];
             }
 
-            return new SimpleElementRangeSpecification(new Element(rule.element.ToString()), min, max, Unit.PercentageWeight);
+            return new SimpleElementRangeSpecification(new Element(rule.element.ToString()), min, max, Unit.PERCENT);
         }
 
         private string getAlloyName(Alloy alloy)
@@ -644,23 +644,23 @@ namespace Lanrilio.Elemental.Katana
         {
             DataCollection<DataEntry, DataEntryId> dataCollection = new DataCollection<DataEntry, DataEntryId>
             {
-                new DataEntry(DataEntryId.NonDetect, component.nonDetect, -1),
-                new DataEntry(DataEntryId.ElementStart, component.startWavelength, -1),
-                new DataEntry(DataEntryId.ElementEnd, component.stopWavelength, -1),
-                new DataEntry(DataEntryId.NetIntensity, component.intensity, -1)
+                new DataEntry(DataEntryId.KATANA_NON_DETECT, component.nonDetect, -1),
+                new DataEntry(DataEntryId.KATANA_START_WAVELENGTH, component.startWavelength, -1),
+                new DataEntry(DataEntryId.KATANA_STOP_WAVELENGTH, component.stopWavelength, -1),
+                new DataEntry(DataEntryId.KATANA_INTENSITY, component.intensity, -1)
             };
 
             var ratio = component?.ratio;
             if(ratio != null)
             {
-                dataCollection.Add(new DataEntry(DataEntryId.RatioIntensity, ratio.Value, -1));
+                dataCollection.Add(new DataEntry(DataEntryId.KATANA_RATIO, ratio.Value, -1));
 
                 // An uncertainty of exactly zero is treated as absent and not recorded.
                 if (component.ratio.error != 0.0f)
-                    dataCollection.Add(new DataEntry(DataEntryId.RatioUncertainty, ratio.error, -1));
+                    dataCollection.Add(new DataEntry(DataEntryId.KATANA_RATIO_ERROR, ratio.error, -1));
             }
 
-            return new Reading.Result.MinMax(component.element.ToString(), component.center, component.minimum, component.maximum, Unit.PercentageWeight, dataCollection);
+            return new Reading.Result.MinMax(component.element.ToString(), component.center, component.minimum, component.maximum, Unit.PERCENT, dataCollection);
         }
 
         private UserDataEntry<string> getUserDataEntry(DataEntryResponse1 dataEntryResponse)

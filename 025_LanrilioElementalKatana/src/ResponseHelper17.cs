@@ -251,11 +251,11 @@ namespace Lanrilio.Elemental.Katana
                         break;
 
                     case Lanrilio.Elemental.Katana.V17.Types.BaselineRemovalMethod.ModelFreeMinimum:
-                        device.BaselineRemovalMethod = BaselineRemovalMethod.ModelFreeMinimum;
+                        device.BaselineRemovalMethod = BaselineRemovalMethod.MODEL_FREE_MINIMUM;
                         break;
 
                     default:
-                        device.BaselineRemovalMethod = BaselineRemovalMethod.None;
+                        device.BaselineRemovalMethod = BaselineRemovalMethod.NOT_SPECIFIED;
                         break;
                 }
             }
@@ -337,7 +337,7 @@ namespace Lanrilio.Elemental.Katana
 
             // Only prompts that are enabled and of string type are returned. Numeric and image
             // prompts are left out even when enabled.
-            return response.dataEntryPrompts.Where(dep => dep.type == Types.DataEntryType.String && dep.enabled).Select(dep => dep.prompt).ToArray();
+            return response.dataEntryPrompts.Where(dep => dep.type == Types.DataEntryType.Text && dep.enabled).Select(dep => dep.prompt).ToArray();
         }
 
         public Universal.SpectrometerInfo GetSpectrometerInfo(IMessage message)
@@ -371,11 +371,11 @@ namespace Lanrilio.Elemental.Katana
 
             // The system-check test comes before the average flag, so it takes precedence.
             if (isSystemCheck)
-                readingType = Reading.ReadingType.SampleRepeat;
+                readingType = Reading.ReadingType.DEVICE_SYSTEM_CHECK;
             else if (header.isAverage)
-                readingType = Reading.ReadingType.Averaged;
+                readingType = Reading.ReadingType.DEVICE_AVERAGE;
             else
-                readingType = Reading.ReadingType.Point;
+                readingType = Reading.ReadingType.DEVICE_READING;
 
             Result.Environment environment = header?.environment;
             Result.DataEntryResponse1[] enteredData = header?.dataEntry;
@@ -393,14 +393,14 @@ namespace Lanrilio.Elemental.Katana
             DataCollection<DataEntry, DataEntryId> data = new DataCollection<DataEntry, DataEntryId>();
             DataCollection<AdditionalDataEntry, AdditionalDataEntryId> additionalData = new DataCollection<AdditionalDataEntry, AdditionalDataEntryId>();
 
-            if (queryReading?.User != null) data.Add(new DataEntry(DataEntryId.Operator, queryReading.User));
-            if (userName != null) data.Add(new DataEntry(DataEntryId.Username, userName));
-            if (queryReading?.XmlFileName != null) data.Add(new DataEntry(DataEntryId.XmlFileName, queryReading.XmlFileName));
-            if (results?.selectedMatrix != null) data.Add(new DataEntry(DataEntryId.SelectedMatrix, results.selectedMatrix));
+            if (queryReading?.User != null) data.Add(new DataEntry(DataEntryId.USER_LOGIN, queryReading.User));
+            if (userName != null) data.Add(new DataEntry(DataEntryId.KATANA_SCAN_NAME, userName));
+            if (queryReading?.XmlFileName != null) data.Add(new DataEntry(DataEntryId.KATANA_XML_FILE_NAME, queryReading.XmlFileName));
+            if (results?.selectedMatrix != null) data.Add(new DataEntry(DataEntryId.KATANA_SELECTED_MATRIX, results.selectedMatrix));
 
             // This entry is always added and marks sigmas as percentages, whether or not any
             // composition is present.
-            data.Add(new DataEntry(DataEntryId.ComputedSigmas, Unit.Percentage));
+            data.Add(new DataEntry(DataEntryId.UNIT, Unit.PERCENT));
 
             if (alloyMatches != null)
             {
@@ -408,7 +408,7 @@ namespace Lanrilio.Elemental.Katana
                 // the indexes run 0 to 8. The count stored is the capped one, not the device's
                 // total.
                 int alloyMatchesCount = Math.Min(9, alloyMatches.Length);
-                data.Add(new DataEntry(DataEntryId.AlloyMatchesCount, alloyMatchesCount));
+                data.Add(new DataEntry(DataEntryId.NUMBER_OF_MATCHES, alloyMatchesCount));
 
                 for (int i = 0; i < alloyMatchesCount; i++)
                 {
@@ -418,39 +418,39 @@ namespace Lanrilio.Elemental.Katana
 
             if (environment != null)
             {
-               data.Add(new DataEntry(DataEntryId.EnvSpectrometerTemperature, environment.spectrometerTemperature));
+               data.Add(new DataEntry(DataEntryId.KATANA_ENVIRONMENT_SPECTROMETER_TEMPERATURE, environment.spectrometerTemperature));
                 // Internal spectrometer temperature is optional in the reply and is added only
                 // when the device flagged it as present.
                 if (environment.spectrometerInternalTemperatureSpecified)
-                    data.Add(new DataEntry(DataEntryId.EnvSpectrometerIternalTemperature, environment.spectrometerInternalTemperature));
-                data.Add(new DataEntry(DataEntryId.EnvUpwardTemperature, environment.upwardTemperature));
-                data.Add(new DataEntry(DataEntryId.EnvAmbientLaserCenterTemperature, environment.ambientLaserCenterTemperature));
-                data.Add(new DataEntry(DataEntryId.EnvAmbientLaserEdgeTemperature, environment.ambientLaserEdgeTemperature));
-                data.Add(new DataEntry(DataEntryId.EnvTecTemperature, environment.tecTemperature));
-                data.Add(new DataEntry(DataEntryId.EnvTecCurrent, environment.tecCurrent));
+                    data.Add(new DataEntry(DataEntryId.KATANA_ENVIRONMENT_SPECTROMETER_INTERNAL_TEMPERATURE, environment.spectrometerInternalTemperature));
+                data.Add(new DataEntry(DataEntryId.KATANA_ENVIRONMENT_UPWARD_TEMPERATURE, environment.upwardTemperature));
+                data.Add(new DataEntry(DataEntryId.KATANA_ENVIRONMENT_AMBIENT_LASER_CENTER_TEMPERATURE, environment.ambientLaserCenterTemperature));
+                data.Add(new DataEntry(DataEntryId.KATANA_ENVIRONMENT_AMBIENT_LASER_EDGE_TEMPERATURE, environment.ambientLaserEdgeTemperature));
+                data.Add(new DataEntry(DataEntryId.KATANA_ENVIRONMENT_TEC_TEMPERATURE, environment.tecTemperature));
+                data.Add(new DataEntry(DataEntryId.KATANA_ENVIRONMENT_TEC_CURRENT, environment.tecCurrent));
             }
 
             if (laser != null)
             {
-                data.Add(new DataEntry(DataEntryId.LaserPumpPulseDuration, laser.pumpPulseDuration));
-                data.Add(new DataEntry(DataEntryId.LaserPulseFrequency, laser.pulseFrequency));
-                data.Add(new DataEntry(DataEntryId.LaserCurrent, laser.current));
+                data.Add(new DataEntry(DataEntryId.KATANA_LASER_PUMP_PULSE_DURATION, laser.pumpPulseDuration));
+                data.Add(new DataEntry(DataEntryId.KATANA_LASER_PULSE_FREQUENCY, laser.pulseFrequency));
+                data.Add(new DataEntry(DataEntryId.KATANA_LASER_CURRENT, laser.current));
                 // Drill-down is optional and is added only when flagged as present. Levels this
                 // mapping does not know become Unknown.
                 if (laser.drillDownSpecified)
                 {
-                    data.Add(new DataEntry(DataEntryId.LaserDrillDown, getDrillDown(laser.drillDown)));
+                    data.Add(new DataEntry(DataEntryId.KATANA_LASER_DRILLDOWN, getDrillDown(laser.drillDown)));
                 }
             }
 
             if (spectrometer != null)
             {
-                data.Add(new DataEntry(DataEntryId.SpectrometerSerial, spectrometer.serial));
+                data.Add(new DataEntry(DataEntryId.KATANA_SPECTROMETER_SERIAL, spectrometer.serial));
                 
                 if (spectrometer.detector != null)
                 {
-                    data.Add(new DataEntry(DataEntryId.DetectorPixels, spectrometer.detector.pixels));
-                    data.Add(new DataEntry(DataEntryId.DetectorType, spectrometer.detector.type));
+                    data.Add(new DataEntry(DataEntryId.KATANA_SPECTROMETER_DETECTOR_PIXELS, spectrometer.detector.pixels));
+                    data.Add(new DataEntry(DataEntryId.KATANA_SPECTROMETER_DETECTOR_TYPE, spectrometer.detector.type));
                 }
 
                 if (spectrometer.settings != null)
@@ -458,12 +458,12 @@ namespace Lanrilio.Elemental.Katana
                     // Parse throws on a missing or non-numeric value. Unlike the range and
                     // smoothing fields, a bad ADC bits, integration delay or average count fails
                     // the whole reading.
-                    data.Add(new DataEntry(DataEntryId.AdcBits, Int32.Parse(spectrometer.settings.adcBits)));
-                    data.Add(new DataEntry(DataEntryId.IntegrationDelay, Single.Parse(spectrometer.settings.integrationDelay)));
-                    data.Add(new DataEntry(DataEntryId.IntegrationTime, spectrometer.settings.integrationTime));
-                    data.Add(new DataEntry(DataEntryId.NumAverages, Int32.Parse(spectrometer.settings.numAverages)));
-                    data.Add(new DataEntry(DataEntryId.PrescanEnabled, spectrometer.settings.prescanEnabled));
-                    data.Add(new DataEntry(DataEntryId.SaturationDetectionEnabled, spectrometer.settings.saturationDetectionEnabled));
+                    data.Add(new DataEntry(DataEntryId.KATANA_SPECTROMETER_SETTINGS_ADC_BITS, Int32.Parse(spectrometer.settings.adcBits)));
+                    data.Add(new DataEntry(DataEntryId.KATANA_SPECTROMETER_SETTINGS_INTEGRATION_DELAY, Single.Parse(spectrometer.settings.integrationDelay)));
+                    data.Add(new DataEntry(DataEntryId.KATANA_SPECTROMETER_SETTINGS_INTEGRATION_TIME, spectrometer.settings.integrationTime));
+                    data.Add(new DataEntry(DataEntryId.KATANA_SPECTROMETER_SETTINGS_NUM_AVERAGES, Int32.Parse(spectrometer.settings.numAverages)));
+                    data.Add(new DataEntry(DataEntryId.KATANA_SPECTROMETER_SETTINGS_PRESCAN_ENABLED, spectrometer.settings.prescanEnabled));
+                    data.Add(new DataEntry(DataEntryId.KATANA_SPECTROMETER_SETTINGS_SATURATION_DETECTION_ENABLED, spectrometer.settings.saturationDetectionEnabled));
 
                     Types.PixelRange range = spectrometer.settings.range;
                     if (range != null)
@@ -472,10 +472,10 @@ namespace Lanrilio.Elemental.Katana
                         // A range bound that does not parse is left out. The other bound can still
                         // be added, so a reading may carry a start without an end.
                         if (int.TryParse(range.min, out rangeStart))
-                            data.Add(new DataEntry(DataEntryId.RangeStart, rangeStart));
+                            data.Add(new DataEntry(DataEntryId.KATANA_SPECTROMETER_SETTINGS_RANGE_MIN, rangeStart));
                         int rangeEnd;
                         if (int.TryParse(range.max, out rangeEnd))
-                            data.Add(new DataEntry(DataEntryId.RangeEnd, rangeEnd));
+                            data.Add(new DataEntry(DataEntryId.KATANA_SPECTROMETER_SETTINGS_RANGE_MAX, rangeEnd));
                     }
 
                     Result.DarkCorrection darkCorrection = spectrometer.settings.darkCorrection;
@@ -485,7 +485,7 @@ namespace Lanrilio.Elemental.Katana
                     // than zero.
                     if (darkCorrection != null && darkCorrection.Value && int.TryParse(darkCorrection.percent, out darkCorrectionPercentage))
                     {
-                        data.Add(new DataEntry(DataEntryId.DarkCorrection, darkCorrectionPercentage));
+                        data.Add(new DataEntry(DataEntryId.KATANA_SPECTROMETER_SETTINGS_DARK_CORRECTION_PERCENT, darkCorrectionPercentage));
                     }
 
                     Result.Smoothing smoothing = spectrometer.settings.smoothing;
@@ -494,10 +494,10 @@ namespace Lanrilio.Elemental.Katana
                         // The smoothing type and pixel count are added independently. A missing
                         // type or an unparsable pixel count drops only that one entry.
                         if (smoothing.type != null)
-                            data.Add(new DataEntry(DataEntryId.SmoothingType, smoothing.type));
+                            data.Add(new DataEntry(DataEntryId.KATANA_SPECTROMETER_SETTINGS_SMOOTHING_TYPE, smoothing.type));
                         int smoothingPixels;
                         if(int.TryParse(smoothing.pixels, out smoothingPixels))
-                            data.Add(new DataEntry(DataEntryId.SmoothingPixels, smoothingPixels));
+                            data.Add(new DataEntry(DataEntryId.KATANA_SPECTROMETER_SETTINGS_SMOOTHING_PIXELS, smoothingPixels));
                     }
                 }
 
@@ -508,21 +508,21 @@ namespace Lanrilio.Elemental.Katana
                     // three coefficients this gives Coefficients=3 and indexes 0, 1 and 2.
                     if (calibration.coefficients?.Any() ?? false)
                     {
-                        data.Add(new DataEntry(DataEntryId.Coefficients, calibration.coefficients.Length));
+                        data.Add(new DataEntry(DataEntryId.KATANA_SPECTROMETER_WAVELENGTH_CALIBRATION_ORDERS, calibration.coefficients.Length));
 
                         calibration.coefficients.For((coefficient, i) =>
                         {
                             // Each coefficient value is narrowed to float, so it may lose
                             // precision.
-                            data.Add(new DataEntry(DataEntryId.Coefficient, (float)coefficient.Value, i));
+                            data.Add(new DataEntry(DataEntryId.KATANA_SPECTROMETER_WAVELENGTH_CALIBRATION_ORDER, (float)coefficient.Value, i));
                         });
                     }
 
                     if (calibration.correlationSpecified)
-                        data.Add(new DataEntry(DataEntryId.Correlation, calibration.correlation));
+                        data.Add(new DataEntry(DataEntryId.KATANA_SPECTROMETER_WAVELENGTH_CALIBRATION_CORRELATION, calibration.correlation));
 
                     if (calibration.stdDevSpecified)
-                        data.Add(new DataEntry(DataEntryId.StdDev, calibration.stdDev));
+                        data.Add(new DataEntry(DataEntryId.KATANA_SPECTROMETER_WAVELENGTH_CALIBRATION_STD_DEV, calibration.stdDev));
                 }
             }
 
@@ -534,7 +534,7 @@ namespace Lanrilio.Elemental.Katana
                 {
                     Spectrum.Point[] points = singleAxisData.pixel.Select(pix => new Spectrum.Point(pix.wave, pix.orig, pix.dark, pix.corr)).ToArray();
                     Spectrum spectrum = new Spectrum(points);
-                    data.Add(new DataEntry(DataEntryId.Spectrum, spectrum.Serialize(), 0));
+                    data.Add(new DataEntry(DataEntryId.KATANA_SPECTRA, spectrum.Serialize(), 0));
                 }
                 catch (Exception)
                 {
@@ -547,14 +547,14 @@ namespace Lanrilio.Elemental.Katana
             {
                 // Only string and numeric answers become user data. Image entries are fetched
                 // separately through GetReadingImagesToDownload and arrive as the images argument.
-                userData.AddArray(enteredData.Where(entry => entry.type == Types.DataEntryType.String || entry.type == Types.DataEntryType.Numeric).Select(entry => getUserDataEntry(entry)).ToArray());
+                userData.AddArray(enteredData.Where(entry => entry.type == Types.DataEntryType.Text || entry.type == Types.DataEntryType.Numeric).Select(entry => getUserDataEntry(entry)).ToArray());
             }
 
             if (images != null && images.Any())
             {
                 // Only the first downloaded image is attached as the picture, even when several
                 // were downloaded.
-                data.Add(images.Select(image => new DataEntry(DataEntryId.Picture, image)).FirstOrDefault());
+                data.Add(images.Select(image => new DataEntry(DataEntryId.CAMERA_IMAGE, image)).FirstOrDefault());
             }
 
             // This stays an empty array when there is no composition, so the Reading always gets a
@@ -570,7 +570,7 @@ namespace Lanrilio.Elemental.Katana
             // Every reading from this protocol is flagged as line data from an elemental device.
             // Time stamp, device type and serial number come from the query reading, not from the
             // scan header.
-            return new Reading(readingNumber, queryReading.TimeStamp, queryReading.DeviceType, queryReading.SerialNumber, readingType, Reading.ReadingFlags.LineData, ReadingSource.ElementalDevice, data, userData, additionalData, lanrilioResultss);
+            return new Reading(readingNumber, queryReading.TimeStamp, queryReading.DeviceType, queryReading.SerialNumber, readingType, Reading.ReadingFlags.NONE, ReadingSource.DEVICE, data, userData, additionalData, lanrilioResultss);
         }
 
         #endregion Public Methods
@@ -590,26 +590,26 @@ namespace Lanrilio.Elemental.Katana
         }
 
         /// <summary>
-        /// Levels this mapping does not know map to Unknown rather than throwing.
+        /// Levels this mapping does not know map to Default rather than throwing.
         /// </summary>
         private DrillDown getDrillDown(Types.DrillDownLevel drillDown)
         {
             switch (drillDown)
             {
                 case (Types.DrillDownLevel.Light):
-                    return DrillDown.Light;
+                    return DrillDown.LIGHT;
 
                 case (Types.DrillDownLevel.Medium):
-                    return DrillDown.Medium;
+                    return DrillDown.MEDIUM;
 
                 case (Types.DrillDownLevel.Heavy):
-                    return DrillDown.Heavy;
+                    return DrillDown.HEAVY;
 
                 case (Types.DrillDownLevel.None):
-                    return DrillDown.None;
+                    return DrillDown.NONE;
 
                 default:
-                    return DrillDown.Unknown;
+                    return DrillDown.DEFAULT;
             }
         }
 
@@ -632,10 +632,10 @@ namespace Lanrilio.Elemental.Katana
             Result.Alloy alloy = alloyMatch.alloy;
             if (alloy != null)
             {
-                dataEntries.Add(new DataEntry(DataEntryId.LanrilioMatchingAlloyName, getAlloyName(alloy), index));
-                dataEntries.Add(new DataEntry(DataEntryId.MatchQuality, alloyMatch.matchQuality, index));
-                if (!String.IsNullOrEmpty(alloy.matrix)) dataEntries.Add(new DataEntry(DataEntryId.AlloyMatchMatrix, alloy.matrix, index));
-                if (!String.IsNullOrEmpty(alloy.namingStandard)) dataEntries.Add(new DataEntry(DataEntryId.AlloyMatchNamingStandard, alloy.namingStandard, index));
+                dataEntries.Add(new DataEntry(DataEntryId.MATCH_NAMES, getAlloyName(alloy), index));
+                dataEntries.Add(new DataEntry(DataEntryId.MATCH_QUALITIES, alloyMatch.matchQuality, index));
+                if (!String.IsNullOrEmpty(alloy.matrix)) dataEntries.Add(new DataEntry(DataEntryId.KATANA_MATCH_MATRICES, alloy.matrix, index));
+                if (!String.IsNullOrEmpty(alloy.namingStandard)) dataEntries.Add(new DataEntry(DataEntryId.KATANA_MATCH_NAMING_STANDARDS, alloy.namingStandard, index));
             }
 
             if (alloy?.Items != null && alloy.Items.Any())
@@ -643,7 +643,7 @@ namespace Lanrilio.Elemental.Katana
                 // Every alloy item is treated as a single element rule and becomes one range
                 // specification in percent.
                 var alloyMaterial = new SimpleMaterial(getAlloyName(alloy), alloy.Items.Select(item => getElementSpecification(item as Types.SingleRule)).ToList());
-                dataEntries.Add(new DataEntry(DataEntryId.AlloyMatchAlloy, alloyMaterial.Serialize(), index));
+                dataEntries.Add(new DataEntry(DataEntryId.MATCH_SPECIFICATIONS, alloyMaterial.Serialize(), index));
             }
 
             return dataEntries.ToArray();
@@ -667,7 +667,7 @@ namespace Lanrilio.Elemental.Katana
                 }
             }
 
-            return new SimpleElementRangeSpecification(new Element(rule.element.ToString()), min, max, Unit.Percentage);
+            return new SimpleElementRangeSpecification(new Element(rule.element.ToString()), min, max, Unit.PERCENT);
         }
 
         private string getAlloyName(Result.Alloy alloy)
@@ -684,23 +684,23 @@ namespace Lanrilio.Elemental.Katana
         {
             var data = new DataCollection<DataEntry, DataEntryId>();
 
-            data.Add(new DataEntry(DataEntryId.LanrilioElementNonDetect, component.nonDetect));
-            data.Add(new DataEntry(DataEntryId.ElementStartWavelength, component.startWavelength));
-            data.Add(new DataEntry(DataEntryId.ElementStopWavelength, component.stopWavelength));
-            data.Add(new DataEntry(DataEntryId.LanrilioElementIntensity, component.intensity));
+            data.Add(new DataEntry(DataEntryId.KATANA_NON_DETECT, component.nonDetect));
+            data.Add(new DataEntry(DataEntryId.KATANA_START_WAVELENGTH, component.startWavelength));
+            data.Add(new DataEntry(DataEntryId.KATANA_STOP_WAVELENGTH, component.stopWavelength));
+            data.Add(new DataEntry(DataEntryId.KATANA_INTENSITY, component.intensity));
 
             var ratio = component?.ratio;
             if (ratio != null)
             {
-                data.Add(new DataEntry(DataEntryId.LanrilioElementRatio, ratio.Value));
+                data.Add(new DataEntry(DataEntryId.KATANA_RATIO, ratio.Value));
                 // A ratio error of exactly zero is treated as absent and not recorded.
                 if(component.ratio.error != 0)
-                    data.Add(new DataEntry(DataEntryId.LanrilioElementError, ratio.error));
+                    data.Add(new DataEntry(DataEntryId.KATANA_RATIO_ERROR, ratio.error));
             }
 
             // The element's center, minimum and maximum become the result, always in percent,
             // together with the extra line data collected above.
-            return new Reading.Result.MinMax(component.element.ToString(), component.center, component.minimum, component.maximum, Unit.Percentage, data);
+            return new Reading.Result.MinMax(component.element.ToString(), component.center, component.minimum, component.maximum, Unit.PERCENT, data);
         }
 
         /// <summary>

@@ -29,7 +29,7 @@ namespace Lanrilio.Elemental.Katana
                 return MessageType.Command;
             // A message counts as a response only when its item is a Helpers.ResponseHelper, yet
             // the other methods here cast the item to V18.Socket.Response.
-            if (type.Equals(typeof(Helpers.ResponseHelper)))
+            if (type.Equals(typeof(V18.Socket.Response)))
                 return MessageType.Response;
             if (type.Equals(typeof(V18.Socket.Status)))
                 return MessageType.Status;
@@ -223,11 +223,11 @@ namespace Lanrilio.Elemental.Katana
 						break;
 
 					case V18.Types.BaselineRemovalMethod.ModelFreeMinimum:
-						settings.BaselineRemovalMethod = BaselineRemovalMethod.ModelFreeMinimum;
+						settings.BaselineRemovalMethod = BaselineRemovalMethod.MODEL_FREE_MINIMUM;
 						break;
 
 					default:
-						settings.BaselineRemovalMethod = BaselineRemovalMethod.None;
+						settings.BaselineRemovalMethod = BaselineRemovalMethod.NOT_SPECIFIED;
 						break;
 				}
 			}
@@ -363,11 +363,11 @@ namespace Lanrilio.Elemental.Katana
 			Reading.ReadingType type;
 
             if (isSystemCheck)
-                type = Reading.ReadingType.Verification;
+                type = Reading.ReadingType.DEVICE_SYSTEM_CHECK;
             else if (header.isAverage)
-                type = Reading.ReadingType.Average;
+                type = Reading.ReadingType.DEVICE_AVERAGE;
             else
-                type = Reading.ReadingType.RegularScan;
+                type = Reading.ReadingType.DEVICE_READING;
             
             var environment = header?.environment;
             var dataEntries = header?.dataEntry;
@@ -383,20 +383,20 @@ namespace Lanrilio.Elemental.Katana
 
             // Entries that are not part of an indexed list use index -1.
             if (queryReading?.User != null)
-                data.Add(new DataEntry(DataEntryId.User, queryReading.User, -1));
+                data.Add(new DataEntry(DataEntryId.USER_LOGIN, queryReading.User, -1));
 
             if (userName != null)
-                data.Add(new DataEntry(DataEntryId.UserNameInDevice, userName, -1));
+                data.Add(new DataEntry(DataEntryId.KATANA_SCAN_NAME, userName, -1));
 
             if (queryReading?.XmlFileName != null)
-                data.Add(new DataEntry(DataEntryId.ExportFileName, queryReading.XmlFileName, -1));
+                data.Add(new DataEntry(DataEntryId.KATANA_XML_FILE_NAME, queryReading.XmlFileName, -1));
 
             if (results?.selectedMatrix != null)
-                data.Add(new DataEntry(DataEntryId.MatrixName, results.selectedMatrix, -1));
+                data.Add(new DataEntry(DataEntryId.KATANA_SELECTED_MATRIX, results.selectedMatrix, -1));
 
 
             // String units
-            data.Add(new DataEntry(DataEntryId.ElementsUnit, Unit.ppm, -1));
+            data.Add(new DataEntry(DataEntryId.UNIT, Unit.PERCENT, -1));
 
             if (alloyMatches != null)
             {
@@ -404,7 +404,7 @@ namespace Lanrilio.Elemental.Katana
                 // 12 matches are stored as count 9 with indices 0 to 8.
                 var count = Math.Min(9, alloyMatches.Length);
 
-                data.Add(new DataEntry(DataEntryId.Top9AlloyMatch_Count, count, -1));
+                data.Add(new DataEntry(DataEntryId.NUMBER_OF_MATCHES, count, -1));
 
                 for (int i = 0; i < count; i++)
                     data.AddArray(getAlloyMatch(alloyMatches[i], i));
@@ -412,37 +412,37 @@ namespace Lanrilio.Elemental.Katana
             
             if (environment != null)
             {
-                data.Add(new DataEntry(DataEntryId.SpectrometerTemp, environment.spectrometerTemperature, -1));
+                data.Add(new DataEntry(DataEntryId.KATANA_ENVIRONMENT_SPECTROMETER_TEMPERATURE, environment.spectrometerTemperature, -1));
                 
                 if (environment.spectrometerInternalTemperatureSpecified)
-                    data.Add(new DataEntry(DataEntryId.SpectrometerInternalTemp, environment.spectrometerInternalTemperature, -1));
+                    data.Add(new DataEntry(DataEntryId.KATANA_ENVIRONMENT_SPECTROMETER_INTERNAL_TEMPERATURE, environment.spectrometerInternalTemperature, -1));
                 
-                data.Add(new DataEntry(DataEntryId.UpwardTemp, environment.upwardTemperature, -1));
-                data.Add(new DataEntry(DataEntryId.AmbiantLaserCenterTemp, environment.ambientLaserCenterTemperature, -1));
-                data.Add(new DataEntry(DataEntryId.AmbiantLaserEdgeTemp, environment.ambientLaserEdgeTemperature, -1));
-                data.Add(new DataEntry(DataEntryId.TECTemp, environment.tecTemperature, -1));
-                data.Add(new DataEntry(DataEntryId.TECCurrent, environment.tecCurrent, -1));
+                data.Add(new DataEntry(DataEntryId.KATANA_ENVIRONMENT_UPWARD_TEMPERATURE, environment.upwardTemperature, -1));
+                data.Add(new DataEntry(DataEntryId.KATANA_ENVIRONMENT_AMBIENT_LASER_CENTER_TEMPERATURE, environment.ambientLaserCenterTemperature, -1));
+                data.Add(new DataEntry(DataEntryId.KATANA_ENVIRONMENT_AMBIENT_LASER_EDGE_TEMPERATURE, environment.ambientLaserEdgeTemperature, -1));
+                data.Add(new DataEntry(DataEntryId.KATANA_ENVIRONMENT_TEC_TEMPERATURE, environment.tecTemperature, -1));
+                data.Add(new DataEntry(DataEntryId.KATANA_ENVIRONMENT_TEC_CURRENT, environment.tecCurrent, -1));
             }
 
             if (laser != null)
             {
-                data.Add(new DataEntry(DataEntryId.LaserPumpDuration, laser.pumpPulseDuration, -1));
-                data.Add(new DataEntry(DataEntryId.LaserPulseFrequency, laser.pulseFrequency, -1));
-                data.Add(new DataEntry(DataEntryId.LaserCurrent, laser.current, -1));
+                data.Add(new DataEntry(DataEntryId.KATANA_LASER_PUMP_PULSE_DURATION, laser.pumpPulseDuration, -1));
+                data.Add(new DataEntry(DataEntryId.KATANA_LASER_PULSE_FREQUENCY, laser.pulseFrequency, -1));
+                data.Add(new DataEntry(DataEntryId.KATANA_LASER_CURRENT, laser.current, -1));
 
                 if (laser.drillDownSpecified)
-                    data.Add(new DataEntry(DataEntryId.LaserDrillDown, getDrillDown(laser.drillDown), -1));
+                    data.Add(new DataEntry(DataEntryId.KATANA_LASER_DRILLDOWN, getDrillDown(laser.drillDown), -1));
             }
 
             if (spectrometer != null)
             {
-                data.Add(new DataEntry(DataEntryId.SpectrometerSerialNumber, spectrometer.serial, -1));
+                data.Add(new DataEntry(DataEntryId.KATANA_SPECTROMETER_SERIAL, spectrometer.serial, -1));
 
                 var detector = spectrometer.detector;
                 if (detector != null)
                 {
-                    data.Add(new DataEntry(DataEntryId.SpectrometerDetectorPixels, detector.pixels, -1));
-                    data.Add(new DataEntry(DataEntryId.SpectrometerDetectorType, detector.type, -1));
+                    data.Add(new DataEntry(DataEntryId.KATANA_SPECTROMETER_DETECTOR_PIXELS, detector.pixels, -1));
+                    data.Add(new DataEntry(DataEntryId.KATANA_SPECTROMETER_DETECTOR_TYPE, detector.type, -1));
                 }
                 
                 var settings = spectrometer.settings;
@@ -451,23 +451,23 @@ namespace Lanrilio.Elemental.Katana
                     // Unlike range, dark correction and smoothing below, these numeric strings use
                     // Parse, so a missing or malformed adcBits, integrationDelay or numAverages
                     // throws and aborts the whole reading.
-                    data.Add(new DataEntry(DataEntryId.SpectrometerSettingsAdcBits, int.Parse(settings.adcBits), -1));
+                    data.Add(new DataEntry(DataEntryId.KATANA_SPECTROMETER_SETTINGS_ADC_BITS, int.Parse(settings.adcBits), -1));
                     // float.Parse uses the current culture, so the decimal separator it accepts
                     // depends on the machine's locale.
-                    data.Add(new DataEntry(DataEntryId.SpectrometerSettingsIntegrationDelay, float.Parse(settings.integrationDelay), -1));
-                    data.Add(new DataEntry(DataEntryId.SpectrometerSettingsIntegrationTime, settings.integrationTime, -1));
-                    data.Add(new DataEntry(DataEntryId.SpectrometerSettingsNumberOfAverages, int.Parse(settings.numAverages), -1));
-                    data.Add(new DataEntry(DataEntryId.SpectrometerSettingsPrescanEnabled, settings.prescanEnabled, -1));
-                    data.Add(new DataEntry(DataEntryId.SpectrometerSettingsSaturationDetectionEnabled, settings.saturationDetectionEnabled, -1));
+                    data.Add(new DataEntry(DataEntryId.KATANA_SPECTROMETER_SETTINGS_INTEGRATION_DELAY, float.Parse(settings.integrationDelay), -1));
+                    data.Add(new DataEntry(DataEntryId.KATANA_SPECTROMETER_SETTINGS_INTEGRATION_TIME, settings.integrationTime, -1));
+                    data.Add(new DataEntry(DataEntryId.KATANA_SPECTROMETER_SETTINGS_NUM_AVERAGES, int.Parse(settings.numAverages), -1));
+                    data.Add(new DataEntry(DataEntryId.KATANA_SPECTROMETER_SETTINGS_PRESCAN_ENABLED, settings.prescanEnabled, -1));
+                    data.Add(new DataEntry(DataEntryId.KATANA_SPECTROMETER_SETTINGS_SATURATION_DETECTION_ENABLED, settings.saturationDetectionEnabled, -1));
 
                     var range = settings.range;
                     if (range != null)
                     {
                         if (Int32.TryParse(range.min, out int min))
-                            data.Add(new DataEntry(DataEntryId.SpectrometerSettingsRangeMin, min, -1));
+                            data.Add(new DataEntry(DataEntryId.KATANA_SPECTROMETER_SETTINGS_RANGE_MIN, min, -1));
 
                         if (Int32.TryParse(range.max, out int max))
-                            data.Add(new DataEntry(DataEntryId.SpectrometerSettingsRangeMax, max, -1));
+                            data.Add(new DataEntry(DataEntryId.KATANA_SPECTROMETER_SETTINGS_RANGE_MAX, max, -1));
                     }
 
                     var darkCorrection = settings.darkCorrection;
@@ -475,17 +475,17 @@ namespace Lanrilio.Elemental.Katana
                     // percent parses as an integer.
                     if (darkCorrection != null && darkCorrection.Value && Int32.TryParse(darkCorrection.percent, out int darkCorrectionPercent))
                     {
-                        data.Add(new DataEntry(DataEntryId.SpectrometerSettingsDarkCorrectionPercent, darkCorrectionPercent, -1));
+                        data.Add(new DataEntry(DataEntryId.KATANA_SPECTROMETER_SETTINGS_DARK_CORRECTION_PERCENT, darkCorrectionPercent, -1));
                     }
 
                     var smoothing = settings.smoothing;
                     if (smoothing != null)
                     {
                         if (smoothing.type != null)
-                            data.Add(new DataEntry(DataEntryId.SpectrometerSettingsSmoothingType, smoothing.type, -1));
+                            data.Add(new DataEntry(DataEntryId.KATANA_SPECTROMETER_SETTINGS_SMOOTHING_TYPE, smoothing.type, -1));
 
                         if (Int32.TryParse(smoothing.pixels, out int smoothingPixels))
-                            data.Add(new DataEntry(DataEntryId.SpectrometerSettingsSmoothingPixels, smoothingPixels, -1));
+                            data.Add(new DataEntry(DataEntryId.KATANA_SPECTROMETER_SETTINGS_SMOOTHING_PIXELS, smoothingPixels, -1));
                     }
                 }
 
@@ -496,19 +496,19 @@ namespace Lanrilio.Elemental.Katana
                     // indexed from 0 in their original order.
                     if (wavelengthCalibration.coefficients?.Any() == true)
                     {
-                        data.Add(new DataEntry(DataEntryId.SpectrometerWavelengthCalibrationCount, wavelengthCalibration.coefficients.Length, -1));
+                        data.Add(new DataEntry(DataEntryId.KATANA_SPECTROMETER_WAVELENGTH_CALIBRATION_ORDERS, wavelengthCalibration.coefficients.Length, -1));
 
                         wavelengthCalibration.coefficients.For((coefficient, i) =>
                         {
-                            data.Add(new DataEntry(DataEntryId.SpectrometerWavelengthCalibration, (float)coefficient.Value, i));
+                            data.Add(new DataEntry(DataEntryId.KATANA_SPECTROMETER_WAVELENGTH_CALIBRATION_ORDER, (float)coefficient.Value, i));
                         });
                     }
 
                     if (wavelengthCalibration.correlationSpecified)
-                        data.Add(new DataEntry(DataEntryId.SpectrometerWavelengthCalibrationCorrelation, wavelengthCalibration.correlation, -1));
+                        data.Add(new DataEntry(DataEntryId.KATANA_SPECTROMETER_WAVELENGTH_CALIBRATION_CORRELATION, wavelengthCalibration.correlation, -1));
 
                     if (wavelengthCalibration.stdDevSpecified)
-                        data.Add(new DataEntry(DataEntryId.SpectrometerWavelengthCalibrationStdDev, wavelengthCalibration.stdDev, -1));
+                        data.Add(new DataEntry(DataEntryId.KATANA_SPECTROMETER_WAVELENGTH_CALIBRATION_STD_DEV, wavelengthCalibration.stdDev, -1));
                 }
             }
             
@@ -520,7 +520,7 @@ namespace Lanrilio.Elemental.Katana
                 {
                     var points = singleAxisData.pixel.Select(pix => new Spectrum.Point(pix.wave, pix.orig, pix.dark, pix.corr)).ToArray();
                     // The raw spectrum is stored under index 0 rather than -1.
-                    data.Add(new DataEntry(DataEntryId.RawData, new Spectrum(points).Serialize(), 0));
+                    data.Add(new DataEntry(DataEntryId.KATANA_SPECTRA, new Spectrum(points).Serialize(), 0));
                 }
                 catch (Exception)
                 {
@@ -535,7 +535,7 @@ namespace Lanrilio.Elemental.Katana
                 userDataEntries.AddArray(dataEntries.Where(entry => entry.type == V18.Types.DataEntryType.Numeric || entry.type == V18.Types.DataEntryType.Text).Select(entry => getUserDataEntry(entry)).ToArray());
             
             if (images != null && images.Any())
-                data.Add(images.Select(image => new DataEntry(DataEntryId.LibsImage, image, -1)).FirstOrDefault());
+                data.Add(images.Select(image => new DataEntry(DataEntryId.CAMERA_IMAGE, image, -1)).FirstOrDefault());
 
             // Starts from an empty array so that the Reading always gets a non-null result list,
             // even without a composition.
@@ -544,7 +544,7 @@ namespace Lanrilio.Elemental.Katana
             if (components != null)
                 readingResults = components.Select(component => getResult(component)).ToArray();
 
-            return new Reading(readingNumber, queryReading.TimeStamp, queryReading.DeviceType, queryReading.SerialNumber, type, Reading.ReadingFlags.Analog, ReadingSource.Unknown, data, userDataEntries, additionalData, readingResults);
+            return new Reading(readingNumber, queryReading.TimeStamp, queryReading.DeviceType, queryReading.SerialNumber, type, Reading.ReadingFlags.NONE, ReadingSource.DEVICE, data, userDataEntries, additionalData, readingResults);
         }
 
         private V18.Socket.Response getMessageAsResponse(IMessage message)
@@ -562,19 +562,19 @@ namespace Lanrilio.Elemental.Katana
             switch (drillDown)
             {
                 case V18.Types.DrillDownLevel.Light:
-                    return DrillDown.Light;
+                    return DrillDown.LIGHT;
 
                 case V18.Types.DrillDownLevel.Medium:
-                    return DrillDown.Medium;
+                    return DrillDown.MEDIUM;
 
                 case V18.Types.DrillDownLevel.Heavy:
-                    return DrillDown.Heavy;
+                    return DrillDown.HEAVY;
 
                 case V18.Types.DrillDownLevel.None:
-                    return DrillDown.None;
+                    return DrillDown.NONE;
 
                 default:
-                    return DrillDown.Unknown;
+                    return DrillDown.DEFAULT;
             }
         }
 
@@ -598,14 +598,14 @@ namespace Lanrilio.Elemental.Katana
             var alloy = alloyMatch.alloy;
             if (alloy != null)
             {
-                data.Add(new DataEntry(DataEntryId.Top9AlloyMatch_Alloy, getAlloyName(alloy), index));
-                data.Add(new DataEntry(DataEntryId.Top9AlloyMatch_MatchValue, alloyMatch.matchQuality, index));
+                data.Add(new DataEntry(DataEntryId.MATCH_NAMES, getAlloyName(alloy), index));
+                data.Add(new DataEntry(DataEntryId.MATCH_QUALITIES, alloyMatch.matchQuality, index));
 
                 if (!String.IsNullOrEmpty(alloy.matrix))
-                    data.Add(new DataEntry(DataEntryId.Top9AlloyMatch_Alloy_Matrix, alloy.matrix, index));
+                    data.Add(new DataEntry(DataEntryId.KATANA_MATCH_MATRICES, alloy.matrix, index));
 
                 if (!String.IsNullOrEmpty(alloy.namingStandard))
-                    data.Add(new DataEntry(DataEntryId.Top9AlloyMatch_Alloy_NamingStandard, alloy.namingStandard, index));
+                    data.Add(new DataEntry(DataEntryId.KATANA_MATCH_NAMING_STANDARDS, alloy.namingStandard, index));
             }
 
             if (alloy?.Items != null && alloy.Items.Any())
@@ -613,7 +613,7 @@ namespace Lanrilio.Elemental.Katana
                 // The items are assumed to be SingleRule. Any other item type becomes null through
                 // the as cast, and getElementSpecification then throws.
                 SimpleMaterial material = new SimpleMaterial(getAlloyName(alloy), alloy.Items.Select(item => getElementSpecification(item as V18.Types.SingleRule)).ToList());
-                data.Add(new DataEntry(DataEntryId.Top9AlloyMatch_Alloy_Material, material.Serialize(), index));
+                data.Add(new DataEntry(DataEntryId.MATCH_SPECIFICATIONS, material.Serialize(), index));
             }
 
             return data.ToArray();
@@ -636,7 +636,7 @@ namespace Lanrilio.Elemental.Katana
                     max = rule.Items[i];
             }
 
-            return new SimpleElementRangeSpecification(new Element(rule.element.ToString()), min, max, Unit.ppm);
+            return new SimpleElementRangeSpecification(new Element(rule.element.ToString()), min, max, Unit.PERCENT);
         }
 
         /// <summary>
@@ -655,24 +655,24 @@ namespace Lanrilio.Elemental.Katana
         {
 			DataCollection<Lanrilio.Elemental.Generalized.Data.DataEntry, Lanrilio.Elemental.Generalized.Data.DataEntryId> extraData = new DataCollection<Lanrilio.Elemental.Generalized.Data.DataEntry, Lanrilio.Elemental.Generalized.Data.DataEntryId>()
 			{
-				new Lanrilio.Elemental.Generalized.Data.DataEntry(Lanrilio.Elemental.Generalized.Data.DataEntryId.ResultNonDetect, component.nonDetect, -1),
-                new Lanrilio.Elemental.Generalized.Data.DataEntry(Lanrilio.Elemental.Generalized.Data.DataEntryId.ResultStartWavelength, component.startWavelength, -1),
-                new Lanrilio.Elemental.Generalized.Data.DataEntry(Lanrilio.Elemental.Generalized.Data.DataEntryId.ResultStopWavelength, component.stopWavelength, -1),
-                new Lanrilio.Elemental.Generalized.Data.DataEntry(Lanrilio.Elemental.Generalized.Data.DataEntryId.ResultIntensity, component.intensity, -1),
+				new Lanrilio.Elemental.Generalized.Data.DataEntry(Lanrilio.Elemental.Generalized.Data.DataEntryId.KATANA_NON_DETECT, component.nonDetect, -1),
+                new Lanrilio.Elemental.Generalized.Data.DataEntry(Lanrilio.Elemental.Generalized.Data.DataEntryId.KATANA_START_WAVELENGTH, component.startWavelength, -1),
+                new Lanrilio.Elemental.Generalized.Data.DataEntry(Lanrilio.Elemental.Generalized.Data.DataEntryId.KATANA_STOP_WAVELENGTH, component.stopWavelength, -1),
+                new Lanrilio.Elemental.Generalized.Data.DataEntry(Lanrilio.Elemental.Generalized.Data.DataEntryId.KATANA_INTENSITY, component.intensity, -1),
 			};
 
 			var ratio = component?.ratio;
 			if (ratio != null)
 			{
-				extraData.Add(new Lanrilio.Elemental.Generalized.Data.DataEntry(Lanrilio.Elemental.Generalized.Data.DataEntryId.ResultRatio, ratio.Value, -1));
+				extraData.Add(new Lanrilio.Elemental.Generalized.Data.DataEntry(Lanrilio.Elemental.Generalized.Data.DataEntryId.KATANA_RATIO, ratio.Value, -1));
 
 				// A ratio error of exactly zero is treated as not reported and is not stored.
 				if (component.ratio.error != 0f)
-					extraData.Add(new Lanrilio.Elemental.Generalized.Data.DataEntry(Lanrilio.Elemental.Generalized.Data.DataEntryId.ResultRatioError, ratio.error, -1));
+					extraData.Add(new Lanrilio.Elemental.Generalized.Data.DataEntry(Lanrilio.Elemental.Generalized.Data.DataEntryId.KATANA_RATIO_ERROR, ratio.error, -1));
 			}
 
 			// Element results are always given in ppm.
-			return new Reading.Result.MinMax(component.element.ToString(), component.center, component.minimum, component.maximum, Unit.ppm, extraData);
+			return new Reading.Result.MinMax(component.element.ToString(), component.center, component.minimum, component.maximum, Unit.PERCENT, extraData);
         }
 
         private UserDataEntry<string> getUserDataEntry(V18.Result.DataEntryResponse1 dataEntryResponse)

@@ -23,8 +23,7 @@ namespace Lanrilio.Elemental.Katana
                 type = ((V152.Socket.Status)(statusMessage?.Item)).Item.GetType();
             }
 
-            // Battery status keeps the 1.5 payload type even inside a 1.5.2 Status envelope.
-            if (type.Equals(typeof(V15.Socket.BatteryStatus)))
+            if (type.Equals(typeof(V152.Socket.BatteryStatus)))
             {
                 return StatusType.Battery;
             }
@@ -72,9 +71,9 @@ namespace Lanrilio.Elemental.Katana
 
         public Universal.BatteryStatus GetBatteryStatus(IMessage statusMessage)
         {
-            V15.Socket.BatteryStatus battery = (statusMessage?.Item.GetType() == typeof(V152.Socket.Status))
-                ? (statusMessage?.Item as V152.Socket.Status)?.Item as V15.Socket.BatteryStatus
-                : (statusMessage?.Item) as V15.Socket.BatteryStatus;
+            V152.Socket.BatteryStatus battery = (statusMessage?.Item.GetType() == typeof(V152.Socket.Status))
+                ? (statusMessage?.Item as V152.Socket.Status)?.Item as V152.Socket.BatteryStatus
+                : (statusMessage?.Item) as V152.Socket.BatteryStatus;
 
             if (battery == null)
             {

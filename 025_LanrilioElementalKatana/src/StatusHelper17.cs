@@ -1,5 +1,4 @@
 using System;
-using V17 = Lanrilio.Elemental.Katana.V17.Socket;
 using Universal = Lanrilio.Elemental.Katana.Universal;
 
 namespace Lanrilio.Elemental.Katana
@@ -18,16 +17,16 @@ namespace Lanrilio.Elemental.Katana
         {
             var type = statusMessage?.Item?.GetType();
             //if status then get the status type class which is the real message
-            if (type.Equals(typeof(V17.Status)))
-                type = ((V17.Status) statusMessage?.Item).Item?.GetType();
+            if (type.Equals(typeof(V17.Socket.Status)))
+                type = ((V17.Socket.Status) statusMessage?.Item).Item?.GetType();
 
             // The order of these checks does not matter because each compares for an exact type.
-            if (type.Equals(typeof(V17.BatteryStatus))) return StatusType.Battery;
+            if (type.Equals(typeof(V17.Socket.BatteryStatus))) return StatusType.Battery;
             if (type.Equals(typeof(DateTime))) return StatusType.DateTime;
-            if (type.Equals(typeof(V17.FilesytemsInfo))) return StatusType.Filesystem;
-            if (type.Equals(typeof(V17.ShutdownStatus))) return StatusType.Shutdown;
-            if (type.Equals(typeof(V17.TECStatus))) return StatusType.TEC;
-            if (type.Equals(typeof(V17.WifiStatus))) return StatusType.Wifi;
+            if (type.Equals(typeof(V17.Socket.FilesytemsInfo))) return StatusType.Filesystem;
+            if (type.Equals(typeof(V17.Socket.ShutdownStatus))) return StatusType.Shutdown;
+            if (type.Equals(typeof(V17.Socket.TECStatus))) return StatusType.TEC;
+            if (type.Equals(typeof(V17.Socket.WifiStatus))) return StatusType.Wifi;
 
             // Anything not listed, including a bare Status whose inner item is of another type, is
             // reported as Unsupported.
@@ -38,9 +37,9 @@ namespace Lanrilio.Elemental.Katana
         {
             // Accepts the status either wrapped in a Status element or given directly as the
             // message item.
-            var statusItem = statusMessage?.Item.GetType() == typeof(V17.Status)
-                ? (statusMessage?.Item as V17.Status)?.Item as V17.TECStatus
-                : statusMessage?.Item as V17.TECStatus;
+            var statusItem = statusMessage?.Item.GetType() == typeof(V17.Socket.Status)
+                ? (statusMessage?.Item as V17.Socket.Status)?.Item as V17.Socket.TECStatus
+                : statusMessage?.Item as V17.Socket.TECStatus;
 
             if (statusItem == null)
                 throw new Exception("Could not get the message item as version 1.6 TEC status.");
@@ -54,9 +53,9 @@ namespace Lanrilio.Elemental.Katana
 
         public Universal.BatteryStatus GetBatteryStatus(IMessage statusMessage)
         {
-            var statusItem = statusMessage?.Item.GetType() == typeof(V17.Status)
-                ? (statusMessage?.Item as V17.Status)?.Item as V17.BatteryStatus
-                : statusMessage?.Item as V17.BatteryStatus;
+            var statusItem = statusMessage?.Item.GetType() == typeof(V17.Socket.Status)
+                ? (statusMessage?.Item as V17.Socket.Status)?.Item as V17.Socket.BatteryStatus
+                : statusMessage?.Item as V17.Socket.BatteryStatus;
 
             if (statusItem == null)
                 throw new Exception("Could not get the message item as version 1.7 battery status.");
@@ -70,9 +69,9 @@ namespace Lanrilio.Elemental.Katana
 
         public bool GetShutdownStatus(IMessage statusMessage)
         {
-            var statusItem = statusMessage?.Item.GetType() == typeof(V17.Status)
-                ? (statusMessage?.Item as V17.Status)?.Item as V17.ShutdownStatus
-                : statusMessage?.Item as V17.ShutdownStatus;
+            var statusItem = statusMessage?.Item.GetType() == typeof(V17.Socket.Status)
+                ? (statusMessage?.Item as V17.Socket.Status)?.Item as V17.Socket.ShutdownStatus
+                : statusMessage?.Item as V17.Socket.ShutdownStatus;
 
             if (statusItem == null)
                 throw new Exception("Could not get the message item as version 1.7 shutdown status.");
@@ -82,9 +81,9 @@ namespace Lanrilio.Elemental.Katana
 
         public Universal.FilesystemStatus GetFilesystemStatus(IMessage statusMessage)
         {
-            var statusItem = statusMessage?.Item.GetType() == typeof(V17.Status)
-                ? (statusMessage?.Item as V17.Status)?.Item as V17.FilesytemsInfo
-                : statusMessage?.Item as V17.FilesytemsInfo;
+            var statusItem = statusMessage?.Item.GetType() == typeof(V17.Socket.Status)
+                ? (statusMessage?.Item as V17.Socket.Status)?.Item as V17.Socket.FilesytemsInfo
+                : statusMessage?.Item as V17.Socket.FilesytemsInfo;
 
             if (statusItem == null)
                 throw new Exception("Could not get the message item as version 1.7 file system status.");

@@ -1,5 +1,3 @@
-using Lanrilio.Elemental.FenXT.Proto;
-
 namespace Lanrilio.Elemental.FenXT.Relays
 {
     /// <summary>

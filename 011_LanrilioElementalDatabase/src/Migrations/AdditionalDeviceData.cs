@@ -5,8 +5,6 @@ using Microsoft.EntityFrameworkCore.Migrations;
 
 namespace Lanrilio.Elemental.Database.Migrations
 {
-    [DbContext(typeof(SqLiteDatabase.SqLiteDatabaseContext))]
-    [Migration("20190910145803_AdditionalDeviceData")]
     public partial class AdditionalDeviceData : Migration
     {
         protected override void Up(MigrationBuilder migrationBuilder)

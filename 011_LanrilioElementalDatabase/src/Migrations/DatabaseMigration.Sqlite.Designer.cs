@@ -3,7 +3,7 @@ using System;
 using Lanrilio;
 using Lanrilio.Elemental;
 using Lanrilio.Elemental.Database;
-using Lanrilio.Elemental.Database.SqLiteDatabase;
+using static Lanrilio.Elemental.Database.SqLiteDatabase;
 using Microsoft.EntityFrameworkCore;
 using Microsoft.EntityFrameworkCore.Infrastructure;
 using Microsoft.EntityFrameworkCore.Metadata;

@@ -2,7 +2,7 @@ using System;
 using Microsoft.EntityFrameworkCore;
 using Microsoft.EntityFrameworkCore.Infrastructure;
 using Microsoft.EntityFrameworkCore.Migrations;
-using SqLiteDatabase;
+using static Lanrilio.Elemental.Database.SqLiteDatabase;
 
 namespace Lanrilio.Elemental.Database.Migrations
 {

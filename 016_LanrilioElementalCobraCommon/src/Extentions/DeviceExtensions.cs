@@ -17,7 +17,7 @@ namespace Lanrilio.Elemental.Cobra.Common.Extentions
         {
             // A display-name entry whose value is null falls back to type and serial. An empty or
             // whitespace value is returned as is.
-            if ( self.AdditionalData.TryGetEntry ( AdditionalDataEntryId.CobraDisplayName, out AdditionalDataEntry additionalDataDisplay ) )
+            if ( self.AdditionalData.TryGetEntry ( AdditionalDataEntryId.DEVICE_CUSTOM_NAME, out AdditionalDataEntry additionalDataDisplay ) )
             {
                 return additionalDataDisplay.Value?.ToString () ?? self.DeviceTypeWithSerialNumber;
             }
@@ -34,7 +34,7 @@ namespace Lanrilio.Elemental.Cobra.Common.Extentions
         /// <returns></returns>
         public static bool HasCustomDeviceName ( this Device self )
         {
-            if ( self.AdditionalData.TryGetEntry ( AdditionalDataEntryId.CobraDisplayName, out AdditionalDataEntry additionalDataDisplay ) )
+            if ( self.AdditionalData.TryGetEntry ( AdditionalDataEntryId.DEVICE_CUSTOM_NAME, out AdditionalDataEntry additionalDataDisplay ) )
             {
                 // Whitespace-only names count as no custom name, which is stricter than the check
                 // in GetDeviceName.

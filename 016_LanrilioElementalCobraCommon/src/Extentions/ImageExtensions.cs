@@ -42,7 +42,7 @@ namespace Lanrilio.Elemental.Cobra.Common.Extentions
 
                 // Encoding to JPEG drops any alpha channel, so transparent areas will not survive
                 // this conversion.
-                image.Save(stream, ImageFormat.Jpeg);
+                image.Save(stream, System.Drawing.Imaging.ImageFormat.Jpeg);
 
                 // The stream must be rewound, or the decoder would start reading at the end and
                 // find no data.
@@ -94,52 +94,52 @@ namespace Lanrilio.Elemental.Cobra.Common.Extentions
                     // Reorientate the image
                     switch (image.RequiredTransformation)
                     {
-                        case ImageTransformation.Rotate90:
+                        case ImageTransformation.ROTATE_90:
                             drawingImage.RotateFlip(RotateFlipType.Rotate90FlipNone);
                             break;
-                        case ImageTransformation.Rotate180:
+                        case ImageTransformation.ROTATE_180:
                             drawingImage.RotateFlip(RotateFlipType.Rotate180FlipNone);
                             break;
-                        case ImageTransformation.Rotate270:
+                        case ImageTransformation.ROTATE_270:
                             drawingImage.RotateFlip(RotateFlipType.Rotate270FlipNone);
                             break;
 
-                        case ImageTransformation.FlipHorizontal:
+                        case ImageTransformation.FLIP_HORIZONTAL:
                             drawingImage.RotateFlip(RotateFlipType.RotateNoneFlipX);
                             break;
-                        case ImageTransformation.FlipHorizontalAndRotate180:
+                        case ImageTransformation.ROTATE_180_FLIP_HORIZONTAL:
                             drawingImage.RotateFlip(RotateFlipType.Rotate180FlipX);
                             break;
-                        case ImageTransformation.FlipHorizontalAndRotate90CCW:
+                        case ImageTransformation.ROTATE_270_FLIP_HORIZONTAL:
                             drawingImage.RotateFlip(RotateFlipType.Rotate180FlipNone);
                             break;
-                        case ImageTransformation.FlipHorizontalAndRotate90CW:
+                        case ImageTransformation.ROTATE_90_FLIP_HORIZONTAL:
                             drawingImage.RotateFlip(RotateFlipType.Rotate90FlipX);
                             break;
 
-                        case ImageTransformation.FlipVertical:
+                        case ImageTransformation.FLIP_VERTICAL:
                             drawingImage.RotateFlip(RotateFlipType.Rotate180FlipX);
                             break;
-                        case ImageTransformation.FlipVerticalAndRotate180:
+                        case ImageTransformation.ROTATE_180_FLIP_VERTICAL:
                             drawingImage.RotateFlip(RotateFlipType.Rotate270FlipX);
                             break;
-                        case ImageTransformation.FlipVerticalAndRotate90CCW:
+                        case ImageTransformation.ROTATE_270_FLIP_VERTICAL:
                             drawingImage.RotateFlip(RotateFlipType.Rotate270FlipX);
                             break;
-                        case ImageTransformation.FlipVerticalAndRotate90CW:
+                        case ImageTransformation.ROTATE_90_FLIP_VERTICAL:
                             drawingImage.RotateFlip(RotateFlipType.RotateNoneFlipX);
                             break;
 
-                        case ImageTransformation.Rotate90Double:
+                        case ImageTransformation.FLIP_HORIZONTAL_VERTICAL:
                             drawingImage.RotateFlip(RotateFlipType.Rotate90FlipX);
                             break;
-                        case ImageTransformation.Rotate270Double:
+                        case ImageTransformation.ROTATE_90_FLIP_HORIZONTAL_VERTICAL:
                             drawingImage.RotateFlip(RotateFlipType.Rotate270FlipNone);
                             break;
-                        case ImageTransformation.Float180:
+                        case ImageTransformation.ROTATE_180_FLIP_HORIZONTAL_VERTICAL:
                             drawingImage.RotateFlip(RotateFlipType.RotateNoneFlipNone);
                             break;
-                        case ImageTransformation.Float270:
+                        case ImageTransformation.ROTATE_270_FLIP_HORIZONTAL_VERTICAL:
                             drawingImage.RotateFlip(RotateFlipType.Rotate90FlipNone);
                             break;
                     }

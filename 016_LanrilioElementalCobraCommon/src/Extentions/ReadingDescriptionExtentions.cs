@@ -4,6 +4,7 @@ using Lanrilio.Elemental.XL23D;
 using Lanrilio.Extentions;
 using NLog;
 using StringTokenFormatter;
+using Reading = Lanrilio.Elemental.Generalized.Reading;
 using System;
 using System.Collections.Generic;
 using System.Globalization;
@@ -139,7 +140,7 @@ namespace Lanrilio.Elemental.Cobra.Common.Extentions
 
             // Entry 300 is read as the logins text; when it is absent the token is still added as
             // empty, so templates never show a raw token.
-            if (reading.Data.TryGetEntry(300, out DataEntry loginsEntry) == true)
+            if (reading.Data.TryGetEntry(DataEntryId.USER_LOGIN, out DataEntry loginsEntry) == true)
             {
                 var loginsString = (string)loginsEntry.Value;
                 if (replaceInvalidPathChars)
@@ -159,7 +160,7 @@ namespace Lanrilio.Elemental.Cobra.Common.Extentions
 
             // Additional data entry 100 is read as the material names text, with an empty fallback
             // as for logins.
-            if (reading.AdditionalData.TryGetEntry(new AdditionalDataEntryId(100), out AdditionalDataEntry materialEntry) == true)
+            if (reading.AdditionalData.TryGetEntry(AdditionalDataEntryId.SELECTED_MATERIAL_NAME, out AdditionalDataEntry materialEntry) == true)
             {
                 var materialsString = (string)materialEntry.Value;
                 if (replaceInvalidPathChars)
@@ -180,8 +181,8 @@ namespace Lanrilio.Elemental.Cobra.Common.Extentions
             // The mode decides which token receives entry 2: in QuantumSampleWide mode it feeds
             // PassFailResult, otherwise TestResult. The other token keeps -2, which renders as
             // "kein Ergebnis".
-            var mode = Mode.noMode;
-            if (reading.Data.TryGetEntry(1100, out DataEntry modeEntry) == true)
+            var mode = Mode.NOT_SPECIFIED;
+            if (reading.Data.TryGetEntry(DataEntryId.XL23D_READING_MODE, out DataEntry modeEntry) == true)
             {
                 mode = (Mode)modeEntry.Value;
             }
@@ -190,9 +191,9 @@ namespace Lanrilio.Elemental.Cobra.Common.Extentions
             // functions.
             var standardTestResult = (Reading.TestResult)(-2);
             var additionalSampleTestResult = (Reading.TestResult)(-2);
-            if (reading.Data.TryGetEntry(2, out DataEntry testResultEntry) == true)
+            if (reading.Data.TryGetEntry(DataEntryId.TEST_RESULT, out DataEntry testResultEntry) == true)
             {
-                if (mode == Mode.QuantumSampleWide)
+                if (mode == Mode.ALLOY_PASS_FAIL)
                 {
                     additionalSampleTestResult = (Reading.TestResult)testResultEntry.Value;
                 }
@@ -300,7 +301,7 @@ namespace Lanrilio.Elemental.Cobra.Common.Extentions
 
             foreach (var reading in readings)
             {
-                if (reading.Data.TryGetEntry(300, out DataEntry loginsEntry) == true)
+                if (reading.Data.TryGetEntry(DataEntryId.USER_LOGIN, out DataEntry loginsEntry) == true)
                 {
                     var loginsString = (string)loginsEntry.Value;
                     if (replaceInvalidPathChars)
@@ -314,7 +315,7 @@ namespace Lanrilio.Elemental.Cobra.Common.Extentions
                     logins.Add(loginsString);
                 }
 
-                if (reading.AdditionalData.TryGetEntry(new AdditionalDataEntryId(100), out AdditionalDataEntry materialEntry) == true)
+                if (reading.AdditionalData.TryGetEntry(AdditionalDataEntryId.SELECTED_MATERIAL_NAME, out AdditionalDataEntry materialEntry) == true)
                 {
                     var materialString = (string)materialEntry.Value;
                     if (replaceInvalidPathChars)
@@ -330,14 +331,14 @@ namespace Lanrilio.Elemental.Cobra.Common.Extentions
 
                 // The mode is resolved per reading, so one set can contribute to both TestResult
                 // and PassFailResult.
-                var mode = Mode.noMode;
-                if (reading.Data.TryGetEntry(1100, out DataEntry modeEntry) == true)
+                var mode = Mode.NOT_SPECIFIED;
+                if (reading.Data.TryGetEntry(DataEntryId.XL23D_READING_MODE, out DataEntry modeEntry) == true)
                 {
                     mode = (Mode)modeEntry.Value;
                 }
-                if (reading.Data.TryGetEntry(2, out DataEntry testResultEntry) == true)
+                if (reading.Data.TryGetEntry(DataEntryId.TEST_RESULT, out DataEntry testResultEntry) == true)
                 {
-                    if (mode == Mode.QuantumSampleWide)
+                    if (mode == Mode.ALLOY_PASS_FAIL)
                     {
                         additionalSampleTestResults.Add((Reading.TestResult)testResultEntry.Value);
                     }
@@ -363,17 +364,17 @@ namespace Lanrilio.Elemental.Cobra.Common.Extentions
             var totalResult = (Reading.TestResult)(-2);
             if (testResults.Any() == true)
             {
-                if (testResults.Any((testResult) => testResult == Reading.TestResult.fail) == true)
+                if (testResults.Any((testResult) => testResult == Reading.TestResult.NEGATIVE) == true)
                 {
-                    totalResult = Reading.TestResult.fail;
+                    totalResult = Reading.TestResult.NEGATIVE;
                 }
-                else if (testResults.Any((testResult) => testResult == Reading.TestResult.inconclusive) == true)
+                else if (testResults.Any((testResult) => testResult == Reading.TestResult.INCONCLUSIVE) == true)
                 {
-                    totalResult = Reading.TestResult.inconclusive;
+                    totalResult = Reading.TestResult.INCONCLUSIVE;
                 }
-                else if(testResults.All((testResult) => testResult == Reading.TestResult.pass) == true)
+                else if(testResults.All((testResult) => testResult == Reading.TestResult.POSITIVE) == true)
                 {
-                    totalResult = Reading.TestResult.pass;
+                    totalResult = Reading.TestResult.POSITIVE;
                 }
             }
             // The sample result has no inconclusive step: any fail gives fail, all pass gives
@@ -381,13 +382,13 @@ namespace Lanrilio.Elemental.Cobra.Common.Extentions
             var totalSampleResult = (Reading.TestResult)(-2);
             if (additionalSampleTestResults.Any() == true)
             {
-                if (additionalSampleTestResults.Any((testResult) => testResult == Reading.TestResult.fail) == true)
+                if (additionalSampleTestResults.Any((testResult) => testResult == Reading.TestResult.NEGATIVE) == true)
                 {
-                    totalSampleResult = Reading.TestResult.fail;
+                    totalSampleResult = Reading.TestResult.NEGATIVE;
                 }
-                else if (additionalSampleTestResults.All((testResult) => testResult == Reading.TestResult.pass) == true)
+                else if (additionalSampleTestResults.All((testResult) => testResult == Reading.TestResult.POSITIVE) == true)
                 {
-                    totalSampleResult = Reading.TestResult.pass;
+                    totalSampleResult = Reading.TestResult.POSITIVE;
                 }
             }
 
@@ -450,12 +451,12 @@ namespace Lanrilio.Elemental.Cobra.Common.Extentions
         {
             switch (testResult)
             {
-                case Reading.TestResult.fail:
+                case Reading.TestResult.NEGATIVE:
                     return cultureInfo.TwoLetterISOLanguageName == "de" 
                         ? "Fail"
                         : "fail"; 
 
-                case Reading.TestResult.pass:
+                case Reading.TestResult.POSITIVE:
                     return cultureInfo.TwoLetterISOLanguageName == "de" ? "Pass" : "pass";
 
                 default:
@@ -471,13 +472,13 @@ namespace Lanrilio.Elemental.Cobra.Common.Extentions
         {
             switch (testResult)
             {
-                case Reading.TestResult.fail:
+                case Reading.TestResult.NEGATIVE:
                     return cultureInfo.TwoLetterISOLanguageName == "de" ? "n.i.O." : "fail";
 
-                case Reading.TestResult.inconclusive:
+                case Reading.TestResult.INCONCLUSIVE:
                     return cultureInfo.TwoLetterISOLanguageName == "de" ? "Nicht eindeutig" : "inconclusive";
 
-                case Reading.TestResult.pass:
+                case Reading.TestResult.POSITIVE:
                     return cultureInfo.TwoLetterISOLanguageName == "de" ? "i.O." : "pass";
 
                 default:

@@ -451,10 +451,10 @@ namespace Lanrilio.Elemental.Cobra.Common.Licensing
                 }
                 else
                 {
-                    hasBasicLicense = (basicStatus == Status.OK);
-                    hasProfessionalLicense = (professionalStatus == Status.OK);
-                    hasEnterpriseLicense = (enterpriseStatus == Status.OK);
-                    hasLanrilioUltimateLicense = (ultimateStatus == Status.OK);
+                    hasBasicLicense = (basicStatus == Status.LICENCE_OK);
+                    hasProfessionalLicense = (professionalStatus == Status.LICENCE_OK);
+                    hasEnterpriseLicense = (enterpriseStatus == Status.LICENCE_OK);
+                    hasLanrilioUltimateLicense = (ultimateStatus == Status.LICENCE_OK);
                 }
             }
             else
@@ -465,15 +465,15 @@ namespace Lanrilio.Elemental.Cobra.Common.Licensing
                     // when Professional or Enterprise validation reports SUBSCRIPTION_FAIL,
                     // meaning the license remains usable at the lowest tier.
                     setAllDisabled();
-                    hasBasicLicense = (professionalStatus == Status.SUBSCRIPTION_FAIL ||
-                        enterpriseStatus == Status.SUBSCRIPTION_FAIL);
+                    hasBasicLicense = (professionalStatus == Status.LICENCE_EXPIRED ||
+                        enterpriseStatus == Status.LICENCE_EXPIRED);
                 }
                 else
                 {
-                    hasBasicLicense = (basicStatus == Status.OK);
-                    hasProfessionalLicense = (professionalStatus == Status.OK);
-                    hasEnterpriseLicense = (enterpriseStatus == Status.OK);
-                    hasLanrilioUltimateLicense = (ultimateStatus == Status.OK);
+                    hasBasicLicense = (basicStatus == Status.LICENCE_OK);
+                    hasProfessionalLicense = (professionalStatus == Status.LICENCE_OK);
+                    hasEnterpriseLicense = (enterpriseStatus == Status.LICENCE_OK);
+                    hasLanrilioUltimateLicense = (ultimateStatus == Status.LICENCE_OK);
                 }
             }
         }

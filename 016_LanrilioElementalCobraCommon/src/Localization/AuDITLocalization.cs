@@ -24,41 +24,41 @@ namespace Lanrilio.Elemental.Cobra.Common.Localization
             {
                 // None and MisMatch have no text, so these verdicts, and any value not listed
                 // below, return null.
-                case Lanrilio.Elemental.XL23D.Audit.Result.None:
-                case Lanrilio.Elemental.XL23D.Audit.Result.MisMatch:
+                case Lanrilio.Elemental.XL23D.Audit.Result.NONE:
+                case Lanrilio.Elemental.XL23D.Audit.Result.AUDIT_DISABLED:
                     break;
 
-                case Lanrilio.Elemental.XL23D.Audit.Result.GoldPlateSSuspect:
+                case Lanrilio.Elemental.XL23D.Audit.Result.GOLD_PLATE_SUSPECT:
                     returnValue = resourceManager.GetString("goldPlateSuspect", cultureInfo);
                     break;
 
-                case Lanrilio.Elemental.XL23D.Audit.Result.GoldPlateProbable:
+                case Lanrilio.Elemental.XL23D.Audit.Result.GOLD_PLATE_PROBABLE:
                     returnValue = resourceManager.GetString("goldPlateProbable", cultureInfo);
                     break;
 
-                case Lanrilio.Elemental.XL23D.Audit.Result.GoldPlateNotDetected:
+                case Lanrilio.Elemental.XL23D.Audit.Result.GOLD_PLATE_NOT_DETECTED:
                     returnValue = resourceManager.GetString("goldPlateNotDetected", cultureInfo);
                     break;
 
                 // The key spelling "hightNickelContent" matches the generated property name;
                 // correcting it here alone would make the lookup return null.
-                case Lanrilio.Elemental.XL23D.Audit.Result.HighNickelContent:
+                case Lanrilio.Elemental.XL23D.Audit.Result.HIGH_NI_CONTENT:
                     returnValue = resourceManager.GetString("hightNickelContent", cultureInfo);
                     break;
 
-                case Lanrilio.Elemental.XL23D.Audit.Result.LowKarat:
+                case Lanrilio.Elemental.XL23D.Audit.Result.LOW_KARAT:
                     returnValue = resourceManager.GetString("lowKarat", cultureInfo);
                     break;
 
-                case Lanrilio.Elemental.XL23D.Audit.Result.NonStandardKarat:
+                case Lanrilio.Elemental.XL23D.Audit.Result.NON_STANDARD_KARAT:
                     returnValue = resourceManager.GetString("nonStandardKarat", cultureInfo);
                     break;
 
-                case Lanrilio.Elemental.XL23D.Audit.Result.Incomplete:
+                case Lanrilio.Elemental.XL23D.Audit.Result.AUDIT_INCOMPLETE:
                     returnValue = resourceManager.GetString("auditIncomplete", cultureInfo);
                     break;
 
-                case Lanrilio.Elemental.XL23D.Audit.Result.GoldNotPresent:
+                case Lanrilio.Elemental.XL23D.Audit.Result.GOLD_NOT_PRESENT:
                     returnValue = resourceManager.GetString("goldNotPresent", cultureInfo);
                     break;
             }

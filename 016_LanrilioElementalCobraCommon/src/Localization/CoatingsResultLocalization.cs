@@ -1,6 +1,6 @@
 using System.Globalization;
 using System.Linq;
-using Lanrilio.Elemental.Generalized.Reading.Result;
+using static Lanrilio.Elemental.Generalized.Reading.Result;
 using Lanrilio.Extentions;
 
 namespace Lanrilio.Elemental.Cobra.Common.Localization {
@@ -42,8 +42,8 @@ namespace Lanrilio.Elemental.Cobra.Common.Localization {
         public static string GetCoatingsResultSymbol(this CoatingsResult coatingsResult) {
             switch (coatingsResult) {
 
-                case CoatingsResult.Saturated: return "∞";
-                case CoatingsResult.Buried: return "?";
+                case CoatingsResult.SATURATED: return "∞";
+                case CoatingsResult.BURIED: return "?";
                 default: return null;
             }
         }
@@ -55,9 +55,9 @@ namespace Lanrilio.Elemental.Cobra.Common.Localization {
         public static bool HasSpecialCaseString(this CoatingsResult coatingsResult) {
             switch (coatingsResult) {
 
-                case CoatingsResult.Incomplete:
-                case CoatingsResult.Saturated:
-                case CoatingsResult.Buried:
+                case CoatingsResult.INCOMPLETE:
+                case CoatingsResult.SATURATED:
+                case CoatingsResult.BURIED:
                     return true;
                 default:
                     return false;
@@ -67,9 +67,9 @@ namespace Lanrilio.Elemental.Cobra.Common.Localization {
         private static string GetLocalizedCoatingsResultDeu(CoatingsResult coatingsResult) {
             switch (coatingsResult) {
 
-                case CoatingsResult.Incomplete: return "Unvollständig";
-                case CoatingsResult.Saturated: return "In Sättigung";
-                case CoatingsResult.Buried: return "Verdeckt";
+                case CoatingsResult.INCOMPLETE: return "Unvollständig";
+                case CoatingsResult.SATURATED: return "In Sättigung";
+                case CoatingsResult.BURIED: return "Verdeckt";
                 default: return null;
             }
         }
@@ -77,9 +77,9 @@ namespace Lanrilio.Elemental.Cobra.Common.Localization {
         private static string GetLocalizedCoatingsResultEng(CoatingsResult coatingsResult) {
             switch (coatingsResult) {
 
-                case CoatingsResult.Incomplete: return "Incomplete";
-                case CoatingsResult.Saturated: return "Saturated";
-                case CoatingsResult.Buried: return "Buried";
+                case CoatingsResult.INCOMPLETE: return "Incomplete";
+                case CoatingsResult.SATURATED: return "Saturated";
+                case CoatingsResult.BURIED: return "Buried";
                 default: return null;
             }
         }
@@ -87,9 +87,9 @@ namespace Lanrilio.Elemental.Cobra.Common.Localization {
         private static string GetLocalizedCoatingsResultFra(CoatingsResult coatingsResult) {
             switch (coatingsResult) {
 
-                case CoatingsResult.Incomplete: return "Incomplet";
-                case CoatingsResult.Saturated: return "Saturé";
-                case CoatingsResult.Buried: return "Enfouis";
+                case CoatingsResult.INCOMPLETE: return "Incomplet";
+                case CoatingsResult.SATURATED: return "Saturé";
+                case CoatingsResult.BURIED: return "Enfouis";
                 default: return null;
             }
         }

@@ -17,19 +17,19 @@ namespace Lanrilio.Elemental.Cobra.Common.Localization
         {
             switch (self)
             {
-                case DrillDown.None:
+                case DrillDown.NONE:
                     return resourceManager.GetString("none", cultureInfo);
 
-                case DrillDown.Standard:
+                case DrillDown.DEFAULT:
                     return resourceManager.GetString("standard", cultureInfo);
 
-                case DrillDown.Light:
+                case DrillDown.LIGHT:
                     return resourceManager.GetString("light", cultureInfo);
 
-                case DrillDown.Medium:
+                case DrillDown.MEDIUM:
                     return resourceManager.GetString("medium", cultureInfo);
 
-                case DrillDown.Heavy:
+                case DrillDown.HEAVY:
                     return resourceManager.GetString("heavy", cultureInfo);
             }
 

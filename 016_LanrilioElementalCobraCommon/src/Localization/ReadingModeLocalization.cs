@@ -13,6 +13,7 @@ using Lanrilio.Elemental.XL23D;
 using Lanrilio.Extentions;
 
 using NLog;
+using Reading = Lanrilio.Elemental.Generalized.Reading;
 
 namespace Lanrilio.Elemental.Cobra.Common.Localization
 {
@@ -75,15 +76,15 @@ namespace Lanrilio.Elemental.Cobra.Common.Localization
             // switch.
             switch(reading.DeviceType.GetDeviceGroup())
             {
-                case DeviceGroup.XL23DGroup:
+                case DeviceGroup.XL23D:
                     // If the version entry is missing or its value is not a string, versionString
                     // stays null and the version 7 names are used.
-                    if(reading.TryGetData(DataEntryId.ChemistryFgVersion, out DataEntry xl23dVersionData))
+                    if(reading.TryGetData(DataEntryId.XL23D_CPU_VERSION, out DataEntry xl23dVersionData))
                         versionString = xl23dVersionData.Value as string;
 
                     // The mode value must be a defined Mode, so an out-of-range number never
-                    // reaches the cast; such readings are named as Mode.Unspecified.
-                    if(reading.Data.TryGetEntry(DataEntryId.DeviceMode, out DataEntry deviceModeEntry)
+                    // reaches the cast; such readings are named as Mode.NOT_SPECIFIED.
+                    if(reading.Data.TryGetEntry(DataEntryId.XL23D_READING_MODE, out DataEntry deviceModeEntry)
                         && Enum.IsDefined(typeof(Mode), deviceModeEntry.Value))
                     {
                         // Version 8 differs only in naming the four soil sample modes separately;
@@ -96,21 +97,21 @@ namespace Lanrilio.Elemental.Cobra.Common.Localization
                     else // maybe factory calibration, match, or other internal mode
                     {
                         if(isVersion8(versionString))
-                            return getLocalizedXL23DV8ModeName(Mode.Unspecified, cultureInfo);
+                            return getLocalizedXL23DV8ModeName(Mode.NOT_SPECIFIED, cultureInfo);
                         else
-                            return getLocalizedXL23DV7ModeName(Mode.Unspecified, cultureInfo);
+                            return getLocalizedXL23DV7ModeName(Mode.NOT_SPECIFIED, cultureInfo);
                     }
 
-                case DeviceGroup.XL5Group:
+                case DeviceGroup.XL5:
                     throw new NotImplementedException("XL5 is not implemented.");
 
-                case DeviceGroup.KatanaGroup:
+                case DeviceGroup.KATANA:
                     return getLocalizedKatanaModeName(reading.Type, cultureInfo);
 
-                case DeviceGroup.MVP1Group:
+                case DeviceGroup.LANRILIO:
                     // This indexer result may be null, and that is checked below, so a reading
                     // without a cluster-sample entry yields null rather than throwing.
-                    DataEntry clusterEntry = reading.Data[DataEntryId.ClusterSample];
+                    DataEntry clusterEntry = reading.Data[DataEntryId.FENXT_PROFILE_NAME];
                     if(clusterEntry == null)
                         return null;
 
@@ -147,26 +148,26 @@ namespace Lanrilio.Elemental.Cobra.Common.Localization
         {
             switch(reading.DeviceType.GetDeviceGroup())
             {
-                case DeviceGroup.XL23DGroup:
-                    if(reading.Data.TryGetEntry(DataEntryId.DeviceMode, out DataEntry deviceModeEntry)
+                case DeviceGroup.XL23D:
+                    if(reading.Data.TryGetEntry(DataEntryId.XL23D_READING_MODE, out DataEntry deviceModeEntry)
                         && Enum.IsDefined(typeof(Mode), deviceModeEntry.Value))
                     {
                         return getXL23DModeGroupId((Mode) deviceModeEntry.Value);
                     }
                     else // maybe factory calibration, match, or other internally mode
                     {
-                        return getXL23DModeGroupId(Mode.Unspecified);
+                        return getXL23DModeGroupId(Mode.NOT_SPECIFIED);
                     }
 
-                case DeviceGroup.XL5Group:
+                case DeviceGroup.XL5:
                     throw new NotImplementedException("XL5 is not implemented.");
 
-                case DeviceGroup.KatanaGroup:
+                case DeviceGroup.KATANA:
                     return getKatanaModeGroupId(reading.Type);
 
-                case DeviceGroup.MVP1Group:
+                case DeviceGroup.LANRILIO:
                     // MVP1 readings are always put in the alloy group.
-                    return getXL23DModeGroupId(Mode.BasicAlloys);
+                    return getXL23DModeGroupId(Mode.ALLOY2ALL_MODE);
 
                 default:
                     // XL23D, Katana and MVP1 each return from their own case, so only device
@@ -187,14 +188,14 @@ namespace Lanrilio.Elemental.Cobra.Common.Localization
         private static string getLocalizedKatanaModeName(
             Reading.ReadingType readingType, CultureInfo cultureInfo)
         {
-            return readingType == Reading.ReadingType.SystemCheck
+            return readingType == Reading.ReadingType.DEVICE_SYSTEM_CHECK
                 ? resourceManager.GetString("systemCheckMode", cultureInfo)
                 : resourceManager.GetString("alloysMode", cultureInfo);
         }
 
         private static string getKatanaModeGroupId(Reading.ReadingType readingType)
         {
-            return readingType == Reading.ReadingType.SystemCheck
+            return readingType == Reading.ReadingType.DEVICE_SYSTEM_CHECK
                 ? SYSTEM_CHECK_MODES
                 : ALLOY_MODES;
         }
@@ -208,92 +209,92 @@ namespace Lanrilio.Elemental.Cobra.Common.Localization
         {
             switch(mode)
             {
-                case Mode.Unspecified:
+                case Mode.NOT_SPECIFIED:
                     return resourceManager.GetString("unspecifiedMode", cultureInfo);
 
-                case Mode.ActionLeadPaint:
+                case Mode.STD_PAINT_MODE:
                     return resourceManager.GetString("actionLeadPaintMode", cultureInfo);
-                case Mode.ActionProductPaint:
+                case Mode.STD_SPECT_MODE:
                     return resourceManager.GetString("paintedProductsMode", cultureInfo);
-                case Mode.LeadPaint:
+                case Mode.KL_SPECT_MODE:
                     return resourceManager.GetString("quantifyLeadPaintMode", cultureInfo);
 
-                case Mode.Teach:
-                case Mode.TeachAlloys:
-                case Mode.TeachPlastics:
+                case Mode.TEACH_MODE:
+                case Mode.SUPER_TEACH_MODE:
+                case Mode.SUPER_PREC_TEACH_MODE:
                     return resourceManager.GetString("teachMode", cultureInfo);
 
-                case Mode.Match:
-                case Mode.MatchAlloys:
-                case Mode.MatchPlastics:
+                case Mode.MATCH_MODE:
+                case Mode.SUPER_MATCH_MODE:
+                case Mode.SUPER_PREC_MATCH_MODE:
                     return resourceManager.GetString("matchMode", cultureInfo);
                     
-                case Mode.SoilGeology:
+                case Mode.BULK_MODE:
                     return resourceManager.GetString("soilsMode", cultureInfo);
 
-                case Mode.Filter37Mm:
+                case Mode.FILTER_37_MODE:
                     return resourceManager.GetString("filter37mmMode", cultureInfo);
-                case Mode.TspFilters:
+                case Mode.FILTER_TSP_MODE:
                     return resourceManager.GetString("tspFiltersMode", cultureInfo);
-                case Mode.DustWipes:
+                case Mode.FILTER_WIPE_MODE:
                     return resourceManager.GetString("dustWipesMode", cultureInfo);
-                case Mode.StandardThinFilms:
+                case Mode.FILTER_STD_MODE:
                     return resourceManager.GetString("standardThinFilmMode", cultureInfo);
-                case Mode.MetalCoatings:
+                case Mode.FILTER_USER_MODE:
                     return resourceManager.GetString("metalCoatingsMode", cultureInfo);
-                case Mode.Filter25Mm:
+                case Mode.FILTER_25_MODE:
                     return resourceManager.GetString("filter25mmMode", cultureInfo);
                 
-                case Mode.BasicAlloys:
-                case Mode.PreciousAlloys:
-                case Mode.Alloys:
+                case Mode.ALLOY2ALL_MODE:
+                case Mode.PMALLOY_MODE:
+                case Mode.ALLOYALL_MODE:
                     return resourceManager.GetString("alloysMode", cultureInfo);
 
-                case Mode.Exploration:
-                case Mode.Grade:
+                case Mode.FPBULKCUZN_MODE:
+                case Mode.FPBULKTAHF_MODE:
                     return resourceManager.GetString("miningMode", cultureInfo);
 
-                case Mode.PreciousMetals:
+                case Mode.ALLOYTAHF_MODE:
                     return resourceManager.GetString("preciousMetalsMode", cultureInfo);
 
-                case Mode.Nist180:
+                case Mode.SHUTTER_CAL:
                     return resourceManager.GetString("systemCheckMode", cultureInfo);
 
-                case Mode.PlasticsPVC:
+                case Mode.CD_IN_PLASTIC_PVC_MODE:
                     return resourceManager.GetString("plasticsPvcMode", cultureInfo);
-                case Mode.Plastics:
+                case Mode.CD_IN_PLASTIC_ABS_MODE:
                     return resourceManager.GetString("plasticsMode", cultureInfo);
 
-                case Mode.Electronics:
+                case Mode.ALLOYCUZN_MODE:
                     return resourceManager.GetString("electronicsMetalsMode", cultureInfo);
-                case Mode.MetalsCeramics:
+                case Mode.METALS_CERAMICS_MODE:
                     // The resource key is spelled "metalsCeramocsMode"; renaming it here alone
                     // would make the lookup return null.
                     return resourceManager.GetString("metalsCeramocsMode", cultureInfo);
 
-                case Mode.TestAll:
+                case Mode.TEST_ALL_MODE:
                     return resourceManager.GetString("testAllMode", cultureInfo);
 
-                case Mode.PassFail:
+                case Mode.ALLOY_PASS_FAIL:
                     return resourceManager.GetString("alloysPassFailMode", cultureInfo);
 
-                case Mode.TestAllGeology:
+                case Mode.TEST_ALL_GEO_MODE:
                     return resourceManager.GetString("testAllGeologyMode", cultureInfo);
 
                 // On version 7 the soil sample modes share the user-mode name, matching their
                 // group id below.
-                case Mode.SoilSolids:
-                case Mode.SoilSemiSolids:
-                case Mode.SoilLiquids:
-                case Mode.SoilCapsules:
-                case Mode.User1:
-                case Mode.User2:
-                case Mode.User3:
-                case Mode.UserAlloy:
-                case Mode.UserPlastics:
+                case Mode.USER_MODE1:
+                case Mode.USER_MODE2:
+                case Mode.USER_MODE3:
+                case Mode.USER_MODE4:
+                case Mode.NEW_USER_MODE01:
+                case Mode.NEW_USER_MODE02:
+                case Mode.NEW_USER_MODE03:
+                case Mode.NEW_USER_MODE04:
+                case Mode.NEW_USER_MODE05:
                     return resourceManager.GetString("userMode", cultureInfo);
 
-                case Mode.Calibration:
+                case Mode.FACTORY_CALIBRATION:
                     return resourceManager.GetString("factoryCalibrationMode", cultureInfo);
             }
 
@@ -309,95 +310,95 @@ namespace Lanrilio.Elemental.Cobra.Common.Localization
         {
             switch(mode)
             {
-                case Mode.Unspecified:
+                case Mode.NOT_SPECIFIED:
                     return resourceManager.GetString("unspecifiedMode", cultureInfo);
 
-                case Mode.ActionLeadPaint:
+                case Mode.STD_PAINT_MODE:
                     return resourceManager.GetString("actionLeadPaintMode", cultureInfo);
-                case Mode.ActionProductPaint:
+                case Mode.STD_SPECT_MODE:
                     return resourceManager.GetString("paintedProductsMode", cultureInfo);
-                case Mode.LeadPaint:
+                case Mode.KL_SPECT_MODE:
                     return resourceManager.GetString("quantifyLeadPaintMode", cultureInfo);
 
-                case Mode.Teach:
-                case Mode.TeachAlloys:
-                case Mode.TeachPlastics:
+                case Mode.TEACH_MODE:
+                case Mode.SUPER_TEACH_MODE:
+                case Mode.SUPER_PREC_TEACH_MODE:
                     return resourceManager.GetString("teachMode", cultureInfo);
 
-                case Mode.Match:
-                case Mode.MatchAlloys:
-                case Mode.MatchPlastics:
+                case Mode.MATCH_MODE:
+                case Mode.SUPER_MATCH_MODE:
+                case Mode.SUPER_PREC_MATCH_MODE:
                     return resourceManager.GetString("matchMode", cultureInfo);
 
-                case Mode.SoilGeology:
+                case Mode.BULK_MODE:
                     return resourceManager.GetString("soilsMode", cultureInfo);
 
-                case Mode.Filter37Mm:
+                case Mode.FILTER_37_MODE:
                     return resourceManager.GetString("filter37mmMode", cultureInfo);
-                case Mode.TspFilters:
+                case Mode.FILTER_TSP_MODE:
                     return resourceManager.GetString("tspFiltersMode", cultureInfo);
-                case Mode.DustWipes:
+                case Mode.FILTER_WIPE_MODE:
                     return resourceManager.GetString("dustWipesMode", cultureInfo);
-                case Mode.StandardThinFilms:
+                case Mode.FILTER_STD_MODE:
                     return resourceManager.GetString("standardThinFilmMode", cultureInfo);
-                case Mode.MetalCoatings:
+                case Mode.FILTER_USER_MODE:
                     return resourceManager.GetString("metalCoatingsMode", cultureInfo);
-                case Mode.Filter25Mm:
+                case Mode.FILTER_25_MODE:
                     return resourceManager.GetString("filter25mmMode", cultureInfo);
 
-                case Mode.BasicAlloys:
-                case Mode.PreciousAlloys:
-                case Mode.Alloys:
+                case Mode.ALLOY2ALL_MODE:
+                case Mode.PMALLOY_MODE:
+                case Mode.ALLOYALL_MODE:
                     return resourceManager.GetString("alloysMode", cultureInfo);
 
-                case Mode.Exploration:
-                case Mode.Grade:
+                case Mode.FPBULKCUZN_MODE:
+                case Mode.FPBULKTAHF_MODE:
                     return resourceManager.GetString("miningMode", cultureInfo);
 
-                case Mode.PreciousMetals:
+                case Mode.ALLOYTAHF_MODE:
                     return resourceManager.GetString("preciousMetalsMode", cultureInfo);
 
-                case Mode.Nist180:
+                case Mode.SHUTTER_CAL:
                     return resourceManager.GetString("systemCheckMode", cultureInfo);
 
-                case Mode.PlasticsPVC:
+                case Mode.CD_IN_PLASTIC_PVC_MODE:
                     return resourceManager.GetString("plasticsPvcMode", cultureInfo);
-                case Mode.Plastics:
+                case Mode.CD_IN_PLASTIC_ABS_MODE:
                     return resourceManager.GetString("plasticsMode", cultureInfo);
 
                 // These four soil modes keep USER_MODES as their group id even though version 8
                 // gives them their own names.
-                case Mode.SoilSolids:
+                case Mode.USER_MODE1:
                     return resourceManager.GetString("solidsMode", cultureInfo);
-                case Mode.SoilSemiSolids:
+                case Mode.USER_MODE2:
                     return resourceManager.GetString("semiSolidsMode", cultureInfo);
-                case Mode.SoilLiquids:
+                case Mode.USER_MODE3:
                     return resourceManager.GetString("liquidsMode", cultureInfo);
-                case Mode.SoilCapsules:
+                case Mode.USER_MODE4:
                     return resourceManager.GetString("capsulesMode", cultureInfo);
 
-                case Mode.Electronics:
+                case Mode.ALLOYCUZN_MODE:
                     return resourceManager.GetString("electronicsMetalsMode", cultureInfo);
-                case Mode.MetalsCeramics:
+                case Mode.METALS_CERAMICS_MODE:
                     return resourceManager.GetString("metalsCeramocsMode", cultureInfo);
 
-                case Mode.TestAll:
+                case Mode.TEST_ALL_MODE:
                     return resourceManager.GetString("testAllMode", cultureInfo);
 
-                case Mode.PassFail:
+                case Mode.ALLOY_PASS_FAIL:
                     return resourceManager.GetString("alloysPassFailMode", cultureInfo);
 
-                case Mode.TestAllGeology:
+                case Mode.TEST_ALL_GEO_MODE:
                     return resourceManager.GetString("testAllGeologyMode", cultureInfo);
 
-                case Mode.User1:
-                case Mode.User2:
-                case Mode.User3:
-                case Mode.UserAlloy:
-                case Mode.UserPlastics:
+                case Mode.NEW_USER_MODE01:
+                case Mode.NEW_USER_MODE02:
+                case Mode.NEW_USER_MODE03:
+                case Mode.NEW_USER_MODE04:
+                case Mode.NEW_USER_MODE05:
                     return resourceManager.GetString("userMode", cultureInfo);
 
-                case Mode.Calibration:
+                case Mode.FACTORY_CALIBRATION:
                     return resourceManager.GetString("factoryCalibrationMode", cultureInfo);
 
             }
@@ -406,89 +407,89 @@ namespace Lanrilio.Elemental.Cobra.Common.Localization
         }
 
         /// <summary>
-        /// Maps a mode to its group id. Mode.Unspecified has no case here and returns
+        /// Maps a mode to its group id. Mode.NOT_SPECIFIED has no case here and returns
         /// UNKNOWN_MODES.
         /// </summary>
         private static string getXL23DModeGroupId(Mode mode)
         {
             switch(mode)
             {
-                case Mode.ActionLeadPaint:
-                case Mode.LeadPaint:
+                case Mode.STD_PAINT_MODE:
+                case Mode.KL_SPECT_MODE:
                     return LEAD_PAINT_MODES;
 
-                case Mode.ActionProductPaint:
+                case Mode.STD_SPECT_MODE:
                     return PRODUCT_PAINT_MODES;
 
-                case Mode.Teach:
-                case Mode.TeachAlloys:
-                case Mode.TeachPlastics:
+                case Mode.TEACH_MODE:
+                case Mode.SUPER_TEACH_MODE:
+                case Mode.SUPER_PREC_TEACH_MODE:
                     return TEACH_MODES;
 
-                case Mode.Match:
-                case Mode.MatchAlloys:
-                case Mode.MatchPlastics:
+                case Mode.MATCH_MODE:
+                case Mode.SUPER_MATCH_MODE:
+                case Mode.SUPER_PREC_MATCH_MODE:
                     return MATCH_MODES;
 
-                case Mode.SoilGeology:
+                case Mode.BULK_MODE:
                     return SOIL_MODES;
 
-                case Mode.Filter37Mm:
-                case Mode.TspFilters:
-                case Mode.DustWipes:
-                case Mode.StandardThinFilms:
-                case Mode.Filter25Mm:
+                case Mode.FILTER_37_MODE:
+                case Mode.FILTER_TSP_MODE:
+                case Mode.FILTER_WIPE_MODE:
+                case Mode.FILTER_STD_MODE:
+                case Mode.FILTER_25_MODE:
                     return FILTER_MODES;
                 
-                case Mode.MetalCoatings:
+                case Mode.FILTER_USER_MODE:
                     return COATINGS_MODES;
 
-                case Mode.BasicAlloys: 
-                case Mode.PreciousAlloys:
-                case Mode.Alloys:
+                case Mode.ALLOY2ALL_MODE: 
+                case Mode.PMALLOY_MODE:
+                case Mode.ALLOYALL_MODE:
                     return ALLOY_MODES;
 
-                case Mode.Exploration:
-                case Mode.Grade:
+                case Mode.FPBULKCUZN_MODE:
+                case Mode.FPBULKTAHF_MODE:
                     return MINING_MODES;
 
-                case Mode.PreciousMetals:
+                case Mode.ALLOYTAHF_MODE:
                     return PM_MODES;
 
-                case Mode.Nist180:
+                case Mode.SHUTTER_CAL:
                     return SYSTEM_CHECK_MODES;
 
-                case Mode.PlasticsPVC:
-                case Mode.Plastics:
+                case Mode.CD_IN_PLASTIC_PVC_MODE:
+                case Mode.CD_IN_PLASTIC_ABS_MODE:
                     return PLASTICS_MODES;
                     
-                case Mode.Electronics:
+                case Mode.ALLOYCUZN_MODE:
                     return ELECTRONICS_MODE;
 
-                case Mode.MetalsCeramics:
+                case Mode.METALS_CERAMICS_MODE:
                     return METALS_CERAMICS_MODES;
 
-                case Mode.TestAll:
+                case Mode.TEST_ALL_MODE:
                     return TEST_ALL_MODES;
 
-                case Mode.PassFail:
+                case Mode.ALLOY_PASS_FAIL:
                     return PASS_FAIL_MODES;
 
-                case Mode.TestAllGeology:
+                case Mode.TEST_ALL_GEO_MODE:
                     return TEST_ALL_GEO_MODES;
 
-                case Mode.SoilSolids:
-                case Mode.SoilSemiSolids:
-                case Mode.SoilLiquids:
-                case Mode.SoilCapsules:
-                case Mode.User1:
-                case Mode.User2:
-                case Mode.User3:
-                case Mode.UserAlloy:
-                case Mode.UserPlastics:
+                case Mode.USER_MODE1:
+                case Mode.USER_MODE2:
+                case Mode.USER_MODE3:
+                case Mode.USER_MODE4:
+                case Mode.NEW_USER_MODE01:
+                case Mode.NEW_USER_MODE02:
+                case Mode.NEW_USER_MODE03:
+                case Mode.NEW_USER_MODE04:
+                case Mode.NEW_USER_MODE05:
                     return USER_MODES;
 
-                case Mode.Calibration:
+                case Mode.FACTORY_CALIBRATION:
                     return CALIBRATION_MODES;
             }
 

@@ -97,9 +97,9 @@ namespace Lanrilio.Elemental.Cobra.Common.Localization
         {
             switch(testResult)
             {
-                case Reading.TestResult.Fail: return "n.i.O";
-                case Reading.TestResult.Inconclusive: return "Nicht eindeutig";
-                case Reading.TestResult.Pass: return "i.O.";
+                case Reading.TestResult.NEGATIVE: return "n.i.O";
+                case Reading.TestResult.INCONCLUSIVE: return "Nicht eindeutig";
+                case Reading.TestResult.POSITIVE: return "i.O.";
             }
             // Values outside Pass, Fail and Inconclusive give an empty string in every language.
             return string.Empty;
@@ -110,9 +110,9 @@ namespace Lanrilio.Elemental.Cobra.Common.Localization
         {
             switch(testResult)
             {
-                case Reading.TestResult.Fail: return "Fail";
-                case Reading.TestResult.Inconclusive: return "Inconclusive";
-                case Reading.TestResult.Pass: return "Pass";
+                case Reading.TestResult.NEGATIVE: return "Fail";
+                case Reading.TestResult.INCONCLUSIVE: return "Inconclusive";
+                case Reading.TestResult.POSITIVE: return "Pass";
             }
             return string.Empty;
         }
@@ -122,9 +122,9 @@ namespace Lanrilio.Elemental.Cobra.Common.Localization
         {
             switch(testResult)
             {
-                case Reading.TestResult.Fail: return "Échec";
-                case Reading.TestResult.Inconclusive: return "Non concluant";
-                case Reading.TestResult.Pass: return "Réussit";
+                case Reading.TestResult.NEGATIVE: return "Échec";
+                case Reading.TestResult.INCONCLUSIVE: return "Non concluant";
+                case Reading.TestResult.POSITIVE: return "Réussit";
             }
             return string.Empty;
         }
@@ -134,9 +134,9 @@ namespace Lanrilio.Elemental.Cobra.Common.Localization
         {
             switch(testResult)
             {
-                case Reading.TestResult.Fail: return "Fail";
-                case Reading.TestResult.Inconclusive: return string.Empty;
-                case Reading.TestResult.Pass: return "Pass";
+                case Reading.TestResult.NEGATIVE: return "Fail";
+                case Reading.TestResult.INCONCLUSIVE: return string.Empty;
+                case Reading.TestResult.POSITIVE: return "Pass";
             }
             return string.Empty;
         }
@@ -146,9 +146,9 @@ namespace Lanrilio.Elemental.Cobra.Common.Localization
         {
             switch(testResult)
             {
-                case Reading.TestResult.Fail: return "Fail";
-                case Reading.TestResult.Inconclusive: return string.Empty;
-                case Reading.TestResult.Pass: return "Pass";
+                case Reading.TestResult.NEGATIVE: return "Fail";
+                case Reading.TestResult.INCONCLUSIVE: return string.Empty;
+                case Reading.TestResult.POSITIVE: return "Pass";
             }
             return string.Empty;
         }
@@ -158,9 +158,9 @@ namespace Lanrilio.Elemental.Cobra.Common.Localization
         {
             switch(testResult)
             {
-                case Reading.TestResult.Fail: return "Échec";
-                case Reading.TestResult.Inconclusive: return string.Empty;
-                case Reading.TestResult.Pass: return "Réussit";
+                case Reading.TestResult.NEGATIVE: return "Échec";
+                case Reading.TestResult.INCONCLUSIVE: return string.Empty;
+                case Reading.TestResult.POSITIVE: return "Réussit";
             }
             return string.Empty;
         }

@@ -1,4 +1,4 @@
-using Lanrilio.Elemental.Generalized.Reading;
+using static Lanrilio.Elemental.Generalized.Reading;
 using Lanrilio.Elemental.Materials;
 using System.Windows;
 using System.Windows.Controls;

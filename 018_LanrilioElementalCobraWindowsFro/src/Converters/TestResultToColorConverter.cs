@@ -2,7 +2,7 @@ using System;
 using System.Windows;
 using System.Windows.Data;
 using System.Windows.Media;
-using Lanrilio.Elemental.Generalized.Reading;
+using static Lanrilio.Elemental.Generalized.Reading;
 
 namespace Lanrilio.Elemental.Cobra.WindowsFrontend.Converters
 {

@@ -3,7 +3,7 @@ using Lanrilio.Elemental.Cobra.WindowsFrontend.ModelInterfaces;
 using Lanrilio.Elemental.Cobra.WindowsFrontend.View;
 using Lanrilio.Elemental.Generalized;
 using Lanrilio.Elemental.Generalized.Condition;
-using Lanrilio.Elemental.Generalized.Reading;
+using static Lanrilio.Elemental.Generalized.Reading;
 using System;
 using System.Collections.Concurrent;
 using System.Linq;

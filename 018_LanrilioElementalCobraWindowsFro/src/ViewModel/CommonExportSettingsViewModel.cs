@@ -7,7 +7,7 @@ using System.Collections.Specialized;
 using System.ComponentModel;
 using GalaSoft.MvvmLight;
 using GalaSoft.MvvmLight.CommandWpf;
-using static Lanrilio.Elemental.Exporting.CommonExportSettings;
+using Lanrilio.Elemental.Exporting.CommonExportSettings;
 using System.Collections.Generic;
 using Lanrilio.Localization;
 using NLog;

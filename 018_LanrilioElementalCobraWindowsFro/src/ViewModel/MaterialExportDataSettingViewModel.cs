@@ -1,6 +1,6 @@
 using Lanrilio.Elemental.Exporting;
 using GalaSoft.MvvmLight;
-using static Lanrilio.Elemental.Exporting.CommonExportSettings;
+using Lanrilio.Elemental.Exporting.CommonExportSettings;
 
 namespace Lanrilio.Elemental.Cobra.WindowsFrontend.ViewModel
 {

@@ -1,5 +1,5 @@
 using Lanrilio.Elemental.Cobra.Automation;
-using Lanrilio.Elemental.Cobra.Automation.Trigger;
+using static Lanrilio.Elemental.Cobra.Automation.Trigger;
 using Lanrilio.Localization;
 using System;
 

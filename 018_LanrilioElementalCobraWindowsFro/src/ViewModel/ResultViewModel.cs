@@ -3,7 +3,7 @@ using Lanrilio.Elemental.Cobra.Common.Localization;
 using Lanrilio.Elemental.Extentions;
 using Lanrilio.Elemental.Generalized;
 using Lanrilio.Elemental.Generalized.Data;
-using Lanrilio.Elemental.Generalized.Reading;
+using static Lanrilio.Elemental.Generalized.Reading;
 using Lanrilio.Localization;
 using GalaSoft.MvvmLight;
 using System;

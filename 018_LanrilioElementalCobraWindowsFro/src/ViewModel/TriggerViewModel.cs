@@ -22,6 +22,7 @@ using System.Collections.Specialized;
 using System.Linq;
 using System.Threading;
 using System.Windows;
+using Trigger = Lanrilio.Elemental.Cobra.Automation.Trigger;
 
 namespace Lanrilio.Elemental.Cobra.WindowsFrontend.ViewModel
 {

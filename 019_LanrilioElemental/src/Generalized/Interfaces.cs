@@ -11,7 +11,7 @@ namespace Lanrilio.Elemental.Generalized
 	}
 
 	/// <summary>
-	/// AssessResult and AssessTrampResult return a (min, max) pair for a result; the specified
+	/// AssessResult and AssessTrampResult return a (grade, trust) pair for a result; the specified
 	/// bounds are nullable and may be absent.
 	/// </summary>
 	public interface IElementRangeSpecification
@@ -21,8 +21,8 @@ namespace Lanrilio.Elemental.Generalized
 		float? SpecifiedMaximum { get; set; }
 		Unit Unit { get; set; }
 
-		(float min, float max) AssessResult(Reading.Result result);
-		(float min, float max) AssessTrampResult(Reading.Result result);
+		(float Grade, float Trust) AssessResult(Reading.Result result);
+		(float Grade, float Trust) AssessTrampResult(Reading.Result result);
 	}
 
 	internal interface IEmsa

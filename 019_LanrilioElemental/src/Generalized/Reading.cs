@@ -257,7 +257,7 @@ namespace Lanrilio.Elemental.Generalized
 
             // The sample id joins every non-blank user data value with " - " and is then extended
             // by the scan name. Example: values "A" and "B" with scan name "S" give "A - B - S".
-            string samleId = UserData.Where((UserDataEntry<string> userDataEntry) => !string.IsNullOrWhiteSpace(userDataEntry.Value as string)).JoinFormat(" - ", "{0}");
+            string samleId = UserData.Where((UserDataEntry<string> userDataEntry) => !string.IsNullOrWhiteSpace(userDataEntry.Value as string)).Select(userDataEntry => userDataEntry.Value).JoinFormat(" - ", "{0}");
             if (Data.TryGetEntry(DataEntryId.KATANA_SCAN_NAME, out DataEntry dataEntry))
             {
                 if (dataEntry.Value is string value && value != string.Empty)

@@ -98,6 +98,43 @@ namespace Lanrilio.Elemental.Generalized
             throw new ArgumentException(string.Format("Unexpected result type {0}.", result.GetType()));
         }
 
+        /// <summary>
+        /// TRAMP mode: inside the range as AssessResult; outside, trust has no 1 offset and is
+        /// -(distance / two sigma)². MinMax results are rated as in AssessResult.
+        /// </summary>
+        public (float Grade, float Trust) AssessTrampResult(Reading.Result result)
+        {
+            if (result is null) throw new ArgumentNullException("Result is null.");
+
+            if (result.GetType() == typeof(Reading.Result.StdDev))
+            {
+                return assessTrampResultStdDev(result as Reading.Result.StdDev);
+            }
+            if (result.GetType() == typeof(Reading.Result.MinMax))
+            {
+                return assessResultMinMax(result as Reading.Result.MinMax);
+            }
+            throw new ArgumentException(string.Format("Unexpected result type {0}.", result.GetType()));
+        }
+
+        protected (float Grade, float Trust) assessTrampResultStdDev(Reading.Result.StdDev result)
+        {
+            prepareMinMaxValues(result, out float min, out float max);
+            float perfectResult = calculatePerfectAssessment(min, max);
+
+            if (min <= result.Value && result.Value <= max)
+            {
+                return (perfectResult, 1);
+            }
+
+            float twoSigma = result.Error / (float)result.Sigma * 2f;
+            float distance = result.Value < min ? (min - result.Value) / twoSigma : (result.Value - max) / twoSigma;
+            float trust = -(distance * distance);
+
+            logger.Trace($"Tramp assesment of {Element.Symbol}: Min={min}, Max={max}, Value={result.Value}, TwoSigma={twoSigma} is outside spec gives {trust * perfectResult}.");
+            return (trust * perfectResult, trust);
+        }
+
         protected (float Grade, float Trust) assessResultStdDev(Reading.Result.StdDev result)
         {
             float min, max;

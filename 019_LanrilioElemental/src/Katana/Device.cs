@@ -7,7 +7,7 @@ namespace Lanrilio.Elemental.Katana
     /// <summary>
     /// Represents a Katana device and its settings.
     /// </summary>
-    public class Device : IDevice
+    public class Device : Generalized.IDevice
     {
         /// <summary>
         /// Initializes the Device class.

@@ -6,7 +6,7 @@ namespace Lanrilio.Elemental.Katana
     /// <summary>
     /// A reading from the Katana database.
     /// </summary>
-    public class QueryReading : IQueryReading
+    public class QueryReading : Generalized.IQueryReading
     {
         /// <summary>
         /// Rejects any device type whose group is not Katana, so every instance refers to a Katana

@@ -11,7 +11,7 @@ namespace Lanrilio.Elemental.Katana
     /// </summary>
     [Serializable]
     [KnownType(typeof(Point[]))]
-    public class Spectrum : ISerializable, IEmsa
+    public class Spectrum : ISerializable, Generalized.IEmsa
     {
         private static Logger logger = LogManager.GetCurrentClassLogger();
 

@@ -6,14 +6,14 @@ namespace Lanrilio.Elemental.Katana
     public enum Version
     {
         /// <summary>
-        /// V_152 is 152, so ordering or comparing these values numerically places it after V_18,
-        /// not between V_15 and V_16.
+        /// V152 is 152, so ordering or comparing these values numerically places it after V18,
+        /// not between V15 and V16.
         /// </summary>
-        V_14 = 14,
-        V_15 = 15,
-        V_152 = 152,
-        V_16 = 16,
-        V_17 = 17,
-        V_18 = 18
+        V14 = 14,
+        V15 = 15,
+        V152 = 152,
+        V16 = 16,
+        V17 = 17,
+        V18 = 18
     }
 }

@@ -11,8 +11,8 @@ namespace Lanrilio.Elemental.XL23D
     /// </summary>
     public abstract class BarracudaFile
     {
-        public Device Device { get; protected set; }
-        public Reading[] Readings { get; protected set; }
+        public Generalized.Device Device { get; protected set; }
+        public Generalized.Reading[] Readings { get; protected set; }
 
         protected const string MATERIAL_TRIM_CHARS = " _";
         protected const string USER_LOGIN = "User Login";
@@ -41,8 +41,8 @@ namespace Lanrilio.Elemental.XL23D
         /// read as coating states rather than numbers; other modes pass value and error through
         /// unchanged.
         /// </summary>
-        protected Reading.Result getResult(String name, float value, float error, int sigma,
-            Unit unit, Mode mode)
+        protected Generalized.Reading.Result getResult(String name, float value, float error, int sigma,
+            Lanrilio.Elemental.Unit unit, Mode mode)
         {
             DataCollection<DataEntry, DataEntryId> xlData = new DataCollection<DataEntry, DataEntryId>();
 
@@ -53,7 +53,7 @@ namespace Lanrilio.Elemental.XL23D
                 // INCOMPLETE and -1.0E9 is BURIED.
                 if (value < -1.99E9f)
                 {
-                    xlData.Add(new DataEntry(DataEntryId.XL23D_COATINGS_RESULT, Reading.Result.CoatingsResult.INCOMPLETE));
+                    xlData.Add(new DataEntry(DataEntryId.XL23D_COATINGS_RESULT, Generalized.Reading.Result.CoatingsResult.INCOMPLETE));
                     // Value and error are zeroed so the sentinel magnitude never reaches later
                     // analysis as a concentration.
                     value = 0;
@@ -61,13 +61,13 @@ namespace Lanrilio.Elemental.XL23D
                 }
                 else if (value < -9.9E8f)
                 {
-                    xlData.Add(new DataEntry(DataEntryId.XL23D_COATINGS_RESULT, Reading.Result.CoatingsResult.BURIED));
+                    xlData.Add(new DataEntry(DataEntryId.XL23D_COATINGS_RESULT, Generalized.Reading.Result.CoatingsResult.BURIED));
                     value = 0;
                     error = 0;
                 }
                 else if (value > 9.9E8f)
                 {
-                    xlData.Add(new DataEntry(DataEntryId.XL23D_COATINGS_RESULT, Reading.Result.CoatingsResult.SATURATED));
+                    xlData.Add(new DataEntry(DataEntryId.XL23D_COATINGS_RESULT, Generalized.Reading.Result.CoatingsResult.SATURATED));
                     value = 0;
                     error = 0;
                 }
@@ -75,11 +75,11 @@ namespace Lanrilio.Elemental.XL23D
                 {
                     // A normal value still gets an explicit MEASURED_VALUE entry, so every result
                     // in this mode carries a coatings state.
-                    xlData.Add(new DataEntry(DataEntryId.XL23D_COATINGS_RESULT, Reading.Result.CoatingsResult.MEASURED_VALUE));
+                    xlData.Add(new DataEntry(DataEntryId.XL23D_COATINGS_RESULT, Generalized.Reading.Result.CoatingsResult.MEASURED_VALUE));
                 }
             }
 
-            return new Reading.Result.StdDev(name, value, error, sigma, unit, xlData);
+            return new Generalized.Reading.Result.StdDev(name, value, error, sigma, unit, xlData);
         }
 
         /// <summary>
@@ -88,106 +88,106 @@ namespace Lanrilio.Elemental.XL23D
         /// topMatchName stays null for every mode that does not add matches.
         /// </summary>
         protected void assignModeSpecificData(string field1, string field2, Mode mode, bool isAverageReading,
-            DataCollection<DataEntry, DataEntryId> data, out Reading.ReadingType readingType, out Reading.ReadingFlags readingFlags, out string topMatchName)
+            DataCollection<DataEntry, DataEntryId> data, out Generalized.Reading.ReadingType readingType, out Generalized.Reading.ReadingFlags readingFlags, out string topMatchName)
         {
             topMatchName = null;
             switch (mode)
             {
                 case Mode.NOT_SPECIFIED:
-                    readingFlags = Reading.ReadingFlags.NONE;
+                    readingFlags = Generalized.Reading.ReadingFlags.NONE;
                     break;
                 case Mode.ALLOYALL_MODE:
                 case Mode.ALLOYCUZN_MODE:
                 case Mode.ALLOYTAHF_MODE:
-                    readingFlags = Reading.ReadingFlags.ALLOY_INDUSTRIAL;
+                    readingFlags = Generalized.Reading.ReadingFlags.ALLOY_INDUSTRIAL;
                     // Only the three plain alloy modes read two matches; the other alloy modes
                     // read one match plus a test result from field2.
                     topMatchName = this.addPossibleDoubleMatches(field1, field2, data);
                     break;
                 case Mode.STD_PAINT_MODE:
-                    readingFlags = Reading.ReadingFlags.AREA_CONCENTRATION;
+                    readingFlags = Generalized.Reading.ReadingFlags.AREA_CONCENTRATION;
                     break;
                 case Mode.STD_SPECT_MODE:
                 case Mode.KL_SPECT_MODE:
                 case Mode.TEACH_MODE:
                 case Mode.MATCH_MODE:
-                    readingFlags = Reading.ReadingFlags.NONE;
+                    readingFlags = Generalized.Reading.ReadingFlags.NONE;
                     break;
                 case Mode.BULK_MODE:
-                    readingFlags = Reading.ReadingFlags.DARK_MATRIX;
+                    readingFlags = Generalized.Reading.ReadingFlags.DARK_MATRIX;
                     break;
                 case Mode.FILTER_37_MODE:
-                    readingFlags = Reading.ReadingFlags.AREA_CONCENTRATION;
+                    readingFlags = Generalized.Reading.ReadingFlags.AREA_CONCENTRATION;
                     break;
                 case Mode.FILTER_TSP_MODE:
-                    readingFlags = Reading.ReadingFlags.AREA_CONCENTRATION;
+                    readingFlags = Generalized.Reading.ReadingFlags.AREA_CONCENTRATION;
                     break;
                 case Mode.FILTER_WIPE_MODE:
-                    readingFlags = Reading.ReadingFlags.AREA_CONCENTRATION;
+                    readingFlags = Generalized.Reading.ReadingFlags.AREA_CONCENTRATION;
                     break;
                 case Mode.FILTER_STD_MODE:
-                    readingFlags = Reading.ReadingFlags.AREA_CONCENTRATION;
+                    readingFlags = Generalized.Reading.ReadingFlags.AREA_CONCENTRATION;
                     break;
                 case Mode.FILTER_USER_MODE:
-                    readingFlags = Reading.ReadingFlags.AREA_CONCENTRATION;
+                    readingFlags = Generalized.Reading.ReadingFlags.AREA_CONCENTRATION;
                     break;
                 case Mode.FILTER_25_MODE:
-                    readingFlags = Reading.ReadingFlags.AREA_CONCENTRATION;
+                    readingFlags = Generalized.Reading.ReadingFlags.AREA_CONCENTRATION;
                     break;
                 case Mode.FPBULKCUZN_MODE:
                 case Mode.FPBULKTAHF_MODE:
-                    readingFlags = Reading.ReadingFlags.DARK_MATRIX;
+                    readingFlags = Generalized.Reading.ReadingFlags.DARK_MATRIX;
                     break;
                 case Mode.PMALLOY_MODE:
-                    readingFlags = Reading.ReadingFlags.ALLOY_PRECIOUS;
+                    readingFlags = Generalized.Reading.ReadingFlags.ALLOY_PRECIOUS;
                     break;
                 case Mode.SUPER_PREC_TEACH_MODE:
-                    readingFlags = Reading.ReadingFlags.NONE;
+                    readingFlags = Generalized.Reading.ReadingFlags.NONE;
                     break;
                 case Mode.SUPER_PREC_MATCH_MODE:
-                    readingFlags = Reading.ReadingFlags.NONE;
+                    readingFlags = Generalized.Reading.ReadingFlags.NONE;
                     break;
                 case Mode.SHUTTER_CAL:
-                    readingFlags = Reading.ReadingFlags.NONE;
+                    readingFlags = Generalized.Reading.ReadingFlags.NONE;
                     break;
                 case Mode.CD_IN_PLASTIC_PVC_MODE:
                 case Mode.CD_IN_PLASTIC_ABS_MODE:
-                    readingFlags = Reading.ReadingFlags.DARK_MATRIX | Reading.ReadingFlags.TEST_RESULT;
+                    readingFlags = Generalized.Reading.ReadingFlags.DARK_MATRIX | Generalized.Reading.ReadingFlags.TEST_RESULT;
                     // addTestResult trims field2, so a null field2 in any mode that calls it
                     // throws here.
                     this.addTestResult(field2, data);
                     break;
                 case Mode.SUPER_TEACH_MODE:
                 case Mode.SUPER_MATCH_MODE:
-                    readingFlags = Reading.ReadingFlags.NONE;
+                    readingFlags = Generalized.Reading.ReadingFlags.NONE;
                     break;
                 case Mode.USER_MODE1:
                 case Mode.USER_MODE2:
                 case Mode.USER_MODE3:
                 case Mode.USER_MODE4:
-                    readingFlags = Reading.ReadingFlags.NONE;
+                    readingFlags = Generalized.Reading.ReadingFlags.NONE;
                     break;
                 case Mode.ALLOY2ALL_MODE:
-                    readingFlags = Reading.ReadingFlags.ALLOY_INDUSTRIAL | Reading.ReadingFlags.TEST_RESULT;
+                    readingFlags = Generalized.Reading.ReadingFlags.ALLOY_INDUSTRIAL | Generalized.Reading.ReadingFlags.TEST_RESULT;
                     topMatchName = this.addPossibleSingleMatch(field1, data);
                     this.addTestResult(field2, data);
                     break;
                 case Mode.METALS_CERAMICS_MODE:
-                    readingFlags = Reading.ReadingFlags.ALLOY_INDUSTRIAL | Reading.ReadingFlags.DARK_MATRIX | Reading.ReadingFlags.TEST_RESULT;
+                    readingFlags = Generalized.Reading.ReadingFlags.ALLOY_INDUSTRIAL | Generalized.Reading.ReadingFlags.DARK_MATRIX | Generalized.Reading.ReadingFlags.TEST_RESULT;
                     topMatchName = this.addPossibleSingleMatch(field1, data);
                     this.addTestResult(field2, data);
                     break;
                 case Mode.TEST_ALL_MODE:
-                    readingFlags = Reading.ReadingFlags.ALLOY_INDUSTRIAL | Reading.ReadingFlags.DARK_MATRIX | Reading.ReadingFlags.TEST_RESULT;
+                    readingFlags = Generalized.Reading.ReadingFlags.ALLOY_INDUSTRIAL | Generalized.Reading.ReadingFlags.DARK_MATRIX | Generalized.Reading.ReadingFlags.TEST_RESULT;
                     this.addTestResult(field2, data);
                     break;
                 case Mode.ALLOY_PASS_FAIL:
-                    readingFlags = Reading.ReadingFlags.ALLOY_INDUSTRIAL | Reading.ReadingFlags.PASS_FAIL;
+                    readingFlags = Generalized.Reading.ReadingFlags.ALLOY_INDUSTRIAL | Generalized.Reading.ReadingFlags.PASS_FAIL;
                     topMatchName = this.addPossibleSingleMatch(field1, data);
                     this.addTestResult(field2, data);
                     break;
                 case Mode.TEST_ALL_GEO_MODE:
-                    readingFlags = Reading.ReadingFlags.DARK_MATRIX;
+                    readingFlags = Generalized.Reading.ReadingFlags.DARK_MATRIX;
                     break;
                 case Mode.CUSTOM_DARK_MATRIX_MODE_01:
                 case Mode.CUSTOM_DARK_MATRIX_MODE_02:
@@ -209,13 +209,13 @@ namespace Lanrilio.Elemental.XL23D
                 case Mode.CUSTOM_DARK_MATRIX_MODE_18:
                 case Mode.CUSTOM_DARK_MATRIX_MODE_19:
                 case Mode.CUSTOM_DARK_MATRIX_MODE_20:
-                    readingFlags = Reading.ReadingFlags.NONE;
+                    readingFlags = Generalized.Reading.ReadingFlags.NONE;
                     break;
                 case Mode.FACTORY_CALIBRATION:
-                    readingFlags = Reading.ReadingFlags.NONE;
+                    readingFlags = Generalized.Reading.ReadingFlags.NONE;
                     break;
                 default:
-                    readingFlags = Reading.ReadingFlags.NONE;
+                    readingFlags = Generalized.Reading.ReadingFlags.NONE;
                     break;
             }
 
@@ -224,16 +224,16 @@ namespace Lanrilio.Elemental.XL23D
             switch (mode)
             {
                 case Mode.SHUTTER_CAL:
-                    readingType = Reading.ReadingType.DEVICE_SYSTEM_CHECK;
+                    readingType = Generalized.Reading.ReadingType.DEVICE_SYSTEM_CHECK;
                     break;
                 case Mode.FACTORY_CALIBRATION:
-                    readingType = Reading.ReadingType.DEVICE_CALIBRATION;
+                    readingType = Generalized.Reading.ReadingType.DEVICE_CALIBRATION;
                     break;
                 default:
                     if (isAverageReading)
-                        readingType = Reading.ReadingType.DEVICE_AVERAGE;
+                        readingType = Generalized.Reading.ReadingType.DEVICE_AVERAGE;
                     else
-                        readingType = Reading.ReadingType.DEVICE_READING;
+                        readingType = Generalized.Reading.ReadingType.DEVICE_READING;
                     break;
             }
         }
@@ -298,11 +298,11 @@ namespace Lanrilio.Elemental.XL23D
                         suffix++;
                         testKey = string.Format("{0} ({1})", name, suffix);
                     }
-                    userData.Add(new UserDataEntry<string>(testKey, value));
+                    userData.Add(new UserDataEntry<string>(testKey, value, false));
                 }
                 else
                 {
-                    userData.Add(new UserDataEntry<string>(name, value));
+                    userData.Add(new UserDataEntry<string>(name, value, false));
                 }
             }
         }
@@ -312,27 +312,27 @@ namespace Lanrilio.Elemental.XL23D
         /// string gives Unit.NONE. A string not known here or to the converter gives Unit.OTHER,
         /// and its raw text is also stored so it is not lost.
         /// </summary>
-        protected Unit getGeneralizedUnit(string unitString, 
+        protected Lanrilio.Elemental.Unit getGeneralizedUnit(string unitString, 
             DataCollection<DataEntry, DataEntryId> data)
         {
-            Unit dataUnit = Unit.NONE;
+            Lanrilio.Elemental.Unit dataUnit = Lanrilio.Elemental.Unit.NONE;
             if (unitString != null)
             {
                 switch (unitString)
                 {
                     case "cps":
-                        dataUnit = Unit.CPS;
+                        dataUnit = Lanrilio.Elemental.Unit.CPS;
                         break;
                     case "%":
-                        dataUnit = Unit.PERCENT;
+                        dataUnit = Lanrilio.Elemental.Unit.PERCENT;
                         break;
                     case "ppm":
-                        dataUnit = Unit.PPM;
+                        dataUnit = Lanrilio.Elemental.Unit.PPM;
                         break;
                     default:
                         if (!Converters.TryGetUnitFromXL23D(unitString, out dataUnit))
                         {
-                            dataUnit = Unit.OTHER;
+                            dataUnit = Lanrilio.Elemental.Unit.OTHER;
                             data.Add(new DataEntry(DataEntryId.XL23D_USER_UNIT, unitString));
                         }
 
@@ -405,15 +405,15 @@ namespace Lanrilio.Elemental.XL23D
         {
             if (this.PASS_INDICATORS.Contains(testString.Trim()))
             {
-                data.Add(new DataEntry(DataEntryId.TEST_RESULT, Reading.TestResult.POSITIVE));
+                data.Add(new DataEntry(DataEntryId.TEST_RESULT, Generalized.Reading.TestResult.POSITIVE));
             }
             else if (this.INCONCLUSIVE_INDICATORS.Contains(testString.Trim()))
             {
-                data.Add(new DataEntry(DataEntryId.TEST_RESULT, Reading.TestResult.INCONCLUSIVE));
+                data.Add(new DataEntry(DataEntryId.TEST_RESULT, Generalized.Reading.TestResult.INCONCLUSIVE));
             }
             else if (this.FAIL_INDICATORS.Contains(testString.Trim()))
             {
-                data.Add(new DataEntry(DataEntryId.TEST_RESULT, Reading.TestResult.NEGATIVE));
+                data.Add(new DataEntry(DataEntryId.TEST_RESULT, Generalized.Reading.TestResult.NEGATIVE));
             }
         }
 

@@ -42,13 +42,13 @@ namespace Lanrilio.Elemental.XL23D
             this.Device = getDevice(reader);
             string[] resultNames = getResultNames(reader);
             
-            List<Reading> readingList = new List<Reading>();
+            List<Generalized.Reading> readingList = new List<Generalized.Reading>();
             // Readings must be read one after another because each has variable length. A null
             // reading is skipped but its bytes are still consumed, which keeps the stream aligned.
             int readingCount = reader.ReadInt32();
             for (int i = 0; i < readingCount; i++)
             {
-                Reading reading = getReading(reader);
+                Generalized.Reading reading = getReading(reader);
                 if (reading != null)
                 {
                     readingList.Add(reading);
@@ -82,7 +82,7 @@ namespace Lanrilio.Elemental.XL23D
             // allocation.
             int imageSizeBytes = readCount(reader, 1);
             byte[] image = reader.ReadBytes(imageSizeBytes);
-            Reading reading = Readings.FirstOrDefault(whereReading => whereReading.Number == readingNumber);
+            Generalized.Reading reading = Readings.FirstOrDefault(whereReading => whereReading.Number == readingNumber);
             if (reading != null)
             {
                 Image dataImage = new Image(image);
@@ -98,7 +98,7 @@ namespace Lanrilio.Elemental.XL23D
         /// The order of the fields here is the record layout of one reading; reordering the reads
         /// breaks parsing of the whole file.
         /// </summary>
-        protected Reading getReading(BinaryReader reader)
+        protected Generalized.Reading getReading(BinaryReader reader)
         {
             int readingNumber = reader.ReadInt32();
             DateTime readingTime = DateTime.FromBinary(reader.ReadInt64());
@@ -133,7 +133,7 @@ namespace Lanrilio.Elemental.XL23D
             DataCollection<DataEntry, DataEntryId> data = new DataCollection<DataEntry, DataEntryId>();
             DataCollection<AdditionalDataEntry, AdditionalDataEntryId> additionalData = new DataCollection<AdditionalDataEntry, AdditionalDataEntryId>();
             DataCollection<UserDataEntry<String>, String> userData = new DataCollection<UserDataEntry<string>, string>();
-            List<Reading.Result> results = new List<Reading.Result>();
+            List<Generalized.Reading.Result> results = new List<Generalized.Reading.Result>();
 
             data.Add(new DataEntry(DataEntryId.XRF_LIVE_TIME, liveTime));
             // The file holds only live time, so the same value is stored as real time too.
@@ -147,7 +147,7 @@ namespace Lanrilio.Elemental.XL23D
                 data.Add(new DataEntry(DataEntryId.XL23D_READING_MODE, readingMode));
             }
 
-            Unit generalizedUnit = this.getGeneralizedUnit(unit.Trim(), data);
+            Lanrilio.Elemental.Unit generalizedUnit = this.getGeneralizedUnit(unit.Trim(), data);
             foreach ((string, string) tuple in userDataLines)
             {
                 string key = tuple.Item1;
@@ -161,7 +161,7 @@ namespace Lanrilio.Elemental.XL23D
                 }
             }
 
-            assignModeSpecificData(field1, field2, readingMode, isAverageReading, data, out Reading.ReadingType readingType, out Reading.ReadingFlags readingFlags, out string topMatchName);
+            assignModeSpecificData(field1, field2, readingMode, isAverageReading, data, out Generalized.Reading.ReadingType readingType, out Generalized.Reading.ReadingFlags readingFlags, out string topMatchName);
 
             foreach ((string, float, float) tuple in resultLines)
             {
@@ -169,14 +169,14 @@ namespace Lanrilio.Elemental.XL23D
                 float value = tuple.Item2;
                 float error = tuple.Item3;
 
-                Reading.Result result = this.getResult(name, value, error, sigma, generalizedUnit, readingMode);
+                Generalized.Reading.Result result = this.getResult(name, value, error, sigma, generalizedUnit, readingMode);
                 if (result != null)
                 {
                     results.Add(result);
                 }
             }
 
-            return new Reading(readingNumber, readingTime, this.Device.DeviceType, this.Device.SerialNumber,
+            return new Generalized.Reading(readingNumber, readingTime, this.Device.DeviceType, this.Device.SerialNumber,
                 readingType, readingFlags, ReadingSource.IMPORT, data, userData, additionalData, results.ToArray());
         }
 
@@ -184,7 +184,7 @@ namespace Lanrilio.Elemental.XL23D
         /// The header fields must all be read to move the stream past them, even though most are
         /// not kept.
         /// </summary>
-        protected Device getDevice(BinaryReader reader)
+        protected Generalized.Device getDevice(BinaryReader reader)
         {
             int readingMethod = reader.ReadInt32();
             int arrayType = reader.ReadInt32();
@@ -228,7 +228,7 @@ namespace Lanrilio.Elemental.XL23D
             Feature features = (Feature)instrumentFeatures;
             data.Add(new DataEntry(DataEntryId.XL23D_FEATURES, features));
 
-            return new Device(serialNumber, deviceType, data, new DataCollection<AdditionalDataEntry, AdditionalDataEntryId>());
+            return new Generalized.Device(serialNumber, deviceType, data, new DataCollection<AdditionalDataEntry, AdditionalDataEntryId>());
         }
 
         /// <summary>

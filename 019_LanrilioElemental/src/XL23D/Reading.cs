@@ -1,6 +1,5 @@
 using Lanrilio.Elemental.Generalized;
 using Lanrilio.Elemental.Generalized.Data;
-using Lanrilio.Elemental.Generalized.Helpers;
 using System;
 using System.Collections.Generic;
 using System.Globalization;

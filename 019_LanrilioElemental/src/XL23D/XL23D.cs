@@ -196,6 +196,45 @@ namespace Lanrilio.Elemental.XL23D
         NEW_USER_MODE19 = 0x212,
 
         /// <summary>
+        /// Form test (plastics) and custom dark matrix modes. The readings of these modes carry no
+        /// extra flags; their codes follow the ranges above.
+        /// </summary>
+        FORMTEST_PP1_MODE = 36,
+        FORMTEST_PP2_MODE = 37,
+        FORMTEST_PS_MODE = 38,
+        FORMTEST_HDPE_MODE = 39,
+        FORMTEST_ABS_MODE = 40,
+        FORMTEST_HIPS_MODE = 41,
+        FORMTEST_PC_MODE = 42,
+        FORMTEST_PA6_MODE = 43,
+        FORMTEST_PMMA_MODE = 44,
+        FORMTEST_PVC_MODE = 45,
+        FORMTEST_GENERIC_MODE = 46,
+        FORMTEST_PLASTIC_MODE = 47,
+        FORMTEST_BOOST1_MODE = 48,
+        FORMTEST_BOOST2_MODE = 49,
+        CUSTOM_DARK_MATRIX_MODE_01 = 0x300,
+        CUSTOM_DARK_MATRIX_MODE_02 = 0x301,
+        CUSTOM_DARK_MATRIX_MODE_03 = 0x302,
+        CUSTOM_DARK_MATRIX_MODE_04 = 0x303,
+        CUSTOM_DARK_MATRIX_MODE_05 = 0x304,
+        CUSTOM_DARK_MATRIX_MODE_06 = 0x305,
+        CUSTOM_DARK_MATRIX_MODE_07 = 0x306,
+        CUSTOM_DARK_MATRIX_MODE_08 = 0x307,
+        CUSTOM_DARK_MATRIX_MODE_09 = 0x308,
+        CUSTOM_DARK_MATRIX_MODE_10 = 0x309,
+        CUSTOM_DARK_MATRIX_MODE_11 = 0x30a,
+        CUSTOM_DARK_MATRIX_MODE_12 = 0x30b,
+        CUSTOM_DARK_MATRIX_MODE_13 = 0x30c,
+        CUSTOM_DARK_MATRIX_MODE_14 = 0x30d,
+        CUSTOM_DARK_MATRIX_MODE_15 = 0x30e,
+        CUSTOM_DARK_MATRIX_MODE_16 = 0x30f,
+        CUSTOM_DARK_MATRIX_MODE_17 = 0x310,
+        CUSTOM_DARK_MATRIX_MODE_18 = 0x311,
+        CUSTOM_DARK_MATRIX_MODE_19 = 0x312,
+        CUSTOM_DARK_MATRIX_MODE_20 = 0x313,
+
+        /// <summary>
         /// Kept far above every other code so it cannot collide with the user-mode range that ends
         /// at 0x212.
         /// </summary>

@@ -88,7 +88,7 @@ namespace Lanrilio.Elemental.XL23D
                 throw new Exception("Unable to get the device info. Check inner exception for more info.", ex);
             }
 
-            var readings = new List<Reading>();
+            var readings = new List<Generalized.Reading>();
             foreach(var rawMeasurement in rawMeasurementNodes)
             {
                 // Entries with a missing or non-numeric ReadingNo get -1 and are skipped.
@@ -109,7 +109,7 @@ namespace Lanrilio.Elemental.XL23D
         /// Builds one reading; images are matched to it by the same ReadingNo attribute, taking the
         /// first match.
         /// </summary>
-        protected Reading getReading(int readingNumber, XElement readingElement, IEnumerable<XElement> deviceImages, IEnumerable<XElement> images)
+        protected Generalized.Reading getReading(int readingNumber, XElement readingElement, IEnumerable<XElement> deviceImages, IEnumerable<XElement> images)
         {
             var deviceImage = deviceImages?.FirstOrDefault(xElement => getReadingNumberFromAttribute(xElement) == readingNumber);
             var image = images?.FirstOrDefault(xElement => getReadingNumberFromAttribute(xElement) == readingNumber);
@@ -121,7 +121,7 @@ namespace Lanrilio.Elemental.XL23D
             var dataEntries = new DataCollection<DataEntry, DataEntryId>();
             var additionalDataEntries = new DataCollection<AdditionalDataEntry, AdditionalDataEntryId>();
             var userData = new DataCollection<UserDataEntry<string>, string>();
-            var results = new List<Reading.Result>();
+            var results = new List<Generalized.Reading.Result>();
 
             var timeStamp = readingElement?.Attribute("ReadingTime")?.Value?.Trim();
             // An absent or unparsable ReadingTime becomes DateTime.MinValue rather than failing
@@ -182,7 +182,7 @@ namespace Lanrilio.Elemental.XL23D
             }
 
             // Runs after user entries because it needs anyElementHasEnergy as they leave it.
-            assignModeSpecificData(material1, material2, mode, anyElementHasEnergy, dataEntries, out ReadingType readingType, out ReadingFlags flag, out string message);
+            assignModeSpecificData(material1, material2, mode, anyElementHasEnergy, dataEntries, out Generalized.Reading.ReadingType readingType, out Generalized.Reading.ReadingFlags flag, out string message);
 
             //Generate the results.
             foreach (var value in rawValues)
@@ -238,7 +238,7 @@ namespace Lanrilio.Elemental.XL23D
                 }
             }
             
-            return new Reading(readingNumber, time, Device.DeviceType, Device.SerialNumber, readingType, flag, ReadingSource.IMPORT, dataEntries, userData, additionalDataEntries, results.ToArray());
+            return new Generalized.Reading(readingNumber, time, Device.DeviceType, Device.SerialNumber, readingType, flag, ReadingSource.IMPORT, dataEntries, userData, additionalDataEntries, results.ToArray());
         }
 
         protected int getReadingNumberFromAttribute(XElement xElement)
@@ -251,7 +251,7 @@ namespace Lanrilio.Elemental.XL23D
             return -1;
         }
 
-        protected Device getDevice(XElement devicePropertiesElement)
+        protected Generalized.Device getDevice(XElement devicePropertiesElement)
         {
             var serialNr = devicePropertiesElement?.Attribute("FullSerialNumber")?.Value?.Trim();
             var modelNumber = devicePropertiesElement?.Attribute("Name")?.Value?.Trim();
@@ -296,7 +296,7 @@ namespace Lanrilio.Elemental.XL23D
                 data.Add(new DataEntry(DataEntryId.XL23D_FEATURES, installedFeatures));
             }
 
-            return new Device(serialNr, deviceType.Value, data, null);
+            return new Generalized.Device(serialNr, deviceType.Value, data, null);
         }
 
         private static Logger logger = LogManager.GetCurrentClassLogger();

@@ -55,7 +55,7 @@ namespace Lanrilio.Elemental.Katana.Helpers
                 xml.Load(filename);
 
                 QueryReading queryReading;
-                DeviceType deviceType = DeviceType.Unknown;
+                DeviceType deviceType = DeviceType.UNKNOWN;
                 int t;
 
                 switch (version)
@@ -67,7 +67,7 @@ namespace Lanrilio.Elemental.Katana.Helpers
                         // missing or non-numeric value leaves the type Unknown.
                         if (int.TryParse(v14Scans.scan[0]?.header?.spectrometer?.detector?.pixels ?? string.Empty, out t) && t == 4094)
                         {
-                            deviceType = DeviceType.Katana2;
+                            deviceType = DeviceType.KT100S;
                         }
                         queryReading = new QueryReading(0, deviceName, deviceType, v14Scans.time, null, v14Scans.filename, 0, false);
                         V14.Result.Header v14Header = v14Scans.scan[0].header;
@@ -84,7 +84,7 @@ namespace Lanrilio.Elemental.Katana.Helpers
                         V15.Result.Scans v15Scans = xml["scans"].ConvertNode<V15.Result.Scans>();
                         if (int.TryParse(v15Scans.scan[0]?.header?.spectrometer?.detector?.pixels ?? string.Empty, out t) && t == 4094)
                         {
-                            deviceType = DeviceType.Katana2;
+                            deviceType = DeviceType.KT100S;
                         }
                         queryReading = new QueryReading(0, deviceName, deviceType, v15Scans.time, null, v15Scans.filename, 0, false);
                         V15.Result.Header v15Header = v15Scans.scan[0].header;

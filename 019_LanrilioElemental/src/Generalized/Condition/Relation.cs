@@ -14,6 +14,11 @@ namespace Lanrilio.Elemental.Generalized.Condition
 		LESS_OR_EQUAL,
 		GREATER_OR_EQUAL,
 		CONTAINS,
-		CONTAINS_IGNORE_CASE
+		CONTAINS_IGNORE_CASE,
+		// Set operators the database applies to additional and user data terms (011).
+		AND,
+		OR,
+		XOR,
+		AndNot
 	}
 }

@@ -5,9 +5,9 @@ using System.Runtime.Serialization;
 using Lanrilio.Elemental.Katana;
 using Lanrilio.Elemental.FenXT;
 using Lanrilio.Elemental.XL23D;
-using Lanrilio.Elemental.Reading;
-using Lanrilio.Elemental.Reading.Result;
-using Lanrilio.Elemental.XL23D.Audit;
+using static Lanrilio.Elemental.Generalized.Reading;
+using static Lanrilio.Elemental.Generalized.Reading.Result;
+using static Lanrilio.Elemental.XL23D.Audit;
 
 namespace Lanrilio.Elemental.Generalized.Data
 {

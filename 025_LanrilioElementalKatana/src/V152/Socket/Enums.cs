@@ -94,7 +94,7 @@ namespace Lanrilio.Elemental.Katana.V152.Socket
 
     [Serializable]
     [GeneratedCode("xsd", "4.6.1055.0")]
-    [XmlType(Namespace = "http://www.rigaku.com/StarlightXML/Socket", IncludeInSchema = false)]
+    [XmlType(Namespace = "http://www.zaltavio.com/StarlightXML/Socket", IncludeInSchema = false)]
     public enum ItemChoiceType
     {
         addWirelessNetwork,
@@ -154,7 +154,7 @@ namespace Lanrilio.Elemental.Katana.V152.Socket
 
     [Serializable]
     [GeneratedCode("xsd", "4.7.2046.0")]
-    [XmlType(Namespace = "http://www.rigaku.com/StarlightXML/Socket", IncludeInSchema = false)]
+    [XmlType(Namespace = "http://www.instrument-maker.example/StarlightXML/Socket", IncludeInSchema = false)]
     public enum ItemChoiceType1
     {
         batteryStatus,

@@ -100,7 +100,7 @@ namespace Lanrilio.Elemental.Katana.V16.Socket
 
     [Serializable]
     [GeneratedCode("xsd", "4.6.1055.0")]
-    [XmlType(Namespace = "http://www.rigaku.com/StarlightXML/Socket", IncludeInSchema = false)]
+    [XmlType(Namespace = "http://www.zaltavio.com/StarlightXML/Socket", IncludeInSchema = false)]
     public enum ItemChoiceType
     {
         addWirelessNetwork,
@@ -161,7 +161,7 @@ namespace Lanrilio.Elemental.Katana.V16.Socket
 
     [Serializable]
     [GeneratedCode("xsd", "4.7.2046.0")]
-    [XmlType(Namespace = "http://www.rigaku.com/StarlightXML/Socket", IncludeInSchema = false)]
+    [XmlType(Namespace = "http://www.zaltavio.com/StarlightXML/Socket", IncludeInSchema = false)]
     public enum ItemChoiceType1
     {
         batteryStatus,

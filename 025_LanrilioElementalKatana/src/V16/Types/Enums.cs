@@ -99,7 +99,7 @@ namespace Lanrilio.Elemental.Katana.V16.Types
 
     [Serializable]
     [GeneratedCode("xsd", "4.6.1055.0")]
-    [XmlType(Namespace = "http://www.rigaku.com/StarlightXML/Types", IncludeInSchema = false)]
+    [XmlType(Namespace = "http://www.zaltavio.com/StarlightXML/Types", IncludeInSchema = false)]
     public enum ItemsChoiceType
     {
         maximum,

@@ -219,7 +219,7 @@ namespace Lanrilio.Elemental.Katana.V17.Socket {
 
     [System.CodeDom.Compiler.GeneratedCodeAttribute("xsd", "4.6.1055.0")]
     [System.SerializableAttribute()]
-    [System.Xml.Serialization.XmlTypeAttribute(Namespace="http://www.spectro-device.example/StarlightXML/Socket", IncludeInSchema=false)]
+    [System.Xml.Serialization.XmlTypeAttribute(Namespace="http://www.zaltavio.com/StarlightXML/Socket", IncludeInSchema=false)]
     public enum ItemChoiceType {
         
         /// <remarks/>

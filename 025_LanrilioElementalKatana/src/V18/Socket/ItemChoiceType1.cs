@@ -5,7 +5,7 @@ namespace Lanrilio.Elemental.Katana.V18.Socket {
 
     [System.CodeDom.Compiler.GeneratedCodeAttribute("xsd", "4.7.2046.0")]
     [System.SerializableAttribute()]
-    [System.Xml.Serialization.XmlTypeAttribute(Namespace="http://www.spectro-device.example/StarlightXML/Socket", IncludeInSchema=false)]
+    [System.Xml.Serialization.XmlTypeAttribute(Namespace="http://www.zaltavio.com/StarlightXML/Socket", IncludeInSchema=false)]
     public enum ItemChoiceType1 {
         
         /// <remarks/>

@@ -4,7 +4,7 @@ namespace Lanrilio.Elemental.Katana.V18.Types {
     
     [System.CodeDom.Compiler.GeneratedCodeAttribute("xsd", "4.6.1055.0")]
     [System.SerializableAttribute()]
-    [System.Xml.Serialization.XmlTypeAttribute(Namespace="http://www.spectro-device.example/StarlightXML/Types", IncludeInSchema=false)]
+    [System.Xml.Serialization.XmlTypeAttribute(Namespace="http://www.zaltavio.com/StarlightXML/Types", IncludeInSchema=false)]
     public enum ItemsChoiceType {
         
         /// <remarks/>

@@ -1,0 +1,9 @@
+namespace Lanrilio.Elemental.Exporting.ScriptExport.Properties
+{
+    /// <summary>
+    /// Names this plug-in's string resources (Local.resx beside it) for LocalizationHelper.
+    /// </summary>
+    public class Local
+    {
+    }
+}

@@ -1,0 +1,947 @@
+namespace Lanrilio.Elemental.Katana.V14.Socket
+{
+    using System.Xml.Serialization;
+
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("xsd", "4.6.1055.0")]
+    [System.SerializableAttribute()]
+    [System.Diagnostics.DebuggerStepThroughAttribute()]
+    [System.ComponentModel.DesignerCategoryAttribute("code")]
+    [System.Xml.Serialization.XmlTypeAttribute(Namespace="http://www.zaltavio.com/StarlightXML/Socket")]
+    public class Idenfitied : IId
+    {
+        private string idField;
+
+        [System.Xml.Serialization.XmlAttributeAttribute(DataType="positiveInteger")]
+        public string id
+        {
+            get => this.idField;
+            set => this.idField = value;
+        }
+    }
+
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("xsd", "4.6.1055.0")]
+    [System.SerializableAttribute()]
+    [System.Diagnostics.DebuggerStepThroughAttribute()]
+    [System.ComponentModel.DesignerCategoryAttribute("code")]
+    [System.Xml.Serialization.XmlTypeAttribute(Namespace="http://www.zaltavio.com/StarlightXML/Socket")]
+    public class AddWirelessNetwork
+    {
+    }
+
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("xsd", "4.6.1055.0")]
+    [System.SerializableAttribute()]
+    [System.Diagnostics.DebuggerStepThroughAttribute()]
+    [System.ComponentModel.DesignerCategoryAttribute("code")]
+    [System.Xml.Serialization.XmlTypeAttribute(Namespace="http://www.zaltavio.com/StarlightXML/Socket")]
+    public class CommandGetResultsDateRange
+    {
+        private System.DateTime startField;
+        private System.DateTime stopField;
+
+        [System.Xml.Serialization.XmlAttributeAttribute()]
+        public System.DateTime start
+        {
+            get => this.startField;
+            set => this.startField = value;
+        }
+
+        [System.Xml.Serialization.XmlAttributeAttribute()]
+        public System.DateTime stop
+        {
+            get => this.stopField;
+            set => this.stopField = value;
+        }
+    }
+
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("xsd", "4.6.1055.0")]
+    [System.SerializableAttribute()]
+    [System.Diagnostics.DebuggerStepThroughAttribute()]
+    [System.ComponentModel.DesignerCategoryAttribute("code")]
+    [System.Xml.Serialization.XmlTypeAttribute(Namespace="http://www.zaltavio.com/StarlightXML/Socket")]
+    public class StartWavelengthCal
+    {
+    }
+
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("xsd", "4.6.1055.0")]
+    [System.SerializableAttribute()]
+    [System.Diagnostics.DebuggerStepThroughAttribute()]
+    [System.ComponentModel.DesignerCategoryAttribute("code")]
+    [System.Xml.Serialization.XmlTypeAttribute(Namespace="http://www.zaltavio.com/StarlightXML/Socket")]
+    public class TakeScan
+    {
+        private Types.DrillDownLevel ValueField;
+
+        [System.Xml.Serialization.XmlTextAttribute()]
+        public Types.DrillDownLevel Value
+        {
+            get => this.ValueField;
+            set => this.ValueField = value;
+        }
+    }
+
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("xsd", "4.6.1055.0")]
+    [System.SerializableAttribute()]
+    [System.Diagnostics.DebuggerStepThroughAttribute()]
+    [System.ComponentModel.DesignerCategoryAttribute("code")]
+    [System.Xml.Serialization.XmlTypeAttribute(Namespace="http://www.zaltavio.com/StarlightXML/Socket")]
+    public class TakeStdScan
+    {
+    }
+
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("xsd", "4.6.1055.0")]
+    [System.SerializableAttribute()]
+    [System.Diagnostics.DebuggerStepThroughAttribute()]
+    [System.ComponentModel.DesignerCategoryAttribute("code")]
+    [System.Xml.Serialization.XmlTypeAttribute(Namespace="http://www.zaltavio.com/StarlightXML/Socket")]
+    public class CalibrationFactors
+    {
+    }
+
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("xsd", "4.6.1055.0")]
+    [System.SerializableAttribute()]
+    [System.Diagnostics.DebuggerStepThroughAttribute()]
+    [System.ComponentModel.DesignerCategoryAttribute("code")]
+    [System.Xml.Serialization.XmlTypeAttribute(Namespace="http://www.zaltavio.com/StarlightXML/Socket")]
+    public class LibraryInfo
+    {
+    }
+
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("xsd", "4.6.1055.0")]
+    [System.SerializableAttribute()]
+    [System.Diagnostics.DebuggerStepThroughAttribute()]
+    [System.ComponentModel.DesignerCategoryAttribute("code")]
+    [System.Xml.Serialization.XmlTypeAttribute(Namespace="http://www.zaltavio.com/StarlightXML/Socket")]
+    public class SoftwareInfo
+    {
+    }
+
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("xsd", "4.6.1055.0")]
+    [System.SerializableAttribute()]
+    [System.Diagnostics.DebuggerStepThroughAttribute()]
+    [System.ComponentModel.DesignerCategoryAttribute("code")]
+    [System.Xml.Serialization.XmlTypeAttribute(Namespace="http://www.zaltavio.com/StarlightXML/Socket")]
+    public class SpectrometerInfo
+    {
+        private Result.Detector detectorField;
+
+        public Result.Detector detector
+        {
+            get => this.detectorField;
+            set => this.detectorField = value;
+        }
+    }
+
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("xsd", "4.6.1055.0")]
+    [System.SerializableAttribute()]
+    [System.Diagnostics.DebuggerStepThroughAttribute()]
+    [System.ComponentModel.DesignerCategoryAttribute("code")]
+    [System.Xml.Serialization.XmlTypeAttribute(Namespace="http://www.zaltavio.com/StarlightXML/Socket")]
+    public class MatrixStandards
+    {
+    }
+
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("xsd", "4.6.1055.0")]
+    [System.SerializableAttribute()]
+    [System.Diagnostics.DebuggerStepThroughAttribute()]
+    [System.ComponentModel.DesignerCategoryAttribute("code")]
+    [System.Xml.Serialization.XmlTypeAttribute(Namespace="http://www.zaltavio.com/StarlightXML/Socket")]
+    public class ResultDatesDate
+    {
+    }
+
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("xsd", "4.6.1055.0")]
+    [System.SerializableAttribute()]
+    [System.Diagnostics.DebuggerStepThroughAttribute()]
+    [System.ComponentModel.DesignerCategoryAttribute("code")]
+    [System.Xml.Serialization.XmlTypeAttribute(Namespace="http://www.zaltavio.com/StarlightXML/Socket")]
+    public class FilesytemsInfo
+    {
+        private FilesytemInfo systemField;
+        private FilesytemInfo userspaceField;
+
+        public FilesytemInfo system
+        {
+            get => this.systemField;
+            set => this.systemField = value;
+        }
+
+        public FilesytemInfo userspace
+        {
+            get => this.userspaceField;
+            set => this.userspaceField = value;
+        }
+    }
+
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("xsd", "4.6.1055.0")]
+    [System.SerializableAttribute()]
+    [System.Diagnostics.DebuggerStepThroughAttribute()]
+    [System.ComponentModel.DesignerCategoryAttribute("code")]
+    [System.Xml.Serialization.XmlTypeAttribute(Namespace="http://www.zaltavio.com/StarlightXML/Socket")]
+    public class ResultScanData : ScanData
+    {
+        private Result.Results resultsField;
+
+        public Result.Results results
+        {
+            get => this.resultsField;
+            set => this.resultsField = value;
+        }
+    }
+
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("xsd", "4.6.1055.0")]
+    [System.SerializableAttribute()]
+    [System.Diagnostics.DebuggerStepThroughAttribute()]
+    [System.ComponentModel.DesignerCategoryAttribute("code")]
+    [System.Xml.Serialization.XmlTypeAttribute(Namespace="http://www.zaltavio.com/StarlightXML/Socket")]
+    public class StdScanData : ScanData
+    {
+    }
+
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("xsd", "4.6.1055.0")]
+    [System.SerializableAttribute()]
+    [System.Diagnostics.DebuggerStepThroughAttribute()]
+    [System.ComponentModel.DesignerCategoryAttribute("code")]
+    [System.Xml.Serialization.XmlTypeAttribute(Namespace="http://www.zaltavio.com/StarlightXML/Socket")]
+    public class FilesytemInfo
+    {
+        private string totalBytesField;
+        private string availableBytesField;
+        private float percentFullField;
+        private bool warningField;
+
+        public FilesytemInfo()
+        {
+            this.warningField = false;
+        }
+
+        [System.Xml.Serialization.XmlElementAttribute(DataType="positiveInteger")]
+        public string totalBytes
+        {
+            get => this.totalBytesField;
+            set => this.totalBytesField = value;
+        }
+
+        [System.Xml.Serialization.XmlElementAttribute(DataType="positiveInteger")]
+        public string availableBytes
+        {
+            get => this.availableBytesField;
+            set => this.availableBytesField = value;
+        }
+
+        public float percentFull
+        {
+            get => this.percentFullField;
+            set => this.percentFullField = value;
+        }
+
+        [System.Xml.Serialization.XmlAttributeAttribute()]
+        [System.ComponentModel.DefaultValueAttribute(false)]
+        public bool warning
+        {
+            get => this.warningField;
+            set => this.warningField = value;
+        }
+    }
+
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("xsd", "4.6.1055.0")]
+    [System.SerializableAttribute()]
+    [System.Diagnostics.DebuggerStepThroughAttribute()]
+    [System.ComponentModel.DesignerCategoryAttribute("code")]
+    [System.Xml.Serialization.XmlTypeAttribute(Namespace="http://www.zaltavio.com/StarlightXML/Socket")]
+    public class TECStatus
+    {
+        private float setPointField;
+        private float temperatureField;
+        private bool isOvertempField;
+        private bool isReadyField;
+
+        public TECStatus()
+        {
+            this.isOvertempField = false;
+            this.isReadyField = false;
+        }
+
+        public float setPoint
+        {
+            get => this.setPointField;
+            set => this.setPointField = value;
+        }
+
+        public float temperature
+        {
+            get => this.temperatureField;
+            set => this.temperatureField = value;
+        }
+
+        [System.Xml.Serialization.XmlAttributeAttribute()]
+        [System.ComponentModel.DefaultValueAttribute(false)]
+        public bool isOvertemp
+        {
+            get => this.isOvertempField;
+            set => this.isOvertempField = value;
+        }
+
+        [System.Xml.Serialization.XmlAttributeAttribute()]
+        [System.ComponentModel.DefaultValueAttribute(false)]
+        public bool isReady
+        {
+            get => this.isReadyField;
+            set => this.isReadyField = value;
+        }
+    }
+
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("xsd", "4.6.1055.0")]
+    [System.SerializableAttribute()]
+    [System.Diagnostics.DebuggerStepThroughAttribute()]
+    [System.ComponentModel.DesignerCategoryAttribute("code")]
+    [System.Xml.Serialization.XmlTypeAttribute(Namespace="http://www.zaltavio.com/StarlightXML/Socket")]
+    public class WifiStatus
+    {
+    }
+
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("xsd", "4.6.1055.0")]
+    [System.SerializableAttribute()]
+    [System.Diagnostics.DebuggerStepThroughAttribute()]
+    [System.ComponentModel.DesignerCategoryAttribute("code")]
+    [System.Xml.Serialization.XmlTypeAttribute(Namespace="http://www.zaltavio.com/StarlightXML/Socket")]
+    public class BatteryStatus
+    {
+        private decimal batteryLifeField;
+        private bool isChargingField;
+        private bool batteryPresentField;
+        private bool acPresentField;
+
+        public BatteryStatus()
+        {
+            this.batteryPresentField = true;
+            this.acPresentField = false;
+        }
+
+        public decimal batteryLife
+        {
+            get => this.batteryLifeField;
+            set => this.batteryLifeField = value;
+        }
+
+        public bool isCharging
+        {
+            get => this.isChargingField;
+            set => this.isChargingField = value;
+        }
+
+        [System.Xml.Serialization.XmlAttributeAttribute()]
+        [System.ComponentModel.DefaultValueAttribute(true)]
+        public bool batteryPresent
+        {
+            get => this.batteryPresentField;
+            set => this.batteryPresentField = value;
+        }
+
+        [System.Xml.Serialization.XmlAttributeAttribute()]
+        [System.ComponentModel.DefaultValueAttribute(false)]
+        public bool acPresent
+        {
+            get => this.acPresentField;
+            set => this.acPresentField = value;
+        }
+    }
+
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("xsd", "4.6.1055.0")]
+    [System.SerializableAttribute()]
+    [System.Diagnostics.DebuggerStepThroughAttribute()]
+    [System.ComponentModel.DesignerCategoryAttribute("code")]
+    [System.Xml.Serialization.XmlTypeAttribute(Namespace="http://www.zaltavio.com/StarlightXML/Socket")]
+    public class ShutdownStatus
+    {
+        private bool isShuttingDownField;
+
+        public bool isShuttingDown
+        {
+            get => this.isShuttingDownField;
+            set => this.isShuttingDownField = value;
+        }
+    }
+
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("xsd", "4.6.1055.0")]
+    [System.SerializableAttribute()]
+    [System.Diagnostics.DebuggerStepThroughAttribute()]
+    [System.ComponentModel.DesignerCategoryAttribute("code")]
+    [System.Xml.Serialization.XmlTypeAttribute(Namespace="http://www.zaltavio.com/StarlightXML/Socket")]
+    public class Status
+    {
+        private object ItemField;
+
+        [System.Xml.Serialization.XmlElementAttribute("batteryStatus", typeof(BatteryStatus))]
+        [System.Xml.Serialization.XmlElementAttribute("dateTime", typeof(System.DateTime))]
+        [System.Xml.Serialization.XmlElementAttribute("filesystemInfo", typeof(FilesytemsInfo))]
+        [System.Xml.Serialization.XmlElementAttribute("shutdownStatus", typeof(ShutdownStatus))]
+        [System.Xml.Serialization.XmlElementAttribute("tecStatus", typeof(TECStatus))]
+        [System.Xml.Serialization.XmlElementAttribute("wifiStatus", typeof(WifiStatus))]
+        public object Item
+        {
+            get => this.ItemField;
+            set => this.ItemField = value;
+        }
+    }
+
+    [System.Xml.Serialization.XmlIncludeAttribute(typeof(StdScanData))]
+    [System.Xml.Serialization.XmlIncludeAttribute(typeof(ResultScanData))]
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("xsd", "4.6.1055.0")]
+    [System.SerializableAttribute()]
+    [System.Diagnostics.DebuggerStepThroughAttribute()]
+    [System.ComponentModel.DesignerCategoryAttribute("code")]
+    [System.Xml.Serialization.XmlTypeAttribute(Namespace="http://www.zaltavio.com/StarlightXML/Socket")]
+    public class ScanData
+    {
+        private Result.Header headerField;
+        private object ItemField;
+        private string nameField;
+        private string idField;
+
+        public Result.Header header
+        {
+            get => this.headerField;
+            set => this.headerField = value;
+        }
+
+        [System.Xml.Serialization.XmlElementAttribute("data", typeof(Result.Data))]
+        [System.Xml.Serialization.XmlElementAttribute("singleAxisData", typeof(Result.SingleAxisData))]
+        public object Item
+        {
+            get => this.ItemField;
+            set => this.ItemField = value;
+        }
+
+        [System.Xml.Serialization.XmlAttributeAttribute()]
+        public string name
+        {
+            get => this.nameField;
+            set => this.nameField = value;
+        }
+
+        [System.Xml.Serialization.XmlAttributeAttribute(DataType="positiveInteger")]
+        public string id
+        {
+            get => this.idField;
+            set => this.idField = value;
+        }
+    }
+
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("xsd", "4.6.1055.0")]
+    [System.SerializableAttribute()]
+    [System.Diagnostics.DebuggerStepThroughAttribute()]
+    [System.ComponentModel.DesignerCategoryAttribute("code")]
+    [System.Xml.Serialization.XmlTypeAttribute(Namespace="http://www.zaltavio.com/StarlightXML/Socket")]
+    public class WavelengthCalibration
+    {
+    }
+
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("xsd", "4.6.1055.0")]
+    [System.SerializableAttribute()]
+    [System.Diagnostics.DebuggerStepThroughAttribute()]
+    [System.ComponentModel.DesignerCategoryAttribute("code")]
+    [System.Xml.Serialization.XmlTypeAttribute(TypeName="ResultScanEntry", Namespace="http://www.zaltavio.com/StarlightXML/Socket")]
+    public class ResultScanEntry
+    {
+        private string idField;
+        private System.DateTime scanTimeField;
+        private string userField;
+        private string filenameField;
+        private string fileIndexField;
+        private bool archivedField;
+
+        public ResultScanEntry()
+        {
+            this.archivedField = false;
+        }
+
+        [System.Xml.Serialization.XmlAttributeAttribute(DataType="positiveInteger")]
+        public string id
+        {
+            get => this.idField;
+            set => this.idField = value;
+        }
+
+        public System.DateTime scanTime
+        {
+            get => this.scanTimeField;
+            set => this.scanTimeField = value;
+        }
+
+        public string user
+        {
+            get => this.userField;
+            set => this.userField = value;
+        }
+
+        public string filename
+        {
+            get => this.filenameField;
+            set => this.filenameField = value;
+        }
+
+        [System.Xml.Serialization.XmlElementAttribute(DataType="nonNegativeInteger")]
+        public string fileIndex
+        {
+            get => this.fileIndexField;
+            set => this.fileIndexField = value;
+        }
+
+        [System.Xml.Serialization.XmlAttributeAttribute()]
+        [System.ComponentModel.DefaultValueAttribute(false)]
+        public bool archived
+        {
+            get => this.archivedField;
+            set => this.archivedField = value;
+        }
+    }
+
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("xsd", "4.6.1055.0")]
+    [System.SerializableAttribute()]
+    [System.Diagnostics.DebuggerStepThroughAttribute()]
+    [System.ComponentModel.DesignerCategoryAttribute("code")]
+    [System.Xml.Serialization.XmlTypeAttribute(TypeName="StdScanEntry", Namespace="http://www.zaltavio.com/StarlightXML/Socket")]
+    public class StdScanEntry
+    {
+    }
+
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("xsd", "4.6.1055.0")]
+    [System.SerializableAttribute()]
+    [System.Diagnostics.DebuggerStepThroughAttribute()]
+    [System.ComponentModel.DesignerCategoryAttribute("code")]
+    [System.Xml.Serialization.XmlTypeAttribute(TypeName="WaveCalScanEntry", Namespace="http://www.zaltavio.com/StarlightXML/Socket")]
+    public class WaveCalScanEntry
+    {
+    }
+
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("xsd", "4.6.1055.0")]
+    [System.SerializableAttribute()]
+    [System.Diagnostics.DebuggerStepThroughAttribute()]
+    [System.ComponentModel.DesignerCategoryAttribute("code")]
+    [System.Xml.Serialization.XmlTypeAttribute(Namespace="http://www.zaltavio.com/StarlightXML/Socket")]
+    public class SettingsSerialNumber
+    {
+        private string ValueField;
+
+        [System.Xml.Serialization.XmlTextAttribute()]
+        public string Value
+        {
+            get => this.ValueField;
+            set => this.ValueField = value;
+        }
+    }
+
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("xsd", "4.6.1055.0")]
+    [System.SerializableAttribute()]
+    [System.Diagnostics.DebuggerStepThroughAttribute()]
+    [System.ComponentModel.DesignerCategoryAttribute("code")]
+    [System.Xml.Serialization.XmlTypeAttribute(Namespace="http://www.zaltavio.com/StarlightXML/Socket")]
+    public class SettingsUniqueID
+    {
+        private string ValueField;
+
+        [System.Xml.Serialization.XmlTextAttribute(DataType="nonNegativeInteger")]
+        public string Value
+        {
+            get => this.ValueField;
+            set => this.ValueField = value;
+        }
+    }
+
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("xsd", "4.6.1055.0")]
+    [System.SerializableAttribute()]
+    [System.Diagnostics.DebuggerStepThroughAttribute()]
+    [System.ComponentModel.DesignerCategoryAttribute("code")]
+    [System.Xml.Serialization.XmlTypeAttribute(Namespace="http://www.zaltavio.com/StarlightXML/Socket")]
+    public class SettingsLaserCurrent
+    {
+        private float ValueField;
+
+        [System.Xml.Serialization.XmlTextAttribute()]
+        public float Value
+        {
+            get => this.ValueField;
+            set => this.ValueField = value;
+        }
+    }
+
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("xsd", "4.6.1055.0")]
+    [System.SerializableAttribute()]
+    [System.Diagnostics.DebuggerStepThroughAttribute()]
+    [System.ComponentModel.DesignerCategoryAttribute("code")]
+    [System.Xml.Serialization.XmlTypeAttribute(Namespace="http://www.zaltavio.com/StarlightXML/Socket")]
+    public class SettingsLaserCurrentConversion
+    {
+        private float ValueField;
+
+        [System.Xml.Serialization.XmlTextAttribute()]
+        public float Value
+        {
+            get => this.ValueField;
+            set => this.ValueField = value;
+        }
+    }
+
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("xsd", "4.6.1055.0")]
+    [System.SerializableAttribute()]
+    [System.Diagnostics.DebuggerStepThroughAttribute()]
+    [System.ComponentModel.DesignerCategoryAttribute("code")]
+    [System.Xml.Serialization.XmlTypeAttribute(Namespace="http://www.zaltavio.com/StarlightXML/Socket")]
+    public class SettingsTecSetPoint
+    {
+        private float ValueField;
+
+        [System.Xml.Serialization.XmlTextAttribute()]
+        public float Value
+        {
+            get => this.ValueField;
+            set => this.ValueField = value;
+        }
+    }
+
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("xsd", "4.6.1055.0")]
+    [System.SerializableAttribute()]
+    [System.Diagnostics.DebuggerStepThroughAttribute()]
+    [System.ComponentModel.DesignerCategoryAttribute("code")]
+    [System.Xml.Serialization.XmlTypeAttribute(Namespace="http://www.zaltavio.com/StarlightXML/Socket")]
+    public class SettingsLaserDelay
+    {
+        private float ValueField;
+
+        [System.Xml.Serialization.XmlTextAttribute()]
+        public float Value
+        {
+            get => this.ValueField;
+            set => this.ValueField = value;
+        }
+    }
+
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("xsd", "4.6.1055.0")]
+    [System.SerializableAttribute()]
+    [System.Diagnostics.DebuggerStepThroughAttribute()]
+    [System.ComponentModel.DesignerCategoryAttribute("code")]
+    [System.Xml.Serialization.XmlTypeAttribute(Namespace="http://www.zaltavio.com/StarlightXML/Socket")]
+    public class SettingsIntegrationTime
+    {
+        private float ValueField;
+
+        [System.Xml.Serialization.XmlTextAttribute()]
+        public float Value
+        {
+            get => this.ValueField;
+            set => this.ValueField = value;
+        }
+    }
+
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("xsd", "4.6.1055.0")]
+    [System.SerializableAttribute()]
+    [System.Diagnostics.DebuggerStepThroughAttribute()]
+    [System.ComponentModel.DesignerCategoryAttribute("code")]
+    [System.Xml.Serialization.XmlTypeAttribute(Namespace="http://www.zaltavio.com/StarlightXML/Socket")]
+    public class SettingsNumAverages
+    {
+        private string ValueField;
+
+        [System.Xml.Serialization.XmlTextAttribute(DataType="nonNegativeInteger")]
+        public string Value
+        {
+            get => this.ValueField;
+            set => this.ValueField = value;
+        }
+    }
+
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("xsd", "4.6.1055.0")]
+    [System.SerializableAttribute()]
+    [System.Diagnostics.DebuggerStepThroughAttribute()]
+    [System.ComponentModel.DesignerCategoryAttribute("code")]
+    [System.Xml.Serialization.XmlTypeAttribute(Namespace="http://www.zaltavio.com/StarlightXML/Socket")]
+    public class SettingsDarkCorrection
+    {
+        private bool ValueField;
+
+        [System.Xml.Serialization.XmlTextAttribute()]
+        public bool Value
+        {
+            get => this.ValueField;
+            set => this.ValueField = value;
+        }
+    }
+
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("xsd", "4.6.1055.0")]
+    [System.SerializableAttribute()]
+    [System.Diagnostics.DebuggerStepThroughAttribute()]
+    [System.ComponentModel.DesignerCategoryAttribute("code")]
+    [System.Xml.Serialization.XmlTypeAttribute(Namespace="http://www.zaltavio.com/StarlightXML/Socket")]
+    public class SettingsUserTag
+    {
+        private string ValueField;
+
+        [System.Xml.Serialization.XmlTextAttribute()]
+        public string Value
+        {
+            get => this.ValueField;
+            set => this.ValueField = value;
+        }
+    }
+
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("xsd", "4.6.1055.0")]
+    [System.SerializableAttribute()]
+    [System.Diagnostics.DebuggerStepThroughAttribute()]
+    [System.ComponentModel.DesignerCategoryAttribute("code")]
+    [System.Xml.Serialization.XmlTypeAttribute(Namespace="http://www.zaltavio.com/StarlightXML/Socket")]
+    public class SettingsActiveCalFactorGroup
+    {
+        private string ValueField;
+
+        [System.Xml.Serialization.XmlTextAttribute()]
+        public string Value
+        {
+            get => this.ValueField;
+            set => this.ValueField = value;
+        }
+    }
+
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("xsd", "4.6.1055.0")]
+    [System.SerializableAttribute()]
+    [System.Diagnostics.DebuggerStepThroughAttribute()]
+    [System.ComponentModel.DesignerCategoryAttribute("code")]
+    [System.Xml.Serialization.XmlTypeAttribute(Namespace="http://www.zaltavio.com/StarlightXML/Socket")]
+    public class SettingsLaserPulseFrequency
+    {
+        private float ValueField;
+
+        [System.Xml.Serialization.XmlTextAttribute()]
+        public float Value
+        {
+            get => this.ValueField;
+            set => this.ValueField = value;
+        }
+    }
+
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("xsd", "4.6.1055.0")]
+    [System.SerializableAttribute()]
+    [System.Diagnostics.DebuggerStepThroughAttribute()]
+    [System.ComponentModel.DesignerCategoryAttribute("code")]
+    [System.Xml.Serialization.XmlTypeAttribute(Namespace="http://www.zaltavio.com/StarlightXML/Socket")]
+    public class SettingsDrillDownFrequency
+    {
+        private float ValueField;
+
+        [System.Xml.Serialization.XmlTextAttribute()]
+        public float Value
+        {
+            get => this.ValueField;
+            set => this.ValueField = value;
+        }
+    }
+
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("xsd", "4.6.1055.0")]
+    [System.SerializableAttribute()]
+    [System.Diagnostics.DebuggerStepThroughAttribute()]
+    [System.ComponentModel.DesignerCategoryAttribute("code")]
+    [System.Xml.Serialization.XmlTypeAttribute(Namespace="http://www.zaltavio.com/StarlightXML/Socket")]
+    public class SettingsLaserPulseDuration
+    {
+        private float ValueField;
+
+        [System.Xml.Serialization.XmlTextAttribute()]
+        public float Value
+        {
+            get => this.ValueField;
+            set => this.ValueField = value;
+        }
+    }
+
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("xsd", "4.6.1055.0")]
+    [System.SerializableAttribute()]
+    [System.Diagnostics.DebuggerStepThroughAttribute()]
+    [System.ComponentModel.DesignerCategoryAttribute("code")]
+    [System.Xml.Serialization.XmlTypeAttribute(Namespace="http://www.zaltavio.com/StarlightXML/Socket")]
+    public class SettingsNoSampleThreshold
+    {
+        private float ValueField;
+
+        [System.Xml.Serialization.XmlTextAttribute()]
+        public float Value
+        {
+            get => this.ValueField;
+            set => this.ValueField = value;
+        }
+    }
+
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("xsd", "4.6.1055.0")]
+    [System.SerializableAttribute()]
+    [System.Diagnostics.DebuggerStepThroughAttribute()]
+    [System.ComponentModel.DesignerCategoryAttribute("code")]
+    [System.Xml.Serialization.XmlTypeAttribute(Namespace="http://www.zaltavio.com/StarlightXML/Socket")]
+    public class SettingsRevALTC2487VRef
+    {
+        private float ValueField;
+
+        [System.Xml.Serialization.XmlTextAttribute()]
+        public float Value
+        {
+            get => this.ValueField;
+            set => this.ValueField = value;
+        }
+    }
+
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("xsd", "4.6.1055.0")]
+    [System.SerializableAttribute()]
+    [System.Diagnostics.DebuggerStepThroughAttribute()]
+    [System.ComponentModel.DesignerCategoryAttribute("code")]
+    [System.Xml.Serialization.XmlTypeAttribute(Namespace="http://www.zaltavio.com/StarlightXML/Socket")]
+    public class SettingsActiveNamingStandard
+    {
+        private string nameField;
+
+        [System.Xml.Serialization.XmlAttributeAttribute()]
+        public string name
+        {
+            get => this.nameField;
+            set => this.nameField = value;
+        }
+    }
+
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("xsd", "4.6.1055.0")]
+    [System.SerializableAttribute()]
+    [System.Xml.Serialization.XmlTypeAttribute(Namespace="http://www.zaltavio.com/StarlightXML/Socket")]
+    public enum CommandEnum
+    {
+        GetSettings,
+        GetSpectrometerInfo,
+        GetLibraryInfo,
+        GetSoftwareInfo,
+        GetMatrixChoices,
+        ClearResults,
+        GetStandardsList,
+        GetFileTag,
+        GetMeasurementSettings,
+        Logout,
+        StopWavelengthCal,
+        GetWavelegnthCalScans,
+        CalibrateWavelengths,
+        GetWavelegnthCal,
+        ArchiveAllWaveCalScnas,
+        LaserOn,
+        LaserOff,
+        GetWifiNetworks,
+        EnableWifi,
+        DisableWifi,
+        GetCalibrationFactorGroups,
+        CalibrateReadyMatrices,
+        RecalibrateReadyMatrices,
+        RunLaserCurrentConversion,
+        GetTime,
+        GetDataEntryPrompts,
+        Poweroff,
+        Reboot,
+        GetMacAddress,
+        GetDevMacAddress,
+        GetHostMacAddress,
+        FindBarcode,
+        StopFindingBarcode,
+        TakePicture,
+        GetFilesystemInfo,
+        PlayCameraStream,
+        PauseCameraStream,
+        GetResultDates,
+        GetElementInfo,
+    }
+
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("xsd", "4.6.1055.0")]
+    [System.SerializableAttribute()]
+    [System.Xml.Serialization.XmlTypeAttribute(Namespace="http://www.zaltavio.com/StarlightXML/Socket")]
+    public enum ErrorResponse
+    {
+        [System.Xml.Serialization.XmlEnumAttribute("Invalid Password")]
+        InvalidPassword,
+        [System.Xml.Serialization.XmlEnumAttribute("Insufficient Permissions")]
+        InsufficientPermissions,
+        [System.Xml.Serialization.XmlEnumAttribute("No Such Result")]
+        NoSuchResult,
+        [System.Xml.Serialization.XmlEnumAttribute("Error Fetching Result")]
+        ErrorFetchingResult,
+        [System.Xml.Serialization.XmlEnumAttribute("No Such Matrix")]
+        NoSuchMatrix,
+        [System.Xml.Serialization.XmlEnumAttribute("No Such Standard")]
+        NoSuchStandard,
+        [System.Xml.Serialization.XmlEnumAttribute("Unable to Calibrate Matrix")]
+        UnabletoCalibrateMatrix,
+        [System.Xml.Serialization.XmlEnumAttribute("Unknown Command")]
+        UnknownCommand,
+        [System.Xml.Serialization.XmlEnumAttribute("Already Started")]
+        AlreadyStarted,
+        [System.Xml.Serialization.XmlEnumAttribute("Unable to Take Scan")]
+        UnabletoTakeScan,
+        [System.Xml.Serialization.XmlEnumAttribute("Laser Error")]
+        LaserError,
+        [System.Xml.Serialization.XmlEnumAttribute("Wireless Configuration Error")]
+        WirelessConfigurationError,
+        [System.Xml.Serialization.XmlEnumAttribute("No Such Cal Factor Group")]
+        NoSuchCalFactorGroup,
+        [System.Xml.Serialization.XmlEnumAttribute("No Such Data Entry Prompt")]
+        NoSuchDataEntryPrompt,
+        [System.Xml.Serialization.XmlEnumAttribute("Can Not Delete Data Entry Prompt")]
+        CanNotDeleteDataEntryPrompt,
+        [System.Xml.Serialization.XmlEnumAttribute("Invalid Data Entry Response")]
+        InvalidDataEntryResponse,
+        [System.Xml.Serialization.XmlEnumAttribute("System Command Failed")]
+        SystemCommandFailed,
+    }
+
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("xsd", "4.6.1055.0")]
+    [System.SerializableAttribute()]
+    [System.Xml.Serialization.XmlTypeAttribute(Namespace="http://www.zaltavio.com/StarlightXML/Socket")]
+    public enum ItemChoiceType
+    {
+        addWirelessNetwork,
+        archiveAllStdScans,
+        archiveStdScan,
+        archiveWaveCalScan,
+        autoFocus,
+        calibrateMatrix,
+        deleteDataEntryPrompt,
+        disableWirelessNetwork,
+        enableWirelessNetwork,
+        forgetWirelessNetwork,
+        getCalibrationFactorGroup,
+        getDataEntryResponse,
+        getResult,
+        getResults,
+        getStandards,
+        getStdScan,
+        getStdScans,
+        getWaveCalScan,
+        login,
+        removePicture,
+        setActiveCalibrationFactorGroup,
+        setBaseIP,
+        setCalibrationFactorGroup,
+        setCurrent,
+        setCurrentConversion,
+        setDarkCorrection,
+        setDataEntryPrompt,
+        setDataEntryResponse,
+        setDateTime,
+        setDrillDownFrequency,
+        setIntegrationTime,
+        setLaserOnDelay,
+        setLaserPulseDuration,
+        setLaserPulseFrequency,
+        setMatrix,
+        setNamingStandard,
+        setNoSampleThreshold,
+        setNumAverages,
+        setRevALTC2487VRef,
+        setSerialNumber,
+        setTECTemperature,
+        setUniqueID,
+        setUseCompositionError,
+        setUserTag,
+        simple,
+        startWavelengthCal,
+        takeScan,
+        takeStdScan,
+    }
+}

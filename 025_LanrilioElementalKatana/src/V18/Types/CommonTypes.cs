@@ -1,0 +1,264 @@
+namespace Lanrilio.Elemental.Katana.V18.Types
+{
+    using System.Xml.Serialization;
+
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("xsd", "4.6.1055.0")]
+    [System.SerializableAttribute()]
+    [System.Diagnostics.DebuggerStepThroughAttribute()]
+    [System.ComponentModel.DesignerCategoryAttribute("code")]
+    [System.Xml.Serialization.XmlTypeAttribute(Namespace="http://www.zaltavio.com/StarlightXML/Types")]
+    public class CalibrationFactorGroup
+    {
+    }
+
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("xsd", "4.6.1055.0")]
+    [System.SerializableAttribute()]
+    [System.Diagnostics.DebuggerStepThroughAttribute()]
+    [System.ComponentModel.DesignerCategoryAttribute("code")]
+    [System.Xml.Serialization.XmlTypeAttribute(Namespace="http://www.zaltavio.com/StarlightXML/Types")]
+    public class Country
+    {
+    }
+
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("xsd", "4.6.1055.0")]
+    [System.SerializableAttribute()]
+    [System.Diagnostics.DebuggerStepThroughAttribute()]
+    [System.ComponentModel.DesignerCategoryAttribute("code")]
+    [System.Xml.Serialization.XmlTypeAttribute(Namespace="http://www.zaltavio.com/StarlightXML/Types")]
+    public class NamingStandard
+    {
+    }
+
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("xsd", "4.6.1055.0")]
+    [System.SerializableAttribute()]
+    [System.Diagnostics.DebuggerStepThroughAttribute()]
+    [System.ComponentModel.DesignerCategoryAttribute("code")]
+    [System.Xml.Serialization.XmlTypeAttribute(Namespace="http://www.zaltavio.com/StarlightXML/Types")]
+    public class DataEntryValue
+    {
+    }
+
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("xsd", "4.6.1055.0")]
+    [System.SerializableAttribute()]
+    [System.Diagnostics.DebuggerStepThroughAttribute()]
+    [System.ComponentModel.DesignerCategoryAttribute("code")]
+    [System.Xml.Serialization.XmlTypeAttribute(Namespace="http://www.zaltavio.com/StarlightXML/Types")]
+    public class ExactComponent
+    {
+    }
+
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("xsd", "4.6.1055.0")]
+    [System.SerializableAttribute()]
+    [System.Diagnostics.DebuggerStepThroughAttribute()]
+    [System.ComponentModel.DesignerCategoryAttribute("code")]
+    [System.Xml.Serialization.XmlTypeAttribute(Namespace="http://www.zaltavio.com/StarlightXML/Types")]
+    public class FactoryCalFactor
+    {
+    }
+
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("xsd", "4.6.1055.0")]
+    [System.SerializableAttribute()]
+    [System.Diagnostics.DebuggerStepThroughAttribute()]
+    [System.ComponentModel.DesignerCategoryAttribute("code")]
+    [System.Xml.Serialization.XmlTypeAttribute(Namespace="http://www.zaltavio.com/StarlightXML/Types")]
+    public class PseduoRule : Rule
+    {
+    }
+
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("xsd", "4.6.1055.0")]
+    [System.SerializableAttribute()]
+    [System.Diagnostics.DebuggerStepThroughAttribute()]
+    [System.ComponentModel.DesignerCategoryAttribute("code")]
+    [System.Xml.Serialization.XmlTypeAttribute(Namespace="http://www.zaltavio.com/StarlightXML/Types")]
+    public class SingleRule : Rule
+    {
+        private float[] ItemsField;
+        private ItemsChoiceType[] ItemsElementNameField;
+        private Element elementField;
+
+        [System.Xml.Serialization.XmlElementAttribute("maximum", typeof(float))]
+        [System.Xml.Serialization.XmlElementAttribute("minimum", typeof(float))]
+        [System.Xml.Serialization.XmlChoiceIdentifierAttribute("ItemsElementName")]
+        public float[] Items
+        {
+            get => this.ItemsField;
+            set => this.ItemsField = value;
+        }
+
+        [System.Xml.Serialization.XmlIgnoreAttribute()]
+        public ItemsChoiceType[] ItemsElementName
+        {
+            get => this.ItemsElementNameField;
+            set => this.ItemsElementNameField = value;
+        }
+
+        [System.Xml.Serialization.XmlAttributeAttribute()]
+        public Element element
+        {
+            get => this.elementField;
+            set => this.elementField = value;
+        }
+    }
+
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("xsd", "4.6.1055.0")]
+    [System.SerializableAttribute()]
+    [System.Diagnostics.DebuggerStepThroughAttribute()]
+    [System.ComponentModel.DesignerCategoryAttribute("code")]
+    [System.Xml.Serialization.XmlTypeAttribute(Namespace="http://www.zaltavio.com/StarlightXML/Types")]
+    public class PixelRange
+    {
+        private string minField;
+        private string maxField;
+
+        [System.Xml.Serialization.XmlAttributeAttribute(DataType="nonNegativeInteger")]
+        public string min
+        {
+            get => this.minField;
+            set => this.minField = value;
+        }
+
+        [System.Xml.Serialization.XmlAttributeAttribute(DataType="nonNegativeInteger")]
+        public string max
+        {
+            get => this.maxField;
+            set => this.maxField = value;
+        }
+    }
+
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("xsd", "4.6.1055.0")]
+    [System.SerializableAttribute()]
+    [System.Xml.Serialization.XmlTypeAttribute(Namespace="http://www.zaltavio.com/StarlightXML/Types")]
+    public enum Element
+    {
+        H,
+        He,
+        Li,
+        Be,
+        B,
+        C,
+        N,
+        O,
+        F,
+        Ne,
+        Na,
+        Mg,
+        Al,
+        Si,
+        P,
+        S,
+        Cl,
+        Ar,
+        K,
+        Ca,
+        Sc,
+        Ti,
+        V,
+        Cr,
+        Mn,
+        Fe,
+        Co,
+        Ni,
+        Cu,
+        Zn,
+        Ga,
+        Ge,
+        As,
+        Se,
+        Br,
+        Kr,
+        Rb,
+        Sr,
+        Y,
+        Zr,
+        Nb,
+        Mo,
+        Tc,
+        Ru,
+        Rh,
+        Pd,
+        Ag,
+        Cd,
+        In,
+        Sn,
+        Sb,
+        Te,
+        I,
+        Xe,
+        Cs,
+        Ba,
+        La,
+        Ce,
+        Pr,
+        Nd,
+        Pm,
+        Sm,
+        Eu,
+        Gd,
+        Tb,
+        Dy,
+        Ho,
+        Er,
+        Tm,
+        Yb,
+        Lu,
+        Hf,
+        Ta,
+        W,
+        Re,
+        Os,
+        Ir,
+        Pt,
+        Au,
+        Hg,
+        Tl,
+        Pb,
+        Bi,
+        Po,
+        At,
+        Rn,
+        Fr,
+        Ra,
+        Ac,
+        Th,
+        Pa,
+        U,
+        Np,
+        Pu,
+        Am,
+        Cm,
+        Bk,
+        Cf,
+        Es,
+        Fm,
+        Md,
+        No,
+        Lr,
+        Rf,
+        Db,
+        Sg,
+        Bh,
+        Hs,
+        Mt,
+        Ds,
+        Rg,
+        Cn,
+        Nh,
+        Fl,
+        Mc,
+        Lv,
+        Ts,
+        Og,
+    }
+
+    public partial class DataEntryResponse
+    {
+        private string ValueField;
+
+        [System.Xml.Serialization.XmlTextAttribute()]
+        public string Value
+        {
+            get => this.ValueField;
+            set => this.ValueField = value;
+        }
+    }
+}

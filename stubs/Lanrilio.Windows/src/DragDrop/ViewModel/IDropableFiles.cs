@@ -1,0 +1,11 @@
+// Stand-in for the Lanrilio.Windows library (not among the parts): a view model that takes files
+// dropped on its view.
+namespace Lanrilio.Windows.DragDrop.ViewModel
+{
+    public interface IDropableFiles
+    {
+        DragDropModes DropModes { get; }
+
+        void DoFilesDrop(string[] fileNames, bool copy);
+    }
+}

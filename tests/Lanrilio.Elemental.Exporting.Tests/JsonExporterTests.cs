@@ -1,0 +1,72 @@
+using System;
+using System.Globalization;
+using System.Linq;
+using System.Text;
+using System.Text.Json;
+using Lanrilio.Elemental.Exporting.JsonExport;
+using Xunit;
+
+namespace Lanrilio.Elemental.Exporting.Tests
+{
+    public class JsonExporterTests
+    {
+        // JsonExporter is internal to its plug-in; the host reaches it through JsonExport.CreateExporter.
+        static IExporter exporter() => (IExporter)Activator.CreateInstance(
+            typeof(JsonExportSettings).Assembly.GetType("Lanrilio.Elemental.Exporting.JsonExport.JsonExporter"));
+
+        [Fact]
+        public void GetData_WritesAnArrayWithOneObjectPerReading()
+        {
+            var data = exporter().GetData(new JsonExportSettings(CultureInfo.InvariantCulture), Readings.Two());
+
+            using (var json = JsonDocument.Parse(data))
+            {
+                Assert.Equal(JsonValueKind.Array, json.RootElement.ValueKind);
+                var readings = json.RootElement.EnumerateArray().ToArray();
+                Assert.Equal(2, readings.Length);
+                Assert.Equal("12345", readings[0].GetProperty("serial_number").GetString());
+                Assert.Equal(2, readings[1].GetProperty("reading_number").GetInt32());
+                var fe = readings[1].GetProperty("results").EnumerateArray().First();
+                Assert.Equal("Fe", fe.GetProperty("name").GetString());
+                Assert.Equal(71.25, fe.GetProperty("value").GetDouble());
+                Assert.Equal(0.25, fe.GetProperty("std_dev").GetDouble());
+                var heat = readings[0].GetProperty("user_data").EnumerateArray().First();
+                Assert.Equal("Heat", heat.GetProperty("name").GetString());
+                Assert.Equal("H-1", heat.GetProperty("value").GetString());
+            }
+        }
+
+        [Fact]
+        public void GetData_OneReading_IsABareObject_UnlessAlwaysExportToArray()
+        {
+            var settings = new JsonExportSettings(CultureInfo.InvariantCulture);
+            var one = new[] { Readings.Two()[0] };
+
+            using (var json = JsonDocument.Parse(exporter().GetData(settings, one)))
+                Assert.Equal(JsonValueKind.Object, json.RootElement.ValueKind);
+
+            settings.AlwaysExportToArray = true;
+            using (var json = JsonDocument.Parse(exporter().GetData(settings, one)))
+                Assert.Equal(JsonValueKind.Array, json.RootElement.ValueKind);
+        }
+
+        [Fact]
+        public void Preview_IsTheDataAsText()
+        {
+            var settings = new JsonExportSettings(CultureInfo.InvariantCulture);
+            var jsonExporter = exporter();
+            var data = Encoding.UTF8.GetString(jsonExporter.GetData(settings, Readings.Two()));
+
+            Assert.Equal(data, Readings.Preview(jsonExporter, settings, Readings.Two()).Text);
+        }
+
+        [Fact]
+        public void GetData_WithNoFieldsSelected_GivesNoBytes()
+        {
+            var settings = new JsonExportSettings(CultureInfo.InvariantCulture);
+            settings.ExportDataSettings.Clear();
+
+            Assert.Empty(exporter().GetData(settings, Readings.Two()));
+        }
+    }
+}
