@@ -24,6 +24,14 @@ namespace Lanrilio.Elemental.Report.TableReport
 
         internal static Thread lastThread;
 
+        /// <summary>
+        /// PDFsharp needs its fonts resolved before the first report; see ReportFontResolver.
+        /// </summary>
+        static TableReportBuilder()
+        {
+            ReportFontResolver.Register();
+        }
+
         public event EventHandler PreviewComplete;
 
         public event PreviewPageAvailableHandler NewPreviewPageAvailable;

@@ -5,7 +5,6 @@ using System.Linq.Expressions;
 using System.Threading.Tasks;
 using Lanrilio.Elemental.Generalized;
 using Lanrilio.Elemental.Generalized.Condition;
-using Microsoft.EntityFrameworkCore;
 
 namespace Lanrilio.Elemental.Database
 {

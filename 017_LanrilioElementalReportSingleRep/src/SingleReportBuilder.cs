@@ -22,6 +22,14 @@ namespace Lanrilio.Elemental.Report.SingleReport
         private NotifyingList<MaterialLibrary> factoryMaterialLibraries;
 
         /// <summary>
+        /// PDFsharp needs its fonts resolved before the first report; see ReportFontResolver.
+        /// </summary>
+        static SingleReportBuilder()
+        {
+            ReportFontResolver.Register();
+        }
+
+        /// <summary>
         /// Creates an instance of this object.
         /// </summary>
         public SingleReportBuilder()

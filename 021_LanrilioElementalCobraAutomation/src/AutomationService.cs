@@ -16,11 +16,9 @@ using Lanrilio.Localization;
 using Lanrilio.Elemental;
 using Lanrilio.Elemental.Generalized;
 using Lanrilio.Elemental.Generalized.Data;
-using Lanrilio.Elemental.Generalized.Devices;
 
 using Lanrilio.Elemental.Cobra;
 using Lanrilio.Elemental.Cobra.Common;
-using Lanrilio.Elemental.Cobra.Common.Communication;
 using Lanrilio.Elemental.Cobra.Common.Licensing;
 
 using Lanrilio.Elemental.Cobra.Automation.Targets;
@@ -468,7 +466,7 @@ namespace Lanrilio.Elemental.Cobra.Automation
             // type-and-serial form is returned even if a name exists.
             if (LicensingHelper.HasProfessionalLicense)
             {
-                if (device?.AdditionalData.TryGetEntry(AdditionalDataEntryId.DeviceName, out AdditionalDataEntry additionalDataEntry) == true)
+                if (device?.AdditionalData.TryGetEntry(AdditionalDataEntryId.DEVICE_CUSTOM_NAME, out AdditionalDataEntry additionalDataEntry) == true)
                 {
                     if (additionalDataEntry?.Value is string deviceName)
                     {

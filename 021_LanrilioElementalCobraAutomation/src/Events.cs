@@ -1,4 +1,4 @@
-using Lanrilio.Elemental.Cobra.Automation.Trigger;
+using static Lanrilio.Elemental.Cobra.Automation.Trigger;
 using Lanrilio.Elemental.Generalized.Condition;
 
 namespace Lanrilio.Elemental.Cobra.Automation

@@ -1,9 +1,7 @@
 using Lanrilio;
 using Lanrilio.Elemental.Cobra.Automation.Actions;
-using Lanrilio.Elemental.Cobra.Automation.OnFileSaved;
 using Lanrilio.Elemental.Cobra.Common;
 using Lanrilio.Elemental.Generalized;
-using Lanrilio.Elemental.Storage;
 using Lanrilio.Extentions;
 using NLog;
 using System;
@@ -177,7 +175,7 @@ namespace Lanrilio.Elemental.Cobra.Automation
             get
             {
                 bool result;
-                if (triggerChangeLock.TryEnterReadLock(Lanrilio.Elemental.Cobra.Global.LOCK_TIMEOUT))
+                if (triggerChangeLock.TryEnterReadLock(Global.LOCK_TIMEOUT))
                 {
                     try { result = isActive; }
                     finally { triggerChangeLock.ExitReadLock(); }
@@ -192,7 +190,7 @@ namespace Lanrilio.Elemental.Cobra.Automation
             set
             {
                 bool eventExecute = false;
-                if (triggerChangeLock.TryEnterWriteLock(Lanrilio.Elemental.Cobra.Global.LOCK_TIMEOUT))
+                if (triggerChangeLock.TryEnterWriteLock(Global.LOCK_TIMEOUT))
                 {
                     try
                     {
@@ -221,7 +219,7 @@ namespace Lanrilio.Elemental.Cobra.Automation
         {
             if (this.automationService != automationService)
             {
-                if (triggerChangeLock.TryEnterWriteLock(Lanrilio.Elemental.Cobra.Global.LOCK_TIMEOUT))
+                if (triggerChangeLock.TryEnterWriteLock(Global.LOCK_TIMEOUT))
                 {
                     try { this.automationService = automationService; }
                     finally { triggerChangeLock.ExitWriteLock(); }
@@ -251,7 +249,7 @@ namespace Lanrilio.Elemental.Cobra.Automation
                 logger.Error("Readings are NULL. Cannot execute action, returning.");
                 return new ActionResult(false, Results.ERROR_NO_READINGS, this.Name ?? "NULL");
             }
-            if (triggerChangeLock.TryEnterReadLock(Lanrilio.Elemental.Cobra.Global.LOCK_TIMEOUT))
+            if (triggerChangeLock.TryEnterReadLock(Global.LOCK_TIMEOUT))
             {
                 try
                 {
@@ -268,7 +266,7 @@ namespace Lanrilio.Elemental.Cobra.Automation
                     // ignoreActive lets a caller run an inactive trigger, e.g. for a manual test.
                     if (isActive || ignoreActive)
                     {
-                        Lanrilio.Elemental.Generalized.Condition.Readings readingsCondition = storableFilter?.GetReadings(devices);
+                        Lanrilio.Elemental.Generalized.Condition.Readings readingsCondition = storableFilter?.GetReadings(devices, false);
                         var readingsToProcess = readingsCondition != null ? readings.Where((reading) => readingsCondition.MeetsCondition(reading)).ToArray() : readings;
                         if (readingsToProcess.None())
                         {
@@ -478,7 +476,7 @@ namespace Lanrilio.Elemental.Cobra.Automation
                 if (!isActive || running) return;
                 logger.Info($"Time trigger '{this.Name ?? "NULL"}': Starting...");
                 running = true;
-                if (devicesLock.TryEnterWriteLock(Lanrilio.Elemental.Cobra.Global.LOCK_TIMEOUT))
+                if (devicesLock.TryEnterWriteLock(Global.LOCK_TIMEOUT))
                 {
                     try { this.devices = devices; }
                     finally { devicesLock.ExitWriteLock(); }
@@ -507,7 +505,7 @@ namespace Lanrilio.Elemental.Cobra.Automation
 
             public void SetDevices(Device[] devices)
             {
-                if (devicesLock.TryEnterWriteLock(Lanrilio.Elemental.Cobra.Global.LOCK_TIMEOUT))
+                if (devicesLock.TryEnterWriteLock(Global.LOCK_TIMEOUT))
                 {
                     try { this.devices = devices; }
                     finally { devicesLock.ExitWriteLock(); }
@@ -621,9 +619,9 @@ namespace Lanrilio.Elemental.Cobra.Automation
                    Lanrilio.Elemental.Generalized.Condition.Readings readingsCondition = Lanrilio.Elemental.Generalized.Condition.Readings.All;
                    // If the devices lock times out, the condition stays at All and every reading
                    // in the time window is fetched.
-                   if (devicesLock.TryEnterReadLock(Lanrilio.Elemental.Cobra.Global.LOCK_TIMEOUT))
+                   if (devicesLock.TryEnterReadLock(Global.LOCK_TIMEOUT))
                     {   
-                        try { readingsCondition = new Lanrilio.Elemental.Generalized.Condition.Readings(this.StorableFilter.GetReadings(devices)); }
+                        try { readingsCondition = new Lanrilio.Elemental.Generalized.Condition.Readings(this.StorableFilter.GetReadings(devices, false)); }
                         finally { devicesLock.ExitReadLock(); }
                     }
                     // The interval is recomputed on every elapse because each run day may be a
@@ -635,12 +633,12 @@ namespace Lanrilio.Elemental.Cobra.Automation
                     logger.Info($"Time trigger '{this.Name}': Getting readings from the database between '{lastReadingDatabaseTimestamp.ToString()}' and '{thisTime.ToString()}'");
                     // Strictly greater than the last timestamp, so a reading exactly at the
                     // previous run's end time is not processed twice.
-                    Lanrilio.Elemental.Generalized.Condition.Comparison<DateTime> newReadingsCondition = new Lanrilio.Elemental.Generalized.Condition.Comparison<DateTime>(lastReadingDatabaseTimestamp, Elemental.Generalized.Condition.Relation.GreaterThan);
+                    Lanrilio.Elemental.Generalized.Condition.Comparison<DateTime> newReadingsCondition = new Lanrilio.Elemental.Generalized.Condition.Comparison<DateTime>(lastReadingDatabaseTimestamp, Elemental.Generalized.Condition.Relation.GREATER);
                     // Blocks the timer thread until the asynchronous fetch completes.
                     Reading[] readings = automationService.ReadingsSource.Get(readingsCondition.TimeStampIs(newReadingsCondition)).GetAwaiter().GetResult();
                     logger.Info($"Time trigger '{this.Name}': Got '{readings?.Length.ToString() ?? "NULL"}' readings.");
                     ActionResult result;
-                    if (devicesLock.TryEnterReadLock(Lanrilio.Elemental.Cobra.Global.LOCK_TIMEOUT))
+                    if (devicesLock.TryEnterReadLock(Global.LOCK_TIMEOUT))
                     {
                         try { result = ExecuteAction(readings, devices); }
                         finally { devicesLock.ExitReadLock(); }

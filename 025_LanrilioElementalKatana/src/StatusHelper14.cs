@@ -138,7 +138,7 @@ namespace Lanrilio.Elemental.Katana
             // and OverflowException past long range.
             return new FilesystemStatus(long.Parse(t.system.totalBytes), long.Parse(t.userspace.totalBytes),
                 long.Parse(t.system.availableBytes), long.Parse(t.userspace.availableBytes),
-                t.userspace.percentFull * 100, t.system.percentFull * 100, t.system.warning, t.userspace.warning);
+                t.system.percentFull * 100, t.userspace.percentFull * 100, t.system.warning, t.userspace.warning);
         }
     }
 }

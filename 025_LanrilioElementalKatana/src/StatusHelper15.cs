@@ -104,8 +104,8 @@ namespace Lanrilio.Elemental.Katana
                 long.Parse(itemData.userspace.totalBytes), 
                 long.Parse(itemData.system.availableBytes), 
                 long.Parse(itemData.userspace.availableBytes), 
-                itemData.userspace.percentFull * 100F, 
-                itemData.system.percentFull * 100F,
+                itemData.system.percentFull * 100F, 
+                itemData.userspace.percentFull * 100F,
                 itemData.system.warning,
                 itemData.userspace.warning);
         }

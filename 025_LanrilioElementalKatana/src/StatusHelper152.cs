@@ -115,8 +115,8 @@ namespace Lanrilio.Elemental.Katana
                 long.Parse(fsInfo.userspace.totalBytes),
                 long.Parse(fsInfo.system.availableBytes),
                 long.Parse(fsInfo.userspace.availableBytes),
-                fsInfo.userspace.percentFull * 100f,
                 fsInfo.system.percentFull * 100f,
+                fsInfo.userspace.percentFull * 100f,
                 fsInfo.system.warning,
                 fsInfo.userspace.warning);
 

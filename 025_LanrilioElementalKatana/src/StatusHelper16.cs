@@ -127,7 +127,7 @@ namespace Lanrilio.Elemental.Katana
 			// Percentages are scaled by 100, so 0.25 becomes 25. Argument order alternates system
 			// and userspace for totals and available bytes, but puts userspace before system for
 			// percent full.
-			return new Lanrilio.Elemental.Katana.Universal.FilesystemStatus(long.Parse(message.system.totalBytes), long.Parse(message.userspace.totalBytes), long.Parse(message.system.availableBytes), long.Parse(message.userspace.availableBytes), message.userspace.percentFull * 100f, message.system.percentFull * 100f, message.system.warning, message.userspace.warning);
+			return new Lanrilio.Elemental.Katana.Universal.FilesystemStatus(long.Parse(message.system.totalBytes), long.Parse(message.userspace.totalBytes), long.Parse(message.system.availableBytes), long.Parse(message.userspace.availableBytes), message.system.percentFull * 100f, message.userspace.percentFull * 100f, message.system.warning, message.userspace.warning);
 		}
 
 	}

@@ -93,8 +93,8 @@ namespace Lanrilio.Elemental.Katana
                 long.Parse(statusItem.userspace.totalBytes),
                 long.Parse(statusItem.system.availableBytes),
                 long.Parse(statusItem.userspace.availableBytes),
-                statusItem.userspace.percentFull * 100, 
-                statusItem.system.percentFull * 100,
+                statusItem.system.percentFull * 100, 
+                statusItem.userspace.percentFull * 100,
                 statusItem.system.warning,
                 statusItem.userspace.warning);
         }

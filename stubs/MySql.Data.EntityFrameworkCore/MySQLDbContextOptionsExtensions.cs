@@ -1,5 +1,7 @@
-// Stand-in for the UseMySQL extension of Oracle's EF Core MySQL provider (not served for net48).
-// It hands the connection string on to Pomelo's MySQL provider, which does the work.
+// Stand-in for the UseMySQL extension of Oracle's EF Core MySQL provider (MySql.Data.EntityFrameworkCore,
+// not served for net48). It hands the connection string on to Pomelo's MySQL provider, the only EF Core 3.1
+// MySQL provider served for net48. Pomelo 3.1 was built against MySqlConnector 0.x, which is not served
+// (the restore takes 2.x), so opening a MySQL database through it fails at run time with a TypeLoadException.
 namespace Microsoft.EntityFrameworkCore
 {
     public static class MySQLDbContextOptionsExtensions

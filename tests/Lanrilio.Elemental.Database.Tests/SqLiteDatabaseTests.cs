@@ -149,10 +149,15 @@ namespace Lanrilio.Elemental.Database.Tests
             Assert.Equal(xl3.StorageId, found.StorageId);
             Assert.Equal("XL3t-51234", found.Data.Single().Value);
             Assert.True(database.Exists(xl3).Result);
+            var byModel = database.Get(Devices.Where.DataIs(new DataEntryCompare<DataEntryId>(DataEntryId.XL23D_MODEL_NUMBER, Relation.EQUAL_IGNORE_CASE, "xl3t-60001"))).Result;
+            Assert.Equal("60001", Assert.Single(byModel).SerialNumber);
 
             xl3.SetLastSync(3, 1, day, day, true);
             Assert.True(database.UpdateSync(xl3).Result);
             Assert.Equal(3, database.Get(Devices.All).Result.Single(d => d.SerialNumber == "51234").LastSyncReadingId);
+
+            // Opened again, as at the next start of the service.
+            Assert.Equal(2, new SqLiteDatabase(file).Get(Devices.All).Result.Length);
         }
 
         [Fact]
@@ -193,10 +198,31 @@ namespace Lanrilio.Elemental.Database.Tests
         }
 
         [Fact]
-        public void ReadingOfAnUnknownDeviceIsNotStored()
+        public void ReadingIsStoredOnlyOnceAndOnlyForAStoredDevice()
         {
+            var (_, readings) = storeReadings();
+            Assert.False(database.Store(readings[0]).Result);
             Assert.False(database.Store(reading(device("99999"), 1, day, 4f, "pipe")).Result);
-            Assert.Empty(database.Get(Readings.All).Result);
+            Assert.Equal(3, database.Get(Readings.All).Result.Length);
+        }
+
+        [Fact]
+        public void ReadingsAreLoadedProgressively()
+        {
+            storeReadings();
+            var id = Guid.NewGuid();
+
+            var loader = database.GetProgressive(Readings.Where.DeviceNumberIs(new NumberComparison(1, Relation.GREATER)), id).Result;
+
+            Assert.Equal(id, loader.Id);
+            Assert.Equal(2, loader.NumberOfItems);
+            var sent = new System.Collections.Generic.List<Reading>();
+            for (int wait = 0; wait < 100 && !(loader.Finished && sent.Count == 2); wait++)
+            {
+                while (loader.TryGet(out var item)) sent.Add(item);
+                System.Threading.Thread.Sleep(50);
+            }
+            Assert.Equal(new[] { 2, 3 }, sent.Select(r => r.Number).OrderBy(n => n));
         }
 
         [Fact]

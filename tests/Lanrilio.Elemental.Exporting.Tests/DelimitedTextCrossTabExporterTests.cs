@@ -2,7 +2,6 @@ using System.Globalization;
 using System.Linq;
 using System.Text;
 using Lanrilio.Elemental.Exporting.DelimitedTextCrossTabExport;
-using Lanrilio.Elemental.Exporting.JsonExport;
 using Xunit;
 
 namespace Lanrilio.Elemental.Exporting.Tests
@@ -50,7 +49,7 @@ namespace Lanrilio.Elemental.Exporting.Tests
         [Fact]
         public void GetData_WithSettingsOfAnotherExport_GivesNoBytes()
         {
-            var other = new JsonExportSettings(CultureInfo.InvariantCulture);
+            var other = JsonExporterTests.Settings();
 
             Assert.Empty(new DelimitedTextCrossTabExporter().GetData(other, Readings.Two()));
         }

@@ -1,23 +1,34 @@
 using System;
 using System.Globalization;
 using System.Linq;
+using System.Reflection;
 using System.Text;
 using System.Text.Json;
-using Lanrilio.Elemental.Exporting.JsonExport;
 using Xunit;
 
 namespace Lanrilio.Elemental.Exporting.Tests
 {
     public class JsonExporterTests
     {
-        // JsonExporter is internal to its plug-in; the host reaches it through JsonExport.CreateExporter.
+        // The JSON exporter and its settings are internal to the plug-in (the host reaches them
+        // through JsonExport, which names WPF and so cannot be made under Mono).
+        static readonly Assembly plugin = Assembly.Load("Lanrilio.Elemental.Exporting.JsonExport");
+
         static IExporter exporter() => (IExporter)Activator.CreateInstance(
-            typeof(JsonExportSettings).Assembly.GetType("Lanrilio.Elemental.Exporting.JsonExport.JsonExporter"));
+            plugin.GetType("Lanrilio.Elemental.Exporting.JsonExport.JsonExporter"));
+
+        internal static ExportSettingsBase Settings(bool alwaysExportToArray = false)
+        {
+            var settings = (ExportSettingsBase)Activator.CreateInstance(
+                plugin.GetType("Lanrilio.Elemental.Exporting.JsonExport.JsonExportSettings"), CultureInfo.InvariantCulture);
+            settings.GetType().GetProperty("AlwaysExportToArray").SetValue(settings, alwaysExportToArray);
+            return settings;
+        }
 
         [Fact]
         public void GetData_WritesAnArrayWithOneObjectPerReading()
         {
-            var data = exporter().GetData(new JsonExportSettings(CultureInfo.InvariantCulture), Readings.Two());
+            var data = exporter().GetData(Settings(), Readings.Two());
 
             using (var json = JsonDocument.Parse(data))
             {
@@ -39,21 +50,19 @@ namespace Lanrilio.Elemental.Exporting.Tests
         [Fact]
         public void GetData_OneReading_IsABareObject_UnlessAlwaysExportToArray()
         {
-            var settings = new JsonExportSettings(CultureInfo.InvariantCulture);
             var one = new[] { Readings.Two()[0] };
 
-            using (var json = JsonDocument.Parse(exporter().GetData(settings, one)))
+            using (var json = JsonDocument.Parse(exporter().GetData(Settings(), one)))
                 Assert.Equal(JsonValueKind.Object, json.RootElement.ValueKind);
 
-            settings.AlwaysExportToArray = true;
-            using (var json = JsonDocument.Parse(exporter().GetData(settings, one)))
+            using (var json = JsonDocument.Parse(exporter().GetData(Settings(alwaysExportToArray: true), one)))
                 Assert.Equal(JsonValueKind.Array, json.RootElement.ValueKind);
         }
 
         [Fact]
         public void Preview_IsTheDataAsText()
         {
-            var settings = new JsonExportSettings(CultureInfo.InvariantCulture);
+            var settings = Settings();
             var jsonExporter = exporter();
             var data = Encoding.UTF8.GetString(jsonExporter.GetData(settings, Readings.Two()));
 
@@ -63,7 +72,7 @@ namespace Lanrilio.Elemental.Exporting.Tests
         [Fact]
         public void GetData_WithNoFieldsSelected_GivesNoBytes()
         {
-            var settings = new JsonExportSettings(CultureInfo.InvariantCulture);
+            var settings = Settings();
             settings.ExportDataSettings.Clear();
 
             Assert.Empty(exporter().GetData(settings, Readings.Two()));

@@ -1,6 +1,5 @@
 using System.Globalization;
 using System.Text;
-using Lanrilio.Elemental.Exporting.JsonExport;
 using Lanrilio.Elemental.Exporting.ScriptExport;
 using Xunit;
 
@@ -56,7 +55,7 @@ namespace Lanrilio.Elemental.Exporting.Tests
         [Fact]
         public void GetData_WithSettingsOfAnotherExport_GivesNoBytes()
         {
-            Assert.Empty(new ScriptExporter().GetData(new JsonExportSettings(CultureInfo.InvariantCulture), Readings.Two()));
+            Assert.Empty(new ScriptExporter().GetData(JsonExporterTests.Settings(), Readings.Two()));
         }
     }
 }

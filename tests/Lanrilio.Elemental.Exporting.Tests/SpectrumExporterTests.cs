@@ -3,7 +3,7 @@ using System.Text;
 using Lanrilio.Elemental.Exporting.SpectrumExport;
 using Lanrilio.Elemental.Generalized;
 using Lanrilio.Elemental.Generalized.Data;
-using Lanrilio.Elemental.XL23D;
+
 using Xunit;
 
 namespace Lanrilio.Elemental.Exporting.Tests

@@ -483,9 +483,7 @@ namespace Lanrilio.Elemental.Cobra.Common.Licensing
         /// </summary>
         private void setAllDisabled()
         {
-            // This also resets the tamper flag, so it must not run between setting hasBeenTampered
-            // and reading it.
-            hasBeenTampered = false;
+            // The tamper flag is left as UpdateLicense set it, so a tampered update stays reported.
             hasBasicLicense = false;
             hasProfessionalLicense = false;
             hasEnterpriseLicense = false;

@@ -1,5 +1,4 @@
 using Lanrilio.Elemental.Cobra.Common;
-using Lanrilio.Elemental.Cobra.WindowsFrontend.Model.Communication;
 using Lanrilio.Elemental.Cobra.WindowsFrontend.ModelInterfaces;
 using Lanrilio.Elemental.Generalized;
 using Lanrilio.Localization;

@@ -10,6 +10,7 @@ using Lanrilio.Elemental.Cobra.Common.Extentions;
 using Lanrilio.Elemental.Cobra.WcfServiceClient;
 using Lanrilio.Elemental.Cobra.WindowsFrontend.ModelInterfaces;
 using Lanrilio.Elemental.Generalized;
+using Condition = Lanrilio.Elemental.Generalized.Condition;
 
 namespace Lanrilio.Elemental.Cobra.WindowsFrontend.Model
 {

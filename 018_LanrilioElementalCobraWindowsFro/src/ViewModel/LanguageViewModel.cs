@@ -1,7 +1,6 @@
 namespace Lanrilio.Elemental.Cobra.WindowsFrontend.ViewModel
 {
     using Lanrilio.Localization;
-    using Lanrilio.Localization.Extensions;
 
     using GalaSoft.MvvmLight;
 

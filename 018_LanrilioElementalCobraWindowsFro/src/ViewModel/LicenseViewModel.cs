@@ -7,7 +7,6 @@ using Lanrilio.Licensing;
 using Lanrilio.Localization;
 using Lanrilio.Windows.DragDrop;
 using Lanrilio.Windows.DragDrop.ViewModel;
-using Lanrilio.Windows.ViewModel;
 using Lanrilio.Elemental.Cobra.Common;
 using Lanrilio.Elemental.Cobra.Common.Licensing;
 using Lanrilio.Elemental.Cobra.WindowsFrontend.ModelInterfaces;

@@ -3,7 +3,6 @@ using Lanrilio.Elemental.Cobra.WindowsFrontend.ModelInterfaces;
 using Lanrilio.Elemental.Cobra.WindowsFrontend.ViewModelInterfaces;
 using GalaSoft.MvvmLight.Threading;
 using GalaSoft.MvvmLight.Views;
-using Lanrilio.Windows.ViewModel;
 using System;
 using System.ServiceProcess;
 using NLog;

@@ -1,4 +1,5 @@
 using Lanrilio.Elemental.Exporting;
+using CommonExportSettings = Lanrilio.Elemental.Exporting.CommonExportSettings;
 
 namespace Lanrilio.Elemental.Cobra.WindowsFrontend.ViewModel
 {

@@ -19,6 +19,7 @@ using Lanrilio.Elemental.Generalized.Condition;
 using Lanrilio.Elemental.Generalized.Data;
 using Lanrilio.Elemental.Katana;
 using Lanrilio.Elemental.XL23D;
+using Reading = Lanrilio.Elemental.Generalized.Reading;
 using static Lanrilio.Elemental.XL23D.Audit;
 using Lanrilio.Extentions;
 using Lanrilio.Localization;

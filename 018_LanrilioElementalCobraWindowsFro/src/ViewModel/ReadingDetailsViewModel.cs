@@ -1,6 +1,5 @@
 using Lanrilio.Elemental.Cobra.Common;
 using Lanrilio.Elemental.Cobra.Common.Licensing;
-using Lanrilio.Elemental.Cobra.Common.Model;
 using Lanrilio.Elemental.Cobra.WindowsFrontend.ModelInterfaces;
 using Lanrilio.Elemental.Cobra.WindowsFrontend.ViewModelInterfaces;
 using Lanrilio.Elemental.Generalized;

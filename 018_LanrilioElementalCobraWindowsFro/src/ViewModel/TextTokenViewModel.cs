@@ -1,4 +1,3 @@
-using Lanrilio.Elemental.Cobra.Automation.Targets.Token.SdTokens;
 
 namespace Lanrilio.Elemental.Cobra.WindowsFrontend.ViewModel
 {

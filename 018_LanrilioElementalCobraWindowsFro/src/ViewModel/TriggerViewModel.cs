@@ -1,11 +1,9 @@
-using Lanrilio.Common;
 using Lanrilio.Elemental.Cobra.Automation;
 using Lanrilio.Elemental.Cobra.Automation.Commands;
 using Lanrilio.Elemental.Cobra.Automation.Targets;
 using Lanrilio.Elemental.Cobra.Common;
 using Lanrilio.Elemental.Cobra.WindowsFrontend.ModelInterfaces;
 using Lanrilio.Elemental.Cobra.WindowsFrontend.ViewModelInterfaces;
-using Lanrilio.Elemental.Cobra.WindowsFrontend.WindowInterfaces;
 using Lanrilio.Elemental.Exporting;
 using Lanrilio.Elemental.Reporting;
 using Lanrilio.Extentions;
