@@ -205,7 +205,7 @@ namespace Lanrilio.Elemental.Katana
             };
 
             // The baseline method is only assigned when the device reports one. Unknown values map
-            // to Unsupported rather than throwing.
+            // to NOT_SPECIFIED rather than throwing.
             if (item.baselineRemovalMethod?.Value != null)
             {
                 switch (item.baselineRemovalMethod.Value)

@@ -217,7 +217,7 @@ namespace Lanrilio.Elemental.Katana
             };
 
             // The baseline removal method stays unset when the reply omits it; a value with no
-            // counterpart becomes Unsupported.
+            // counterpart becomes NOT_SPECIFIED.
             if (settings.baselineRemovalMethod?.Value != null)
             {
                 switch (settings.baselineRemovalMethod.Value)

@@ -16,7 +16,7 @@ namespace Lanrilio.Elemental.Reporting.Tests
             var pdf = Pdf.Open(new TableReportBuilder().GetReport(settings, readings));
 
             Assert.True(pdf.PageCount >= 1);
-            var text = string.Join(" ", pdf.Pages.Cast<PdfSharp.Pdf.PdfPage>().Select(Pdf.Text));
+            var text = Pdf.AllText(pdf);
             Assert.Contains("70.5", text);
             Assert.Contains("71.25", text);
         }

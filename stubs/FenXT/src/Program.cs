@@ -1,9 +1,10 @@
 // Runs the FenXT stand-in as a program:
 //   mono FenXTStandIn.exe PORT SERIAL USER:PASSWORD [MEASUREMENT.json ...]
-// Each JSON file holds one ExportMeasurement in protobuf JSON form. Stops on Enter or end of input.
+// Each JSON file holds one ExportMeasurement in protobuf JSON form. Serves until the process is ended.
 using System;
 using System.Collections.Generic;
 using System.IO;
+using System.Threading;
 using Google.Protobuf;
 using Lanrilio.Elemental.FenXT;
 
@@ -26,7 +27,7 @@ namespace FenXTStandIn
                     device.AddMeasurement(JsonParser.Default.Parse<ExportMeasurement>(File.ReadAllText(args[i])));
                 }
                 Console.WriteLine("FenXT stand-in listening on 127.0.0.1:" + device.Start(int.Parse(args[0])));
-                Console.ReadLine();
+                Thread.Sleep(Timeout.Infinite);
             }
             return 0;
         }

@@ -1,26 +1,49 @@
-// Stand-in (tests under Mono only): Mono has no WPF, and the report creation classes of 007 and 017
-// hold their preview surfaces in fields of these PresentationCore types, so the classes cannot even
-// load. The full-report path (IReportBuilder.GetReport) never touches these fields; only the WPF
-// preview does, which is not run here. Lanrilio.Localization (010) compares each requested resource
-// type with ImageSource before it looks a string up. So the types are declared without members.
+// Stand-in (tests under Mono only) for the few types of WPF's PresentationCore that the report
+// plug-ins 007 and 017 name on their full-report path. Mono has no WPF: the report creation classes
+// hold their preview surfaces in fields of these types and their page-break methods hold the WPF
+// preview code, so without these declarations the classes cannot load or compile under Mono's JIT.
+// The full report (IReportBuilder.GetReport) never runs the preview code; Lanrilio.Localization (010)
+// compares each requested resource type with ImageSource before it looks a string up. WPF's preview
+// rendering cannot be had here, so every member that would render throws NotSupportedException.
+using System;
+
 namespace System.Windows.Media
 {
-    public class DrawingContext
-    {
-    }
-
-    public class DrawingVisual
-    {
-    }
-
     public abstract class ImageSource
     {
+    }
+
+    public class Visual
+    {
+    }
+
+    public class DrawingVisual : Visual
+    {
+        public DrawingContext RenderOpen() => throw new NotSupportedException("WPF rendering is not available under Mono.");
+    }
+
+    public abstract class DrawingContext
+    {
+        public void Close() => throw new NotSupportedException("WPF rendering is not available under Mono.");
+    }
+
+    public struct PixelFormat
+    {
+    }
+
+    public static class PixelFormats
+    {
+        public static PixelFormat Pbgra32 => new PixelFormat();
     }
 }
 
 namespace System.Windows.Media.Imaging
 {
-    public class RenderTargetBitmap
+    public class RenderTargetBitmap : ImageSource
     {
+        public RenderTargetBitmap(int pixelWidth, int pixelHeight, double dpiX, double dpiY, PixelFormat pixelFormat) =>
+            throw new NotSupportedException("WPF rendering is not available under Mono.");
+
+        public void Render(Visual visual) => throw new NotSupportedException("WPF rendering is not available under Mono.");
     }
 }

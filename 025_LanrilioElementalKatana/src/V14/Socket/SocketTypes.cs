@@ -69,13 +69,13 @@ namespace Lanrilio.Elemental.Katana.V14.Socket
     [System.Xml.Serialization.XmlTypeAttribute(Namespace="http://www.zaltavio.com/StarlightXML/Socket")]
     public class TakeScan
     {
-        private Types.DrillDownLevel ValueField;
+        private Types.DrillDownLevel valueField;
 
         [System.Xml.Serialization.XmlTextAttribute()]
         public Types.DrillDownLevel Value
         {
-            get => this.ValueField;
-            set => this.ValueField = value;
+            get => this.valueField;
+            set => this.valueField = value;
         }
     }
 
@@ -369,7 +369,7 @@ namespace Lanrilio.Elemental.Katana.V14.Socket
     [System.Xml.Serialization.XmlTypeAttribute(Namespace="http://www.zaltavio.com/StarlightXML/Socket")]
     public class Status
     {
-        private object ItemField;
+        private object itemField;
 
         [System.Xml.Serialization.XmlElementAttribute("batteryStatus", typeof(BatteryStatus))]
         [System.Xml.Serialization.XmlElementAttribute("dateTime", typeof(System.DateTime))]
@@ -379,8 +379,8 @@ namespace Lanrilio.Elemental.Katana.V14.Socket
         [System.Xml.Serialization.XmlElementAttribute("wifiStatus", typeof(WifiStatus))]
         public object Item
         {
-            get => this.ItemField;
-            set => this.ItemField = value;
+            get => this.itemField;
+            set => this.itemField = value;
         }
     }
 
@@ -394,7 +394,7 @@ namespace Lanrilio.Elemental.Katana.V14.Socket
     public class ScanData
     {
         private Result.Header headerField;
-        private object ItemField;
+        private object itemField;
         private string nameField;
         private string idField;
 
@@ -408,8 +408,8 @@ namespace Lanrilio.Elemental.Katana.V14.Socket
         [System.Xml.Serialization.XmlElementAttribute("singleAxisData", typeof(Result.SingleAxisData))]
         public object Item
         {
-            get => this.ItemField;
-            set => this.ItemField = value;
+            get => this.itemField;
+            set => this.itemField = value;
         }
 
         [System.Xml.Serialization.XmlAttributeAttribute()]
@@ -521,13 +521,13 @@ namespace Lanrilio.Elemental.Katana.V14.Socket
     [System.Xml.Serialization.XmlTypeAttribute(Namespace="http://www.zaltavio.com/StarlightXML/Socket")]
     public class SettingsSerialNumber
     {
-        private string ValueField;
+        private string valueField;
 
         [System.Xml.Serialization.XmlTextAttribute()]
         public string Value
         {
-            get => this.ValueField;
-            set => this.ValueField = value;
+            get => this.valueField;
+            set => this.valueField = value;
         }
     }
 
@@ -538,13 +538,13 @@ namespace Lanrilio.Elemental.Katana.V14.Socket
     [System.Xml.Serialization.XmlTypeAttribute(Namespace="http://www.zaltavio.com/StarlightXML/Socket")]
     public class SettingsUniqueID
     {
-        private string ValueField;
+        private string valueField;
 
         [System.Xml.Serialization.XmlTextAttribute(DataType="nonNegativeInteger")]
         public string Value
         {
-            get => this.ValueField;
-            set => this.ValueField = value;
+            get => this.valueField;
+            set => this.valueField = value;
         }
     }
 
@@ -555,13 +555,13 @@ namespace Lanrilio.Elemental.Katana.V14.Socket
     [System.Xml.Serialization.XmlTypeAttribute(Namespace="http://www.zaltavio.com/StarlightXML/Socket")]
     public class SettingsLaserCurrent
     {
-        private float ValueField;
+        private float valueField;
 
         [System.Xml.Serialization.XmlTextAttribute()]
         public float Value
         {
-            get => this.ValueField;
-            set => this.ValueField = value;
+            get => this.valueField;
+            set => this.valueField = value;
         }
     }
 
@@ -572,13 +572,13 @@ namespace Lanrilio.Elemental.Katana.V14.Socket
     [System.Xml.Serialization.XmlTypeAttribute(Namespace="http://www.zaltavio.com/StarlightXML/Socket")]
     public class SettingsLaserCurrentConversion
     {
-        private float ValueField;
+        private float valueField;
 
         [System.Xml.Serialization.XmlTextAttribute()]
         public float Value
         {
-            get => this.ValueField;
-            set => this.ValueField = value;
+            get => this.valueField;
+            set => this.valueField = value;
         }
     }
 
@@ -589,13 +589,13 @@ namespace Lanrilio.Elemental.Katana.V14.Socket
     [System.Xml.Serialization.XmlTypeAttribute(Namespace="http://www.zaltavio.com/StarlightXML/Socket")]
     public class SettingsTecSetPoint
     {
-        private float ValueField;
+        private float valueField;
 
         [System.Xml.Serialization.XmlTextAttribute()]
         public float Value
         {
-            get => this.ValueField;
-            set => this.ValueField = value;
+            get => this.valueField;
+            set => this.valueField = value;
         }
     }
 
@@ -606,13 +606,13 @@ namespace Lanrilio.Elemental.Katana.V14.Socket
     [System.Xml.Serialization.XmlTypeAttribute(Namespace="http://www.zaltavio.com/StarlightXML/Socket")]
     public class SettingsLaserDelay
     {
-        private float ValueField;
+        private float valueField;
 
         [System.Xml.Serialization.XmlTextAttribute()]
         public float Value
         {
-            get => this.ValueField;
-            set => this.ValueField = value;
+            get => this.valueField;
+            set => this.valueField = value;
         }
     }
 
@@ -623,13 +623,13 @@ namespace Lanrilio.Elemental.Katana.V14.Socket
     [System.Xml.Serialization.XmlTypeAttribute(Namespace="http://www.zaltavio.com/StarlightXML/Socket")]
     public class SettingsIntegrationTime
     {
-        private float ValueField;
+        private float valueField;
 
         [System.Xml.Serialization.XmlTextAttribute()]
         public float Value
         {
-            get => this.ValueField;
-            set => this.ValueField = value;
+            get => this.valueField;
+            set => this.valueField = value;
         }
     }
 
@@ -640,13 +640,13 @@ namespace Lanrilio.Elemental.Katana.V14.Socket
     [System.Xml.Serialization.XmlTypeAttribute(Namespace="http://www.zaltavio.com/StarlightXML/Socket")]
     public class SettingsNumAverages
     {
-        private string ValueField;
+        private string valueField;
 
         [System.Xml.Serialization.XmlTextAttribute(DataType="nonNegativeInteger")]
         public string Value
         {
-            get => this.ValueField;
-            set => this.ValueField = value;
+            get => this.valueField;
+            set => this.valueField = value;
         }
     }
 
@@ -657,13 +657,13 @@ namespace Lanrilio.Elemental.Katana.V14.Socket
     [System.Xml.Serialization.XmlTypeAttribute(Namespace="http://www.zaltavio.com/StarlightXML/Socket")]
     public class SettingsDarkCorrection
     {
-        private bool ValueField;
+        private bool valueField;
 
         [System.Xml.Serialization.XmlTextAttribute()]
         public bool Value
         {
-            get => this.ValueField;
-            set => this.ValueField = value;
+            get => this.valueField;
+            set => this.valueField = value;
         }
     }
 
@@ -674,13 +674,13 @@ namespace Lanrilio.Elemental.Katana.V14.Socket
     [System.Xml.Serialization.XmlTypeAttribute(Namespace="http://www.zaltavio.com/StarlightXML/Socket")]
     public class SettingsUserTag
     {
-        private string ValueField;
+        private string valueField;
 
         [System.Xml.Serialization.XmlTextAttribute()]
         public string Value
         {
-            get => this.ValueField;
-            set => this.ValueField = value;
+            get => this.valueField;
+            set => this.valueField = value;
         }
     }
 
@@ -691,13 +691,13 @@ namespace Lanrilio.Elemental.Katana.V14.Socket
     [System.Xml.Serialization.XmlTypeAttribute(Namespace="http://www.zaltavio.com/StarlightXML/Socket")]
     public class SettingsActiveCalFactorGroup
     {
-        private string ValueField;
+        private string valueField;
 
         [System.Xml.Serialization.XmlTextAttribute()]
         public string Value
         {
-            get => this.ValueField;
-            set => this.ValueField = value;
+            get => this.valueField;
+            set => this.valueField = value;
         }
     }
 
@@ -708,13 +708,13 @@ namespace Lanrilio.Elemental.Katana.V14.Socket
     [System.Xml.Serialization.XmlTypeAttribute(Namespace="http://www.zaltavio.com/StarlightXML/Socket")]
     public class SettingsLaserPulseFrequency
     {
-        private float ValueField;
+        private float valueField;
 
         [System.Xml.Serialization.XmlTextAttribute()]
         public float Value
         {
-            get => this.ValueField;
-            set => this.ValueField = value;
+            get => this.valueField;
+            set => this.valueField = value;
         }
     }
 
@@ -725,13 +725,13 @@ namespace Lanrilio.Elemental.Katana.V14.Socket
     [System.Xml.Serialization.XmlTypeAttribute(Namespace="http://www.zaltavio.com/StarlightXML/Socket")]
     public class SettingsDrillDownFrequency
     {
-        private float ValueField;
+        private float valueField;
 
         [System.Xml.Serialization.XmlTextAttribute()]
         public float Value
         {
-            get => this.ValueField;
-            set => this.ValueField = value;
+            get => this.valueField;
+            set => this.valueField = value;
         }
     }
 
@@ -742,13 +742,13 @@ namespace Lanrilio.Elemental.Katana.V14.Socket
     [System.Xml.Serialization.XmlTypeAttribute(Namespace="http://www.zaltavio.com/StarlightXML/Socket")]
     public class SettingsLaserPulseDuration
     {
-        private float ValueField;
+        private float valueField;
 
         [System.Xml.Serialization.XmlTextAttribute()]
         public float Value
         {
-            get => this.ValueField;
-            set => this.ValueField = value;
+            get => this.valueField;
+            set => this.valueField = value;
         }
     }
 
@@ -759,13 +759,13 @@ namespace Lanrilio.Elemental.Katana.V14.Socket
     [System.Xml.Serialization.XmlTypeAttribute(Namespace="http://www.zaltavio.com/StarlightXML/Socket")]
     public class SettingsNoSampleThreshold
     {
-        private float ValueField;
+        private float valueField;
 
         [System.Xml.Serialization.XmlTextAttribute()]
         public float Value
         {
-            get => this.ValueField;
-            set => this.ValueField = value;
+            get => this.valueField;
+            set => this.valueField = value;
         }
     }
 
@@ -776,13 +776,13 @@ namespace Lanrilio.Elemental.Katana.V14.Socket
     [System.Xml.Serialization.XmlTypeAttribute(Namespace="http://www.zaltavio.com/StarlightXML/Socket")]
     public class SettingsRevALTC2487VRef
     {
-        private float ValueField;
+        private float valueField;
 
         [System.Xml.Serialization.XmlTextAttribute()]
         public float Value
         {
-            get => this.ValueField;
-            set => this.ValueField = value;
+            get => this.valueField;
+            set => this.valueField = value;
         }
     }
 
@@ -844,13 +844,13 @@ namespace Lanrilio.Elemental.Katana.V14.Socket
         LaserError,
         [System.Xml.Serialization.XmlEnumAttribute("Wireless Configuration Error")]
         WirelessConfigurationError,
-        [System.Xml.Serialization.XmlEnumAttribute("No Such Cal Factor Group")]
+        [System.Xml.Serialization.XmlEnumAttribute("No Such CalFactorGroup")]
         NoSuchCalFactorGroup,
-        [System.Xml.Serialization.XmlEnumAttribute("No Such Data Entry Prompt")]
+        [System.Xml.Serialization.XmlEnumAttribute("No Such DataEntryPrompt")]
         NoSuchDataEntryPrompt,
-        [System.Xml.Serialization.XmlEnumAttribute("Can Not Delete Data Entry Prompt")]
+        [System.Xml.Serialization.XmlEnumAttribute("Can Not Delete DataEntryPrompt")]
         CanNotDeleteDataEntryPrompt,
-        [System.Xml.Serialization.XmlEnumAttribute("Invalid Data Entry Response")]
+        [System.Xml.Serialization.XmlEnumAttribute("Invalid DataEntryResponse")]
         InvalidDataEntryResponse,
         [System.Xml.Serialization.XmlEnumAttribute("System Command Failed")]
         SystemCommandFailed,

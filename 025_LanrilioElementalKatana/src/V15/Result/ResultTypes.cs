@@ -45,7 +45,7 @@ namespace Lanrilio.Elemental.Katana.V15.Result
     {
         private Header headerField;
         private Results resultsField;
-        private object[] ItemsField;
+        private object[] itemsField;
 
         public Header header
         {
@@ -63,8 +63,8 @@ namespace Lanrilio.Elemental.Katana.V15.Result
         [System.Xml.Serialization.XmlElementAttribute("singleAxisData", typeof(SingleAxisData))]
         public object[] Items
         {
-            get => this.ItemsField;
-            set => this.ItemsField = value;
+            get => this.itemsField;
+            set => this.itemsField = value;
         }
     }
 
@@ -273,7 +273,7 @@ namespace Lanrilio.Elemental.Katana.V15.Result
     public class ComponentRatio
     {
         private float errorField;
-        private float ValueField;
+        private float valueField;
 
         [System.Xml.Serialization.XmlAttributeAttribute()]
         public float error
@@ -285,8 +285,8 @@ namespace Lanrilio.Elemental.Katana.V15.Result
         [System.Xml.Serialization.XmlTextAttribute()]
         public float Value
         {
-            get => this.ValueField;
-            set => this.ValueField = value;
+            get => this.valueField;
+            set => this.valueField = value;
         }
     }
 
@@ -299,7 +299,7 @@ namespace Lanrilio.Elemental.Katana.V15.Result
     {
         private string promptField;
         private Types.DataEntryType typeField;
-        private string ValueField;
+        private string valueField;
 
         [System.Xml.Serialization.XmlAttributeAttribute()]
         public string prompt
@@ -318,8 +318,8 @@ namespace Lanrilio.Elemental.Katana.V15.Result
         [System.Xml.Serialization.XmlTextAttribute()]
         public string Value
         {
-            get => this.ValueField;
-            set => this.ValueField = value;
+            get => this.valueField;
+            set => this.valueField = value;
         }
     }
 
@@ -503,7 +503,7 @@ namespace Lanrilio.Elemental.Katana.V15.Result
     public class DarkCorrection
     {
         private string percentField;
-        private bool ValueField;
+        private bool valueField;
 
         [System.Xml.Serialization.XmlAttributeAttribute()]
         public string percent
@@ -515,8 +515,8 @@ namespace Lanrilio.Elemental.Katana.V15.Result
         [System.Xml.Serialization.XmlTextAttribute()]
         public bool Value
         {
-            get => this.ValueField;
-            set => this.ValueField = value;
+            get => this.valueField;
+            set => this.valueField = value;
         }
     }
 
@@ -601,13 +601,13 @@ namespace Lanrilio.Elemental.Katana.V15.Result
     [System.Xml.Serialization.XmlTypeAttribute(Namespace="http://www.zaltavio.com/StarlightXML/Result")]
     public class Coefficient
     {
-        private double ValueField;
+        private double valueField;
 
         [System.Xml.Serialization.XmlTextAttribute()]
         public double Value
         {
-            get => this.ValueField;
-            set => this.ValueField = value;
+            get => this.valueField;
+            set => this.valueField = value;
         }
     }
 

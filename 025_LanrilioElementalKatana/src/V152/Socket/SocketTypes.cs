@@ -69,13 +69,13 @@ namespace Lanrilio.Elemental.Katana.V152.Socket
     [System.Xml.Serialization.XmlTypeAttribute(Namespace="http://www.zaltavio.com/StarlightXML/Socket")]
     public class TakeScan
     {
-        private Types.DrillDownLevel ValueField;
+        private Types.DrillDownLevel valueField;
 
         [System.Xml.Serialization.XmlTextAttribute()]
         public Types.DrillDownLevel Value
         {
-            get => this.ValueField;
-            set => this.ValueField = value;
+            get => this.valueField;
+            set => this.valueField = value;
         }
     }
 
@@ -298,13 +298,13 @@ namespace Lanrilio.Elemental.Katana.V152.Socket
     [System.Xml.Serialization.XmlTypeAttribute(Namespace="http://www.zaltavio.com/StarlightXML/Socket")]
     public class SettingsSerialNumber
     {
-        private string ValueField;
+        private string valueField;
 
         [System.Xml.Serialization.XmlTextAttribute()]
         public string Value
         {
-            get => this.ValueField;
-            set => this.ValueField = value;
+            get => this.valueField;
+            set => this.valueField = value;
         }
     }
 
@@ -315,13 +315,13 @@ namespace Lanrilio.Elemental.Katana.V152.Socket
     [System.Xml.Serialization.XmlTypeAttribute(Namespace="http://www.zaltavio.com/StarlightXML/Socket")]
     public class SettingsUniqueID
     {
-        private string ValueField;
+        private string valueField;
 
         [System.Xml.Serialization.XmlTextAttribute(DataType="nonNegativeInteger")]
         public string Value
         {
-            get => this.ValueField;
-            set => this.ValueField = value;
+            get => this.valueField;
+            set => this.valueField = value;
         }
     }
 
@@ -332,13 +332,13 @@ namespace Lanrilio.Elemental.Katana.V152.Socket
     [System.Xml.Serialization.XmlTypeAttribute(Namespace="http://www.zaltavio.com/StarlightXML/Socket")]
     public class SettingsLaserCurrent
     {
-        private float ValueField;
+        private float valueField;
 
         [System.Xml.Serialization.XmlTextAttribute()]
         public float Value
         {
-            get => this.ValueField;
-            set => this.ValueField = value;
+            get => this.valueField;
+            set => this.valueField = value;
         }
     }
 
@@ -349,13 +349,13 @@ namespace Lanrilio.Elemental.Katana.V152.Socket
     [System.Xml.Serialization.XmlTypeAttribute(Namespace="http://www.zaltavio.com/StarlightXML/Socket")]
     public class SettingsLaserCurrentConversion
     {
-        private float ValueField;
+        private float valueField;
 
         [System.Xml.Serialization.XmlTextAttribute()]
         public float Value
         {
-            get => this.ValueField;
-            set => this.ValueField = value;
+            get => this.valueField;
+            set => this.valueField = value;
         }
     }
 
@@ -366,13 +366,13 @@ namespace Lanrilio.Elemental.Katana.V152.Socket
     [System.Xml.Serialization.XmlTypeAttribute(Namespace="http://www.zaltavio.com/StarlightXML/Socket")]
     public class SettingsTecSetPoint
     {
-        private float ValueField;
+        private float valueField;
 
         [System.Xml.Serialization.XmlTextAttribute()]
         public float Value
         {
-            get => this.ValueField;
-            set => this.ValueField = value;
+            get => this.valueField;
+            set => this.valueField = value;
         }
     }
 
@@ -383,13 +383,13 @@ namespace Lanrilio.Elemental.Katana.V152.Socket
     [System.Xml.Serialization.XmlTypeAttribute(Namespace="http://www.zaltavio.com/StarlightXML/Socket")]
     public class SettingsLaserDelay
     {
-        private float ValueField;
+        private float valueField;
 
         [System.Xml.Serialization.XmlTextAttribute()]
         public float Value
         {
-            get => this.ValueField;
-            set => this.ValueField = value;
+            get => this.valueField;
+            set => this.valueField = value;
         }
     }
 
@@ -400,13 +400,13 @@ namespace Lanrilio.Elemental.Katana.V152.Socket
     [System.Xml.Serialization.XmlTypeAttribute(Namespace="http://www.zaltavio.com/StarlightXML/Socket")]
     public class SettingsIntegrationTime
     {
-        private float ValueField;
+        private float valueField;
 
         [System.Xml.Serialization.XmlTextAttribute()]
         public float Value
         {
-            get => this.ValueField;
-            set => this.ValueField = value;
+            get => this.valueField;
+            set => this.valueField = value;
         }
     }
 
@@ -417,13 +417,13 @@ namespace Lanrilio.Elemental.Katana.V152.Socket
     [System.Xml.Serialization.XmlTypeAttribute(Namespace="http://www.zaltavio.com/StarlightXML/Socket")]
     public class SettingsNumAverages
     {
-        private string ValueField;
+        private string valueField;
 
         [System.Xml.Serialization.XmlTextAttribute(DataType="nonNegativeInteger")]
         public string Value
         {
-            get => this.ValueField;
-            set => this.ValueField = value;
+            get => this.valueField;
+            set => this.valueField = value;
         }
     }
 
@@ -434,13 +434,13 @@ namespace Lanrilio.Elemental.Katana.V152.Socket
     [System.Xml.Serialization.XmlTypeAttribute(Namespace="http://www.zaltavio.com/StarlightXML/Socket")]
     public class SettingsDarkCorrection
     {
-        private bool ValueField;
+        private bool valueField;
 
         [System.Xml.Serialization.XmlTextAttribute()]
         public bool Value
         {
-            get => this.ValueField;
-            set => this.ValueField = value;
+            get => this.valueField;
+            set => this.valueField = value;
         }
     }
 
@@ -451,13 +451,13 @@ namespace Lanrilio.Elemental.Katana.V152.Socket
     [System.Xml.Serialization.XmlTypeAttribute(Namespace="http://www.zaltavio.com/StarlightXML/Socket")]
     public class SettingsUserTag
     {
-        private string ValueField;
+        private string valueField;
 
         [System.Xml.Serialization.XmlTextAttribute()]
         public string Value
         {
-            get => this.ValueField;
-            set => this.ValueField = value;
+            get => this.valueField;
+            set => this.valueField = value;
         }
     }
 
@@ -468,13 +468,13 @@ namespace Lanrilio.Elemental.Katana.V152.Socket
     [System.Xml.Serialization.XmlTypeAttribute(Namespace="http://www.zaltavio.com/StarlightXML/Socket")]
     public class SettingsActiveCalFactorGroup
     {
-        private string ValueField;
+        private string valueField;
 
         [System.Xml.Serialization.XmlTextAttribute()]
         public string Value
         {
-            get => this.ValueField;
-            set => this.ValueField = value;
+            get => this.valueField;
+            set => this.valueField = value;
         }
     }
 
@@ -485,13 +485,13 @@ namespace Lanrilio.Elemental.Katana.V152.Socket
     [System.Xml.Serialization.XmlTypeAttribute(Namespace="http://www.zaltavio.com/StarlightXML/Socket")]
     public class SettingsLaserPulseFrequency
     {
-        private float ValueField;
+        private float valueField;
 
         [System.Xml.Serialization.XmlTextAttribute()]
         public float Value
         {
-            get => this.ValueField;
-            set => this.ValueField = value;
+            get => this.valueField;
+            set => this.valueField = value;
         }
     }
 
@@ -502,13 +502,13 @@ namespace Lanrilio.Elemental.Katana.V152.Socket
     [System.Xml.Serialization.XmlTypeAttribute(Namespace="http://www.zaltavio.com/StarlightXML/Socket")]
     public class SettingsDrillDownFrequency
     {
-        private float ValueField;
+        private float valueField;
 
         [System.Xml.Serialization.XmlTextAttribute()]
         public float Value
         {
-            get => this.ValueField;
-            set => this.ValueField = value;
+            get => this.valueField;
+            set => this.valueField = value;
         }
     }
 
@@ -519,13 +519,13 @@ namespace Lanrilio.Elemental.Katana.V152.Socket
     [System.Xml.Serialization.XmlTypeAttribute(Namespace="http://www.zaltavio.com/StarlightXML/Socket")]
     public class SettingsLaserPulseDuration
     {
-        private float ValueField;
+        private float valueField;
 
         [System.Xml.Serialization.XmlTextAttribute()]
         public float Value
         {
-            get => this.ValueField;
-            set => this.ValueField = value;
+            get => this.valueField;
+            set => this.valueField = value;
         }
     }
 
@@ -536,13 +536,13 @@ namespace Lanrilio.Elemental.Katana.V152.Socket
     [System.Xml.Serialization.XmlTypeAttribute(Namespace="http://www.zaltavio.com/StarlightXML/Socket")]
     public class SettingsNoSampleThreshold
     {
-        private float ValueField;
+        private float valueField;
 
         [System.Xml.Serialization.XmlTextAttribute()]
         public float Value
         {
-            get => this.ValueField;
-            set => this.ValueField = value;
+            get => this.valueField;
+            set => this.valueField = value;
         }
     }
 
@@ -553,13 +553,13 @@ namespace Lanrilio.Elemental.Katana.V152.Socket
     [System.Xml.Serialization.XmlTypeAttribute(Namespace="http://www.zaltavio.com/StarlightXML/Socket")]
     public class SettingsRevALTC2487VRef
     {
-        private float ValueField;
+        private float valueField;
 
         [System.Xml.Serialization.XmlTextAttribute()]
         public float Value
         {
-            get => this.ValueField;
-            set => this.ValueField = value;
+            get => this.valueField;
+            set => this.valueField = value;
         }
     }
 

@@ -221,7 +221,7 @@ namespace Lanrilio.Elemental.Katana.V16.Result
     public class ComponentRatio
     {
         private float errorField;
-        private float ValueField;
+        private float valueField;
 
         [System.Xml.Serialization.XmlAttributeAttribute()]
         public float error
@@ -233,8 +233,8 @@ namespace Lanrilio.Elemental.Katana.V16.Result
         [System.Xml.Serialization.XmlTextAttribute()]
         public float Value
         {
-            get => this.ValueField;
-            set => this.ValueField = value;
+            get => this.valueField;
+            set => this.valueField = value;
         }
     }
 
@@ -247,7 +247,7 @@ namespace Lanrilio.Elemental.Katana.V16.Result
     {
         private string promptField;
         private Types.DataEntryType typeField;
-        private string ValueField;
+        private string valueField;
 
         [System.Xml.Serialization.XmlAttributeAttribute()]
         public string prompt
@@ -266,8 +266,8 @@ namespace Lanrilio.Elemental.Katana.V16.Result
         [System.Xml.Serialization.XmlTextAttribute()]
         public string Value
         {
-            get => this.ValueField;
-            set => this.ValueField = value;
+            get => this.valueField;
+            set => this.valueField = value;
         }
     }
 
@@ -451,7 +451,7 @@ namespace Lanrilio.Elemental.Katana.V16.Result
     public class DarkCorrection
     {
         private string percentField;
-        private bool ValueField;
+        private bool valueField;
 
         [System.Xml.Serialization.XmlAttributeAttribute()]
         public string percent
@@ -463,8 +463,8 @@ namespace Lanrilio.Elemental.Katana.V16.Result
         [System.Xml.Serialization.XmlTextAttribute()]
         public bool Value
         {
-            get => this.ValueField;
-            set => this.ValueField = value;
+            get => this.valueField;
+            set => this.valueField = value;
         }
     }
 
@@ -549,13 +549,13 @@ namespace Lanrilio.Elemental.Katana.V16.Result
     [System.Xml.Serialization.XmlTypeAttribute(Namespace="http://www.zaltavio.com/StarlightXML/Result")]
     public class Coefficient
     {
-        private double ValueField;
+        private double valueField;
 
         [System.Xml.Serialization.XmlTextAttribute()]
         public double Value
         {
-            get => this.ValueField;
-            set => this.ValueField = value;
+            get => this.valueField;
+            set => this.valueField = value;
         }
     }
 
@@ -566,7 +566,7 @@ namespace Lanrilio.Elemental.Katana.V16.Result
     [System.Xml.Serialization.XmlTypeAttribute(Namespace="http://www.zaltavio.com/StarlightXML/Result")]
     public class Alloy
     {
-        private Types.SingleRule[] ItemsField;
+        private Types.SingleRule[] itemsField;
         private string nameField;
         private string displayNameField;
         private string matrixField;
@@ -575,8 +575,8 @@ namespace Lanrilio.Elemental.Katana.V16.Result
         [System.Xml.Serialization.XmlElementAttribute("singleRule", typeof(Types.SingleRule))]
         public Types.SingleRule[] Items
         {
-            get => this.ItemsField;
-            set => this.ItemsField = value;
+            get => this.itemsField;
+            set => this.itemsField = value;
         }
 
         [System.Xml.Serialization.XmlAttributeAttribute()]
@@ -736,12 +736,6 @@ namespace Lanrilio.Elemental.Katana.V16.Result
         private float corrField;
         private bool corrSpecifiedField;
         private float waveField;
-        private bool deadField;
-
-        public SingleAxisPixel()
-        {
-            this.deadField = false;
-        }
 
         public float orig
         {
@@ -787,14 +781,6 @@ namespace Lanrilio.Elemental.Katana.V16.Result
         {
             get => this.waveField;
             set => this.waveField = value;
-        }
-
-        [System.Xml.Serialization.XmlAttributeAttribute()]
-        [System.ComponentModel.DefaultValueAttribute(false)]
-        public bool dead
-        {
-            get => this.deadField;
-            set => this.deadField = value;
         }
     }
 }

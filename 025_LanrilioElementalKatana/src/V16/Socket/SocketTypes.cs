@@ -69,13 +69,13 @@ namespace Lanrilio.Elemental.Katana.V16.Socket
     [System.Xml.Serialization.XmlTypeAttribute(Namespace="http://www.zaltavio.com/StarlightXML/Socket")]
     public class TakeScan
     {
-        private Types.DrillDownLevel ValueField;
+        private Types.DrillDownLevel valueField;
 
         [System.Xml.Serialization.XmlTextAttribute()]
         public Types.DrillDownLevel Value
         {
-            get => this.ValueField;
-            set => this.ValueField = value;
+            get => this.valueField;
+            set => this.valueField = value;
         }
     }
 
@@ -322,8 +322,8 @@ namespace Lanrilio.Elemental.Katana.V16.Socket
     [System.Xml.Serialization.XmlTypeAttribute(Namespace="http://www.zaltavio.com/StarlightXML/Socket")]
     public class Status
     {
-        private object ItemField;
-        private ItemChoiceType1 ItemElementNameField;
+        private object itemField;
+        private ItemChoiceType1 itemElementNameField;
 
         [System.Xml.Serialization.XmlElementAttribute("batteryStatus", typeof(V15.Socket.BatteryStatus))]
         [System.Xml.Serialization.XmlElementAttribute("colorStatus", typeof(string))]
@@ -339,15 +339,15 @@ namespace Lanrilio.Elemental.Katana.V16.Socket
         [System.Xml.Serialization.XmlChoiceIdentifierAttribute("ItemElementName")]
         public object Item
         {
-            get => this.ItemField;
-            set => this.ItemField = value;
+            get => this.itemField;
+            set => this.itemField = value;
         }
 
         [System.Xml.Serialization.XmlIgnoreAttribute()]
         public ItemChoiceType1 ItemElementName
         {
-            get => this.ItemElementNameField;
-            set => this.ItemElementNameField = value;
+            get => this.itemElementNameField;
+            set => this.itemElementNameField = value;
         }
     }
 
@@ -361,7 +361,7 @@ namespace Lanrilio.Elemental.Katana.V16.Socket
     public class ScanData
     {
         private Result.Header headerField;
-        private object ItemField;
+        private object itemField;
         private string nameField;
         private string idField;
 
@@ -375,8 +375,8 @@ namespace Lanrilio.Elemental.Katana.V16.Socket
         [System.Xml.Serialization.XmlElementAttribute("singleAxisData", typeof(Result.SingleAxisData))]
         public object Item
         {
-            get => this.ItemField;
-            set => this.ItemField = value;
+            get => this.itemField;
+            set => this.itemField = value;
         }
 
         [System.Xml.Serialization.XmlAttributeAttribute()]
@@ -488,13 +488,13 @@ namespace Lanrilio.Elemental.Katana.V16.Socket
     [System.Xml.Serialization.XmlTypeAttribute(Namespace="http://www.zaltavio.com/StarlightXML/Socket")]
     public class SettingsSerialNumber
     {
-        private string ValueField;
+        private string valueField;
 
         [System.Xml.Serialization.XmlTextAttribute()]
         public string Value
         {
-            get => this.ValueField;
-            set => this.ValueField = value;
+            get => this.valueField;
+            set => this.valueField = value;
         }
     }
 
@@ -505,13 +505,13 @@ namespace Lanrilio.Elemental.Katana.V16.Socket
     [System.Xml.Serialization.XmlTypeAttribute(Namespace="http://www.zaltavio.com/StarlightXML/Socket")]
     public class SettingsUniqueID
     {
-        private string ValueField;
+        private string valueField;
 
         [System.Xml.Serialization.XmlTextAttribute(DataType="nonNegativeInteger")]
         public string Value
         {
-            get => this.ValueField;
-            set => this.ValueField = value;
+            get => this.valueField;
+            set => this.valueField = value;
         }
     }
 
@@ -522,13 +522,13 @@ namespace Lanrilio.Elemental.Katana.V16.Socket
     [System.Xml.Serialization.XmlTypeAttribute(Namespace="http://www.zaltavio.com/StarlightXML/Socket")]
     public class SettingsLaserCurrent
     {
-        private float ValueField;
+        private float valueField;
 
         [System.Xml.Serialization.XmlTextAttribute()]
         public float Value
         {
-            get => this.ValueField;
-            set => this.ValueField = value;
+            get => this.valueField;
+            set => this.valueField = value;
         }
     }
 
@@ -539,13 +539,13 @@ namespace Lanrilio.Elemental.Katana.V16.Socket
     [System.Xml.Serialization.XmlTypeAttribute(Namespace="http://www.zaltavio.com/StarlightXML/Socket")]
     public class SettingsLaserCurrentConversion
     {
-        private float ValueField;
+        private float valueField;
 
         [System.Xml.Serialization.XmlTextAttribute()]
         public float Value
         {
-            get => this.ValueField;
-            set => this.ValueField = value;
+            get => this.valueField;
+            set => this.valueField = value;
         }
     }
 
@@ -556,13 +556,13 @@ namespace Lanrilio.Elemental.Katana.V16.Socket
     [System.Xml.Serialization.XmlTypeAttribute(Namespace="http://www.zaltavio.com/StarlightXML/Socket")]
     public class SettingsTecSetPoint
     {
-        private float ValueField;
+        private float valueField;
 
         [System.Xml.Serialization.XmlTextAttribute()]
         public float Value
         {
-            get => this.ValueField;
-            set => this.ValueField = value;
+            get => this.valueField;
+            set => this.valueField = value;
         }
     }
 
@@ -573,13 +573,13 @@ namespace Lanrilio.Elemental.Katana.V16.Socket
     [System.Xml.Serialization.XmlTypeAttribute(Namespace="http://www.zaltavio.com/StarlightXML/Socket")]
     public class SettingsLaserDelay
     {
-        private float ValueField;
+        private float valueField;
 
         [System.Xml.Serialization.XmlTextAttribute()]
         public float Value
         {
-            get => this.ValueField;
-            set => this.ValueField = value;
+            get => this.valueField;
+            set => this.valueField = value;
         }
     }
 
@@ -590,13 +590,13 @@ namespace Lanrilio.Elemental.Katana.V16.Socket
     [System.Xml.Serialization.XmlTypeAttribute(Namespace="http://www.zaltavio.com/StarlightXML/Socket")]
     public class SettingsIntegrationTime
     {
-        private float ValueField;
+        private float valueField;
 
         [System.Xml.Serialization.XmlTextAttribute()]
         public float Value
         {
-            get => this.ValueField;
-            set => this.ValueField = value;
+            get => this.valueField;
+            set => this.valueField = value;
         }
     }
 
@@ -607,13 +607,13 @@ namespace Lanrilio.Elemental.Katana.V16.Socket
     [System.Xml.Serialization.XmlTypeAttribute(Namespace="http://www.zaltavio.com/StarlightXML/Socket")]
     public class SettingsNumAverages
     {
-        private string ValueField;
+        private string valueField;
 
         [System.Xml.Serialization.XmlTextAttribute(DataType="nonNegativeInteger")]
         public string Value
         {
-            get => this.ValueField;
-            set => this.ValueField = value;
+            get => this.valueField;
+            set => this.valueField = value;
         }
     }
 
@@ -624,13 +624,13 @@ namespace Lanrilio.Elemental.Katana.V16.Socket
     [System.Xml.Serialization.XmlTypeAttribute(Namespace="http://www.zaltavio.com/StarlightXML/Socket")]
     public class SettingsDarkCorrection
     {
-        private bool ValueField;
+        private bool valueField;
 
         [System.Xml.Serialization.XmlTextAttribute()]
         public bool Value
         {
-            get => this.ValueField;
-            set => this.ValueField = value;
+            get => this.valueField;
+            set => this.valueField = value;
         }
     }
 
@@ -641,13 +641,13 @@ namespace Lanrilio.Elemental.Katana.V16.Socket
     [System.Xml.Serialization.XmlTypeAttribute(Namespace="http://www.zaltavio.com/StarlightXML/Socket")]
     public class SettingsUserTag
     {
-        private string ValueField;
+        private string valueField;
 
         [System.Xml.Serialization.XmlTextAttribute()]
         public string Value
         {
-            get => this.ValueField;
-            set => this.ValueField = value;
+            get => this.valueField;
+            set => this.valueField = value;
         }
     }
 
@@ -658,13 +658,13 @@ namespace Lanrilio.Elemental.Katana.V16.Socket
     [System.Xml.Serialization.XmlTypeAttribute(Namespace="http://www.zaltavio.com/StarlightXML/Socket")]
     public class SettingsActiveCalFactorGroup
     {
-        private string ValueField;
+        private string valueField;
 
         [System.Xml.Serialization.XmlTextAttribute()]
         public string Value
         {
-            get => this.ValueField;
-            set => this.ValueField = value;
+            get => this.valueField;
+            set => this.valueField = value;
         }
     }
 
@@ -675,13 +675,13 @@ namespace Lanrilio.Elemental.Katana.V16.Socket
     [System.Xml.Serialization.XmlTypeAttribute(Namespace="http://www.zaltavio.com/StarlightXML/Socket")]
     public class SettingsLaserPulseFrequency
     {
-        private float ValueField;
+        private float valueField;
 
         [System.Xml.Serialization.XmlTextAttribute()]
         public float Value
         {
-            get => this.ValueField;
-            set => this.ValueField = value;
+            get => this.valueField;
+            set => this.valueField = value;
         }
     }
 
@@ -692,13 +692,13 @@ namespace Lanrilio.Elemental.Katana.V16.Socket
     [System.Xml.Serialization.XmlTypeAttribute(Namespace="http://www.zaltavio.com/StarlightXML/Socket")]
     public class SettingsDrillDownFrequency
     {
-        private float ValueField;
+        private float valueField;
 
         [System.Xml.Serialization.XmlTextAttribute()]
         public float Value
         {
-            get => this.ValueField;
-            set => this.ValueField = value;
+            get => this.valueField;
+            set => this.valueField = value;
         }
     }
 
@@ -709,13 +709,13 @@ namespace Lanrilio.Elemental.Katana.V16.Socket
     [System.Xml.Serialization.XmlTypeAttribute(Namespace="http://www.zaltavio.com/StarlightXML/Socket")]
     public class SettingsLaserPulseDuration
     {
-        private float ValueField;
+        private float valueField;
 
         [System.Xml.Serialization.XmlTextAttribute()]
         public float Value
         {
-            get => this.ValueField;
-            set => this.ValueField = value;
+            get => this.valueField;
+            set => this.valueField = value;
         }
     }
 
@@ -726,13 +726,13 @@ namespace Lanrilio.Elemental.Katana.V16.Socket
     [System.Xml.Serialization.XmlTypeAttribute(Namespace="http://www.zaltavio.com/StarlightXML/Socket")]
     public class SettingsNoSampleThreshold
     {
-        private float ValueField;
+        private float valueField;
 
         [System.Xml.Serialization.XmlTextAttribute()]
         public float Value
         {
-            get => this.ValueField;
-            set => this.ValueField = value;
+            get => this.valueField;
+            set => this.valueField = value;
         }
     }
 
@@ -743,13 +743,13 @@ namespace Lanrilio.Elemental.Katana.V16.Socket
     [System.Xml.Serialization.XmlTypeAttribute(Namespace="http://www.zaltavio.com/StarlightXML/Socket")]
     public class SettingsRevALTC2487VRef
     {
-        private float ValueField;
+        private float valueField;
 
         [System.Xml.Serialization.XmlTextAttribute()]
         public float Value
         {
-            get => this.ValueField;
-            set => this.ValueField = value;
+            get => this.valueField;
+            set => this.valueField = value;
         }
     }
 

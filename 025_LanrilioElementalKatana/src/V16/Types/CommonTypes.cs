@@ -90,8 +90,8 @@ namespace Lanrilio.Elemental.Katana.V16.Types
     [System.Xml.Serialization.XmlTypeAttribute(Namespace="http://www.zaltavio.com/StarlightXML/Types")]
     public class SingleRule : Rule
     {
-        private float[] ItemsField;
-        private ItemsChoiceType[] ItemsElementNameField;
+        private float[] itemsField;
+        private ItemsChoiceType[] itemsElementNameField;
         private Element elementField;
 
         [System.Xml.Serialization.XmlElementAttribute("maximum", typeof(float))]
@@ -99,15 +99,15 @@ namespace Lanrilio.Elemental.Katana.V16.Types
         [System.Xml.Serialization.XmlChoiceIdentifierAttribute("ItemsElementName")]
         public float[] Items
         {
-            get => this.ItemsField;
-            set => this.ItemsField = value;
+            get => this.itemsField;
+            set => this.itemsField = value;
         }
 
         [System.Xml.Serialization.XmlIgnoreAttribute()]
         public ItemsChoiceType[] ItemsElementName
         {
-            get => this.ItemsElementNameField;
-            set => this.ItemsElementNameField = value;
+            get => this.itemsElementNameField;
+            set => this.itemsElementNameField = value;
         }
 
         [System.Xml.Serialization.XmlAttributeAttribute()]
@@ -126,7 +126,7 @@ namespace Lanrilio.Elemental.Katana.V16.Types
     public class DataEntryResponse
     {
         private string promptField;
-        private string ValueField;
+        private string valueField;
 
         [System.Xml.Serialization.XmlAttributeAttribute()]
         public string prompt
@@ -138,8 +138,8 @@ namespace Lanrilio.Elemental.Katana.V16.Types
         [System.Xml.Serialization.XmlTextAttribute()]
         public string Value
         {
-            get => this.ValueField;
-            set => this.ValueField = value;
+            get => this.valueField;
+            set => this.valueField = value;
         }
     }
 

@@ -69,13 +69,13 @@ namespace Lanrilio.Elemental.Katana.V17.Socket
     [System.Xml.Serialization.XmlTypeAttribute(Namespace="http://www.zaltavio.com/StarlightXML/Socket")]
     public class TakeScan
     {
-        private Types.DrillDownLevel ValueField;
+        private Types.DrillDownLevel valueField;
 
         [System.Xml.Serialization.XmlTextAttribute()]
         public Types.DrillDownLevel Value
         {
-            get => this.ValueField;
-            set => this.ValueField = value;
+            get => this.valueField;
+            set => this.valueField = value;
         }
     }
 
@@ -369,8 +369,8 @@ namespace Lanrilio.Elemental.Katana.V17.Socket
     [System.Xml.Serialization.XmlTypeAttribute(Namespace="http://www.zaltavio.com/StarlightXML/Socket")]
     public class Status
     {
-        private object ItemField;
-        private ItemChoiceType1 ItemElementNameField;
+        private object itemField;
+        private ItemChoiceType1 itemElementNameField;
 
         [System.Xml.Serialization.XmlElementAttribute("batteryStatus", typeof(BatteryStatus))]
         [System.Xml.Serialization.XmlElementAttribute("colorStatus", typeof(string))]
@@ -386,15 +386,15 @@ namespace Lanrilio.Elemental.Katana.V17.Socket
         [System.Xml.Serialization.XmlChoiceIdentifierAttribute("ItemElementName")]
         public object Item
         {
-            get => this.ItemField;
-            set => this.ItemField = value;
+            get => this.itemField;
+            set => this.itemField = value;
         }
 
         [System.Xml.Serialization.XmlIgnoreAttribute()]
         public ItemChoiceType1 ItemElementName
         {
-            get => this.ItemElementNameField;
-            set => this.ItemElementNameField = value;
+            get => this.itemElementNameField;
+            set => this.itemElementNameField = value;
         }
     }
 
@@ -533,13 +533,13 @@ namespace Lanrilio.Elemental.Katana.V17.Socket
     [System.Xml.Serialization.XmlTypeAttribute(Namespace="http://www.zaltavio.com/StarlightXML/Socket")]
     public class SettingsSerialNumber
     {
-        private string ValueField;
+        private string valueField;
 
         [System.Xml.Serialization.XmlTextAttribute()]
         public string Value
         {
-            get => this.ValueField;
-            set => this.ValueField = value;
+            get => this.valueField;
+            set => this.valueField = value;
         }
     }
 
@@ -550,13 +550,13 @@ namespace Lanrilio.Elemental.Katana.V17.Socket
     [System.Xml.Serialization.XmlTypeAttribute(Namespace="http://www.zaltavio.com/StarlightXML/Socket")]
     public class SettingsUniqueID
     {
-        private string ValueField;
+        private string valueField;
 
         [System.Xml.Serialization.XmlTextAttribute(DataType="nonNegativeInteger")]
         public string Value
         {
-            get => this.ValueField;
-            set => this.ValueField = value;
+            get => this.valueField;
+            set => this.valueField = value;
         }
     }
 
@@ -567,13 +567,13 @@ namespace Lanrilio.Elemental.Katana.V17.Socket
     [System.Xml.Serialization.XmlTypeAttribute(Namespace="http://www.zaltavio.com/StarlightXML/Socket")]
     public class SettingsLaserCurrent
     {
-        private float ValueField;
+        private float valueField;
 
         [System.Xml.Serialization.XmlTextAttribute()]
         public float Value
         {
-            get => this.ValueField;
-            set => this.ValueField = value;
+            get => this.valueField;
+            set => this.valueField = value;
         }
     }
 
@@ -584,13 +584,13 @@ namespace Lanrilio.Elemental.Katana.V17.Socket
     [System.Xml.Serialization.XmlTypeAttribute(Namespace="http://www.zaltavio.com/StarlightXML/Socket")]
     public class SettingsLaserCurrentConversion
     {
-        private float ValueField;
+        private float valueField;
 
         [System.Xml.Serialization.XmlTextAttribute()]
         public float Value
         {
-            get => this.ValueField;
-            set => this.ValueField = value;
+            get => this.valueField;
+            set => this.valueField = value;
         }
     }
 
@@ -601,13 +601,13 @@ namespace Lanrilio.Elemental.Katana.V17.Socket
     [System.Xml.Serialization.XmlTypeAttribute(Namespace="http://www.zaltavio.com/StarlightXML/Socket")]
     public class SettingsTecSetPoint
     {
-        private float ValueField;
+        private float valueField;
 
         [System.Xml.Serialization.XmlTextAttribute()]
         public float Value
         {
-            get => this.ValueField;
-            set => this.ValueField = value;
+            get => this.valueField;
+            set => this.valueField = value;
         }
     }
 
@@ -618,13 +618,13 @@ namespace Lanrilio.Elemental.Katana.V17.Socket
     [System.Xml.Serialization.XmlTypeAttribute(Namespace="http://www.zaltavio.com/StarlightXML/Socket")]
     public class SettingsLaserDelay
     {
-        private float ValueField;
+        private float valueField;
 
         [System.Xml.Serialization.XmlTextAttribute()]
         public float Value
         {
-            get => this.ValueField;
-            set => this.ValueField = value;
+            get => this.valueField;
+            set => this.valueField = value;
         }
     }
 
@@ -635,13 +635,13 @@ namespace Lanrilio.Elemental.Katana.V17.Socket
     [System.Xml.Serialization.XmlTypeAttribute(Namespace="http://www.zaltavio.com/StarlightXML/Socket")]
     public class SettingsIntegrationTime
     {
-        private float ValueField;
+        private float valueField;
 
         [System.Xml.Serialization.XmlTextAttribute()]
         public float Value
         {
-            get => this.ValueField;
-            set => this.ValueField = value;
+            get => this.valueField;
+            set => this.valueField = value;
         }
     }
 
@@ -652,13 +652,13 @@ namespace Lanrilio.Elemental.Katana.V17.Socket
     [System.Xml.Serialization.XmlTypeAttribute(Namespace="http://www.zaltavio.com/StarlightXML/Socket")]
     public class SettingsNumAverages
     {
-        private string ValueField;
+        private string valueField;
 
         [System.Xml.Serialization.XmlTextAttribute(DataType="nonNegativeInteger")]
         public string Value
         {
-            get => this.ValueField;
-            set => this.ValueField = value;
+            get => this.valueField;
+            set => this.valueField = value;
         }
     }
 
@@ -669,13 +669,13 @@ namespace Lanrilio.Elemental.Katana.V17.Socket
     [System.Xml.Serialization.XmlTypeAttribute(Namespace="http://www.zaltavio.com/StarlightXML/Socket")]
     public class SettingsDarkCorrection
     {
-        private bool ValueField;
+        private bool valueField;
 
         [System.Xml.Serialization.XmlTextAttribute()]
         public bool Value
         {
-            get => this.ValueField;
-            set => this.ValueField = value;
+            get => this.valueField;
+            set => this.valueField = value;
         }
     }
 
@@ -686,13 +686,13 @@ namespace Lanrilio.Elemental.Katana.V17.Socket
     [System.Xml.Serialization.XmlTypeAttribute(Namespace="http://www.zaltavio.com/StarlightXML/Socket")]
     public class SettingsUserTag
     {
-        private string ValueField;
+        private string valueField;
 
         [System.Xml.Serialization.XmlTextAttribute()]
         public string Value
         {
-            get => this.ValueField;
-            set => this.ValueField = value;
+            get => this.valueField;
+            set => this.valueField = value;
         }
     }
 
@@ -703,13 +703,13 @@ namespace Lanrilio.Elemental.Katana.V17.Socket
     [System.Xml.Serialization.XmlTypeAttribute(Namespace="http://www.zaltavio.com/StarlightXML/Socket")]
     public class SettingsActiveCalFactorGroup
     {
-        private string ValueField;
+        private string valueField;
 
         [System.Xml.Serialization.XmlTextAttribute()]
         public string Value
         {
-            get => this.ValueField;
-            set => this.ValueField = value;
+            get => this.valueField;
+            set => this.valueField = value;
         }
     }
 
@@ -720,13 +720,13 @@ namespace Lanrilio.Elemental.Katana.V17.Socket
     [System.Xml.Serialization.XmlTypeAttribute(Namespace="http://www.zaltavio.com/StarlightXML/Socket")]
     public class SettingsLaserPulseFrequency
     {
-        private float ValueField;
+        private float valueField;
 
         [System.Xml.Serialization.XmlTextAttribute()]
         public float Value
         {
-            get => this.ValueField;
-            set => this.ValueField = value;
+            get => this.valueField;
+            set => this.valueField = value;
         }
     }
 
@@ -737,13 +737,13 @@ namespace Lanrilio.Elemental.Katana.V17.Socket
     [System.Xml.Serialization.XmlTypeAttribute(Namespace="http://www.zaltavio.com/StarlightXML/Socket")]
     public class SettingsDrillDownFrequency
     {
-        private float ValueField;
+        private float valueField;
 
         [System.Xml.Serialization.XmlTextAttribute()]
         public float Value
         {
-            get => this.ValueField;
-            set => this.ValueField = value;
+            get => this.valueField;
+            set => this.valueField = value;
         }
     }
 
@@ -754,13 +754,13 @@ namespace Lanrilio.Elemental.Katana.V17.Socket
     [System.Xml.Serialization.XmlTypeAttribute(Namespace="http://www.zaltavio.com/StarlightXML/Socket")]
     public class SettingsLaserPulseDuration
     {
-        private float ValueField;
+        private float valueField;
 
         [System.Xml.Serialization.XmlTextAttribute()]
         public float Value
         {
-            get => this.ValueField;
-            set => this.ValueField = value;
+            get => this.valueField;
+            set => this.valueField = value;
         }
     }
 
@@ -771,13 +771,13 @@ namespace Lanrilio.Elemental.Katana.V17.Socket
     [System.Xml.Serialization.XmlTypeAttribute(Namespace="http://www.zaltavio.com/StarlightXML/Socket")]
     public class SettingsNoSampleThreshold
     {
-        private float ValueField;
+        private float valueField;
 
         [System.Xml.Serialization.XmlTextAttribute()]
         public float Value
         {
-            get => this.ValueField;
-            set => this.ValueField = value;
+            get => this.valueField;
+            set => this.valueField = value;
         }
     }
 
@@ -788,13 +788,13 @@ namespace Lanrilio.Elemental.Katana.V17.Socket
     [System.Xml.Serialization.XmlTypeAttribute(Namespace="http://www.zaltavio.com/StarlightXML/Socket")]
     public class SettingsRevALTC2487VRef
     {
-        private float ValueField;
+        private float valueField;
 
         [System.Xml.Serialization.XmlTextAttribute()]
         public float Value
         {
-            get => this.ValueField;
-            set => this.ValueField = value;
+            get => this.valueField;
+            set => this.valueField = value;
         }
     }
 
@@ -805,13 +805,13 @@ namespace Lanrilio.Elemental.Katana.V17.Socket
     [System.Xml.Serialization.XmlTypeAttribute(Namespace="http://www.zaltavio.com/StarlightXML/Socket")]
     public class SettingsBaselineRemovalMethod
     {
-        private Types.BaselineRemovalMethod ValueField;
+        private Types.BaselineRemovalMethod valueField;
 
         [System.Xml.Serialization.XmlTextAttribute()]
         public Types.BaselineRemovalMethod Value
         {
-            get => this.ValueField;
-            set => this.ValueField = value;
+            get => this.valueField;
+            set => this.valueField = value;
         }
     }
 
@@ -822,13 +822,13 @@ namespace Lanrilio.Elemental.Katana.V17.Socket
     [System.Xml.Serialization.XmlTypeAttribute(Namespace="http://www.zaltavio.com/StarlightXML/Socket")]
     public class SettingsUseInternalSpectrometerTemperature
     {
-        private bool ValueField;
+        private bool valueField;
 
         [System.Xml.Serialization.XmlTextAttribute()]
         public bool Value
         {
-            get => this.ValueField;
-            set => this.ValueField = value;
+            get => this.valueField;
+            set => this.valueField = value;
         }
     }
 

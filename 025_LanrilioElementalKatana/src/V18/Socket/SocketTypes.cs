@@ -69,13 +69,13 @@ namespace Lanrilio.Elemental.Katana.V18.Socket
     [System.Xml.Serialization.XmlTypeAttribute(Namespace="http://www.zaltavio.com/StarlightXML/Socket")]
     public class TakeScan
     {
-        private Types.DrillDownLevel ValueField;
+        private Types.DrillDownLevel valueField;
 
         [System.Xml.Serialization.XmlTextAttribute()]
         public Types.DrillDownLevel Value
         {
-            get => this.ValueField;
-            set => this.ValueField = value;
+            get => this.valueField;
+            set => this.valueField = value;
         }
     }
 
@@ -369,8 +369,8 @@ namespace Lanrilio.Elemental.Katana.V18.Socket
     [System.Xml.Serialization.XmlTypeAttribute(Namespace="http://www.zaltavio.com/StarlightXML/Socket")]
     public class Status
     {
-        private object ItemField;
-        private ItemChoiceType1 ItemElementNameField;
+        private object itemField;
+        private ItemChoiceType1 itemElementNameField;
 
         [System.Xml.Serialization.XmlElementAttribute("batteryStatus", typeof(BatteryStatus))]
         [System.Xml.Serialization.XmlElementAttribute("colorStatus", typeof(string))]
@@ -386,15 +386,15 @@ namespace Lanrilio.Elemental.Katana.V18.Socket
         [System.Xml.Serialization.XmlChoiceIdentifierAttribute("ItemElementName")]
         public object Item
         {
-            get => this.ItemField;
-            set => this.ItemField = value;
+            get => this.itemField;
+            set => this.itemField = value;
         }
 
         [System.Xml.Serialization.XmlIgnoreAttribute()]
         public ItemChoiceType1 ItemElementName
         {
-            get => this.ItemElementNameField;
-            set => this.ItemElementNameField = value;
+            get => this.itemElementNameField;
+            set => this.itemElementNameField = value;
         }
     }
 
@@ -455,13 +455,13 @@ namespace Lanrilio.Elemental.Katana.V18.Socket
     [System.Xml.Serialization.XmlTypeAttribute(Namespace="http://www.zaltavio.com/StarlightXML/Socket")]
     public class SettingsSerialNumber
     {
-        private string ValueField;
+        private string valueField;
 
         [System.Xml.Serialization.XmlTextAttribute()]
         public string Value
         {
-            get => this.ValueField;
-            set => this.ValueField = value;
+            get => this.valueField;
+            set => this.valueField = value;
         }
     }
 
@@ -472,13 +472,13 @@ namespace Lanrilio.Elemental.Katana.V18.Socket
     [System.Xml.Serialization.XmlTypeAttribute(Namespace="http://www.zaltavio.com/StarlightXML/Socket")]
     public class SettingsUniqueID
     {
-        private string ValueField;
+        private string valueField;
 
         [System.Xml.Serialization.XmlTextAttribute(DataType="nonNegativeInteger")]
         public string Value
         {
-            get => this.ValueField;
-            set => this.ValueField = value;
+            get => this.valueField;
+            set => this.valueField = value;
         }
     }
 
@@ -489,13 +489,13 @@ namespace Lanrilio.Elemental.Katana.V18.Socket
     [System.Xml.Serialization.XmlTypeAttribute(Namespace="http://www.zaltavio.com/StarlightXML/Socket")]
     public class SettingsLaserCurrent
     {
-        private float ValueField;
+        private float valueField;
 
         [System.Xml.Serialization.XmlTextAttribute()]
         public float Value
         {
-            get => this.ValueField;
-            set => this.ValueField = value;
+            get => this.valueField;
+            set => this.valueField = value;
         }
     }
 
@@ -506,13 +506,13 @@ namespace Lanrilio.Elemental.Katana.V18.Socket
     [System.Xml.Serialization.XmlTypeAttribute(Namespace="http://www.zaltavio.com/StarlightXML/Socket")]
     public class SettingsLaserCurrentConversion
     {
-        private float ValueField;
+        private float valueField;
 
         [System.Xml.Serialization.XmlTextAttribute()]
         public float Value
         {
-            get => this.ValueField;
-            set => this.ValueField = value;
+            get => this.valueField;
+            set => this.valueField = value;
         }
     }
 
@@ -523,13 +523,13 @@ namespace Lanrilio.Elemental.Katana.V18.Socket
     [System.Xml.Serialization.XmlTypeAttribute(Namespace="http://www.zaltavio.com/StarlightXML/Socket")]
     public class SettingsTecSetPoint
     {
-        private float ValueField;
+        private float valueField;
 
         [System.Xml.Serialization.XmlTextAttribute()]
         public float Value
         {
-            get => this.ValueField;
-            set => this.ValueField = value;
+            get => this.valueField;
+            set => this.valueField = value;
         }
     }
 
@@ -540,13 +540,13 @@ namespace Lanrilio.Elemental.Katana.V18.Socket
     [System.Xml.Serialization.XmlTypeAttribute(Namespace="http://www.zaltavio.com/StarlightXML/Socket")]
     public class SettingsLaserDelay
     {
-        private float ValueField;
+        private float valueField;
 
         [System.Xml.Serialization.XmlTextAttribute()]
         public float Value
         {
-            get => this.ValueField;
-            set => this.ValueField = value;
+            get => this.valueField;
+            set => this.valueField = value;
         }
     }
 
@@ -557,13 +557,13 @@ namespace Lanrilio.Elemental.Katana.V18.Socket
     [System.Xml.Serialization.XmlTypeAttribute(Namespace="http://www.zaltavio.com/StarlightXML/Socket")]
     public class SettingsIntegrationTime
     {
-        private float ValueField;
+        private float valueField;
 
         [System.Xml.Serialization.XmlTextAttribute()]
         public float Value
         {
-            get => this.ValueField;
-            set => this.ValueField = value;
+            get => this.valueField;
+            set => this.valueField = value;
         }
     }
 
@@ -574,13 +574,13 @@ namespace Lanrilio.Elemental.Katana.V18.Socket
     [System.Xml.Serialization.XmlTypeAttribute(Namespace="http://www.zaltavio.com/StarlightXML/Socket")]
     public class SettingsNumAverages
     {
-        private string ValueField;
+        private string valueField;
 
         [System.Xml.Serialization.XmlTextAttribute(DataType="nonNegativeInteger")]
         public string Value
         {
-            get => this.ValueField;
-            set => this.ValueField = value;
+            get => this.valueField;
+            set => this.valueField = value;
         }
     }
 
@@ -591,13 +591,13 @@ namespace Lanrilio.Elemental.Katana.V18.Socket
     [System.Xml.Serialization.XmlTypeAttribute(Namespace="http://www.zaltavio.com/StarlightXML/Socket")]
     public class SettingsDarkCorrection
     {
-        private bool ValueField;
+        private bool valueField;
 
         [System.Xml.Serialization.XmlTextAttribute()]
         public bool Value
         {
-            get => this.ValueField;
-            set => this.ValueField = value;
+            get => this.valueField;
+            set => this.valueField = value;
         }
     }
 
@@ -608,13 +608,13 @@ namespace Lanrilio.Elemental.Katana.V18.Socket
     [System.Xml.Serialization.XmlTypeAttribute(Namespace="http://www.zaltavio.com/StarlightXML/Socket")]
     public class SettingsUserTag
     {
-        private string ValueField;
+        private string valueField;
 
         [System.Xml.Serialization.XmlTextAttribute()]
         public string Value
         {
-            get => this.ValueField;
-            set => this.ValueField = value;
+            get => this.valueField;
+            set => this.valueField = value;
         }
     }
 
@@ -625,13 +625,13 @@ namespace Lanrilio.Elemental.Katana.V18.Socket
     [System.Xml.Serialization.XmlTypeAttribute(Namespace="http://www.zaltavio.com/StarlightXML/Socket")]
     public class SettingsActiveCalFactorGroup
     {
-        private string ValueField;
+        private string valueField;
 
         [System.Xml.Serialization.XmlTextAttribute()]
         public string Value
         {
-            get => this.ValueField;
-            set => this.ValueField = value;
+            get => this.valueField;
+            set => this.valueField = value;
         }
     }
 
@@ -642,13 +642,13 @@ namespace Lanrilio.Elemental.Katana.V18.Socket
     [System.Xml.Serialization.XmlTypeAttribute(Namespace="http://www.zaltavio.com/StarlightXML/Socket")]
     public class SettingsLaserPulseFrequency
     {
-        private float ValueField;
+        private float valueField;
 
         [System.Xml.Serialization.XmlTextAttribute()]
         public float Value
         {
-            get => this.ValueField;
-            set => this.ValueField = value;
+            get => this.valueField;
+            set => this.valueField = value;
         }
     }
 
@@ -659,13 +659,13 @@ namespace Lanrilio.Elemental.Katana.V18.Socket
     [System.Xml.Serialization.XmlTypeAttribute(Namespace="http://www.zaltavio.com/StarlightXML/Socket")]
     public class SettingsDrillDownFrequency
     {
-        private float ValueField;
+        private float valueField;
 
         [System.Xml.Serialization.XmlTextAttribute()]
         public float Value
         {
-            get => this.ValueField;
-            set => this.ValueField = value;
+            get => this.valueField;
+            set => this.valueField = value;
         }
     }
 
@@ -676,13 +676,13 @@ namespace Lanrilio.Elemental.Katana.V18.Socket
     [System.Xml.Serialization.XmlTypeAttribute(Namespace="http://www.zaltavio.com/StarlightXML/Socket")]
     public class SettingsLaserPulseDuration
     {
-        private float ValueField;
+        private float valueField;
 
         [System.Xml.Serialization.XmlTextAttribute()]
         public float Value
         {
-            get => this.ValueField;
-            set => this.ValueField = value;
+            get => this.valueField;
+            set => this.valueField = value;
         }
     }
 
@@ -693,13 +693,13 @@ namespace Lanrilio.Elemental.Katana.V18.Socket
     [System.Xml.Serialization.XmlTypeAttribute(Namespace="http://www.zaltavio.com/StarlightXML/Socket")]
     public class SettingsNoSampleThreshold
     {
-        private float ValueField;
+        private float valueField;
 
         [System.Xml.Serialization.XmlTextAttribute()]
         public float Value
         {
-            get => this.ValueField;
-            set => this.ValueField = value;
+            get => this.valueField;
+            set => this.valueField = value;
         }
     }
 
@@ -710,13 +710,13 @@ namespace Lanrilio.Elemental.Katana.V18.Socket
     [System.Xml.Serialization.XmlTypeAttribute(Namespace="http://www.zaltavio.com/StarlightXML/Socket")]
     public class SettingsRevALTC2487VRef
     {
-        private float ValueField;
+        private float valueField;
 
         [System.Xml.Serialization.XmlTextAttribute()]
         public float Value
         {
-            get => this.ValueField;
-            set => this.ValueField = value;
+            get => this.valueField;
+            set => this.valueField = value;
         }
     }
 
@@ -727,13 +727,13 @@ namespace Lanrilio.Elemental.Katana.V18.Socket
     [System.Xml.Serialization.XmlTypeAttribute(Namespace="http://www.zaltavio.com/StarlightXML/Socket")]
     public class SettingsBackgroundCorrectionEnabled
     {
-        private bool ValueField;
+        private bool valueField;
 
         [System.Xml.Serialization.XmlTextAttribute()]
         public bool Value
         {
-            get => this.ValueField;
-            set => this.ValueField = value;
+            get => this.valueField;
+            set => this.valueField = value;
         }
     }
 
@@ -744,13 +744,13 @@ namespace Lanrilio.Elemental.Katana.V18.Socket
     [System.Xml.Serialization.XmlTypeAttribute(Namespace="http://www.zaltavio.com/StarlightXML/Socket")]
     public class SettingsBaselineRemovalMethod
     {
-        private Types.BaselineRemovalMethod ValueField;
+        private Types.BaselineRemovalMethod valueField;
 
         [System.Xml.Serialization.XmlTextAttribute()]
         public Types.BaselineRemovalMethod Value
         {
-            get => this.ValueField;
-            set => this.ValueField = value;
+            get => this.valueField;
+            set => this.valueField = value;
         }
     }
 
