@@ -759,7 +759,6 @@ namespace Lanrilio.Elemental.Exporting.DelimitedTextCrossTabExport
                 NamePositive = Cobra.Common.Localization.TestResultLocalization.GetLocalizedTestResult(Generalized.Reading.TestResult.POSITIVE, dateCulture),
                 TestResultInclusion = CommonExportSettings.TestResultExportSettings.TEXT
             });
-            exportSettings.Add(CommonExportSettings.ExportDataSetting.GetExportDataSetting(CommonExportSettings.ExportDataSettingIds.SERIAL_NUMBER, localizedResources.GetStringResource("matrixElement", dateCulture)));
 
             return exportSettings;
         }

@@ -23,7 +23,7 @@ namespace Lanrilio.Elemental.Cobra.Automation.Tests
             var result = trigger.ExecuteAction(Automation.Reading(7), new Device[] { });
 
             Assert.True(result.FullSuccess);
-            Assert.Equal("INSERT INTO r VALUES (7);\n", File.ReadAllText(Path.Combine(folder, "12345 #7.txt")));
+            Assert.Equal("INSERT INTO r VALUES (7);\n", File.ReadAllText(Path.Combine(folder, "XL3-12345 #7.txt")));
         }
 
         [Fact]

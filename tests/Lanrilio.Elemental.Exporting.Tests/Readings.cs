@@ -4,6 +4,10 @@ using Lanrilio.Elemental;
 using Lanrilio.Elemental.Exporting;
 using Lanrilio.Elemental.Generalized;
 using Lanrilio.Elemental.Generalized.Data;
+using Xunit;
+
+// LocalizationHelper keeps its resources in a plain static dictionary: one test at a time.
+[assembly: CollectionBehavior(DisableTestParallelization = true)]
 
 namespace Lanrilio.Elemental.Exporting.Tests
 {

@@ -137,5 +137,29 @@ namespace Lanrilio.Elemental.Katana.Tests
             Assert.Equal("KT1", reading.SerialNumber);
             Assert.Equal("Mo", reading.Results.Single().Name);
         }
+    
+        [Fact]
+        public void StoredScanFromAnotherDetectorIsAPlainKatana()
+        {
+            var scans = new V15.Result.Scans
+            {
+                time = ScanTime,
+                filename = "KT2_4_B.xml",
+                scan = new[] { new V15.Result.Scan
+                {
+                    header = new V15.Result.Header { spectrometer = new V15.Result.Spectrometer { serial = "SP-2", detector = new V15.Result.Detector { pixels = "2048", type = "CCD" } } },
+                    results = new V15.Result.Results(),
+                    Items = new object[] { new V15.Result.SingleAxisData { pixel = new[] { new V15.Result.SingleAxisPixel { wave = 400f } } } }
+                } }
+            };
+            var file = Path.Combine(Path.GetTempPath(), "KT2_4_B.xml");
+            using (var stream = File.Create(file))
+                new System.Xml.Serialization.XmlSerializer(typeof(V15.Result.Scans)).Serialize(stream, scans);
+
+            var reading = FileHelper.LoadReadingFromXml(Version.V15, file, true);
+
+            Assert.Equal(DeviceType.KT100, reading.DeviceType);
+            Assert.Equal("KT2", reading.SerialNumber);
+        }
     }
 }

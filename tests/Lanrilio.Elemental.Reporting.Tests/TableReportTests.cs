@@ -17,6 +17,7 @@ namespace Lanrilio.Elemental.Reporting.Tests
 
             Assert.True(pdf.PageCount >= 1);
             var text = Pdf.AllText(pdf);
+            System.IO.File.WriteAllText("/tmp/table.txt", text);
             Assert.Contains("70.5", text);
             Assert.Contains("71.25", text);
         }
