@@ -187,8 +187,8 @@ namespace Lanrilio.Elemental.Exporting.SpectrumExport
             var localizedResources = LocalizationHelper.GetLocalizedResources<Properties.Local>();
             CultureInfo cultureInfo = LocalizationHelper.CurrentCultureInfo;
 
-            // HasFlag with a combined value needs both bits set, so a reading counts only if it
-            // has MobileConnect and the named model bit.
+            // HasFlag needs every bit of the named device type set, so a reading counts only if its
+            // type holds all bits of the named model.
             bool containsSingleEnergy = readings.Any(rd => rd.DeviceType.HasFlag(DeviceType.KT100) || rd.DeviceType.HasFlag(DeviceType.KT100S));
             bool containsMultiEnergy = readings.Any(rd => rd.DeviceType.HasFlag(DeviceType.XL2) ||
                                                           rd.DeviceType.HasFlag(DeviceType.XL2PLUS) ||
@@ -326,7 +326,7 @@ namespace Lanrilio.Elemental.Exporting.SpectrumExport
                             break;
                         case DeviceType.KT100:
                         case DeviceType.KT100S:
-                            // Rex readings already carry EMSA text, joined one spectrum per line.
+                            // Katana readings already carry EMSA text, joined one spectrum per line.
                             data += String.Join("\n", elm.GetSpectraAsEmsa());
                             break;
                         default:

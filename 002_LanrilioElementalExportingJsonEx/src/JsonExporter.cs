@@ -397,7 +397,7 @@ namespace Lanrilio.Elemental.Exporting.JsonExport
                         var testResult = (Reading.TestResult)statEntry.Value;
                         if ((int)testResult != (int)Reading.TestResult.NONE)
                         {
-                            // If both flags are set, BoolValue wins and the raw numeric value is
+                            // If both flags are set, NUMERIC wins and the raw numeric value is
                             // written: -1 for negative, otherwise the enum's own value.
                             if (resultSettings.TestResultInclusion.HasFlag(TestResultExportSettings.NUMERIC))
                             {
@@ -426,7 +426,7 @@ namespace Lanrilio.Elemental.Exporting.JsonExport
                         }
                         else
                         {
-                            // NoTest writes a null only when EmptyIfNotAvailable is set. Otherwise
+                            // NONE writes a null only when ALWAYS is set. Otherwise
                             // the key is left out of this result's object.
                             if (resultSettings.TestResultInclusion.HasFlag(TestResultExportSettings.ALWAYS))
                             {
@@ -676,7 +676,7 @@ namespace Lanrilio.Elemental.Exporting.JsonExport
             var filterSettings = settings.ExportDataSettings?.FirstOrDefault(setting => setting is FiltersUsedDataSetting) as FiltersUsedDataSetting;
             Filter filter = (Filter)0;
 
-            // A missing entry or NoFilter writes nothing at all, regardless of WriteEmptyExports.
+            // A missing entry or no filter writes nothing at all, regardless of WriteEmptyExports.
             if (reading.TryGetData(DataEntryId.XL23D_FILTERS_USED, out var entry))
             {
                 filter = (Filter)entry.Value;
@@ -691,8 +691,8 @@ namespace Lanrilio.Elemental.Exporting.JsonExport
                 return;
             }
 
-            // Object form writes each present filter's thickness keyed by its configured name. It
-            // uses the per-filter entries, not the flags, so a flagged filter without a thickness
+            // Object form writes each present filter's live time keyed by its configured name. It
+            // uses the per-filter entries, not the flags, so a flagged filter without a live-time
             // entry is left out. Array form writes just the names, always in the order Main, Low,
             // High, Light.
             if (filterSettings.Filters.HasFlag(FilterExportSettings.USED))
@@ -757,7 +757,7 @@ namespace Lanrilio.Elemental.Exporting.JsonExport
         {
             var passFailSettings = settings.ExportDataSettings?.FirstOrDefault(setting => setting is PassFailDataSetting) as PassFailDataSetting;
 
-            // Needs both the HasTestResult flag and a TestResult entry. Only -1 maps to fail and
+            // Needs both the PASS_FAIL flag and a TestResult entry. Only -1 maps to fail and
             // Positive to pass. Inconclusive and any other value give null.
             if (passFailSettings != null && reading.Flags.HasFlag(Reading.ReadingFlags.PASS_FAIL) && reading.TryGetData(DataEntryId.TEST_RESULT, out var entry))
             {

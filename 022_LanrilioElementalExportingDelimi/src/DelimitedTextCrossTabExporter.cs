@@ -281,7 +281,7 @@ namespace Lanrilio.Elemental.Exporting.DelimitedTextCrossTabExport
                             reading =>
                             {
                                 // TestResult and PassFailResult read the same data entry but are
-                                // mutually exclusive by the IndividualResultsSent flag. A reading
+                                // mutually exclusive by the PASS_FAIL flag. A reading
                                 // fills exactly one of the two columns, or neither when the entry
                                 // is missing.
                                 if (!reading.Flags.HasFlag(Generalized.Reading.ReadingFlags.PASS_FAIL)
@@ -354,9 +354,9 @@ namespace Lanrilio.Elemental.Exporting.DelimitedTextCrossTabExport
 
                                 return string.Empty;
                             });
-                        // Combined puts all active filters into the single column above, joined by
+                        // NONE puts all active filters into the single column above, joined by
                         // spaces. Otherwise separate per-filter columns follow as well. A flag
-                        // such as Main forces its column; FirstAvailable adds it only if at least
+                        // such as MAIN forces its column; USED adds it only if at least
                         // one reading carries that filter type.
                         if (filtersUsed.Filters.HasFlag(CommonExportSettings.FilterExportSettings.NONE))
                             break;
@@ -469,7 +469,7 @@ namespace Lanrilio.Elemental.Exporting.DelimitedTextCrossTabExport
                                     crosstab.AddColumn(testResultName, reading =>
                                     {
                                         var value = reading?.Results?.FirstOrDefault(rs => rs?.Name?.Equals(resultName) == true)?.Data?.FirstOrDefault(data => data.Id == Generalized.Data.DataEntryId.TEST_RESULT)?.Value;
-                                        // A missing entry is treated as NotAvailable, which maps
+                                        // A missing entry is treated as NONE, which maps
                                         // to an empty cell below.
                                         if (value == null)
                                             value = Generalized.Reading.TestResult.NONE;
@@ -744,7 +744,7 @@ namespace Lanrilio.Elemental.Exporting.DelimitedTextCrossTabExport
             }
 
             // Result columns come near the end, so the fixed descriptive columns always appear
-            // first. TestResultInclusion set to IndividualResults yields localized test-result
+            // first. TestResultInclusion set to TEXT yields localized test-result
             // columns only for results that actually carry a test result.
             exportSettings.Add(new CommonExportSettings.ResultDataSetting(null)
             {

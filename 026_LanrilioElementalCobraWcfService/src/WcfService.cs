@@ -2,7 +2,6 @@ using Lanrilio.Elemental.Database;
 using Lanrilio.Elemental.Generalized;
 using Lanrilio.Elemental.Generalized.Condition;
 using Lanrilio.Licensing;
-using Lanrilio.Utilities;
 using System;
 using System.Collections.Concurrent;
 using System.Collections.Generic;
@@ -399,8 +398,8 @@ namespace Lanrilio.Elemental.Cobra.WcfService
             NamedStorableHolder[] settings = new NamedStorableHolder[0];
             try
             {
-                if (service.ServiceStatus == ServiceStatus.Configured ||
-                    (service.ServiceStatus == ServiceStatus.FirstTimeSetupIncomplete && Database != null))
+                if (service.ServiceStatus == ServiceStatus.RUNNING ||
+                    (service.ServiceStatus == ServiceStatus.NEEDS_FIRST_TIME_SETUP && Database != null))
                 {
                     settings = Database?.GetUserSettings().GetAwaiter().GetResult();
                 }
@@ -416,8 +415,8 @@ namespace Lanrilio.Elemental.Cobra.WcfService
 
             try
             {
-                if (service.ServiceStatus == ServiceStatus.Configured ||
-                    (service.ServiceStatus == ServiceStatus.FirstTimeSetupIncomplete && Database != null))
+                if (service.ServiceStatus == ServiceStatus.RUNNING ||
+                    (service.ServiceStatus == ServiceStatus.NEEDS_FIRST_TIME_SETUP && Database != null))
                 {
                     logger.Trace("Sending Callback SEND_USER_SETTINGS. " +
                         $"OperationId: {operationId}, consumerId: {consumerId}");
@@ -712,7 +711,7 @@ namespace Lanrilio.Elemental.Cobra.WcfService
                         {
                             logger.Error(ex, $"Unable to get synchronization status container for device with id '{device?.StorageId.ToString() ?? "NULL"}'.");
                             statusContainer = new DeviceSynchronisationStatusContainer(device, null,
-                                SynchronisationStatus.Disconnected, null, false, false);
+                                SynchronisationStatus.NONE, null, false, false);
                         }
 
                         statuses.Add(statusContainer);

@@ -15,7 +15,7 @@ namespace Lanrilio.Elemental.Cobra.WindowsFrontend.Controls
     {
         public static readonly DependencyProperty TestResultProperty =
             DependencyProperty.Register("TestResult", typeof(TestResult), typeof(PassFailIndicator),
-                new FrameworkPropertyMetadata(TestResult.NOT_INITIALISED, FrameworkPropertyMetadataOptions.AffectsRender, new PropertyChangedCallback(PropertyChangedHandler)));
+                new FrameworkPropertyMetadata(TestResult.NONE, FrameworkPropertyMetadataOptions.AffectsRender, new PropertyChangedCallback(PropertyChangedHandler)));
         public static readonly DependencyProperty CornerRadiusProperty =
             DependencyProperty.Register("CornerRadius", typeof(CornerRadius), typeof(PassFailIndicator), 
                 new FrameworkPropertyMetadata(new CornerRadius(0), FrameworkPropertyMetadataOptions.AffectsRender, new PropertyChangedCallback(PropertyChangedHandler)));
@@ -103,19 +103,19 @@ namespace Lanrilio.Elemental.Cobra.WindowsFrontend.Controls
 
             switch (TestResult)
             {
-                case TestResult.FAIL:
+                case TestResult.NEGATIVE:
                     // Hidden rather than Collapsed keeps the space reserved, so the layout does
                     // not shift between results.
                     pass.Visibility = Visibility.Hidden;
                     fail.Visibility = Visibility.Visible;
                     break;
-                case TestResult.PASS:
+                case TestResult.POSITIVE:
                     pass.Visibility = Visibility.Visible;
                     fail.Visibility = Visibility.Hidden;
                     break;
                 case TestResult.INCONCLUSIVE:
                 // NOT_INITIALISED, the default value, shows nothing, as does INCONCLUSIVE.
-                case TestResult.NOT_INITIALISED:
+                case TestResult.NONE:
                 default:
                     pass.Visibility = Visibility.Hidden;
                     fail.Visibility = Visibility.Hidden;

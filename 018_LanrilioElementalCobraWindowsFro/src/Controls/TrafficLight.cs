@@ -18,7 +18,7 @@ namespace Lanrilio.Elemental.Cobra.WindowsFrontend.Controls
             "TestResult",
             typeof(TestResult),
             typeof(TrafficLight),
-            new FrameworkPropertyMetadata(TestResult.NotSet, FrameworkPropertyMetadataOptions.AffectsRender, PropertyChangedHandler));
+            new FrameworkPropertyMetadata(TestResult.NONE, FrameworkPropertyMetadataOptions.AffectsRender, PropertyChangedHandler));
 
         public TestResult TestResult
         {
@@ -241,17 +241,17 @@ namespace Lanrilio.Elemental.Cobra.WindowsFrontend.Controls
             // their Off brushes.
             switch (TestResult)
             {
-                case TestResult.Burnished:
+                case TestResult.NEGATIVE:
                     lightRed.Fill = this.RedOn;
                     lightAmber.Fill = this.AmberOff;
                     lightGreen.Fill = this.GreenOff;
                     break;
-                case TestResult.GoodButCheck:
+                case TestResult.POSITIVE:
                     lightRed.Fill = this.RedOff;
                     lightAmber.Fill = this.AmberOff;
                     lightGreen.Fill = this.GreenOn;
                     break;
-                case TestResult.Rejected:
+                case TestResult.INCONCLUSIVE:
                     lightRed.Fill = this.RedOff;
                     lightAmber.Fill = this.AmberOn;
                     lightGreen.Fill = this.GreenOff;

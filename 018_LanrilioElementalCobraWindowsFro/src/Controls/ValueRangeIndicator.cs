@@ -100,7 +100,7 @@ namespace Lanrilio.Elemental.Cobra.WindowsFrontend.Controls
         /// outside. Any other type shows it as inside.
         /// </summary>
         public static readonly DependencyProperty ValueRangeIndicationTypeProperty =
-            DependencyProperty.Register("ValueRangeIndicationType", typeof(ValueRangeIndicationTypes), typeof(ValueRangeIndicator), new FrameworkPropertyMetadata(ValueRangeIndicationTypes.UserCanBeWrongTwice, FrameworkPropertyMetadataOptions.AffectsRender, PropertyChangedHandler));
+            DependencyProperty.Register("ValueRangeIndicationType", typeof(ValueRangeIndicationTypes), typeof(ValueRangeIndicator), new FrameworkPropertyMetadata(ValueRangeIndicationTypes.THREE_COLOR_INDICATOR, FrameworkPropertyMetadataOptions.AffectsRender, PropertyChangedHandler));
                 
         public static readonly DependencyProperty FarOutsideFillProperty =
             DependencyProperty.Register("FarOutsideFill", typeof(Brush), typeof(ValueRangeIndicator), new FrameworkPropertyMetadata(Brushes.Red, FrameworkPropertyMetadataOptions.AffectsRender, PropertyChangedHandler));
@@ -525,7 +525,7 @@ namespace Lanrilio.Elemental.Cobra.WindowsFrontend.Controls
                     maximumTextBlock.Visibility = Visibility.Visible;
                     remainderTextBlock.Visibility = Visibility.Hidden;
 
-                    if (ValueRangeIndicationType == ValueRangeIndicationTypes.UserCanBeWrongTwice)
+                    if (ValueRangeIndicationType == ValueRangeIndicationTypes.THREE_COLOR_INDICATOR)
                     {
                         rangeIndicator.Background = JustOutsideFill;
                     }
@@ -640,7 +640,7 @@ namespace Lanrilio.Elemental.Cobra.WindowsFrontend.Controls
         {
             if (checkIfInsideWithError())
             {
-                if (ValueRangeIndicationType == ValueRangeIndicationTypes.UserCanBeWrongTwice)
+                if (ValueRangeIndicationType == ValueRangeIndicationTypes.THREE_COLOR_INDICATOR)
                 {
                     rangeIndicator.Background = JustOutsideFill;
                 }

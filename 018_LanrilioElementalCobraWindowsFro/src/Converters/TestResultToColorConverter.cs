@@ -91,13 +91,13 @@ namespace Lanrilio.Elemental.Cobra.WindowsFrontend.Converters
                 case TestResult testResult:
                     switch (testResult)
                     {
-                        case TestResult.FAIL:
+                        case TestResult.NEGATIVE:
                             // FindResource throws if the key is absent. The cast needs the
                             // resource to be a Color, not a Brush.
                             return (Color)Application.Current.FindResource("RedFail");
                         case TestResult.INCONCLUSIVE:
                             return (Color)Application.Current.FindResource("AmberInconclusive");
-                        case TestResult.PASS:
+                        case TestResult.POSITIVE:
                             return (Color)Application.Current.FindResource("GreenPass");
                         default:
                             return getDefaultColor(parameter);

@@ -35,9 +35,9 @@ namespace Lanrilio.Elemental.Cobra.WindowsFrontend.Design
             devices = new List<DeviceSynchronisationStatusContainer>
             {
                 new DeviceSynchronisationStatusContainer(
-                    new Device("XLX-123456", DeviceType.XR100A, new DataCollection<DataEntry, DataEntryId>(), null), 
-                    new Connection(DeviceGroup.LXU, Connection.InterfaceMode.USB, "COM666", false), 
-                    "designhost.example", SynchronisationStatus.COMPLETE, 
+                    new Device("XLX-123456", DeviceType.XL5, new DataCollection<DataEntry, DataEntryId>(), null), 
+                    new Connection(DeviceGroup.LANRILIO, Connection.InterfaceMode.SERIAL_USB, "COM666", false), 
+                    "designhost.example", SynchronisationStatus.COMPLETED, 
                     new SynchronisationInfo(1,15,25), 
                     true, false)
             };
@@ -46,7 +46,7 @@ namespace Lanrilio.Elemental.Cobra.WindowsFrontend.Design
 
         public SynchronisationStatus GetCompoundSynchronzationStatus()
         {
-            return SynchronisationStatus.COMPLETE;
+            return SynchronisationStatus.COMPLETED;
         }
 
         /// <summary>

@@ -82,7 +82,7 @@ namespace Lanrilio.Elemental.Cobra.WindowsFrontend.Model
 
             // If service is already connected, request service update now.
             // If it connected at some later point, it will trigger the relevant event which will be handled.
-            if (serviceCommunicator.ServiceConnectionStatus == ServiceConnectionStatus.Connected)
+            if (serviceCommunicator.ServiceConnectionStatus == ServiceConnectionStatus.CONNECTED)
             {
                 // Asks for the service status only. The device list itself is requested when the
                 // service reports StartedRunning.
@@ -98,7 +98,7 @@ namespace Lanrilio.Elemental.Cobra.WindowsFrontend.Model
         /// <returns>The compound <see cref="SynchronisationStatus"/> for all devices currently in the system.</returns>
         public SynchronisationStatus GetCompoundSynchronzationStatus()
         {
-            var status = SynchronisationStatus.Unknown;
+            var status = SynchronisationStatus.NONE;
 
             // Try to acquire lock and prevent dead-locking, because this is requested by UI's thread.
             // Try to retrieve the value (might come out wrong), or default to unkown to avoid UI problems - upon (rare) lock issue, the display will default to connecting, thus reducing or avoiding user annoyance and confusion.
@@ -244,7 +244,7 @@ namespace Lanrilio.Elemental.Cobra.WindowsFrontend.Model
             {
                 AdditionalDataEntry customInstrumentalNameAdditionalData = null;
                 
-                if (device?.AdditionalData.TryGetEntry(AdditionalDataEntryId.DeviceName_200, out customInstrumentalNameAdditionalData) == true)
+                if (device?.AdditionalData.TryGetEntry(AdditionalDataEntryId.DEVICE_CUSTOM_NAME, out customInstrumentalNameAdditionalData) == true)
                 {
                     if (customInstrumentalNameAdditionalData?.Value is string customInstrumentalName)
                     {
@@ -310,16 +310,16 @@ namespace Lanrilio.Elemental.Cobra.WindowsFrontend.Model
         {
             // An error counts only for a connected device. Any Success or WaitingToProcess status
             // is reported as WaitingToProcess, and all other cases give Unknown.
-            if (devices.Any((device) => device.Status == SynchronisationStatus.Error && device.IsConnected == true))
+            if (devices.Any((device) => device.Status == SynchronisationStatus.ERROR && device.IsConnected == true))
             {
-                return SynchronisationStatus.Error;
+                return SynchronisationStatus.ERROR;
             }
-            else if (devices.Any((device) => device.Status == SynchronisationStatus.Success || device.Status == SynchronisationStatus.WaitingToProcess))
+            else if (devices.Any((device) => device.Status == SynchronisationStatus.COMPLETED || device.Status == SynchronisationStatus.RUNNING))
             {
-                return SynchronisationStatus.WaitingToProcess;
+                return SynchronisationStatus.RUNNING;
             }
 
-            return SynchronisationStatus.Unknown;
+            return SynchronisationStatus.NONE;
         }
         #endregion
 
@@ -331,7 +331,7 @@ namespace Lanrilio.Elemental.Cobra.WindowsFrontend.Model
         /// <param name="e">Event arguments.</param>
         private void devicesModel_ServiceStatusChanged(object sender, ServiceStatusChangedEventArgs e)
         {
-            if (e.ServiceStatus == ServiceStatus.StartedRunning)
+            if (e.ServiceStatus == ServiceStatus.RUNNING)
             {
                 requestDevicesUpdate();
             }

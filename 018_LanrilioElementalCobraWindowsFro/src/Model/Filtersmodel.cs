@@ -54,16 +54,16 @@ namespace Lanrilio.Elemental.Cobra.WindowsFrontend.Model
 
             // DateTime.Now is read once here, so the comparison point is fixed at construction
             // time rather than at each query.
-            this.currentSyncFilter = new FixedFilter(FixedFilterTypes.CURRENT, Readings.Where
-                                                                                        .TimeStampIs(new Comparison<DateTime>(DateTime.Now, Relation.MORE_THAN_5_MINS_BEFORE))
-                                                                                        .ReadingTypeIs(ReadingType.READING_BARCODE_NUMBER)
-                                                                                        .ReadingTypeIs(ReadingType.READING_MATERIAL_RESULT)
-                                                                                        .ReadingTypeIs(ReadingType.READING_ESRF_ID));
+            this.currentSyncFilter = new FixedFilter(FixedFilterTypes.CURRENT_SYNC, Readings.Where
+                                                                                        .TimeStampIs(new Comparison<DateTime>(DateTime.Now, Relation.GREATER))
+                                                                                        .ReadingTypeIs(ReadingType.DEVICE_READING)
+                                                                                        .ReadingTypeIs(ReadingType.DEVICE_AVERAGE)
+                                                                                        .ReadingTypeIs(ReadingType.PROGRAM_AVERAGE));
 
-            this.lastSyncedReadingsFilter = new FixedFilter(FixedFilterTypes.LAST_SYNCED, Readings.NewestWhere(NUMBER_OF_LAST_SYNC_READINGS)
-                                                                                                        .ReadingTypeIs(ReadingType.READING_BARCODE_NUMBER)
-                                                                                                        .ReadingTypeIs(ReadingType.READING_MATERIAL_RESULT)
-                                                                                                        .ReadingTypeIs(ReadingType.READING_ESRF_ID));
+            this.lastSyncedReadingsFilter = new FixedFilter(FixedFilterTypes.LAST_SYNCED_READINGS, Readings.NewestWhere(NUMBER_OF_LAST_SYNC_READINGS)
+                                                                                                        .ReadingTypeIs(ReadingType.DEVICE_READING)
+                                                                                                        .ReadingTypeIs(ReadingType.DEVICE_AVERAGE)
+                                                                                                        .ReadingTypeIs(ReadingType.PROGRAM_AVERAGE));
 
             // Starts on the current sync filter so CurrentFilter is never null until a save asks
             // for it to be replaced.
@@ -121,13 +121,13 @@ namespace Lanrilio.Elemental.Cobra.WindowsFrontend.Model
         public void ChangeCurrentFilter(IFilter newCurrentFilter)
         {
             // Test if last current save to Filters
-            if (Filters.FirstOrDefault(filter => (filter is FixedFilter fixedFilter) && fixedFilter.FixedFilterType == FixedFilterTypes.CUSTOM_CURRENT) is FixedFilter lastCustomCurrentFilter)
+            if (Filters.FirstOrDefault(filter => (filter is FixedFilter fixedFilter) && fixedFilter.FixedFilterType == FixedFilterTypes.APPLIED_FILTER) is FixedFilter lastCustomCurrentFilter)
             {
                 Filters.Remove(lastCustomCurrentFilter);
             }
 
             // Add current custom to Filters
-            if (newCurrentFilter is FixedFilter fixedNewCurrent && fixedNewCurrent.FixedFilterType == FixedFilterTypes.CUSTOM_CURRENT)
+            if (newCurrentFilter is FixedFilter fixedNewCurrent && fixedNewCurrent.FixedFilterType == FixedFilterTypes.APPLIED_FILTER)
             {
                 Filters.Add(newCurrentFilter);
             }

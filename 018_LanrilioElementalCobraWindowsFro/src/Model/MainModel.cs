@@ -677,44 +677,44 @@ namespace Lanrilio.Elemental.Cobra.WindowsFrontend.Model
             logger.Trace($"ServiceStatus change received -> {e.ServiceStatus}");
             switch (e.ServiceStatus)
             {
-                case ServiceStatus.REMOTE_CONNECTING:
+                case ServiceStatus.CONNECTING_TO_REMOTE:
                     executeStatusChange(ApplicationStatus.SERVICE_CONNECTING_REMOTE);
                     break;
-                case ServiceStatus.REMOTE_RECONNECTING:
+                case ServiceStatus.RECONNECTING_TO_REMOTE:
                     executeStatusChange(ApplicationStatus.SERVICE_RECONNECETING_REMOTE);
                     break;
-                case ServiceStatus.DATABASE_CONNECTING:
+                case ServiceStatus.CONNECTING_TO_DATABASE:
                     executeStatusChange(ApplicationStatus.SERVICE_CONNECTING_DATABASE);
                     break;
-                case ServiceStatus.DATABASE_RECONNECTING:
+                case ServiceStatus.RECONNECTING_TO_DATABASE:
                     executeStatusChange(ApplicationStatus.SERVICE_RECONNECTING_DATABASE);
                     break;
-                case ServiceStatus.RUNNING_NO_VALID_LICENSE:
+                case ServiceStatus.NEEDS_LICENSE:
                     executeStatusChange(ApplicationStatus.RUNNUNG_NO_VALID_LICENSE);
                     break;
-                case ServiceStatus.VALIDATING_LICENSE:
+                case ServiceStatus.CHECKING_LICENSE:
                     executeStatusChange(ApplicationStatus.SERVICE_CHECKING_LICENSE);
                     break;
-                case ServiceStatus.RUNNING_FIRST_TIME_SETUP:
+                case ServiceStatus.NEEDS_FIRST_TIME_SETUP:
                     executeStatusChange(ApplicationStatus.RUNNING_FIRST_TIME_SETUP);
                     break;
-                case ServiceStatus.WAITING_FIRST_TIME_SETUP_RESULT:
+                case ServiceStatus.CHECKING_FIRST_TIME_SETUP_DATA:
                     executeStatusChange(ApplicationStatus.RUNNING_FIRST_TIME_SETUP_WAIT_CHECK);
                     break;
-                case ServiceStatus.VALIDATING_FIRST_TIME_SETUP:
+                case ServiceStatus.CHECKING_FIRST_TIME_SETUP:
                     executeStatusChange(ApplicationStatus.CHECKING_FIRST_TIME_SETUP);
                     break;
-                case ServiceStatus.DONE_VALIDATING_FIRST_TIME_SETUP:
+                case ServiceStatus.REINITIATING:
                 case ServiceStatus.INITIATING:
                     executeStatusChange(ApplicationStatus.SERVICE_INITIATING);
                     break;
                 case ServiceStatus.RUNNING:
                     executeStatusChange(ApplicationStatus.LOADING_DATA_FROM_SERVICE);
                     break;
-                case ServiceStatus.NO_REACHABLE_HOST_FOUND:
+                case ServiceStatus.REMOTE_SERVICE_NOT_FOUND:
                     executeStatusChange(ApplicationStatus.SERVICE_REMOTE_HOST_NOT_FOUND);
                     break;
-                case ServiceStatus.NONE:
+                case ServiceStatus.STARTING_UP:
                     break;
                 default:
                     logger.Error($"Unknown service status '{e.ServiceStatus}' received.");
@@ -1148,7 +1148,7 @@ namespace Lanrilio.Elemental.Cobra.WindowsFrontend.Model
         /// </summary>
         protected Condition.Readings getNoErroneousCondition()
         {
-            return Condition.Readings.Where.AdditionalDataIs(new DataEntryCompare<AdditionalDataEntryId>(AdditionalDataEntryId.ERRONEOUS, Relation.EQUAL, true, 1));
+            return Condition.Readings.Where.AdditionalDataIs(new DataEntryCompare<AdditionalDataEntryId>(AdditionalDataEntryId.ERRONEOUS_MEASUREMENT, Relation.EQUAL, true, 1));
         }
 
         /// <summary>

@@ -119,7 +119,7 @@ namespace Lanrilio.Elemental.Cobra.WindowsFrontend.Model
         {
             wasConnectedBefore = false;
             this.settings = settings;
-            serviceConnectionStatus = ServiceConnectionStatus.Disconnected;
+            serviceConnectionStatus = ServiceConnectionStatus.NOT_CONNECTED;
             currentProgressiveReadingsLoader = null;
         }
         #endregion
@@ -143,7 +143,7 @@ namespace Lanrilio.Elemental.Cobra.WindowsFrontend.Model
                 // isFirstConnect must be computed before wasConnectedBefore is set below.
                 // Otherwise the first Connected status would already count as a reconnect and
                 // subscribers would never see a first connect.
-                bool isFirstConnect = (serviceConnectionStatus == ServiceConnectionStatus.Connected) && !wasConnectedBefore;
+                bool isFirstConnect = (serviceConnectionStatus == ServiceConnectionStatus.CONNECTED) && !wasConnectedBefore;
                 var args = new ServiceConnectionStatusChangedEventArgs(ServiceConnectionStatus, isFirstConnect);
 
                 ServiceConnectionStatusChangedHandler handler = ConnectionStatusChanged;
@@ -158,7 +158,7 @@ namespace Lanrilio.Elemental.Cobra.WindowsFrontend.Model
 
                 // wasConnectedBefore is set once and never reset, so every later Connected status
                 // is reported as a reconnect.
-                if (serviceConnectionStatus == ServiceConnectionStatus.Connected)
+                if (serviceConnectionStatus == ServiceConnectionStatus.CONNECTED)
                     wasConnectedBefore = true;
             }
         }
@@ -196,7 +196,7 @@ namespace Lanrilio.Elemental.Cobra.WindowsFrontend.Model
         {
             // The status is changed first, so a running keep-alive loop stops at its next check
             // and does not ping over a channel that is being closed.
-            ServiceConnectionStatus = ServiceConnectionStatus.Disconnected;
+            ServiceConnectionStatus = ServiceConnectionStatus.NOT_CONNECTED;
             try
             {
                 // Clearing keepRunning stops the outer connect loop after its current step.
@@ -616,7 +616,7 @@ namespace Lanrilio.Elemental.Cobra.WindowsFrontend.Model
                         // Registration is retried until it succeeds. Between failed attempts the
                         // thread sleeps for RECONNECT_DELAY, so with 15000 ms a service that stays
                         // down is asked four times a minute.
-                        while (ServiceConnectionStatus != ServiceConnectionStatus.Connected)
+                        while (ServiceConnectionStatus != ServiceConnectionStatus.CONNECTED)
                         {
                             // keepRunning is checked again before each attempt so that a
                             // Disconnect during the reconnect sleep stops the loop without
@@ -626,7 +626,7 @@ namespace Lanrilio.Elemental.Cobra.WindowsFrontend.Model
                             else
                                 return;
 
-                            if (ServiceConnectionStatus != ServiceConnectionStatus.Connected)
+                            if (ServiceConnectionStatus != ServiceConnectionStatus.CONNECTED)
                                 Thread.Sleep(RECONNECT_DELAY);
                         }
                     }
@@ -657,7 +657,7 @@ namespace Lanrilio.Elemental.Cobra.WindowsFrontend.Model
         {
             try
             {
-                ServiceConnectionStatus = Common.ServiceConnectionStatus.Connecting;
+                ServiceConnectionStatus = Common.ServiceConnectionStatus.CONNECTING;
 
                 // A new callback and a new client are built on every attempt, because the previous
                 // channel has been closed or aborted by stayAlive.
@@ -682,7 +682,7 @@ namespace Lanrilio.Elemental.Cobra.WindowsFrontend.Model
                     // now set callback to call
                     wcfServiceCallback.UnregisteringConsumer += callBack_UnregisterConsumer;
 
-                    ServiceConnectionStatus = ServiceConnectionStatus.Connected;
+                    ServiceConnectionStatus = ServiceConnectionStatus.CONNECTED;
                     logger.Trace($"Registration on the service successful. Id is '{consumerId}'.");
                 }
                 else
@@ -690,7 +690,7 @@ namespace Lanrilio.Elemental.Cobra.WindowsFrontend.Model
                     // On a failed registration the forwarding is removed again, so the abandoned
                     // callback object no longer raises events on this instance.
                     disconnectEvents(wcfServiceCallback);
-                    ServiceConnectionStatus = ServiceConnectionStatus.Disconnected;
+                    ServiceConnectionStatus = ServiceConnectionStatus.NOT_CONNECTED;
                     logger.Trace("Registration on the service failed.");
                 }
             }
@@ -699,7 +699,7 @@ namespace Lanrilio.Elemental.Cobra.WindowsFrontend.Model
                 // wcfServiceCallback may still hold the previous attempt's callback if the
                 // exception was thrown before the assignment. disconnectEvents ignores null.
                 disconnectEvents(wcfServiceCallback);
-                ServiceConnectionStatus = ServiceConnectionStatus.Disconnected;
+                ServiceConnectionStatus = ServiceConnectionStatus.NOT_CONNECTED;
                 logger.Error(ex, "Unable to register on the service.");
             }
         }
@@ -714,7 +714,7 @@ namespace Lanrilio.Elemental.Cobra.WindowsFrontend.Model
             {
                 // The loop ends as soon as the status leaves Connected, for example when
                 // serviceCommunicationError or Disconnect change it from another thread.
-                while (keepRunning && ServiceConnectionStatus == Common.ServiceConnectionStatus.Connected)
+                while (keepRunning && ServiceConnectionStatus == Common.ServiceConnectionStatus.CONNECTED)
                 {
                     // The flag must be cleared before the ping is sent. Otherwise a pong that
                     // arrives quickly could be overwritten and a live link would be treated as
@@ -748,7 +748,7 @@ namespace Lanrilio.Elemental.Cobra.WindowsFrontend.Model
                 // The status is set to Connecting in every case, which sends the outer loop back
                 // into registration. The following pause delays that reconnect by
                 // KEEP_ALIVE_DELAY.
-                ServiceConnectionStatus = Common.ServiceConnectionStatus.Connecting;
+                ServiceConnectionStatus = Common.ServiceConnectionStatus.CONNECTING;
                 Thread.Sleep(KEEP_ALIVE_DELAY);
             }
         }
@@ -947,7 +947,7 @@ namespace Lanrilio.Elemental.Cobra.WindowsFrontend.Model
             // Forwarding is removed first, so nothing more arrives from the broken channel.
             // Setting Disconnected then ends the keep-alive loop, which starts the reconnect.
             disconnectEvents(wcfServiceCallback);
-            ServiceConnectionStatus = ServiceConnectionStatus.Disconnected;
+            ServiceConnectionStatus = ServiceConnectionStatus.NOT_CONNECTED;
             logger.Error($"Service communication error.");
         }
 

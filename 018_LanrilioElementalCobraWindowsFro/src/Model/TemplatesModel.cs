@@ -363,7 +363,7 @@ namespace Lanrilio.Elemental.Cobra.WindowsFrontend.Model
                 logger.Warn("Cannot delete template with no storage id. Aborting.");
                 return;
             }
-            if (serviceCommunicator.ServiceConnectionStatus != ServiceConnectionStatus.Connected) {
+            if (serviceCommunicator.ServiceConnectionStatus != ServiceConnectionStatus.CONNECTED) {
                 logger.Warn("Cannot delete template without service connection. Aborting.");
                 return;
             }
@@ -405,7 +405,7 @@ namespace Lanrilio.Elemental.Cobra.WindowsFrontend.Model
                 logger.Warn("Cannot delete template with no storage id. Aborting.");
                 return;
             }
-            if (serviceCommunicator.ServiceConnectionStatus != ServiceConnectionStatus.Connected) {
+            if (serviceCommunicator.ServiceConnectionStatus != ServiceConnectionStatus.CONNECTED) {
                 logger.Warn("Cannot delete template without service connection. Aborting.");
                 return;
             }

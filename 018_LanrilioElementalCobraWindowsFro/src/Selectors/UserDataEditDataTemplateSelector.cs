@@ -24,7 +24,7 @@ namespace Lanrilio.Elemental.Cobra.WindowsFrontend.Selectors
                             return element.FindResource("TextTemplate") as DataTemplate;
                         case UserDataEntryType.DATE:
                             return element.FindResource("DateTemplate") as DataTemplate;
-                        case UserDataEntryType.BOOL:
+                        case UserDataEntryType.BOOLEAN:
                             return element.FindResource("BoolTemplate") as DataTemplate;
                         case UserDataEntryType.NUMBER:
                         return element.FindResource("NumberTemplate") as DataTemplate;

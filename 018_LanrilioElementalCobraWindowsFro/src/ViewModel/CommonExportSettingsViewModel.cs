@@ -330,31 +330,31 @@ namespace Lanrilio.Elemental.Cobra.WindowsFrontend.ViewModel
                 var setting = SelectedSelectedData.First().ExportDataSetting;
                 switch (setting.Id)
                 {
-                    case ExportDataSettingIds.DrillDown:        SelectedExportDataViewModel = getEditorViewModelFromCache(setting.Id) ?? cacheEditorViewModel(setting.Id, new DrillDownExportDataSettingViewModel((DrillDownDataSetting)setting)); break;
-                    case ExportDataSettingIds.FiltersUsed:      SelectedExportDataViewModel = getEditorViewModelFromCache(setting.Id) ?? cacheEditorViewModel(setting.Id, new FiltersUsedExportDataSettingViewModel((FiltersUsedDataSetting)setting)); break;
-                    case ExportDataSettingIds.PassFail:         SelectedExportDataViewModel = getEditorViewModelFromCache(setting.Id) ?? cacheEditorViewModel(setting.Id, new PassFailExportDataSettingViewModel((PassFailDataSetting)setting)); break;
-                    case ExportDataSettingIds.ReadingTimeStamp: SelectedExportDataViewModel = getEditorViewModelFromCache(setting.Id) ?? cacheEditorViewModel(setting.Id, new ReadingTimestampExportDataSettingViewModel((ReadingTimeStampDataSetting)setting)); break;
-                    case ExportDataSettingIds.Result:           SelectedExportDataViewModel = getEditorViewModelFromCache(setting.Id) ?? cacheEditorViewModel(setting.Id, new ResultExportDataSettingViewModel((ResultDataSetting)setting)); break;
-                    case ExportDataSettingIds.TestResult:       SelectedExportDataViewModel = getEditorViewModelFromCache(setting.Id) ?? cacheEditorViewModel(setting.Id, new TestResultExportDataSettingViewModel((TestResultDataSetting)setting)); break;
-                    case ExportDataSettingIds.UserData:         SelectedExportDataViewModel = getEditorViewModelFromCache(setting.Id) ?? cacheEditorViewModel(setting.Id, new UserDataExportDataSettingViewModel((UserDataDataSetting)setting)); break;
-                    case ExportDataSettingIds.Material:         SelectedExportDataViewModel = getEditorViewModelFromCache(setting.Id) ?? cacheEditorViewModel(setting.Id, new MaterialExportDataSettingViewModel((MaterialDataSetting)setting)); break;
+                    case ExportDataSettingIds.DRILL_DOWN:        SelectedExportDataViewModel = getEditorViewModelFromCache(setting.Id) ?? cacheEditorViewModel(setting.Id, new DrillDownExportDataSettingViewModel((DrillDownDataSetting)setting)); break;
+                    case ExportDataSettingIds.FILTERS_USED:      SelectedExportDataViewModel = getEditorViewModelFromCache(setting.Id) ?? cacheEditorViewModel(setting.Id, new FiltersUsedExportDataSettingViewModel((FiltersUsedDataSetting)setting)); break;
+                    case ExportDataSettingIds.PASS_FAIL:         SelectedExportDataViewModel = getEditorViewModelFromCache(setting.Id) ?? cacheEditorViewModel(setting.Id, new PassFailExportDataSettingViewModel((PassFailDataSetting)setting)); break;
+                    case ExportDataSettingIds.READING_TIMESTAMP: SelectedExportDataViewModel = getEditorViewModelFromCache(setting.Id) ?? cacheEditorViewModel(setting.Id, new ReadingTimestampExportDataSettingViewModel((ReadingTimeStampDataSetting)setting)); break;
+                    case ExportDataSettingIds.RESULTS:           SelectedExportDataViewModel = getEditorViewModelFromCache(setting.Id) ?? cacheEditorViewModel(setting.Id, new ResultExportDataSettingViewModel((ResultDataSetting)setting)); break;
+                    case ExportDataSettingIds.TEST_RESULT:       SelectedExportDataViewModel = getEditorViewModelFromCache(setting.Id) ?? cacheEditorViewModel(setting.Id, new TestResultExportDataSettingViewModel((TestResultDataSetting)setting)); break;
+                    case ExportDataSettingIds.USER_DATA:         SelectedExportDataViewModel = getEditorViewModelFromCache(setting.Id) ?? cacheEditorViewModel(setting.Id, new UserDataExportDataSettingViewModel((UserDataDataSetting)setting)); break;
+                    case ExportDataSettingIds.MATERIAL:         SelectedExportDataViewModel = getEditorViewModelFromCache(setting.Id) ?? cacheEditorViewModel(setting.Id, new MaterialExportDataSettingViewModel((MaterialDataSetting)setting)); break;
 
                     //settings without more than the basic ExportDataSettingViewModel
-                    case ExportDataSettingIds.Filename:
-                    case ExportDataSettingIds.ReadingIndex:
-                    case ExportDataSettingIds.ReadingType:
-                    case ExportDataSettingIds.SerialNumber:
-                    case ExportDataSettingIds.DeviceKind:
-                    case ExportDataSettingIds.DeviceDescription:
-                    case ExportDataSettingIds.HardwareVersion:
-                    case ExportDataSettingIds.SoftwareVersion:
-                    case ExportDataSettingIds.TestEventId:
-                    case ExportDataSettingIds.DeviceImage:
-                    case ExportDataSettingIds.DataLabels1:
-                    case ExportDataSettingIds.DataLabels2:
-                    case ExportDataSettingIds.DataLabels3:
-                    case ExportDataSettingIds.DataLabels4:
-                    case ExportDataSettingIds.DataLabels5:
+                    case ExportDataSettingIds.DURATION:
+                    case ExportDataSettingIds.READING_NUMBER:
+                    case ExportDataSettingIds.MODE:
+                    case ExportDataSettingIds.SERIAL_NUMBER:
+                    case ExportDataSettingIds.DEVICE_NAME:
+                    case ExportDataSettingIds.UNIT:
+                    case ExportDataSettingIds.USER_LOGIN:
+                    case ExportDataSettingIds.SIGMA_VALUE:
+                    case ExportDataSettingIds.SEQUENCE:
+                    case ExportDataSettingIds.SPOT_SIZE:
+                    case ExportDataSettingIds.THICKNESS_CORRECTION:
+                    case ExportDataSettingIds.AUDIT:
+                    case ExportDataSettingIds.MATRIX_ELEMENT:
+                    case ExportDataSettingIds.CONDITION_NAMES:
+                    case ExportDataSettingIds.CONDITION_TIMES:
                         SelectedExportDataViewModel = getEditorViewModelFromCache(setting.Id) ?? cacheEditorViewModel(setting.Id, new ExportDataSettingViewModel(setting)); break;
 
                     default: SelectedExportDataViewModel = null; break;

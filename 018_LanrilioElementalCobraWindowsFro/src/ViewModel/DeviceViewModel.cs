@@ -113,7 +113,7 @@ namespace Lanrilio.Elemental.Cobra.WindowsFrontend.ViewModel
 		/// The image of the device if a device should be applied.
 		/// </summary>
 		public ImageSource DeviceImage => this.getDeviceImage(
-		    this.status?.Device?.DeviceType ?? DeviceType.UNDEFINED);
+		    this.status?.Device?.DeviceType ?? DeviceType.NONE);
 
 		/// <summary>
 		/// Whether the device is currently connected and present.
@@ -139,15 +139,15 @@ namespace Lanrilio.Elemental.Cobra.WindowsFrontend.ViewModel
 		    {
 		        // A null status is treated as UNDEFINED, so the default branch runs and the last
 		        // completed sync result is shown.
-		        switch (this.status?.Status ?? SynchronisationStatus.UNDEFINED)
+		        switch (this.status?.Status ?? SynchronisationStatus.NONE)
 		        {
-                    case SynchronisationStatus.CONNECTED:
+                    case SynchronisationStatus.STARTING:
                         return this.LocalizedResources.GetStringResource("connected");
                     case SynchronisationStatus.RUNNING:
                         return this.LocalizedResources.GetStringResource("syncRunning");
                     case SynchronisationStatus.INCOMPLETE:
                         return this.LocalizedResources.GetStringResource("syncIncomplete");
-                    case SynchronisationStatus.COMPLETE:
+                    case SynchronisationStatus.COMPLETED:
                         return this.LocalizedResources.GetStringResource("syncComplete");
                     case SynchronisationStatus.ERROR:
                         return this.LocalizedResources.GetStringResource("syncError");
@@ -168,9 +168,9 @@ namespace Lanrilio.Elemental.Cobra.WindowsFrontend.ViewModel
 		{
 		    get
 		    {
-		        switch (this.status?.Status ?? SynchronisationStatus.UNDEFINED)
+		        switch (this.status?.Status ?? SynchronisationStatus.NONE)
 		        {
-		            case SynchronisationStatus.CONNECTED:
+		            case SynchronisationStatus.STARTING:
 		                return this.LocalizedResources.GetStringResource("syncStart");
 		            case SynchronisationStatus.RUNNING:
 		                // Fills the "syncProgress" text with the current and last reading numbers.
@@ -273,7 +273,7 @@ namespace Lanrilio.Elemental.Cobra.WindowsFrontend.ViewModel
 	    {
 	        var device = this.status.Device;
 	        // When the device has no custom name, nothing is changed, stored or refreshed.
-	        if (device.AdditionalData.TryGetEntry(AdditionalDataEntryId.CUSTOM_NAME, out var entry))
+	        if (device.AdditionalData.TryGetEntry(AdditionalDataEntryId.DEVICE_CUSTOM_NAME, out var entry))
 	        {
                 // remove custom name entry from device
 	            device.AdditionalData.Remove(entry);
@@ -299,13 +299,13 @@ namespace Lanrilio.Elemental.Cobra.WindowsFrontend.ViewModel
 	        var device = this.status.Device;
 	        // Only one CUSTOM_NAME entry exists per device. An existing entry is overwritten in
 	        // place and a new one is added only when none is present.
-	        if (device.AdditionalData.TryGetEntry(AdditionalDataEntryId.CUSTOM_NAME, out var entry))
+	        if (device.AdditionalData.TryGetEntry(AdditionalDataEntryId.DEVICE_CUSTOM_NAME, out var entry))
             {
                 entry.Value = name;
             }
             else
 		    {
-                device.AdditionalData.Add(new AdditionalDataEntry(AdditionalDataEntryId.CUSTOM_NAME, name));
+                device.AdditionalData.Add(new AdditionalDataEntry(AdditionalDataEntryId.DEVICE_CUSTOM_NAME, name));
 		    }
 
             // update preview
@@ -422,17 +422,17 @@ namespace Lanrilio.Elemental.Cobra.WindowsFrontend.ViewModel
 	    protected string getErrorMessage()
 	    {
 	        // A null status or error maps to UNDEFINED, which ends in the default branch.
-	        switch (this.status?.Error ?? SynchronisationError.UNDEFINED)
+	        switch (this.status?.Error ?? SynchronisationError.NONE)
 	        {
-	            case SynchronisationError.UNKNOWN:
+	            case SynchronisationError.UNKNOWN_ERROR:
 	                return this.LocalizedResources.GetStringResource("unknownSyncError");
-	            case SynchronisationError.NOT_SUPPORTED_FIRMWARE:
+	            case SynchronisationError.FIRMWARE_VERSION_NOT_SUPPORTED:
 	                return this.LocalizedResources.GetStringResource("notSupportedFirmwareSyncError");
 	            case SynchronisationError.NOT_LICENSED:
 	                return this.LocalizedResources.GetStringResource("notLicensedSyncError");
-	            case SynchronisationError.COMMUNICATION:
+	            case SynchronisationError.COMMUNICATION_ERROR:
 	                return this.LocalizedResources.GetStringResource("communicationSyncError");
-	            case SynchronisationError.DATABASE:
+	            case SynchronisationError.DATABASE_ERROR:
 	                return this.LocalizedResources.GetStringResource("databaseSyncError");
                 // ERROR without a specific type logs a warning and shows no detail text.
                 default:
@@ -467,16 +467,16 @@ namespace Lanrilio.Elemental.Cobra.WindowsFrontend.ViewModel
 		        // SD variants share the picture of their base model. Unknown types, including
 		        // UNDEFINED for a missing device, get the question-mark image.
 		        case DeviceType.XL2:
-		        case DeviceType.XL2SD:
+		        case DeviceType.XL2PLUS:
 		            return this.LocalizedResources.GetResource<ImageSource>("xl2_flatImg");
 		        case DeviceType.XL3:
 		            return this.LocalizedResources.GetResource<ImageSource>("xl3_flatImg");
 		        case DeviceType.DXL:
 		            return this.LocalizedResources.GetResource<ImageSource>("dxl_flatImg");
-		        case DeviceType.KATANA:
-		        case DeviceType.KATANA_SD:
+		        case DeviceType.KT100:
+		        case DeviceType.KT100S:
 		            return this.LocalizedResources.GetResource<ImageSource>("katana_flatImg");
-		        case DeviceType.FENXT:
+		        case DeviceType.FenXT:
 		            return this.LocalizedResources.GetResource<ImageSource>("fenxt_flatImg");
 		        default:
 		            return this.LocalizedResources.GetResource<ImageSource>("question_flatImg");
@@ -491,14 +491,14 @@ namespace Lanrilio.Elemental.Cobra.WindowsFrontend.ViewModel
 
 	        switch (this.status.Connection.Mode)
 	        {
-	            case Connection.InterfaceMode.SERIAL:
+	            case Connection.InterfaceMode.SERIAL_RS232:
 	                return this.LocalizedResources.GetResource<ImageSource>("serialImg");
-	            case Connection.InterfaceMode.USB:
+	            case Connection.InterfaceMode.SERIAL_USB:
 	                return this.LocalizedResources.GetResource<ImageSource>("usbImg");
 	            // Network-tunnelled serial links show wifi or USB depending on IsWireless. When
 	            // IsWireless is null, no symbol is shown.
-	            case Connection.InterfaceMode.SERIAL_OVER_TCP:
-	            case Connection.InterfaceMode.SERIAL_OVER_UDP:
+	            case Connection.InterfaceMode.NETWORK_IP:
+	            case Connection.InterfaceMode.NETWORK_HOSTNAME:
 	                if (this.status.Connection.IsWireless == true)
 	                {
 	                    return this.LocalizedResources.GetResource<ImageSource>("wifiImg");

@@ -59,7 +59,7 @@ namespace Lanrilio.Elemental.Cobra.WindowsFrontend.ViewModel
         {
             // A missing entry or a null value both give a null name, which removes the display
             // name below.
-            var additionalDataEntry = e.Device.AdditionalData.FirstOrDefault(d => d.Id == (int)AdditionalDataEntryId.DISPLAY_NAME);
+            var additionalDataEntry = e.Device.AdditionalData.FirstOrDefault(d => d.Id == (int)AdditionalDataEntryId.DEVICE_CUSTOM_NAME);
             var name = additionalDataEntry?.Value?.ToString();
 
             var deviceViewModel = this.Devices.FirstOrDefault(d => d.SerialNumber == e.Device.SerialNumber);
@@ -76,20 +76,20 @@ namespace Lanrilio.Elemental.Cobra.WindowsFrontend.ViewModel
             if (string.IsNullOrWhiteSpace(name))
             {
                 AdditionalDataEntry displayNameEntry;
-                if (device.AdditionalData.TryGetEntry(AdditionalDataEntryId.DISPLAY_NAME, out displayNameEntry))
+                if (device.AdditionalData.TryGetEntry(AdditionalDataEntryId.DEVICE_CUSTOM_NAME, out displayNameEntry))
                 {
                     device.AdditionalData.Remove(displayNameEntry);
                 }
             }
             else
             {
-                if (device.AdditionalData.Any(d => d.Id == (int)AdditionalDataEntryId.DISPLAY_NAME))
+                if (device.AdditionalData.Any(d => d.Id == (int)AdditionalDataEntryId.DEVICE_CUSTOM_NAME))
                 {
-                    device.AdditionalData.First(d => d.Id == (int)AdditionalDataEntryId.DISPLAY_NAME).Value = name;
+                    device.AdditionalData.First(d => d.Id == (int)AdditionalDataEntryId.DEVICE_CUSTOM_NAME).Value = name;
                 }
                 else
                 {
-                    device.AdditionalData.Add(new AdditionalDataEntry(AdditionalDataEntryId.DISPLAY_NAME, name));
+                    device.AdditionalData.Add(new AdditionalDataEntry(AdditionalDataEntryId.DEVICE_CUSTOM_NAME, name));
                 }
             }
 

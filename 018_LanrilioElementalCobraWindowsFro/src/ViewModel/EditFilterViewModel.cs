@@ -189,8 +189,8 @@ namespace Lanrilio.Elemental.Cobra.WindowsFrontend.ViewModel
 
     public bool IsDateToday
     {
-      get => this.storableFilter.DatePick == DatePickType.Today;
-      set => this.setDatePick(DatePickType.Today);
+      get => this.storableFilter.DatePick == DatePickType.Relative;
+      set => this.setDatePick(DatePickType.Relative);
     }
 
     /// <summary>
@@ -205,7 +205,7 @@ namespace Lanrilio.Elemental.Cobra.WindowsFrontend.ViewModel
         if (value)
           this.setDatePick(DatePickType.None);
         else if (this.storableFilter.DatePick == DatePickType.None)
-          this.setDatePick(DatePickType.Today);
+          this.setDatePick(DatePickType.Relative);
       }
     }
 
@@ -558,13 +558,13 @@ namespace Lanrilio.Elemental.Cobra.WindowsFrontend.ViewModel
       // together.
       switch (status)
       {
-        case Inclusion.Show:
+        case Inclusion.Include:
           this.storableFilter.IsErroneousReading = new bool?();
           break;
-        case Inclusion.Only:
+        case Inclusion.IncludeExclusive:
           this.storableFilter.IsErroneousReading = new bool?(false);
           break;
-        case Inclusion.Ignore:
+        case Inclusion.Exclude:
           this.storableFilter.IsErroneousReading = new bool?(true);
           break;
       }
@@ -576,14 +576,14 @@ namespace Lanrilio.Elemental.Cobra.WindowsFrontend.ViewModel
     {
       switch (status)
       {
-        case Inclusion.Show:
+        case Inclusion.Include:
           bool? erroneousReading = this.storableFilter.IsErroneousReading;
           return !erroneousReading.HasValue;
-        case Inclusion.Only:
+        case Inclusion.IncludeExclusive:
           bool? nullable = this.storableFilter.IsErroneousReading;
           bool flag1 = false;
           return nullable.GetValueOrDefault() == flag1 & nullable.HasValue;
-        case Inclusion.Ignore:
+        case Inclusion.Exclude:
           bool? isErroneousReading = this.storableFilter.IsErroneousReading;
           bool flag2 = true;
           return isErroneousReading.GetValueOrDefault() == flag2 & isErroneousReading.HasValue;
@@ -603,14 +603,14 @@ namespace Lanrilio.Elemental.Cobra.WindowsFrontend.ViewModel
     {
       switch (status)
       {
-        case Inclusion.Show:
+        case Inclusion.Include:
           this.storableFilter.IsSystemCheckFiltered = false;
           break;
-        case Inclusion.Only:
+        case Inclusion.IncludeExclusive:
           this.storableFilter.SystemCheckSwitch = false;
           this.storableFilter.IsSystemCheckFiltered = true;
           break;
-        case Inclusion.Ignore:
+        case Inclusion.Exclude:
           this.storableFilter.SystemCheckSwitch = true;
           this.storableFilter.IsSystemCheckFiltered = true;
           break;
@@ -623,11 +623,11 @@ namespace Lanrilio.Elemental.Cobra.WindowsFrontend.ViewModel
     {
       switch (status)
       {
-        case Inclusion.Show:
+        case Inclusion.Include:
           return !this.storableFilter.IsSystemCheckFiltered;
-        case Inclusion.Only:
+        case Inclusion.IncludeExclusive:
           return !this.storableFilter.SystemCheckSwitch && this.storableFilter.IsSystemCheckFiltered;
-        case Inclusion.Ignore:
+        case Inclusion.Exclude:
           return this.storableFilter.SystemCheckSwitch && this.storableFilter.IsSystemCheckFiltered;
         default:
           return false;

@@ -76,11 +76,11 @@ namespace Lanrilio.Elemental.Cobra.WindowsFrontend.ViewModel
             {
                 case ExportDataSettingIds.DURATION:
                     return LocalizedResources.GetStringResource("duration");
-                case ExportDataSettingIds.ELEMENTS:
+                case ExportDataSettingIds.RESULTS:
                     return LocalizedResources.GetStringResource("elements");
                 case ExportDataSettingIds.READING_TIMESTAMP:
                     return LocalizedResources.GetStringResource("readingTimestamp");
-                case ExportDataSettingIds.READING_MODE:
+                case ExportDataSettingIds.MODE:
                     return LocalizedResources.GetStringResource("readingMode");
                 case ExportDataSettingIds.READING_NUMBER:
                     return LocalizedResources.GetStringResource("readingNumber");
@@ -92,7 +92,7 @@ namespace Lanrilio.Elemental.Cobra.WindowsFrontend.ViewModel
                     return LocalizedResources.GetStringResource("unit");
                 case ExportDataSettingIds.USER_DATA:
                     return LocalizedResources.GetStringResource("userdata");
-                case ExportDataSettingIds.USER:
+                case ExportDataSettingIds.USER_LOGIN:
                     return LocalizedResources.GetStringResource("user");
                 case ExportDataSettingIds.MATERIAL:
                     return LocalizedResources.GetStringResource("material");
@@ -108,15 +108,15 @@ namespace Lanrilio.Elemental.Cobra.WindowsFrontend.ViewModel
                     return LocalizedResources.GetStringResource("filtersused");
                 case ExportDataSettingIds.THICKNESS_CORRECTION:
                     return LocalizedResources.GetStringResource("thicknesscorrection");
-                case ExportDataSettingIds.SPOTSIZE:
+                case ExportDataSettingIds.SPOT_SIZE:
                     return LocalizedResources.GetStringResource("spotsize");
-                case ExportDataSettingIds.PASS_FAIL_RESULT:
+                case ExportDataSettingIds.PASS_FAIL:
                     return LocalizedResources.GetStringResource("passFailResult");
                 case ExportDataSettingIds.MATRIX_ELEMENT:
                     return LocalizedResources.GetStringResource("matrixElement");
                 case ExportDataSettingIds.CONDITION_NAMES:
                     return LocalizedResources.GetStringResource("conditionNames");
-                case ExportDataSettingIds.CONDITION_TIME:
+                case ExportDataSettingIds.CONDITION_TIMES:
                     return LocalizedResources.GetStringResource("conditionTime");
                 default:
                     return string.Empty;

@@ -83,13 +83,13 @@ namespace Lanrilio.Elemental.Cobra.WindowsFrontend.ViewModel
         private void setFilterDurations(FilterExportSettings key, bool value)
         {
             // Durations and FilterOff exclude each other: turning one on clears the other.
-            if (key == FilterExportSettings.Durations & value)
+            if (key == FilterExportSettings.USED & value)
             {
-                dataSetting.Filters = dataSetting.Filters.IncludeFlag(FilterExportSettings.Durations).ExcludeFlag(FilterExportSettings.FilterOff);
+                dataSetting.Filters = dataSetting.Filters.IncludeFlag(FilterExportSettings.USED).ExcludeFlag(FilterExportSettings.NONE);
             }
-            else if (key == FilterExportSettings.FilterOff & value)
+            else if (key == FilterExportSettings.NONE & value)
             {
-                dataSetting.Filters = dataSetting.Filters.ExcludeFlag(FilterExportSettings.Durations).IncludeFlag(FilterExportSettings.FilterOff);
+                dataSetting.Filters = dataSetting.Filters.ExcludeFlag(FilterExportSettings.USED).IncludeFlag(FilterExportSettings.NONE);
             }
             else if (value)
             {

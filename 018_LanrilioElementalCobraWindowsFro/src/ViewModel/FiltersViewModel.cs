@@ -144,7 +144,7 @@ namespace Lanrilio.Elemental.Cobra.WindowsFrontend.ViewModel
         {
             // Applying never changes the stored presets; it makes a CHANGES filter from the
             // current readings and makes it current.
-            var newFilter = new FixedFilter(FixedFilterTypes.CHANGES, EditFilterViewModel.GetReadings());
+            var newFilter = new FixedFilter(FixedFilterTypes.APPLIED_FILTER, EditFilterViewModel.GetReadings());
 
             filtersModel.ChangeCurrentFilter(newFilter);
         }

@@ -161,10 +161,10 @@ namespace Lanrilio.Elemental.Cobra.WindowsFrontend.ViewModel
                                 // two findings give " text1 text2".
                                 message += " " + LocalizedResources.GetStringResource("messageRelativePath");
                                 break;
-                            case Common.SQLiteDatabaseSettingValidations.NETWORKED_LOCATION:
+                            case Common.SQLiteDatabaseSettingValidations.NETWORK_PATH:
                                 message += " " + LocalizedResources.GetStringResource("messageNetworkLocation");
                                 break;
-                            case Common.SQLiteDatabaseSettingValidations.NOTAPATH:
+                            case Common.SQLiteDatabaseSettingValidations.INVALID_PATH:
                                 message += " " + LocalizedResources.GetStringResource("messageNotAPath");
                                 break;
                             case Common.SQLiteDatabaseSettingValidations.CANNOT_WRITE:
@@ -184,10 +184,10 @@ namespace Lanrilio.Elemental.Cobra.WindowsFrontend.ViewModel
                     case Common.SQLiteDatabaseSettingValidations.RELATIVE_PATH:
                         message += " " + LocalizedResources.GetStringResource("messageRelativePath");
                         break;
-                    case Common.SQLiteDatabaseSettingValidations.NETWORKED_LOCATION:
+                    case Common.SQLiteDatabaseSettingValidations.NETWORK_PATH:
                         message += " " + LocalizedResources.GetStringResource("messageNetworkLocation");
                         break;
-                    case Common.SQLiteDatabaseSettingValidations.NOTAPATH:
+                    case Common.SQLiteDatabaseSettingValidations.INVALID_PATH:
                         message += " " + LocalizedResources.GetStringResource("messageNotAPath");
                         break;
                     case Common.SQLiteDatabaseSettingValidations.CANNOT_WRITE:

@@ -671,7 +671,7 @@ namespace Lanrilio.Elemental.Cobra.WindowsFrontend.ViewModel
             {
                 // Status is a flags value, but only the first matching flag in this order is
                 // reported.
-                if (e.LicenseUpdateStatus.HasFlag(LicenseUpdateStatus.StoreFailed))
+                if (e.LicenseUpdateStatus.HasFlag(LicenseUpdateStatus.STORE_FAIL))
                 {
                     DispatcherHelper.CheckBeginInvokeOnUI(() =>
                     {
@@ -681,7 +681,7 @@ namespace Lanrilio.Elemental.Cobra.WindowsFrontend.ViewModel
                             LocalizedResources.GetStringResource("ok"));
                     });
                 }
-                else if (e.LicenseUpdateStatus.HasFlag(LicenseUpdateStatus.Exception))
+                else if (e.LicenseUpdateStatus.HasFlag(LicenseUpdateStatus.OTHER_FAIL))
                 {
                     DispatcherHelper.CheckBeginInvokeOnUI(() =>
                     {
@@ -691,7 +691,7 @@ namespace Lanrilio.Elemental.Cobra.WindowsFrontend.ViewModel
                             LocalizedResources.GetStringResource("ok"));
                     });
                 }
-                else if (e.LicenseUpdateStatus.HasFlag(LicenseUpdateStatus.WrongProduct))
+                else if (e.LicenseUpdateStatus.HasFlag(LicenseUpdateStatus.WRONG_PRODUCT_FAIL))
                 {
                     DispatcherHelper.CheckBeginInvokeOnUI(() =>
                     {
@@ -701,7 +701,7 @@ namespace Lanrilio.Elemental.Cobra.WindowsFrontend.ViewModel
                             LocalizedResources.GetStringResource("ok"));
                     });
                 }
-                else if (e.LicenseUpdateStatus.HasFlag(LicenseUpdateStatus.InvalidSignature))
+                else if (e.LicenseUpdateStatus.HasFlag(LicenseUpdateStatus.SIGNATURE_FAIL))
                 {
                     DispatcherHelper.CheckBeginInvokeOnUI(() =>
                     {
@@ -711,7 +711,7 @@ namespace Lanrilio.Elemental.Cobra.WindowsFrontend.ViewModel
                             LocalizedResources.GetStringResource("ok"));
                     });
                 }
-                else if (e.LicenseUpdateStatus.HasFlag(LicenseUpdateStatus.BeforeIssueDate))
+                else if (e.LicenseUpdateStatus.HasFlag(LicenseUpdateStatus.BEFORE_ISSUE_FAIL))
                 {
                     DispatcherHelper.CheckBeginInvokeOnUI(() =>
                     {
@@ -721,7 +721,7 @@ namespace Lanrilio.Elemental.Cobra.WindowsFrontend.ViewModel
                             LocalizedResources.GetStringResource("ok"));
                     });
                 }
-                else if (e.LicenseUpdateStatus.HasFlag(LicenseUpdateStatus.AfterExpirationDate))
+                else if (e.LicenseUpdateStatus.HasFlag(LicenseUpdateStatus.EXPIRED_FAIL))
                 {
                     DispatcherHelper.CheckBeginInvokeOnUI(() =>
                     {

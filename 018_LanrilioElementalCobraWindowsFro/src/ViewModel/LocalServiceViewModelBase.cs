@@ -74,7 +74,7 @@ namespace Lanrilio.Elemental.Cobra.WindowsFrontend.ViewModel
 
             try
             {
-                if ((this is IHandleServiceConnected) && (serviceCommunicator.ServiceConnectionStatus == ServiceConnectionStatus.Connected))
+                if ((this is IHandleServiceConnected) && (serviceCommunicator.ServiceConnectionStatus == ServiceConnectionStatus.CONNECTED))
                 {
                     // With raising allowed, the handler is queued on the UI thread. Otherwise it
                     // runs synchronously, while raising is still suppressed.
@@ -87,7 +87,7 @@ namespace Lanrilio.Elemental.Cobra.WindowsFrontend.ViewModel
                         (this as IHandleServiceConnected).OnServiceConnected();
                     }
                 }
-                if ((this is IHandleServiceDisconnected) && (serviceCommunicator.ServiceConnectionStatus == ServiceConnectionStatus.Disconnected))
+                if ((this is IHandleServiceDisconnected) && (serviceCommunicator.ServiceConnectionStatus == ServiceConnectionStatus.NOT_CONNECTED))
                 {
                     if (canRaisePropertyChanged)
                     {
@@ -117,11 +117,11 @@ namespace Lanrilio.Elemental.Cobra.WindowsFrontend.ViewModel
         {
             // Only one handler runs per change. Statuses other than Connected and Disconnected are
             // ignored.
-            if ((this is IHandleServiceConnected viewModel) && (e.ConnectionStatus == ServiceConnectionStatus.Connected))
+            if ((this is IHandleServiceConnected viewModel) && (e.ConnectionStatus == ServiceConnectionStatus.CONNECTED))
             {
                 DispatcherHelper.CheckBeginInvokeOnUI(viewModel.OnServiceConnected);
             }
-            else if ((this is IHandleServiceDisconnected viewModelDis) && (e.ConnectionStatus == ServiceConnectionStatus.Disconnected))
+            else if ((this is IHandleServiceDisconnected viewModelDis) && (e.ConnectionStatus == ServiceConnectionStatus.NOT_CONNECTED))
             {
                 DispatcherHelper.CheckBeginInvokeOnUI(viewModelDis.OnServiceDisconnected);
             }

@@ -357,7 +357,7 @@ namespace Lanrilio.Elemental.Cobra.WindowsFrontend.ViewModel
 				mainModel.UpdateReading(reading);
 				return;
 			}
-			if (reading.AdditionalData.None(additionalEntry => additionalEntry.Id == AdditionalDataEntryId.IMAGE))
+			if (reading.AdditionalData.None(additionalEntry => additionalEntry.Id == AdditionalDataEntryId.USER_IMAGE))
 			{
 				reading.AddUserImageFromFile(fileNames.First());
 				SetReadingAsLocked(reading);
@@ -365,7 +365,7 @@ namespace Lanrilio.Elemental.Cobra.WindowsFrontend.ViewModel
 				return;
 			}
 			string title, question;
-			if (reading.AdditionalData.Count(additionalEntry => additionalEntry.Id == AdditionalDataEntryId.IMAGE) > 1)
+			if (reading.AdditionalData.Count(additionalEntry => additionalEntry.Id == AdditionalDataEntryId.USER_IMAGE) > 1)
 			{
 				title = LocalizedResources.GetStringResource("askReplaceImagesTitle");
 				question = LocalizedResources.GetStringResource("askReplaceImagesQuestion");
@@ -379,7 +379,7 @@ namespace Lanrilio.Elemental.Cobra.WindowsFrontend.ViewModel
 			{
 				// Removal goes by descending Index and over a copied array. This avoids changing
 				// the collection while it is being enumerated.
-				foreach(AdditionalDataEntry additionalDataEntry in reading.AdditionalData.Where(additionalEntry => additionalEntry.Id == AdditionalDataEntryId.IMAGE).OrderByDescending(additionalEntry => additionalEntry.Index).ToArray())
+				foreach(AdditionalDataEntry additionalDataEntry in reading.AdditionalData.Where(additionalEntry => additionalEntry.Id == AdditionalDataEntryId.USER_IMAGE).OrderByDescending(additionalEntry => additionalEntry.Index).ToArray())
 					reading.AdditionalData.Remove(additionalDataEntry);
 				reading.AddUserImageFromFile(fileNames.First());
 				SetReadingAsLocked(reading);
@@ -564,8 +564,8 @@ namespace Lanrilio.Elemental.Cobra.WindowsFrontend.ViewModel
 
 		protected void licenseUpdated(object sender, LicenseUpdatedEventArgs e)
 		{
-			if (e.LicenseUpdateStatus == LicenseUpdateStatus.NEW_LICENSE_RETRIEVED ||
-				e.LicenseUpdateStatus == LicenseUpdateStatus.UPDATED_LICENSE_RETRIEVED)
+			if (e.LicenseUpdateStatus == LicenseUpdateStatus.OK ||
+				e.LicenseUpdateStatus == LicenseUpdateStatus.OK)
 			{
 				RaisePropertyChanged(nameof(LicenseEndWarning));
 				RaisePropertyChanged(nameof(LicenseEndWarningShowing));

@@ -143,15 +143,15 @@ namespace Lanrilio.Elemental.Cobra.WindowsFrontend.ViewModel
 
             switch (automationServiceResults)
             {
-                case AutomationService.Results.FireReadingSingleSuccess:
+                case AutomationService.Results.SUCCESS_SINGLE_READINGS:
                     return LocalizedResources.GetStringResource("manualExecutionSuccessSingleReading");
 
-                case AutomationService.Results.FireReadingMultiSuccess:
+                case AutomationService.Results.SUCCESS_MULTI_READINGS:
                     return LocalizedResources.GetStringResource("manualExecutionSuccessMultiReadings");
 
                 // The expected Extra layout is [0] task type and [1] result count. The count must
                 // be boxed as an int, because the unboxing cast throws for any other boxed type.
-                case AutomationService.Results.GetReadingTaskSuccess:
+                case AutomationService.Results.SUCCESS_GET_READING:
                     // The placeholder order in the resource is count first, then type, which is
                     // the reverse of the Extra order.
                     if (actionResult.Extra.Length > 0)
@@ -162,15 +162,15 @@ namespace Lanrilio.Elemental.Cobra.WindowsFrontend.ViewModel
                     return LocalizedResources.GetStringResource("manualExecutionSuccessGetReading",
                         taskResultsCount.ToString(), taskType);
 
-                case AutomationService.Results.FireReadingSingleFailure:
+                case AutomationService.Results.ERROR_SINGLE_READINGS:
                     return LocalizedResources.GetStringResource("manualExecutionErrorSingleReading");
 
-                case AutomationService.Results.FireReadingMultiFailure:
+                case AutomationService.Results.ERROR_MULTI_READINGS:
                     return LocalizedResources.GetStringResource("manualExecutionErrorMultiReadings");
 
                 // Extra[0] must be a boxed long. A boxed int here would make the cast throw
                 // InvalidCastException.
-                case AutomationService.Results.GetReadingTaskFailure:
+                case AutomationService.Results.ERROR_GET_READING:
                     if (actionResult.Extra.Length > 0)
                         readingErrors = (long) actionResult.Extra[0];
 
@@ -178,7 +178,7 @@ namespace Lanrilio.Elemental.Cobra.WindowsFrontend.ViewModel
                         readingErrors.ToString());
 
                 // The expected Extra layout is [0] task type, [1] error message, [2] stack trace.
-                case AutomationService.Results.GetReadingTaskException:
+                case AutomationService.Results.ERROR_TASK_GET_READING:
                     if (actionResult.Extra.Length > 0)
                         taskType = actionResult.Extra[0].ToString();
                     if (actionResult.Extra.Length > 1)
@@ -191,7 +191,7 @@ namespace Lanrilio.Elemental.Cobra.WindowsFrontend.ViewModel
 
                 // Same layout as the task exception, but slot [0] holds a description instead of a
                 // task type.
-                case AutomationService.Results.FireReadingException:
+                case AutomationService.Results.ERROR_OTHER:
                     if (actionResult.Extra.Length > 0)
                         description = actionResult.Extra[0].ToString();
                     if (actionResult.Extra.Length > 1)
@@ -241,15 +241,15 @@ namespace Lanrilio.Elemental.Cobra.WindowsFrontend.ViewModel
             switch (triggerResults)
             {
                 // Self execution success
-                case Trigger.Results.ExecutionSuccess:
+                case Trigger.Results.SUCCESS_TRIGGER:
                     return LocalizedResources.GetStringResource("manualExecutionSuccessTriggerWithName", triggerName);
 
                 // Action fault inside the trigger fault
-                case Trigger.Results.ActionError:
+                case Trigger.Results.ERROR_ACTION:
                     return LocalizedResources.GetStringResource("manualExecutionErrorActionWithName", triggerName);
 
                 // Self execution failure, exception
-                case Trigger.Results.ExecutionException:
+                case Trigger.Results.ERROR_OTHER:
                     // The expected Extra layout is [0] name, [1] description, [2] error message,
                     // [3] stack trace.
                     if (actionResult.Extra.Length > 1)
@@ -263,23 +263,23 @@ namespace Lanrilio.Elemental.Cobra.WindowsFrontend.ViewModel
                         description, errorMessage, stackTrace);
 
                 // No readings
-                case Trigger.Results.ConditionsNoReadings:
+                case Trigger.Results.ERROR_NO_READINGS:
                     return LocalizedResources.GetStringResource("manualExecutionNoReadingsWithName", triggerName);
 
-                case Trigger.Results.ConditionsNoService:
+                case Trigger.Results.ERROR_NO_SERVICE:
                     return LocalizedResources.GetStringResource("manualExecutionNoServiceWithName", triggerName);
 
-                case Trigger.Results.ConditionsServiceNotRunning:
+                case Trigger.Results.ERROR_SERVICE_NOT_RUNNING:
                     return LocalizedResources.GetStringResource("manualExecutionServiceNotRunningWithName",
                         triggerName);
 
-                case Trigger.Results.ConditionsNoMet:
+                case Trigger.Results.ERROR_NO_READINGS_MEET_CONDITION:
                     return LocalizedResources.GetStringResource("manualExecutionNoReadingsMeetWithName", triggerName);
 
-                case Trigger.Results.ConditionsNotActive:
+                case Trigger.Results.ERROR_NOT_ACTIVE:
                     return LocalizedResources.GetStringResource("manualExecutionNotActiveWithName", triggerName);
 
-                case Trigger.Results.LockTimeout:
+                case Trigger.Results.ERROR_LOCK_TIMEOUT:
                     return LocalizedResources.GetStringResource("manualExecutionLockTimeoutWithName", triggerName);
 
                 default:
@@ -317,21 +317,21 @@ namespace Lanrilio.Elemental.Cobra.WindowsFrontend.ViewModel
 
             switch (generateReportResults)
             {
-                case GenerateReportActionCommand.Results.ExecutionSuccess:
+                case GenerateReportActionCommand.Results.SUCCESS_COMMAND:
                     return LocalizedResources.GetStringResource("manualExecutionCommandSuccess");
 
-                case GenerateReportActionCommand.Results.GenerateReportSuccess:
+                case GenerateReportActionCommand.Results.SUCCESS_REPORT:
                     if (actionResult.Extra.Length > 0)
                         reportName = actionResult.Extra[0].ToString();
 
                     return LocalizedResources.GetStringResource("manualExecutionReportSuccess", reportName);
 
-                case GenerateReportActionCommand.Results.InnerActionResultFail:
+                case GenerateReportActionCommand.Results.ERROR_INNER:
                     return LocalizedResources.GetStringResource("manualExecutionInnerError");
 
                 // The expected Extra layout is [0] report name, [1] description, [2] error
                 // message, [3] stack trace.
-                case GenerateReportActionCommand.Results.ExecutionException:
+                case GenerateReportActionCommand.Results.ERROR_OTHER:
                     if (actionResult.Extra.Length > 0)
                         reportName = actionResult.Extra[0].ToString();
                     if (actionResult.Extra.Length > 1)
@@ -344,14 +344,14 @@ namespace Lanrilio.Elemental.Cobra.WindowsFrontend.ViewModel
                     return LocalizedResources.GetStringResource("manualExecutionExceptionWithReportName", reportName,
                         description, errorMessage, stackTrace);
 
-                case GenerateReportActionCommand.Results.NoReadingsExecuted:
+                case GenerateReportActionCommand.Results.ERROR_NO_READINGS:
                     return LocalizedResources.GetStringResource("manualExecutionNoReadings");
 
-                case GenerateReportActionCommand.Results.NoServiceInstanceExecuted:
+                case GenerateReportActionCommand.Results.ERROR_NO_SERVICE:
                     return LocalizedResources.GetStringResource("manualExecutionNoService");
 
                 // The expected Extra layout is [0] custom message, [1] report name.
-                case GenerateReportActionCommand.Results.ReporterNotFound:
+                case GenerateReportActionCommand.Results.ERROR_REPORTER_NOT_FOUND:
                     if (actionResult.Extra.Length > 0)
                         customMessage = actionResult.Extra[0].ToString();
                     if (actionResult.Extra.Length > 1)
@@ -363,7 +363,7 @@ namespace Lanrilio.Elemental.Cobra.WindowsFrontend.ViewModel
                 // The expected Extra layout is [0] custom message, [1] report name, [2]
                 // description, [3] error message, [4] stack trace. This is the same ordering as
                 // ExecutionException, shifted by one slot.
-                case GenerateReportActionCommand.Results.ReporterExecutionException:
+                case GenerateReportActionCommand.Results.ERROR_REPORT_FAILED:
                     if (actionResult.Extra.Length > 0)
                         customMessage = actionResult.Extra[0].ToString();
                     if (actionResult.Extra.Length > 1)
@@ -401,19 +401,19 @@ namespace Lanrilio.Elemental.Cobra.WindowsFrontend.ViewModel
 
             switch (exportDataResults)
             {
-                case ExportDataActionCommand.Results.ExecutionSuccess:
+                case ExportDataActionCommand.Results.SUCCESS_COMMAND:
                     return LocalizedResources.GetStringResource("manualExecutionCommandSuccess");
 
-                case ExportDataActionCommand.Results.ExportDataSuccess:
+                case ExportDataActionCommand.Results.SUCCESS_EXPORT:
                     if (actionResult.Extra.Length > 0)
                         exportName = actionResult.Extra[0].ToString();
 
                     return LocalizedResources.GetStringResource("manualExecutionExportSuccess", exportName);
 
-                case ExportDataActionCommand.Results.InnerActionResultFail:
+                case ExportDataActionCommand.Results.ERROR_INNER:
                     return LocalizedResources.GetStringResource("manualExecutionInnerError");
 
-                case ExportDataActionCommand.Results.ExecutionException:
+                case ExportDataActionCommand.Results.ERROR_OTHER:
                     if (actionResult.Extra.Length > 0)
                         exportName = actionResult.Extra[0].ToString();
                     if (actionResult.Extra.Length > 1)
@@ -426,14 +426,14 @@ namespace Lanrilio.Elemental.Cobra.WindowsFrontend.ViewModel
                     return LocalizedResources.GetStringResource("manualExecutionExceptionWithExportName", exportName,
                         description, errorMessage, stackTrace);
 
-                case ExportDataActionCommand.Results.NoReadingsExecuted:
+                case ExportDataActionCommand.Results.ERROR_NO_READINGS:
                     return LocalizedResources.GetStringResource("manualExecutionNoReadings");
 
-                case ExportDataActionCommand.Results.NoServiceInstanceExecuted:
+                case ExportDataActionCommand.Results.ERROR_NO_SERVICE:
                     return LocalizedResources.GetStringResource("manualExecutionNoService");
 
                 // The expected Extra layout is [0] custom message, [1] export name.
-                case ExportDataActionCommand.Results.ExporterNotFound:
+                case ExportDataActionCommand.Results.ERROR_EXPORTER_NOT_FOUND:
                     if (actionResult.Extra.Length > 0)
                         customMessage = actionResult.Extra[0].ToString();
                     if (actionResult.Extra.Length > 1)
@@ -444,7 +444,7 @@ namespace Lanrilio.Elemental.Cobra.WindowsFrontend.ViewModel
 
                 // The expected Extra layout is [0] custom message, [1] export name, [2]
                 // description, [3] error message, [4] stack trace.
-                case ExportDataActionCommand.Results.ExporterExecutionException:
+                case ExportDataActionCommand.Results.ERROR_EXPORT_FAILED:
                     if (actionResult.Extra.Length > 0)
                         customMessage = actionResult.Extra[0].ToString();
                     if (actionResult.Extra.Length > 1)

@@ -16,7 +16,7 @@ namespace Lanrilio.Elemental.Cobra.WindowsFrontend.ViewModel
       public MaterialViewModel(Material factoryMaterial, string name, MaterialName.NameType nameType, string libraryName, MaterialViewGroup group)
       {
          // Materials built through this constructor are always tagged as TRGM_FACTORY.
-         this.setData(factoryMaterial, name, (int)nameType, libraryName, MaterialLibraryTypes.TRGM_FACTORY, group);
+         this.setData(factoryMaterial, name, (int)nameType, libraryName, MaterialLibraryTypes.FACTORY_LIBRARY, group);
       }
 
       public override string ToString()
@@ -38,7 +38,7 @@ namespace Lanrilio.Elemental.Cobra.WindowsFrontend.ViewModel
 
       public void Update(Material factoryMaterial, string name, MaterialName.NameType nameType, string libraryName, MaterialViewGroup group)
       {
-         this.setData(factoryMaterial, name, (int)nameType, libraryName, MaterialLibraryTypes.TRGM_FACTORY, group);
+         this.setData(factoryMaterial, name, (int)nameType, libraryName, MaterialLibraryTypes.FACTORY_LIBRARY, group);
          // Only NameTypeId and DisplaydName are notified; changes to the other properties raise
          // nothing.
          this.raisePropertyChanged();

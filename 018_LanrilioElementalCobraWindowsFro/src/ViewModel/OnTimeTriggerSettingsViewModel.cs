@@ -53,53 +53,53 @@ namespace Lanrilio.Elemental.Cobra.WindowsFrontend.ViewModel
 
         public bool IsTimerActiveMonday
         {
-            get { return timeTrigger.Days.HasFlag(Days.MONDAY); }
+            get { return timeTrigger.Days.HasFlag(Days.Monday); }
             // XOR flips the Monday bit rather than assigning the value; the weekday setters below
             // do the same with their own flags.
             set
-            { timeTrigger.Days ^= Days.MONDAY; onSpecialSettingsChanged(); RaisePropertyChanged(nameof(IsTimerActiveMonday)); }
+            { timeTrigger.Days ^= Days.Monday; onSpecialSettingsChanged(); RaisePropertyChanged(nameof(IsTimerActiveMonday)); }
         }
 
         public bool IsTimerActiveTuesday
         {
-            get { return timeTrigger.Days.HasFlag(Days.THUESDAY); }
+            get { return timeTrigger.Days.HasFlag(Days.Tuesday); }
             set
-            { timeTrigger.Days ^= Days.THUESDAY; onSpecialSettingsChanged(); RaisePropertyChanged(nameof(IsTimerActiveTuesday)); }
+            { timeTrigger.Days ^= Days.Tuesday; onSpecialSettingsChanged(); RaisePropertyChanged(nameof(IsTimerActiveTuesday)); }
         }
 
         public bool IsTimerActiveWednesday
         {
-            get { return timeTrigger.Days.HasFlag(Days.WEDNESDAY); }
+            get { return timeTrigger.Days.HasFlag(Days.Wednesday); }
             set
-            { timeTrigger.Days ^= Days.WEDNESDAY; onSpecialSettingsChanged(); RaisePropertyChanged(nameof(IsTimerActiveWednesday)); }
+            { timeTrigger.Days ^= Days.Wednesday; onSpecialSettingsChanged(); RaisePropertyChanged(nameof(IsTimerActiveWednesday)); }
         }
 
         public bool IsTimerActiveThursday
         {
-            get { return timeTrigger.Days.HasFlag(Days.THURSDAY); }
+            get { return timeTrigger.Days.HasFlag(Days.Thursday); }
             set
-            { timeTrigger.Days ^= Days.THURSDAY; onSpecialSettingsChanged(); RaisePropertyChanged(nameof(IsTimerActiveThursday)); }
+            { timeTrigger.Days ^= Days.Thursday; onSpecialSettingsChanged(); RaisePropertyChanged(nameof(IsTimerActiveThursday)); }
         }
 
         public bool IsTimerActiveFriday
         {
-            get { return timeTrigger.Days.HasFlag(Days.FRIDAY); }
+            get { return timeTrigger.Days.HasFlag(Days.Friday); }
             set
-            { timeTrigger.Days ^= Days.FRIDAY; onSpecialSettingsChanged(); RaisePropertyChanged(nameof(IsTimerActiveFriday)); }
+            { timeTrigger.Days ^= Days.Friday; onSpecialSettingsChanged(); RaisePropertyChanged(nameof(IsTimerActiveFriday)); }
         }
 
         public bool IsTimerActiveSaturday
         {
-            get { return timeTrigger.Days.HasFlag(Days.STAURDAY); }
+            get { return timeTrigger.Days.HasFlag(Days.Saturday); }
             set
-            { timeTrigger.Days ^= Days.STAURDAY; onSpecialSettingsChanged(); RaisePropertyChanged(nameof(IsTimerActiveSaturday)); }
+            { timeTrigger.Days ^= Days.Saturday; onSpecialSettingsChanged(); RaisePropertyChanged(nameof(IsTimerActiveSaturday)); }
         }
 
         public bool IsTimerActiveSunday
         {
-            get { return timeTrigger.Days.HasFlag(Days.SUNDAY); }
+            get { return timeTrigger.Days.HasFlag(Days.Sunday); }
             set
-            { timeTrigger.Days ^= Days.SUNDAY; onSpecialSettingsChanged(); RaisePropertyChanged(nameof(IsTimerActiveSunday)); }
+            { timeTrigger.Days ^= Days.Sunday; onSpecialSettingsChanged(); RaisePropertyChanged(nameof(IsTimerActiveSunday)); }
         }
 
         public OnTimeTriggerSettingsViewModel(OnTime timeTrigger)

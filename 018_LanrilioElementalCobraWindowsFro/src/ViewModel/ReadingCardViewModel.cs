@@ -182,7 +182,7 @@ namespace Lanrilio.Elemental.Cobra.WindowsFrontend.ViewModel
     {
       // NotAvailable stands in while no result has been set. HasTestResult is what tells "unset"
       // apart from a stored value.
-      get { return testResult ?? Reading.TestResult.NotAvailable; }
+      get { return testResult ?? Reading.TestResult.NONE; }
       set
       {
         Set(ref testResult, value);
@@ -197,7 +197,7 @@ namespace Lanrilio.Elemental.Cobra.WindowsFrontend.ViewModel
 
     public Reading.TestResult PassFailResult
     {
-      get { return passFailResult ?? Reading.TestResult.NotAvailable; }
+      get { return passFailResult ?? Reading.TestResult.NONE; }
       set
       {
         Set(ref passFailResult, value);
@@ -228,13 +228,13 @@ namespace Lanrilio.Elemental.Cobra.WindowsFrontend.ViewModel
         try
         {
           // A standalone-device entry replaces the localized mode name entirely.
-          if (reading.Data.Any(rd => rd.Id == DataEntryId.SOFTWARE_INTENDED_STANDALONE_DEVICE))
+          if (reading.Data.Any(rd => rd.Id == DataEntryId.FENXT_PROFILE_NAME))
           {
-            return reading.Data[DataEntryId.SOFTWARE_INTENDED_STANDALONE_DEVICE].Value?.ToString();
+            return reading.Data[DataEntryId.FENXT_PROFILE_NAME].Value?.ToString();
           }
 
           string ret = ReadingModeLocalization.GetLocalizedModeName(Reading, LocalizationHelper.CurrentCultureInfo);
-          if (Reading.Data.TryGetEntry(DataEntryId.XRFP_SAMPLE_TYPE, out DataEntry dataEntry) &&
+          if (Reading.Data.TryGetEntry(DataEntryId.XL23D_FAC_CAL_SAMPLE_TYPE, out DataEntry dataEntry) &&
               dataEntry.Value is string sampleType)
           {
             // With a sample type the text reads, for example, "<mode name>: <sample type>".
@@ -268,15 +268,15 @@ namespace Lanrilio.Elemental.Cobra.WindowsFrontend.ViewModel
         // is available. Average and other types show fixed English text.
         switch (Reading.Type)
         {
-          case Generalized.Reading.ReadingType.REAL:
-          case Generalized.Reading.ReadingType.CALIBRATED:
-          case Generalized.Reading.ReadingType.SETUP:
+          case Generalized.Reading.ReadingType.DEVICE_READING:
+          case Generalized.Reading.ReadingType.DEVICE_CALIBRATION:
+          case Generalized.Reading.ReadingType.DEVICE_SYSTEM_CHECK:
           case Generalized.Reading.ReadingType.UNKNOWN:
             return LocalizedResources.GetStringResource("readingNumberFromDevice",
               Reading?.Number.ToString(LocalizationHelper.CurrentCultureInfo) ?? "?",
               devicesModel.GetDeviceName(reading));
 
-          case Generalized.Reading.ReadingType.AVERAGE:
+          case Generalized.Reading.ReadingType.DEVICE_AVERAGE:
             return "AVERAGE INFORMATION";
 
           default:
@@ -574,15 +574,15 @@ namespace Lanrilio.Elemental.Cobra.WindowsFrontend.ViewModel
     {
       switch (reading.DeviceType.GetDeviceGroup())
       {
-        case DeviceGroup.X5500:
+        case DeviceGroup.XL23D:
           prepareDataDisplayForXL23D();
           break;
 
-        case DeviceGroup.FEnXT:
+        case DeviceGroup.LANRILIO:
           prepareDataDisplayForFEnXT();
           break;
 
-        case DeviceGroup.KatanaX3:
+        case DeviceGroup.KATANA:
           prepareDataDisplayForKatana();
           break;
       }
@@ -599,32 +599,32 @@ namespace Lanrilio.Elemental.Cobra.WindowsFrontend.ViewModel
       DisplayedKeyData.Clear();
       DataEntry dataEntry = null;
 
-      if (Reading.Data.TryGetEntry(DataEntryId.READING_MODE, out DataEntry readingMode))
+      if (Reading.Data.TryGetEntry(DataEntryId.XL23D_READING_MODE, out DataEntry readingMode))
       {
         var mode = (Mode)readingMode.Value;
       }
 
-      if (Reading.Data.TryGetEntry(DataEntryId.READING_MODE, out readingMode))
+      if (Reading.Data.TryGetEntry(DataEntryId.XL23D_READING_MODE, out readingMode))
       {
         var mode = (Mode)readingMode.Value;
         switch (mode)
         {
-          case Mode.ROM:
-          case Mode.ROM_CHF:
-          case Mode.ROM_Al:
-          case Mode.ROM_Sn:
-          case Mode.ROM_S:
-          case Mode.ROM_S_BDx:
-          case Mode.ROM_Cu_Zn_Pb:
-          case Mode.AZURITE:
-          case Mode.ROM100:
-          case Mode.ROM101:
-          case Mode.SOIL_ROM:
-          case Mode.ROM_CHF_HOVER:
-          case Mode.ROM_HOVER:
+          case Mode.ALLOYALL_MODE:
+          case Mode.ALLOY2ALL_MODE:
+          case Mode.ALLOYCUZN_MODE:
+          case Mode.ALLOYTAHF_MODE:
+          case Mode.FPBULKCUZN_MODE:
+          case Mode.FPBULKTAHF_MODE:
+          case Mode.TEST_ALL_MODE:
+          case Mode.TEST_ALL_GEO_MODE:
+          case Mode.METALS_CERAMICS_MODE:
+          case Mode.MATCH_MODE:
+          case Mode.BULK_MODE:
+          case Mode.SUPER_MATCH_MODE:
+          case Mode.SUPER_PREC_MATCH_MODE:
             {
               // Measurement modes
-              if (Reading.AdditionalData.TryGetEntry(AdditionalDataEntryId.ROM_MATERIAL_NAME, out AdditionalDataEntry material))
+              if (Reading.AdditionalData.TryGetEntry(AdditionalDataEntryId.SELECTED_MATERIAL_NAME, out AdditionalDataEntry material))
               {
                 DisplayedKeyData.Add(new DescriptedItemViewModel(LocalizedResources.GetStringResource("material"), material.Value as string));
               }
@@ -635,9 +635,9 @@ namespace Lanrilio.Elemental.Cobra.WindowsFrontend.ViewModel
             }
             break;
 
-          case Mode.AuDIT_LR:
+          case Mode.PMALLOY_MODE:
             {
-              if (Reading.Data.TryGetEntry(DataEntryId.AUDIT_RESULT, out dataEntry))
+              if (Reading.Data.TryGetEntry(DataEntryId.XL23D_AUDIT, out dataEntry))
               {
                 var textMsg = AuDITLocalization.GetMessage((XL23D.Audit.Result)dataEntry.Value);
                 if (textMsg != null)
@@ -658,10 +658,10 @@ namespace Lanrilio.Elemental.Cobra.WindowsFrontend.ViewModel
             }
             break;
 
-          case Mode.MULTITHICKNESS:
+          case Mode.STD_SPECT_MODE:
             {
               // A missing resolution entry just leaves this mode without key data.
-              if (!Reading.TryGetData(DataEntryId.XRFP_XRF_RESOLUTION, ref dataEntry))
+              if (!Reading.TryGetData(DataEntryId.XRF_DETECTOR_RESOLUTION, ref dataEntry))
               {
                 break;
               }
@@ -670,10 +670,10 @@ namespace Lanrilio.Elemental.Cobra.WindowsFrontend.ViewModel
                 $"{(float)dataEntry.Value:F2}"));
             }
             break;
-          case Mode.PASSFAIL_2:
-          case Mode.PASSFAIL_8:
+          case Mode.ALLOY_PASS_FAIL:
+          case Mode.ALLOY_PASS_FAIL:
             {
-              if (!Reading.Data.TryGetEntry(DataEntryId.PBPAINT_QUICK_SCREENING_RESULT, out dataEntry))
+              if (!Reading.Data.TryGetEntry(DataEntryId.TEST_RESULT, out dataEntry))
               {
                 break;
               }
@@ -683,9 +683,9 @@ namespace Lanrilio.Elemental.Cobra.WindowsFrontend.ViewModel
               TestResult = (Generalized.Reading.TestResult)dataEntry.Value;
             }
             break;
-          case Mode.PBDUST:
-          case Mode.PBPAINT:
-          case Mode.PBPLUS:
+          case Mode.FILTER_WIPE_MODE:
+          case Mode.STD_PAINT_MODE:
+          case Mode.KL_SPECT_MODE:
             {
               var result = Reading.Results.FirstOrDefault(result => result.Name.Equals("Pb"));
               if (result != null)
@@ -694,24 +694,24 @@ namespace Lanrilio.Elemental.Cobra.WindowsFrontend.ViewModel
                 // except for the mass percentage unit, which is written directly after the number.
                 string value = result.Value.ToString($"F{result.Unit.GetDecimalDigits()}");
                 string bein = result.Unit.AsString();
-                if (result.Unit != Unit.MassFractionPercentageMass)
+                if (result.Unit != Unit.PERCENT)
                 {
                   bein = " " + bein;
                 }
                 DisplayedKeyData.Add(new DescriptedItemViewModel("Pb", value + bein));
               }
 
-              if (Reading.Data.TryGetEntry(DataEntryId.PBPAINT_QUICK_SCREENING_RESULT, out dataEntry))
+              if (Reading.Data.TryGetEntry(DataEntryId.TEST_RESULT, out dataEntry))
               {
                 TestResult = (Generalized.Reading.TestResult)dataEntry.Value;
               }
             }
             break;
-          case Mode.ONESHOT_LE_ONE:
-          case Mode.ONESHOT_LE_TWO:
-          case Mode.ONESHOT_CRA:
+          case Mode.CD_IN_PLASTIC_PVC_MODE:
+          case Mode.CD_IN_PLASTIC_ABS_MODE:
+          case Mode.FORMTEST_GENERIC_MODE:
             {
-              if (Reading.AdditionalData.TryGetEntry(AdditionalDataEntryId.ROM_MATERIAL_NAME, out AdditionalDataEntry material))
+              if (Reading.AdditionalData.TryGetEntry(AdditionalDataEntryId.SELECTED_MATERIAL_NAME, out AdditionalDataEntry material))
               {
                 DisplayedKeyData.Add(new DescriptedItemViewModel(LocalizedResources.GetStringResource("material"), material.Value as string));
               }
@@ -720,16 +720,16 @@ namespace Lanrilio.Elemental.Cobra.WindowsFrontend.ViewModel
                 DisplayedKeyData.Add(new DescriptedItemViewModel(LocalizedResources.GetStringResource("material"), LocalizedResources.GetStringResource("noMatch")));
               }
 
-              if (Reading.Data.TryGetEntry(DataEntryId.PBPAINT_QUICK_SCREENING_RESULT, out dataEntry))
+              if (Reading.Data.TryGetEntry(DataEntryId.TEST_RESULT, out dataEntry))
               {
                 PassFailResult = (Generalized.Reading.TestResult)dataEntry.Value;
               }
             }
             break;
 
-          case Mode.XLT:
+          case Mode.FORMTEST_PLASTIC_MODE:
             {
-              if (Reading.AdditionalData.TryGetEntry(AdditionalDataEntryId.ROM_MATERIAL_NAME, out AdditionalDataEntry material))
+              if (Reading.AdditionalData.TryGetEntry(AdditionalDataEntryId.SELECTED_MATERIAL_NAME, out AdditionalDataEntry material))
               {
                 DisplayedKeyData.Add(new DescriptedItemViewModel(LocalizedResources.GetStringResource("material"), material.Value as string));
               }
@@ -737,7 +737,7 @@ namespace Lanrilio.Elemental.Cobra.WindowsFrontend.ViewModel
               {
                 DisplayedKeyData.Add(new DescriptedItemViewModel(LocalizedResources.GetStringResource("material"), LocalizedResources.GetStringResource("noMatch")));
               }
-              if (Reading.Data.TryGetEntry(DataEntryId.PBPAINT_QUICK_SCREENING_RESULT, out dataEntry))
+              if (Reading.Data.TryGetEntry(DataEntryId.TEST_RESULT, out dataEntry))
               {
                 PassFailResult = (Generalized.Reading.TestResult)dataEntry.Value;
               }
@@ -750,7 +750,7 @@ namespace Lanrilio.Elemental.Cobra.WindowsFrontend.ViewModel
     protected void prepareDataDisplayForFEnXT()
     {
       DisplayedKeyData.Clear();
-      if (Reading.AdditionalData.TryGetEntry(AdditionalDataEntryId.ROM_MATERIAL_NAME, out AdditionalDataEntry material))
+      if (Reading.AdditionalData.TryGetEntry(AdditionalDataEntryId.SELECTED_MATERIAL_NAME, out AdditionalDataEntry material))
       {
         DisplayedKeyData.Add(new DescriptedItemViewModel(LocalizedResources.GetStringResource("material"),
                                                             material.Value as string));
@@ -767,7 +767,7 @@ namespace Lanrilio.Elemental.Cobra.WindowsFrontend.ViewModel
     /// </summary>
     protected void prepareDataDisplayForKatana()
     {
-      if (Reading.AdditionalData.TryGetEntry(AdditionalDataEntryId.ROM_MATERIAL_NAME, out AdditionalDataEntry material))
+      if (Reading.AdditionalData.TryGetEntry(AdditionalDataEntryId.SELECTED_MATERIAL_NAME, out AdditionalDataEntry material))
       {
         DisplayedKeyData.Add(new DescriptedItemViewModel(LocalizedResources.GetStringResource("material"), material.Value as string));
       }
@@ -776,7 +776,7 @@ namespace Lanrilio.Elemental.Cobra.WindowsFrontend.ViewModel
         DisplayedKeyData.Add(new DescriptedItemViewModel(LocalizedResources.GetStringResource("material"), LocalizedResources.GetStringResource("noMatch")));
       }
 
-      if (Reading.Data.TryGetEntry(DataEntryId.DRILL_DOWN, out DataEntry drillDown))
+      if (Reading.Data.TryGetEntry(DataEntryId.KATANA_LASER_DRILLDOWN, out DataEntry drillDown))
       {
         string text = null;
         text = DrillDownLocalization.GetLocalized((DrillDown)drillDown.Value);
@@ -827,7 +827,7 @@ namespace Lanrilio.Elemental.Cobra.WindowsFrontend.ViewModel
     {
       // A missing date value falls back to 01-01-1900. The value is parsed with the current
       // culture, and text that is not a date throws.
-      return type == UserDataEntryType.Date
+      return type == UserDataEntryType.DATE
         ? DateTime.Parse(obj?.ToString() ?? "01-01-1900")
         : obj;
     }
@@ -836,7 +836,7 @@ namespace Lanrilio.Elemental.Cobra.WindowsFrontend.ViewModel
     {
       // "g" gives the culture's short date with short time.
       DisplayedBottomData.Add(new DescriptedItemViewModel(LocalizedResources.GetStringResource("measurementFrom"), Reading.TimeStamp.ToString("g", LocalizationHelper.CurrentCultureInfo)));
-      if (Reading.Data.TryGetEntry(DataEntryId.USER, out DataEntry user))
+      if (Reading.Data.TryGetEntry(DataEntryId.USER_LOGIN, out DataEntry user))
       {
         DisplayedBottomData.Add(new DescriptedItemViewModel(LocalizedResources.GetStringResource("user"), user.Value as string));
       }
@@ -846,7 +846,7 @@ namespace Lanrilio.Elemental.Cobra.WindowsFrontend.ViewModel
     {
       // Only the first spot image is used. When that entry exists but holds no bytes, no picture
       // is shown and the file-picture branch is not tried.
-      if (Reading.AdditionalData.TryGetEntry(AdditionalDataEntryId.ROM_SPOT_IMAGE, 0, out AdditionalDataEntry imageEntry))
+      if (Reading.AdditionalData.TryGetEntry(AdditionalDataEntryId.USER_IMAGE, 0, out AdditionalDataEntry imageEntry))
       {
         byte[] imageData = (byte[])imageEntry.Value;
         if (imageData != null)
@@ -858,7 +858,7 @@ namespace Lanrilio.Elemental.Cobra.WindowsFrontend.ViewModel
       else if ((int)Reading.DeviceType == 30000 || (int)Reading.DeviceType == 30001)
       {
         // From File
-        if (Reading.Data.TryGetEntry(DataEntryId.PICTURE, out DataEntry imageDataEntry) && imageDataEntry.Value != null)
+        if (Reading.Data.TryGetEntry(DataEntryId.CAMERA_IMAGE, out DataEntry imageDataEntry) && imageDataEntry.Value != null)
         {
           var image = (Generalized.Data.Image)imageDataEntry.Value;
           PreviewImage = image.ToImageSource();
@@ -870,12 +870,12 @@ namespace Lanrilio.Elemental.Cobra.WindowsFrontend.ViewModel
     {
       // A reading without the entry counts as valid. A stored value is converted with
       // Convert.ToBoolean, so a non-boolean string would throw.
-      return Reading.AdditionalData.TryGetEntry(AdditionalDataEntryId.ERRORNOUS_MEASUREMENT, out AdditionalDataEntry dataEntry) && Convert.ToBoolean(dataEntry.Value);
+      return Reading.AdditionalData.TryGetEntry(AdditionalDataEntryId.ERRONEOUS_MEASUREMENT, out AdditionalDataEntry dataEntry) && Convert.ToBoolean(dataEntry.Value);
     }
 
     protected Readings getNoErroneousCondition()
     {
-      return Readings.Where.AdditionalDataIs(new DataEntryCompare<AdditionalDataEntryId>(AdditionalDataEntryId.ERRORNOUS_MEASUREMENT, Relation.Unequal, true));
+      return Readings.Where.AdditionalDataIs(new DataEntryCompare<AdditionalDataEntryId>(AdditionalDataEntryId.ERRONEOUS_MEASUREMENT, Relation.NOT_EQUAL, true));
     }
 
     protected ReadingCardViewModel[] getReadingCardViewModelsForReport()

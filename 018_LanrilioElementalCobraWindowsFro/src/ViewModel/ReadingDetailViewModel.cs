@@ -296,7 +296,7 @@ namespace Lanrilio.Elemental.Cobra.WindowsFrontend.ViewModel
                         selectedMaterial = materialAssessment.Material;
                         selectedMaterialNameTypeId = (int)materialAssessment.NameType;
                         selectedMaterialLibraryName = materialAssessment.Library.Name;
-                        selectedMaterialLibraryType = MaterialLibraryTypes.FACTORY;
+                        selectedMaterialLibraryType = MaterialLibraryTypes.FACTORY_LIBRARY;
 
                         selectedMaterialViewModel = null;
                     }
@@ -372,7 +372,7 @@ namespace Lanrilio.Elemental.Cobra.WindowsFrontend.ViewModel
         {
             get
             {
-                return testResult ?? Reading.TestResult.UNDEFINED;
+                return testResult ?? Reading.TestResult.NONE;
             }
             set
             {
@@ -394,7 +394,7 @@ namespace Lanrilio.Elemental.Cobra.WindowsFrontend.ViewModel
         {
             get
             {
-                return passFailResult ?? Reading.TestResult.UNDEFINED;
+                return passFailResult ?? Reading.TestResult.NONE;
             }
             set
             {
@@ -723,8 +723,8 @@ namespace Lanrilio.Elemental.Cobra.WindowsFrontend.ViewModel
 
         private bool checkCanSetMaterial()
         {
-            return reading.AdditionalData.TryGetEntry(AdditionalDataEntryId.READING_MATERIAL_NAME, out var _)
-                || reading.Data.TryGetEntry(DataEntryId.READING_SAMPLE_NAME, out var _)
+            return reading.AdditionalData.TryGetEntry(AdditionalDataEntryId.SELECTED_MATERIAL_NAME, out var _)
+                || reading.Data.TryGetEntry(DataEntryId.KATANA_SCAN_NAME, out var _)
                 || mainModel.FactoryMaterialLibraries.Any(library => library.IsCompatible(reading));
         }
 
@@ -777,13 +777,13 @@ namespace Lanrilio.Elemental.Cobra.WindowsFrontend.ViewModel
             updating = false;
             IsLoadingMaterialsFromSpecification = true;
 
-            if (reading.AdditionalData.TryGetEntry(AdditionalDataEntryId.READING_MATERIAL_NAME, out var materialNameEntry))
+            if (reading.AdditionalData.TryGetEntry(AdditionalDataEntryId.SELECTED_MATERIAL_NAME, out var materialNameEntry))
             {
                 var materialName = (string)materialNameEntry.Value;
 
-                if (reading.AdditionalData.TryGetEntry(AdditionalDataEntryId.READING_MATERIAL_NAME_TYPE, out var materialNameTypeEntry)
-                    && reading.AdditionalData.TryGetEntry(AdditionalDataEntryId.READING_MATERIAL_LIBRARY_NAME, out var libraryNameTypeEntry)
-                    && reading.AdditionalData.TryGetEntry(AdditionalDataEntryId.READING_MATERIAL_LIBRARY_TYPE, out var librarTypeEntry))
+                if (reading.AdditionalData.TryGetEntry(AdditionalDataEntryId.SELECTED_MATERIAL_NAME_TYPE, out var materialNameTypeEntry)
+                    && reading.AdditionalData.TryGetEntry(AdditionalDataEntryId.SELECTED_MATERIAL_LIBRARY, out var libraryNameTypeEntry)
+                    && reading.AdditionalData.TryGetEntry(AdditionalDataEntryId.SELECTED_MATERIAL_LIBRARY_TYPE, out var librarTypeEntry))
                 {
                     var libraryType = (MaterialLibraryTypes)librarTypeEntry.Value;
                     selectedMaterialLibraryType = libraryType;
@@ -794,9 +794,9 @@ namespace Lanrilio.Elemental.Cobra.WindowsFrontend.ViewModel
                     // type is stored as a plain name.
                     switch (libraryType)
                     {
-                        case MaterialLibraryTypes.CALIBRATION:
+                        case MaterialLibraryTypes.EXTERNAL_MATERIALS:
                             break;
-                        case MaterialLibraryTypes.FACTORY:
+                        case MaterialLibraryTypes.FACTORY_LIBRARY:
                             prepareSelectedMaterialFromFactoryLibrary(materialNameTypeEntry, materialName);
                             break;
 
@@ -1223,7 +1223,7 @@ namespace Lanrilio.Elemental.Cobra.WindowsFrontend.ViewModel
             selectedMaterialNameTypeId = (int)materialNameType;
             selectedMaterialName = materialName;
             selectedMaterialLibraryName = library.Name;
-            selectedMaterialLibraryType = MaterialLibraryTypes.FACTORY;
+            selectedMaterialLibraryType = MaterialLibraryTypes.FACTORY_LIBRARY;
         }
 
         private void prepareSelectedMaterialFromNoLibrary(string materialName)
@@ -1276,7 +1276,7 @@ namespace Lanrilio.Elemental.Cobra.WindowsFrontend.ViewModel
         {
             // RT results are shown as the test result for the listed modes, and as pass/fail for
             // POINT_D_PD. Other modes show neither.
-            if (Reading.Data.TryGetEntry(Generalized.Data.DataEntryId.XL23_MODE, out var modeEntry))
+            if (Reading.Data.TryGetEntry(Generalized.Data.DataEntryId.XL23D_READING_MODE, out var modeEntry))
             {
                 switch ((Mode)modeEntry.Value)
                 {
@@ -1285,7 +1285,7 @@ namespace Lanrilio.Elemental.Cobra.WindowsFrontend.ViewModel
                     case Mode.CONTINUOUS_AU_CD:
                     case Mode.READY_R:
                         {
-                            if (Reading.Data.TryGetEntry(Generalized.Data.DataEntryId.READING_RT_RSLT, out var testResultEntry))
+                            if (Reading.Data.TryGetEntry(Generalized.Data.DataEntryId.TEST_RESULT, out var testResultEntry))
                             {
                                 testResult = (Generalized.Reading.TestResult)testResultEntry.Value;
                             }
@@ -1294,7 +1294,7 @@ namespace Lanrilio.Elemental.Cobra.WindowsFrontend.ViewModel
                         }
                     case Mode.POINT_D_PD:
                         {
-                            if (Reading.Data.TryGetEntry(Generalized.Data.DataEntryId.READING_RT_RSLT, out var passFailResultEntry))
+                            if (Reading.Data.TryGetEntry(Generalized.Data.DataEntryId.TEST_RESULT, out var passFailResultEntry))
                             {
                                 passFailResult = (Generalized.Reading.TestResult)passFailResultEntry.Value;
                             }
@@ -1396,7 +1396,7 @@ namespace Lanrilio.Elemental.Cobra.WindowsFrontend.ViewModel
             if (selectedMaterial != null && mainViewModel.ResultDisplaySpecial.HasFlag(ResultDisplaySpecials.SHOW_MATERIAL_ELEMENTS_NO_RESULT))
             {
                 Unit unit;
-                if (reading.Data.TryGetEntry(DataEntryId.CONCENTRATION_UNIT, out var concUnitEntry))
+                if (reading.Data.TryGetEntry(DataEntryId.UNIT, out var concUnitEntry))
                 {
                     unit = (Unit)concUnitEntry.Value;
                 }
@@ -1554,9 +1554,9 @@ namespace Lanrilio.Elemental.Cobra.WindowsFrontend.ViewModel
 
         private bool checkHasTestResult(Generalized.Reading.Result result)
         {
-            if (result.Data.TryGetEntry(DataEntryId.READING_RT_RSLT, out var resultTestResult))
+            if (result.Data.TryGetEntry(DataEntryId.TEST_RESULT, out var resultTestResult))
             {
-                return ((Generalized.Reading.TestResult)resultTestResult.Value != Generalized.Reading.TestResult.UNDEFINED);
+                return ((Generalized.Reading.TestResult)resultTestResult.Value != Generalized.Reading.TestResult.NONE);
             }
 
             return false;
@@ -1571,12 +1571,12 @@ namespace Lanrilio.Elemental.Cobra.WindowsFrontend.ViewModel
                 if (this.reading.Data.Any(rd => (int)rd.Id == 3100))
                 {
                     // return a alias set by the system e.g. IRF 2a
-                    return this.reading.Data[DataEntryId.READING_SYSTEM_DEVICE_MODE].Value?.ToString();
+                    return this.reading.Data[DataEntryId.FENXT_PROFILE_NAME].Value?.ToString();
                 }
 
                 string readingMode = ReadingModeLocalization.GetLocalizedModeName(reading, LocalizationHelper.CurrentCultureInfo);
 
-                if (Reading.Data.TryGetEntry(Generalized.Data.DataEntryId.READING_SUB_MODE, out var subModeEntry))
+                if (Reading.Data.TryGetEntry(Generalized.Data.DataEntryId.FENXT_PROFILE_SELECTED_SUB_OBJECTIVE, out var subModeEntry))
                 {
                     if (subModeEntry.Value is string submode)
                     {
@@ -1598,12 +1598,12 @@ namespace Lanrilio.Elemental.Cobra.WindowsFrontend.ViewModel
         {
             switch (Reading.Type)
             {
-                case Generalized.Reading.ReadingType.SINGLE:
-                case Generalized.Reading.ReadingType.SYNC:
-                case Generalized.Reading.ReadingType.MANUAL:
+                case Generalized.Reading.ReadingType.DEVICE_READING:
+                case Generalized.Reading.ReadingType.DEVICE_CALIBRATION:
+                case Generalized.Reading.ReadingType.DEVICE_SYSTEM_CHECK:
                     // A missing number is shown as "?".
                     return LocalizedResources.GetStringResource("readingNumberFromDevice", Reading?.Number.ToString(LocalizationHelper.CurrentCultureInfo) ?? "?", devicesModel.GetDeviceName(reading));
-                case Generalized.Reading.ReadingType.AVERAGE:
+                case Generalized.Reading.ReadingType.DEVICE_AVERAGE:
                     return "AVERAGE INFORMATION";
                 default:
                     return "DEFAULT INFORMATION";
@@ -1621,7 +1621,7 @@ namespace Lanrilio.Elemental.Cobra.WindowsFrontend.ViewModel
                 return string.Empty;
             }
 
-            if (reading.Data.TryGetEntry(DataEntryId.CONCENTRATION_UNIT, out var unitEntry))
+            if (reading.Data.TryGetEntry(DataEntryId.UNIT, out var unitEntry))
             {
                 Unit unit = (Unit)unitEntry.Value;
 
@@ -1634,10 +1634,10 @@ namespace Lanrilio.Elemental.Cobra.WindowsFrontend.ViewModel
                     case UnitType.MASS:
                         headerText = LocalizedResources.GetStringResource("mass");
                         break;
-                    case UnitType.THICKNESS:
+                    case UnitType.LENGTH:
                         headerText = LocalizedResources.GetStringResource("thickness");
                         break;
-                    case UnitType.AREADENSITY:
+                    case UnitType.AREA_DENSITY:
                         headerText = LocalizedResources.GetStringResource("areaDensity");
                         break;
                     case UnitType.COUNTS:
@@ -1646,7 +1646,7 @@ namespace Lanrilio.Elemental.Cobra.WindowsFrontend.ViewModel
                     case UnitType.COUNT_RATE:
                         headerText = LocalizedResources.GetStringResource("countRate");
                         break;
-                    case UnitType.COUNT_RATE_NORMALIZED_CURRENT:
+                    case UnitType.COUNT_RATE_PER_CURRENT:
                         headerText = LocalizedResources.GetStringResource("countRateNormalizedCurrent");
                         break;
                     default:
@@ -1656,9 +1656,9 @@ namespace Lanrilio.Elemental.Cobra.WindowsFrontend.ViewModel
 
                 // For an undefined unit type, the stored unit name is shown instead of the enum
                 // text.
-                if (unitType == UnitType.UNDEFINED)
+                if (unitType == UnitType.UNSPECIFIED)
                 {
-                    if (reading.Data.TryGetEntry(DataEntryId.CONCENTRATION_UNIT_NAME, out var unitTextEntry))
+                    if (reading.Data.TryGetEntry(DataEntryId.XL23D_USER_UNIT, out var unitTextEntry))
                     {
                         unitText = (string)unitTextEntry.Value;
                     }
@@ -1726,7 +1726,7 @@ namespace Lanrilio.Elemental.Cobra.WindowsFrontend.ViewModel
 
         private bool checkIsErroneousMeasurement()
         {
-            if (Reading.AdditionalData.TryGetEntry(AdditionalDataEntryId.READING_USER_ERRONOUS_MEASUREMENT, out var userEntry))
+            if (Reading.AdditionalData.TryGetEntry(AdditionalDataEntryId.ERRONEOUS_MEASUREMENT, out var userEntry))
             {
                 return Convert.ToBoolean(userEntry.Value);
             }
@@ -1739,7 +1739,7 @@ namespace Lanrilio.Elemental.Cobra.WindowsFrontend.ViewModel
         /// </summary>
         private void setIsErroneousMeasurement(bool value)
         {
-            if (Reading.AdditionalData.TryGetEntry(AdditionalDataEntryId.READING_USER_ERRONOUS_MEASUREMENT, out var userEntry))
+            if (Reading.AdditionalData.TryGetEntry(AdditionalDataEntryId.ERRONEOUS_MEASUREMENT, out var userEntry))
             {
                 if (value)
                 {
@@ -1754,7 +1754,7 @@ namespace Lanrilio.Elemental.Cobra.WindowsFrontend.ViewModel
             {
                 if (value)
                 {
-                    Reading.AdditionalData.Add(new AdditionalDataEntry(AdditionalDataEntryId.READING_USER_ERRONOUS_MEASUREMENT, value, -1));
+                    Reading.AdditionalData.Add(new AdditionalDataEntry(AdditionalDataEntryId.ERRONEOUS_MEASUREMENT, value, -1));
                 }
             }
         }
@@ -1763,12 +1763,12 @@ namespace Lanrilio.Elemental.Cobra.WindowsFrontend.ViewModel
         {
             DeviceImages.Clear();
 
-            if (Reading.Data.TryGetEntry(Generalized.Data.DataEntryId.IMAGE9035, out var image9035Entry))
+            if (Reading.Data.TryGetEntry(Generalized.Data.DataEntryId.CAMERA_IMAGE, out var image9035Entry))
             {
                 addDeviceImageViewModel(image9035Entry);
             }
 
-            if (Reading.Data.TryGetEntry(Generalized.Data.DataEntryId.IMAGE1200, out var image1200Entry))
+            if (Reading.Data.TryGetEntry(Generalized.Data.DataEntryId.CAMPERA_MACRO_IMAGE, out var image1200Entry))
             {
                 addDeviceImageViewModel(image1200Entry);
             }
@@ -1781,7 +1781,7 @@ namespace Lanrilio.Elemental.Cobra.WindowsFrontend.ViewModel
             int imageIndex = 0;
             // Images are read by increasing index and reading stops at the first gap. An image
             // that fails to decode is logged and skipped.
-            while (Reading.AdditionalData.TryGetEntry(Generalized.Data.AdditionalDataEntryId.READING_IMAGE, imageIndex, out var imageEntry))
+            while (Reading.AdditionalData.TryGetEntry(Generalized.Data.AdditionalDataEntryId.USER_IMAGE, imageIndex, out var imageEntry))
             {
                 try
                 {
@@ -1844,10 +1844,10 @@ namespace Lanrilio.Elemental.Cobra.WindowsFrontend.ViewModel
             // The name goes through the setter, so trimming can also change the selected material.
             SelectedMaterialName = SelectedMaterialName.Trim();
 
-            var hasNameEntry = reading.AdditionalData.TryGetEntry(AdditionalDataEntryId.READING_MATERIAL_NAME, out var nameEntry);
-            var hasMaterialNameEntry = reading.AdditionalData.TryGetEntry(AdditionalDataEntryId.READING_MATERIAL_NAME_TYPE, out var materialNameTypeEntry);
-            var hasMaterialLibraryNameEntry = reading.AdditionalData.TryGetEntry(AdditionalDataEntryId.READING_MATERIAL_LIBRARY_NAME, out var nameTypeEntry);
-            var hasMaterialLibraryType = reading.AdditionalData.TryGetEntry(AdditionalDataEntryId.READING_MATERIAL_LIBRARY_TYPE, out var librarTypeEntry);
+            var hasNameEntry = reading.AdditionalData.TryGetEntry(AdditionalDataEntryId.SELECTED_MATERIAL_NAME, out var nameEntry);
+            var hasMaterialNameEntry = reading.AdditionalData.TryGetEntry(AdditionalDataEntryId.SELECTED_MATERIAL_NAME_TYPE, out var materialNameTypeEntry);
+            var hasMaterialLibraryNameEntry = reading.AdditionalData.TryGetEntry(AdditionalDataEntryId.SELECTED_MATERIAL_LIBRARY, out var nameTypeEntry);
+            var hasMaterialLibraryType = reading.AdditionalData.TryGetEntry(AdditionalDataEntryId.SELECTED_MATERIAL_LIBRARY_TYPE, out var librarTypeEntry);
 
             // With no library material, only the free-text name is kept. The stored name type,
             // library name and library type are removed.
@@ -1890,7 +1890,7 @@ namespace Lanrilio.Elemental.Cobra.WindowsFrontend.ViewModel
                 }
                 else if (!string.IsNullOrEmpty(SelectedMaterialName) && !hasNameEntry)
                 {
-                    reading.AdditionalData.Add(new AdditionalDataEntry(AdditionalDataEntryId.READING_MATERIAL_NAME, SelectedMaterialName));
+                    reading.AdditionalData.Add(new AdditionalDataEntry(AdditionalDataEntryId.SELECTED_MATERIAL_NAME, SelectedMaterialName));
                     updateReading = true;
                 }
             }
@@ -1902,14 +1902,14 @@ namespace Lanrilio.Elemental.Cobra.WindowsFrontend.ViewModel
                 var name = selectedMaterialName;
                 switch (selectedMaterialLibraryType)
                 {
-                    case MaterialLibraryTypes.FACTORY:
+                    case MaterialLibraryTypes.FACTORY_LIBRARY:
                         if (hasNameEntry)
                         {
                             nameEntry.Value = name;
                         }
                         else
                         {
-                            reading.AdditionalData.Add(new AdditionalDataEntry(AdditionalDataEntryId.READING_MATERIAL_NAME, name));
+                            reading.AdditionalData.Add(new AdditionalDataEntry(AdditionalDataEntryId.SELECTED_MATERIAL_NAME, name));
                         }
 
                         if (hasMaterialNameEntry)
@@ -1918,7 +1918,7 @@ namespace Lanrilio.Elemental.Cobra.WindowsFrontend.ViewModel
                         }
                         else
                         {
-                            reading.AdditionalData.Add(new AdditionalDataEntry(AdditionalDataEntryId.READING_MATERIAL_NAME_TYPE, selectedMaterialNameTypeId));
+                            reading.AdditionalData.Add(new AdditionalDataEntry(AdditionalDataEntryId.SELECTED_MATERIAL_NAME_TYPE, selectedMaterialNameTypeId));
                         }
 
                         if (hasMaterialLibraryNameEntry)
@@ -1927,7 +1927,7 @@ namespace Lanrilio.Elemental.Cobra.WindowsFrontend.ViewModel
                         }
                         else
                         {
-                            reading.AdditionalData.Add(new AdditionalDataEntry(AdditionalDataEntryId.READING_MATERIAL_LIBRARY_NAME, selectedMaterialLibraryName));
+                            reading.AdditionalData.Add(new AdditionalDataEntry(AdditionalDataEntryId.SELECTED_MATERIAL_LIBRARY, selectedMaterialLibraryName));
                         }
 
                         if (hasMaterialLibraryType)
@@ -1936,19 +1936,19 @@ namespace Lanrilio.Elemental.Cobra.WindowsFrontend.ViewModel
                         }
                         else
                         {
-                            reading.AdditionalData.Add(new AdditionalDataEntry(AdditionalDataEntryId.READING_MATERIAL_LIBRARY_TYPE, (int)selectedMaterialLibraryType));
+                            reading.AdditionalData.Add(new AdditionalDataEntry(AdditionalDataEntryId.SELECTED_MATERIAL_LIBRARY_TYPE, (int)selectedMaterialLibraryType));
                         }
 
                         break;
 
-                    case MaterialLibraryTypes.USER:
+                    case MaterialLibraryTypes.USER_LIBRARY:
                         if (hasNameEntry)
                         {
                             nameEntry.Value = name;
                         }
                         else
                         {
-                            reading.AdditionalData.Add(new AdditionalDataEntry(AdditionalDataEntryId.READING_MATERIAL_NAME, name));
+                            reading.AdditionalData.Add(new AdditionalDataEntry(AdditionalDataEntryId.SELECTED_MATERIAL_NAME, name));
                         }
 
                         if (hasMaterialNameEntry)
@@ -1957,7 +1957,7 @@ namespace Lanrilio.Elemental.Cobra.WindowsFrontend.ViewModel
                         }
                         else
                         {
-                            reading.AdditionalData.Add(new AdditionalDataEntry(AdditionalDataEntryId.READING_MATERIAL_NAME_TYPE, selectedMaterialNameTypeId));
+                            reading.AdditionalData.Add(new AdditionalDataEntry(AdditionalDataEntryId.SELECTED_MATERIAL_NAME_TYPE, selectedMaterialNameTypeId));
                         }
 
                         if (hasMaterialLibraryNameEntry)
@@ -1966,7 +1966,7 @@ namespace Lanrilio.Elemental.Cobra.WindowsFrontend.ViewModel
                         }
                         else
                         {
-                            reading.AdditionalData.Add(new AdditionalDataEntry(AdditionalDataEntryId.READING_MATERIAL_LIBRARY_NAME, selectedMaterialLibraryName));
+                            reading.AdditionalData.Add(new AdditionalDataEntry(AdditionalDataEntryId.SELECTED_MATERIAL_LIBRARY, selectedMaterialLibraryName));
                         }
 
                         if (hasMaterialLibraryType)
@@ -1975,7 +1975,7 @@ namespace Lanrilio.Elemental.Cobra.WindowsFrontend.ViewModel
                         }
                         else
                         {
-                            reading.AdditionalData.Add(new AdditionalDataEntry(AdditionalDataEntryId.READING_MATERIAL_LIBRARY_TYPE, (int)selectedMaterialLibraryType));
+                            reading.AdditionalData.Add(new AdditionalDataEntry(AdditionalDataEntryId.SELECTED_MATERIAL_LIBRARY_TYPE, (int)selectedMaterialLibraryType));
                         }
 
                         break;
@@ -2011,7 +2011,7 @@ namespace Lanrilio.Elemental.Cobra.WindowsFrontend.ViewModel
         /// </summary>
         private bool canSetMaterial()
         {
-            if (reading.AdditionalData.TryGetEntry(AdditionalDataEntryId.READING_MATERIAL_NAME, out var materialNameEntry))
+            if (reading.AdditionalData.TryGetEntry(AdditionalDataEntryId.SELECTED_MATERIAL_NAME, out var materialNameEntry))
             {
                 if (materialNameEntry.Value is string readingMaterialName)
                 {
@@ -2054,8 +2054,8 @@ namespace Lanrilio.Elemental.Cobra.WindowsFrontend.ViewModel
         {
             return canSetMaterial()
                 && mainModel.MoreThanOneReadingSelected
-                && mainModel.SelectedReadingsAsArray.All(reading => reading.AdditionalData.TryGetEntry(AdditionalDataEntryId.READING_MATERIAL_NAME, out var entry)
-                || reading.Data.TryGetEntry(DataEntryId.READING_SAMPLE_NAME, out var entry2)
+                && mainModel.SelectedReadingsAsArray.All(reading => reading.AdditionalData.TryGetEntry(AdditionalDataEntryId.SELECTED_MATERIAL_NAME, out var entry)
+                || reading.Data.TryGetEntry(DataEntryId.KATANA_SCAN_NAME, out var entry2)
                 || mainModel.FactoryMaterialLibraries.Any(library => library.IsCompatible(reading)));
         }
 
@@ -2073,7 +2073,7 @@ namespace Lanrilio.Elemental.Cobra.WindowsFrontend.ViewModel
         private bool licenseAllowsToAddImage()
         {
             // Without a professional license, a reading can hold only one user image.
-            bool hasAlreadyUserImages = Reading.AdditionalData.Any(additionalDataEntry => additionalDataEntry.Id == Generalized.Data.AdditionalDataEntryId.READING_IMAGE);
+            bool hasAlreadyUserImages = Reading.AdditionalData.Any(additionalDataEntry => additionalDataEntry.Id == Generalized.Data.AdditionalDataEntryId.USER_IMAGE);
             return LicensingHelper.HasProfessionalLicense || !hasAlreadyUserImages;
         }
 
@@ -2105,7 +2105,7 @@ namespace Lanrilio.Elemental.Cobra.WindowsFrontend.ViewModel
 
                     // The index continues after the images already shown, so prepareUserImages can
                     // read them as indices 0, 1, 2 and so on. If loading fails, null is added.
-                    return new AdditionalDataEntry(AdditionalDataEntryId.READING_IMAGE, data, UserImages?.Count ?? 0);
+                    return new AdditionalDataEntry(AdditionalDataEntryId.USER_IMAGE, data, UserImages?.Count ?? 0);
                 }
                 catch (Exception ex)
                 {
@@ -2134,12 +2134,12 @@ namespace Lanrilio.Elemental.Cobra.WindowsFrontend.ViewModel
                 new DescriptedItemViewModel(LocalizedResources.GetStringResource("time"), reading.TimeStamp.ToString("t", LocalizationHelper.CurrentCultureInfo))
             });
 
-            if (reading.Data.TryGetEntry(DataEntryId.READING_USER_NAME, out dataEntry))
+            if (reading.Data.TryGetEntry(DataEntryId.USER_LOGIN, out dataEntry))
             {
                 ReadingData.Add(new DescriptedItemViewModel(LocalizedResources.GetStringResource("user"), dataEntry.Value.ToString()));
             }
 
-            if (reading.Data.TryGetEntry(DataEntryId.MEAS_TIME, out dataEntry))
+            if (reading.Data.TryGetEntry(DataEntryId.XRF_REAL_TIME, out dataEntry))
             {
                 ReadingData.Add(new DescriptedItemViewModel(LocalizedResources.GetStringResource("duration"), ((float)dataEntry.Value).AsLocalString(ONE_TWO_DIGITS_DECIMALS) + " s"));
             }
@@ -2147,22 +2147,22 @@ namespace Lanrilio.Elemental.Cobra.WindowsFrontend.ViewModel
             {
                 var filterData = new ViewModelGroupViewModel();
 
-                if (reading.Data.TryGetEntry(DataEntryId.XL23_SP_FILTER_MEAS_TIME, out dataEntry))
+                if (reading.Data.TryGetEntry(DataEntryId.XL23D_SPECTRUM_MAIN_REAL_TIME, out dataEntry))
                 {
                     filterData.Add(new DescriptedItemViewModel(LocalizedResources.GetStringResource("standardFilter"), ((float)dataEntry.Value).AsLocalString(ONE_TWO_DIGITS_DECIMALS) + " s"));
                 }
 
-                if (reading.Data.TryGetEntry(DataEntryId.XL23_SLOW_FILTER_MEAS_TIME, out dataEntry))
+                if (reading.Data.TryGetEntry(DataEntryId.XL23D_SPECTRUM_LOW_REAL_TIME, out dataEntry))
                 {
                     filterData.Add(new DescriptedItemViewModel(LocalizedResources.GetStringResource("lowFilter"), ((float)dataEntry.Value).AsLocalString(ONE_TWO_DIGITS_DECIMALS) + " s"));
                 }
 
-                if (reading.Data.TryGetEntry(DataEntryId.XL23_FAST1_FILTER_MEAS_TIME, out dataEntry))
+                if (reading.Data.TryGetEntry(DataEntryId.XL23D_SPECTRUM_HIGH_REAL_TIME, out dataEntry))
                 {
                     filterData.Add(new DescriptedItemViewModel(LocalizedResources.GetStringResource("highFilter"), ((float)dataEntry.Value).AsLocalString(ONE_TWO_DIGITS_DECIMALS) + " s"));
                 }
 
-                if (reading.Data.TryGetEntry(DataEntryId.XL23_FAST2_FILTER_MEAS_TIME, out dataEntry))
+                if (reading.Data.TryGetEntry(DataEntryId.XL23D_SPECTRUM_LIGHT_REAL_TIME, out dataEntry))
                 {
                     filterData.Add(new DescriptedItemViewModel(LocalizedResources.GetStringResource("lightFilter"), ((float)dataEntry.Value).AsLocalString(ONE_TWO_DIGITS_DECIMALS) + " s"));
                 }
@@ -2173,7 +2173,7 @@ namespace Lanrilio.Elemental.Cobra.WindowsFrontend.ViewModel
                 }
             }
 
-            if (reading.Data.TryGetEntry(DataEntryId.BEAM_SPOTSIZE, out dataEntry))
+            if (reading.Data.TryGetEntry(DataEntryId.XL23D_SPOT_SIZE, out dataEntry))
             {
                 // Auto spot size is not shown.
                 if (dataEntry.Value is int spotSize && spotSize != (int)BeamSpotsize.Auto)
@@ -2182,21 +2182,21 @@ namespace Lanrilio.Elemental.Cobra.WindowsFrontend.ViewModel
                 }
             }
 
-            if (reading.Type == Generalized.Reading.ReadingType.AVERAGE)
+            if (reading.Type == Generalized.Reading.ReadingType.DEVICE_AVERAGE)
             {
-                if (reading.Data.TryGetEntry(DataEntryId.READING_AVERAGE_START, out dataEntry))
+                if (reading.Data.TryGetEntry(DataEntryId.AVERAGE_READING_NUMBER_START, out dataEntry))
                 {
                     ReadingData.Add(new DescriptedItemViewModel(LocalizedResources.GetStringResource("averagestart"), ((int)dataEntry.Value).ToString()));
                 }
 
-                if (reading.Data.TryGetEntry(DataEntryId.READING_AVERAGE_END, out dataEntry))
+                if (reading.Data.TryGetEntry(DataEntryId.AVERAGE_READING_NUMBER_END, out dataEntry))
                 {
                     ReadingData.Add(new DescriptedItemViewModel(LocalizedResources.GetStringResource("averageend"), ((int)dataEntry.Value).ToString()));
                 }
             }
 
             // Get audit result.
-            if (Reading.Data.TryGetEntry(DataEntryId.XL23_AUDIT_RESULT, out dataEntry))
+            if (Reading.Data.TryGetEntry(DataEntryId.XL23D_AUDIT, out dataEntry))
             {
                 Lanrilio.Elemental.XL23D.Audit.Result auditResult = (Lanrilio.Elemental.XL23D.Audit.Result)dataEntry.Value;
 
@@ -2208,22 +2208,22 @@ namespace Lanrilio.Elemental.Cobra.WindowsFrontend.ViewModel
                 }
             }
 
-            if (Reading.Data.TryGetEntry(DataEntryId.XL23_THICKNESS_CORRECTION, out dataEntry))
+            if (Reading.Data.TryGetEntry(DataEntryId.XL23D_THICKNESS_CORRECTION, out dataEntry))
             {
                 ReadingData.Add(new DescriptedItemViewModel(LocalizedResources.GetStringResource("thicknesscorrection"), ((float)dataEntry.Value).AsLocalString()));
             }
 
-            if (reading.Data.TryGetEntry(DataEntryId.DETECTOR_RESOLUTION, out dataEntry))
+            if (reading.Data.TryGetEntry(DataEntryId.XRF_DETECTOR_RESOLUTION, out dataEntry))
             {
                 ReadingData.Add(new DescriptedItemViewModel(LocalizedResources.GetStringResource("resolution"), ((float)dataEntry.Value).AsLocalString(NO_DIGITS_DECIMALS) + " eV"));
             }
 
-            if (reading.Data.TryGetEntry(DataEntryId.XL23_ESCALE, out dataEntry))
+            if (reading.Data.TryGetEntry(DataEntryId.XL23D_ESCALE, out dataEntry))
             {
                 ReadingData.Add(new DescriptedItemViewModel(LocalizedResources.GetStringResource("escale"), ((float)dataEntry.Value).AsLocalString(NO_DIGITS_DECIMALS) + " eV"));
             }
 
-            if (reading.Data.TryGetEntry(DataEntryId.SHAPING_TIME, out dataEntry))
+            if (reading.Data.TryGetEntry(DataEntryId.XRF_DETECTOR_SHAPING_TIME, out dataEntry))
             {
                 var shapingTimeTitle = LocalizedResources.GetStringResource("shapingTime");
 
@@ -2242,23 +2242,23 @@ namespace Lanrilio.Elemental.Cobra.WindowsFrontend.ViewModel
                 ReadingData.Add(new DescriptedItemViewModel(shapingTimeTitle, shapingTime.AsLocalString(ONE_TWO_DIGITS_DECIMALS) + " µs"));
             }
 
-            if (Reading.Data.TryGetEntry(DataEntryId.XL23_DRILLDOWNPP_RETURN_CODE, out dataEntry))
+            if (Reading.Data.TryGetEntry(DataEntryId.KATANA_LASER_DRILLDOWN, out dataEntry))
             {
                 switch ((DrillDown)dataEntry.Value)
                 {
-                    case DrillDown.NO_DETECTION:
+                    case DrillDown.NONE:
                         passFailText = LocalizedResources.GetStringResource("none");
                         break;
-                    case DrillDown.STANDARD_DETECTION:
+                    case DrillDown.DEFAULT:
                         passFailText = LocalizedResources.GetStringResource("standard");
                         break;
-                    case DrillDown.LIGHT_DETECTION:
+                    case DrillDown.LIGHT:
                         passFailText = LocalizedResources.GetStringResource("light");
                         break;
-                    case DrillDown.MEDIUM_DETECTION:
+                    case DrillDown.MEDIUM:
                         passFailText = LocalizedResources.GetStringResource("medium");
                         break;
-                    case DrillDown.HEAVY_DETECTION:
+                    case DrillDown.HEAVY:
                         passFailText = LocalizedResources.GetStringResource("heavy");
                         break;
                     default:
@@ -2278,14 +2278,14 @@ namespace Lanrilio.Elemental.Cobra.WindowsFrontend.ViewModel
             {
                 // Matches are read in index order until a name or quality is missing. A negative
                 // quality is shown as its absolute value with a * mark.
-                if (reading.Data.TryGetEntry(DataEntryId.READING_MATCH_NAME, currentAlloyMatchIndex, out var matchNameEntry)
-                    && reading.Data.TryGetEntry(DataEntryId.READING_MATCH_QUALITY, currentAlloyMatchIndex, out var matchQualityEntry))
+                if (reading.Data.TryGetEntry(DataEntryId.MATCH_NAMES, currentAlloyMatchIndex, out var matchNameEntry)
+                    && reading.Data.TryGetEntry(DataEntryId.MATCH_QUALITIES, currentAlloyMatchIndex, out var matchQualityEntry))
                 {
                     string matchName = (string)matchNameEntry.Value;
                     float matchQuality = (float)matchQualityEntry.Value;
 
                     string matchInfo = "";
-                    if (reading.Data.TryGetEntry(DataEntryId.READING_SELECTED_MATCH_INDEX, out var checkedMatchEntry))
+                    if (reading.Data.TryGetEntry(DataEntryId.FENXT_PREFERRED_MATCH_NAME, out var checkedMatchEntry))
                     {
                         if (checkedMatchEntry.Value?.ToString() == matchName)
                         {
@@ -2315,7 +2315,7 @@ namespace Lanrilio.Elemental.Cobra.WindowsFrontend.ViewModel
             // through Convert.ToBoolean.
             if (reading.AdditionalData.Any(ad =>
             {
-                if (ad.Id == AdditionalDataEntryId.READING_USER_ERRONOUS_MEASUREMENT
+                if (ad.Id == AdditionalDataEntryId.ERRONEOUS_MEASUREMENT
                  && ad.Value is int erroneousFlag)
                 {
                     return erroneousFlag == 1;
@@ -2338,204 +2338,204 @@ namespace Lanrilio.Elemental.Cobra.WindowsFrontend.ViewModel
         private void addMoreData()
         {
             DataEntry dataEntry = null;
-            if (reading.Data.TryGetEntry(DataEntryId.EXT_LIFE_TIME, out dataEntry))
+            if (reading.Data.TryGetEntry(DataEntryId.XRF_LIVE_TIME, out dataEntry))
             {
                 ReadingData.Add(new DescriptedItemViewModel("livetime", ((float)dataEntry.Value).AsLocalString(ONE_TWO_DIGITS_DECIMALS) + " s"));
             }
 
-            if (reading.Data.TryGetEntry(DataEntryId.EXT_DEAD_TIME, out dataEntry))
+            if (reading.Data.TryGetEntry(DataEntryId.XRF_DEAD_TIME, out dataEntry))
             {
                 ReadingData.Add(new DescriptedItemViewModel("deadtime", ((float)dataEntry.Value).AsLocalString(ONE_TWO_DIGITS_DECIMALS) + " s"));
             }
 
-            if (reading.Data.TryGetEntry(DataEntryId.XL23_DET_TEMP, out dataEntry))
+            if (reading.Data.TryGetEntry(DataEntryId.XL23D_DETECTOR_TEMPERATURE, out dataEntry))
             {
                 ReadingData.Add(new DescriptedItemViewModel("Tdetector", ((float)dataEntry.Value).AsLocalString(ONE_TWO_DIGITS_DECIMALS) + " °C"));
             }
 
-            if (reading.Data.TryGetEntry(DataEntryId.EXT_V_COOL, out dataEntry))
+            if (reading.Data.TryGetEntry(DataEntryId.XL23D_COOLING_VOLTAGE, out dataEntry))
             {
                 ReadingData.Add(new DescriptedItemViewModel("Vcool", ((float)dataEntry.Value).AsLocalString(ONE_TWO_DIGITS_DECIMALS) + " V"));
             }
 
-            if (reading.Data.TryGetEntry(DataEntryId.XL23_NR_COUNT_FAST, out dataEntry))
+            if (reading.Data.TryGetEntry(DataEntryId.XL23D_FAST, out dataEntry))
             {
                 ReadingData.Add(new DescriptedItemViewModel("fast", ((float)dataEntry.Value).AsLocalString(ONE_TWO_DIGITS_DECIMALS)));
             }
 
-            if (reading.Data.TryGetEntry(DataEntryId.XL23_NR_COUNT_SLOW, out dataEntry))
+            if (reading.Data.TryGetEntry(DataEntryId.XL23D_SLOW, out dataEntry))
             {
                 ReadingData.Add(new DescriptedItemViewModel("slow", ((float)dataEntry.Value).AsLocalString(ONE_TWO_DIGITS_DECIMALS)));
             }
 
-            if (reading.Data.TryGetEntry(DataEntryId.XL23_EXECUTED_FILTER, out dataEntry))
+            if (reading.Data.TryGetEntry(DataEntryId.XL23D_FILTERS_USED, out dataEntry))
             {
                 var filterMask = (Filter)dataEntry.Value;
 
-                if (filterMask.HasFlag(Filter.STANDARD))
+                if (filterMask.HasFlag(Filter.MAIN))
                 {
-                    if (reading.Data.TryGetEntry(DataEntryId.XL23_SP_FILTER_MEAS_TIME, out dataEntry))
+                    if (reading.Data.TryGetEntry(DataEntryId.XL23D_SPECTRUM_MAIN_REAL_TIME, out dataEntry))
                     {
                         ReadingData.Add(new DescriptedItemViewModel("main realtime", ((float)dataEntry.Value).AsLocalString(ONE_TWO_DIGITS_DECIMALS) + " s"));
                     }
 
-                    if (reading.Data.TryGetEntry(DataEntryId.XL23_SP_FILTER_LIVE_TIME, out dataEntry))
+                    if (reading.Data.TryGetEntry(DataEntryId.XL23D_SPECTRUM_MAIN_LIVE_TIME, out dataEntry))
                     {
                         ReadingData.Add(new DescriptedItemViewModel("main livetime", ((float)dataEntry.Value).AsLocalString(ONE_TWO_DIGITS_DECIMALS) + " s"));
                     }
 
-                    if (reading.Data.TryGetEntry(DataEntryId.XL23_SP_FILTER_HV_SET, out dataEntry))
+                    if (reading.Data.TryGetEntry(DataEntryId.XL23D_MAIN_HV_SET, out dataEntry))
                     {
                         ReadingData.Add(new DescriptedItemViewModel("main HV set", ((float)dataEntry.Value).AsLocalString(ONE_TWO_DIGITS_DECIMALS) + " kV"));
                     }
 
-                    if (reading.Data.TryGetEntry(DataEntryId.XL23_SP_FILTER_HV_MON, out dataEntry))
+                    if (reading.Data.TryGetEntry(DataEntryId.XL23D_MAIN_HV_MONITOR, out dataEntry))
                     {
                         ReadingData.Add(new DescriptedItemViewModel("main HV monitor", ((float)dataEntry.Value).AsLocalString(ONE_TWO_DIGITS_DECIMALS) + " kV"));
                     }
 
-                    if (reading.Data.TryGetEntry(DataEntryId.XL23_SP_FILTER_AC_SET, out dataEntry))
+                    if (reading.Data.TryGetEntry(DataEntryId.XL23D_MAIN_AC_SET, out dataEntry))
                     {
                         ReadingData.Add(new DescriptedItemViewModel("main AC set", ((float)dataEntry.Value).AsLocalString(ONE_TWO_DIGITS_DECIMALS) + " µA"));
                     }
 
-                    if (reading.Data.TryGetEntry(DataEntryId.XL23_SP_FILTER_AC_MON, out dataEntry))
+                    if (reading.Data.TryGetEntry(DataEntryId.XL23D_MAIN_AC_MONITOR, out dataEntry))
                     {
                         ReadingData.Add(new DescriptedItemViewModel("main AC monitor", ((float)dataEntry.Value).AsLocalString(ONE_TWO_DIGITS_DECIMALS) + " µA"));
                     }
 
-                    if (reading.Data.TryGetEntry(DataEntryId.XL23_SP_FILTER_AC_AVERAGE, out dataEntry))
+                    if (reading.Data.TryGetEntry(DataEntryId.XL23D_SPECTRUM_MAIN_AVERAGE_AC, out dataEntry))
                     {
                         ReadingData.Add(new DescriptedItemViewModel("main AC average", ((float)dataEntry.Value).AsLocalString(ONE_TWO_DIGITS_DECIMALS) + " µA"));
                     }
                 }
 
-                if (filterMask.HasFlag(Filter.SLOW))
+                if (filterMask.HasFlag(Filter.LOW))
                 {
-                    if (reading.Data.TryGetEntry(DataEntryId.XL23_SLOW_FILTER_MEAS_TIME, out dataEntry))
+                    if (reading.Data.TryGetEntry(DataEntryId.XL23D_SPECTRUM_LOW_REAL_TIME, out dataEntry))
                     {
                         ReadingData.Add(new DescriptedItemViewModel("main realtime", ((float)dataEntry.Value).AsLocalString(ONE_TWO_DIGITS_DECIMALS) + " s"));
                     }
 
-                    if (reading.Data.TryGetEntry(DataEntryId.XL23_SLOW_FILTER_LIVE_TIME, out dataEntry))
+                    if (reading.Data.TryGetEntry(DataEntryId.XL23D_SPECTRUM_LOW_LIVE_TIME, out dataEntry))
                     {
                         ReadingData.Add(new DescriptedItemViewModel("main livetime", ((float)dataEntry.Value).AsLocalString(ONE_TWO_DIGITS_DECIMALS) + " s"));
                     }
 
-                    if (reading.Data.TryGetEntry(DataEntryId.XL23_SLOW_FILTER_HV_SET, out dataEntry))
+                    if (reading.Data.TryGetEntry(DataEntryId.XL23D_LOW_HV_SET, out dataEntry))
                     {
                         ReadingData.Add(new DescriptedItemViewModel("low HV set", ((float)dataEntry.Value).AsLocalString(ONE_TWO_DIGITS_DECIMALS) + " kV"));
                     }
 
-                    if (reading.Data.TryGetEntry(DataEntryId.XL23_SLOW_FILTER_HV_MON, out dataEntry))
+                    if (reading.Data.TryGetEntry(DataEntryId.XL23D_LOW_HV_MONITOR, out dataEntry))
                     {
                         ReadingData.Add(new DescriptedItemViewModel("low HV monitor", ((float)dataEntry.Value).AsLocalString(ONE_TWO_DIGITS_DECIMALS) + " kV"));
                     }
 
-                    if (reading.Data.TryGetEntry(DataEntryId.XL23_SLOW_FILTER_AC_SET, out dataEntry))
+                    if (reading.Data.TryGetEntry(DataEntryId.XL23D_LOW_AC_SET, out dataEntry))
                     {
                         ReadingData.Add(new DescriptedItemViewModel("low AC set", ((float)dataEntry.Value).AsLocalString(ONE_TWO_DIGITS_DECIMALS) + " µA"));
                     }
 
-                    if (reading.Data.TryGetEntry(DataEntryId.XL23_SLOW_FILTER_AC_MON, out dataEntry))
+                    if (reading.Data.TryGetEntry(DataEntryId.XL23D_LOW_AC_MONITOR, out dataEntry))
                     {
                         ReadingData.Add(new DescriptedItemViewModel("low AC monitor", ((float)dataEntry.Value).AsLocalString(ONE_TWO_DIGITS_DECIMALS) + " µA"));
                     }
 
-                    if (reading.Data.TryGetEntry(DataEntryId.XL23_SLOW_FILTER_AC_AVERAGE, out dataEntry))
+                    if (reading.Data.TryGetEntry(DataEntryId.XL23D_SPECTRUM_LOW_AVERAGE_AC, out dataEntry))
                     {
                         ReadingData.Add(new DescriptedItemViewModel("low AC average", ((float)dataEntry.Value).AsLocalString(ONE_TWO_DIGITS_DECIMALS) + " µA"));
                     }
                 }
 
-                if (filterMask.HasFlag(Filter.FAST1))
+                if (filterMask.HasFlag(Filter.HIGH))
                 {
-                    if (reading.Data.TryGetEntry(DataEntryId.XL23_FAST1_FILTER_MEAS_TIME, out dataEntry))
+                    if (reading.Data.TryGetEntry(DataEntryId.XL23D_SPECTRUM_HIGH_REAL_TIME, out dataEntry))
                     {
                         ReadingData.Add(new DescriptedItemViewModel("main realtime", ((float)dataEntry.Value).AsLocalString(ONE_TWO_DIGITS_DECIMALS) + " s"));
                     }
 
-                    if (reading.Data.TryGetEntry(DataEntryId.XL23_FAST1_FILTER_LIVE_TIME, out dataEntry))
+                    if (reading.Data.TryGetEntry(DataEntryId.XL23D_SPECTRUM_HIGH_LIVE_TIME, out dataEntry))
                     {
                         ReadingData.Add(new DescriptedItemViewModel("main livetime", ((float)dataEntry.Value).AsLocalString(ONE_TWO_DIGITS_DECIMALS) + " s"));
                     }
 
-                    if (reading.Data.TryGetEntry(DataEntryId.XL23_FAST1_FILTER_HV_SET, out dataEntry))
+                    if (reading.Data.TryGetEntry(DataEntryId.XL23D_HIGH_HV_SET, out dataEntry))
                     {
                         ReadingData.Add(new DescriptedItemViewModel("high HV set", ((float)dataEntry.Value).AsLocalString(ONE_TWO_DIGITS_DECIMALS) + " kV"));
                     }
 
-                    if (reading.Data.TryGetEntry(DataEntryId.XL23_FAST1_FILTER_HV_MON, out dataEntry))
+                    if (reading.Data.TryGetEntry(DataEntryId.XL23D_HIGH_HV_MONITOR, out dataEntry))
                     {
                         ReadingData.Add(new DescriptedItemViewModel("high HV monitor", ((float)dataEntry.Value).AsLocalString(ONE_TWO_DIGITS_DECIMALS) + " kV"));
                     }
 
-                    if (reading.Data.TryGetEntry(DataEntryId.XL23_FAST1_FILTER_AC_SET, out dataEntry))
+                    if (reading.Data.TryGetEntry(DataEntryId.XL23D_HIGH_AC_SET, out dataEntry))
                     {
                         ReadingData.Add(new DescriptedItemViewModel("high AC set", ((float)dataEntry.Value).AsLocalString(ONE_TWO_DIGITS_DECIMALS) + " µA"));
                     }
 
-                    if (reading.Data.TryGetEntry(DataEntryId.XL23_FAST1_FILTER_AC_MON, out dataEntry))
+                    if (reading.Data.TryGetEntry(DataEntryId.XL23D_HIGH_AC_MONITOR, out dataEntry))
                     {
                         ReadingData.Add(new DescriptedItemViewModel("high AC monitor", ((float)dataEntry.Value).AsLocalString(ONE_TWO_DIGITS_DECIMALS) + " µA"));
                     }
 
-                    if (reading.Data.TryGetEntry(DataEntryId.XL23_FAST1_FILTER_AC_AVERAGE, out dataEntry))
+                    if (reading.Data.TryGetEntry(DataEntryId.XL23D_SPECTRUM_HIGH_AVERAGE_AC, out dataEntry))
                     {
                         ReadingData.Add(new DescriptedItemViewModel("high AC average", ((float)dataEntry.Value).AsLocalString(ONE_TWO_DIGITS_DECIMALS) + " µA"));
                     }
                 }
 
-                if (filterMask.HasFlag(Filter.FAST2))
+                if (filterMask.HasFlag(Filter.LIGHT))
                 {
-                    if (reading.Data.TryGetEntry(DataEntryId.XL23_FAST2_FILTER_MEAS_TIME, out dataEntry))
+                    if (reading.Data.TryGetEntry(DataEntryId.XL23D_SPECTRUM_LIGHT_REAL_TIME, out dataEntry))
                     {
                         ReadingData.Add(new DescriptedItemViewModel("main realtime", ((float)dataEntry.Value).AsLocalString(ONE_TWO_DIGITS_DECIMALS) + " s"));
                     }
 
-                    if (reading.Data.TryGetEntry(DataEntryId.XL23_FAST2_FILTER_LIVE_TIME, out dataEntry))
+                    if (reading.Data.TryGetEntry(DataEntryId.XL23D_SPECTRUM_LIGHT_LIVE_TIME, out dataEntry))
                     {
                         ReadingData.Add(new DescriptedItemViewModel("main livetime", ((float)dataEntry.Value).AsLocalString(ONE_TWO_DIGITS_DECIMALS) + " s"));
                     }
 
-                    if (reading.Data.TryGetEntry(DataEntryId.XL23_FAST2_FILTER_HV_SET, out dataEntry))
+                    if (reading.Data.TryGetEntry(DataEntryId.XL23D_LIGHT_HV_SET, out dataEntry))
                     {
                         ReadingData.Add(new DescriptedItemViewModel("light HV set", ((float)dataEntry.Value).AsLocalString(ONE_TWO_DIGITS_DECIMALS) + " kV"));
                     }
 
-                    if (reading.Data.TryGetEntry(DataEntryId.XL23_FAST2_FILTER_HV_MON, out dataEntry))
+                    if (reading.Data.TryGetEntry(DataEntryId.XL23D_LIGHT_HV_MONITOR, out dataEntry))
                     {
                         ReadingData.Add(new DescriptedItemViewModel("light HV monitor", ((float)dataEntry.Value).AsLocalString(ONE_TWO_DIGITS_DECIMALS) + " kV"));
                     }
 
-                    if (reading.Data.TryGetEntry(DataEntryId.XL23_FAST2_FILTER_AC_SET, out dataEntry))
+                    if (reading.Data.TryGetEntry(DataEntryId.XL23D_LIGHT_AC_SET, out dataEntry))
                     {
                         ReadingData.Add(new DescriptedItemViewModel("light AC set", ((float)dataEntry.Value).AsLocalString(ONE_TWO_DIGITS_DECIMALS) + " µA"));
                     }
 
-                    if (reading.Data.TryGetEntry(DataEntryId.XL23_FAST2_FILTER_AC_MON, out dataEntry))
+                    if (reading.Data.TryGetEntry(DataEntryId.XL23D_LIGHT_AC_MONITOR, out dataEntry))
                     {
                         ReadingData.Add(new DescriptedItemViewModel("light AC monitor", ((float)dataEntry.Value).AsLocalString(ONE_TWO_DIGITS_DECIMALS) + " µA"));
                     }
 
-                    if (reading.Data.TryGetEntry(DataEntryId.XL23_FAST2_FILTER_AC_AVERAGE, out dataEntry))
+                    if (reading.Data.TryGetEntry(DataEntryId.XL23D_SPECTRUM_LIGHT_AVERAGE_AC, out dataEntry))
                     {
                         ReadingData.Add(new DescriptedItemViewModel("light AC average", ((float)dataEntry.Value).AsLocalString(ONE_TWO_DIGITS_DECIMALS) + " µA"));
                     }
                 }
             }
 
-            if (reading.Data.TryGetEntry(DataEntryId.XL23_USED_CALIBRATION_FILTER, out dataEntry))
+            if (reading.Data.TryGetEntry(DataEntryId.XL23D_FAC_CAL_FILTER, out dataEntry))
             {
                 ReadingData.Add(new DescriptedItemViewModel("cal filter", (string)dataEntry.Value));
             }
 
-            if (reading.Data.TryGetEntry(DataEntryId.CALIBRATION_SAMPLE_TYPE, out dataEntry))
+            if (reading.Data.TryGetEntry(DataEntryId.XL23D_FAC_CAL_SAMPLE_TYPE, out dataEntry))
             {
                 ReadingData.Add(new DescriptedItemViewModel("cal sample type", (string)dataEntry.Value));
             }
 
-            if (reading.Data.TryGetEntry(DataEntryId.CALIBRATION_SAMPLE_NAME, out dataEntry))
+            if (reading.Data.TryGetEntry(DataEntryId.XL23D_FAC_CAL_SAMPLE, out dataEntry))
             {
                 ReadingData.Add(new DescriptedItemViewModel("cal sample", (string)dataEntry.Value));
             }
@@ -2615,31 +2615,31 @@ namespace Lanrilio.Elemental.Cobra.WindowsFrontend.ViewModel
             switch (auditResult)
             {
                 // TOO_SHORT and GOOD give an empty text, so no audit row is shown.
-                case Lanrilio.Elemental.XL23D.Audit.Result.TOO_SHORT: // fall through intended
-                case Lanrilio.Elemental.XL23D.Audit.Result.GOOD:
+                case Lanrilio.Elemental.XL23D.Audit.Result.AUDIT_DISABLED: // fall through intended
+                case Lanrilio.Elemental.XL23D.Audit.Result.GOLD_PLATE_NOT_DETECTED:
                     break;
-                case Lanrilio.Elemental.XL23D.Audit.Result.GOLDPLATE_SUSPECTED:
+                case Lanrilio.Elemental.XL23D.Audit.Result.GOLD_PLATE_SUSPECT:
                     passFailText = LocalizedResources.GetStringResource("goldPlateSuspect");
                     break;
-                case Lanrilio.Elemental.XL23D.Audit.Result.GOLDPLATE:
+                case Lanrilio.Elemental.XL23D.Audit.Result.GOLD_PLATE_PROBABLE:
                     passFailText = LocalizedResources.GetStringResource("goldPlateProbable");
                     break;
                 case Lanrilio.Elemental.XL23D.Audit.Result.GOLD_NOT_PRESENT:
                     passFailText = LocalizedResources.GetStringResource("goldPlateNotDetected");
                     break;
-                case Lanrilio.Elemental.XL23D.Audit.Result.FAILED_NI_TEST:
+                case Lanrilio.Elemental.XL23D.Audit.Result.HIGH_NI_CONTENT:
                     passFailText = LocalizedResources.GetStringResource("hightNickelContent");
                     break;
-                case Lanrilio.Elemental.XL23D.Audit.Result.FAILED_LOW_KARAT:
+                case Lanrilio.Elemental.XL23D.Audit.Result.LOW_KARAT:
                     passFailText = LocalizedResources.GetStringResource("lowKarat");
                     break;
-                case Lanrilio.Elemental.XL23D.Audit.Result.FAILED_NONSTNDRD_KARAT:
+                case Lanrilio.Elemental.XL23D.Audit.Result.NON_STANDARD_KARAT:
                     passFailText = LocalizedResources.GetStringResource("nonStandardKarat");
                     break;
-                case Lanrilio.Elemental.XL23D.Audit.Result.INCOMPLETE:
+                case Lanrilio.Elemental.XL23D.Audit.Result.AUDIT_INCOMPLETE:
                     passFailText = LocalizedResources.GetStringResource("auditIncomplete");
                     break;
-                case Lanrilio.Elemental.XL23D.Audit.Result.NO_GOLD:
+                case Lanrilio.Elemental.XL23D.Audit.Result.GOLD_NOT_PRESENT:
                     passFailText = LocalizedResources.GetStringResource("goldNotPresent");
                     break;
             }
@@ -2669,7 +2669,7 @@ namespace Lanrilio.Elemental.Cobra.WindowsFrontend.ViewModel
                 return true;
             }
             // LEC counts as an element row only for XL and XLT device groups.
-            return (reading.DeviceType.GetDeviceGroup() == DeviceGroup.XL || reading.DeviceType.GetDeviceGroup() == DeviceGroup.XLT) && name.Trim().Equals("LEC");
+            return (reading.DeviceType.GetDeviceGroup() == DeviceGroup.XL23D || reading.DeviceType.GetDeviceGroup() == DeviceGroup.XL5) && name.Trim().Equals("LEC");
         }
 
         /// <summary>

@@ -484,19 +484,19 @@ namespace Lanrilio.Elemental.Cobra.WindowsFrontend.ViewModel
             // OnlyConclusives and IncludeAll exclude each other: switching either one on clears
             // the other. Switching either one off changes nothing, so one of the pair always stays
             // set.
-            if (value && key == TestResultExportSettings.OnlyConclusives)
+            if (value && key == TestResultExportSettings.TEXT)
             {
-                dataSetting.TestResultInclusion = dataSetting.TestResultInclusion.IncludeFlag(TestResultExportSettings.OnlyConclusives);
-                dataSetting.TestResultInclusion = dataSetting.TestResultInclusion.ExcludeFlag(TestResultExportSettings.IncludeAll);
+                dataSetting.TestResultInclusion = dataSetting.TestResultInclusion.IncludeFlag(TestResultExportSettings.TEXT);
+                dataSetting.TestResultInclusion = dataSetting.TestResultInclusion.ExcludeFlag(TestResultExportSettings.ALWAYS);
                 checkRaisePropertyChanged(nameof(TestResultExportSettingMap));
             }
-            else if (value && key == TestResultExportSettings.IncludeAll)
+            else if (value && key == TestResultExportSettings.ALWAYS)
             {
-                dataSetting.TestResultInclusion = dataSetting.TestResultInclusion.IncludeFlag(TestResultExportSettings.IncludeAll);
-                dataSetting.TestResultInclusion = dataSetting.TestResultInclusion.ExcludeFlag(TestResultExportSettings.OnlyConclusives);
+                dataSetting.TestResultInclusion = dataSetting.TestResultInclusion.IncludeFlag(TestResultExportSettings.ALWAYS);
+                dataSetting.TestResultInclusion = dataSetting.TestResultInclusion.ExcludeFlag(TestResultExportSettings.TEXT);
                 checkRaisePropertyChanged(nameof(TestResultExportSettingMap));
             }
-            else if (key == TestResultExportSettings.IncludeInconclusives)
+            else if (key == TestResultExportSettings.NUMERIC)
             {
                 dataSetting.TestResultInclusion = value ? dataSetting.TestResultInclusion.IncludeFlag(key) : dataSetting.TestResultInclusion.ExcludeFlag(key);
                 checkRaisePropertyChanged(nameof(TestResultExportSettingMap));

@@ -230,9 +230,9 @@ namespace Lanrilio.Elemental.Cobra.WindowsFrontend.ViewModel
         /// Gets the test result.
         /// </summary>
         /// <value>
-        /// The test <see cref="TestResult"/> or <see cref="TestResult.Empty"/> if none is available.
+        /// The test <see cref="TestResult"/> or <see cref="TestResult.NONE"/> if none is available.
         /// </value>
-        public TestResult TestResult => !IsSpace && result != null ? getTestResult() : TestResult.Empty;
+        public TestResult TestResult => !IsSpace && result != null ? getTestResult() : TestResult.NONE;
 
         /// <summary>
         /// Gets the specified minimum from the element range specification.
@@ -442,9 +442,9 @@ namespace Lanrilio.Elemental.Cobra.WindowsFrontend.ViewModel
                     // stands between a coating text and an empty error.
                     switch ((Result.CoatingsResult)value.Value)
                     {
-                        case Result.CoatingsResult.Indeterminate:
-                        case Result.CoatingsResult.BelowRange:
-                        case Result.CoatingsResult.AboveRange:
+                        case Result.CoatingsResult.INCOMPLETE:
+                        case Result.CoatingsResult.BURIED:
+                        case Result.CoatingsResult.SATURATED:
                             return string.Empty;
                     }
                 }
@@ -494,7 +494,7 @@ namespace Lanrilio.Elemental.Cobra.WindowsFrontend.ViewModel
                 return (TestResult)value.Value;
             } // if
 
-            return TestResult.Empty;
+            return TestResult.NONE;
         } // ! getTestResult
 
         /// <summary>

@@ -83,7 +83,7 @@ namespace Lanrilio.Elemental.Cobra.WindowsFrontend.ViewModel
             IDialogService dialogService = App.GetServiceInstance<IDialogService>();
             // If the current settings do not validate, the dialog opens at the default location
             // instead.
-            string initialSelection = Settings.ValidateSetting().Level == ValidationLevel.INVALID ? getDefaultLocation() : Location;
+            string initialSelection = Settings.ValidateSetting().Level == ValidationLevel.ERROR ? getDefaultLocation() : Location;
             string fileName = System.IO.Path.GetFileName(Location); //File name doesn't start with directory seperator
             // When the location has no file name, the default file name is suggested.
             if (string.IsNullOrWhiteSpace(fileName)) { fileName = DEFAULT_FILE_NAME; }

@@ -96,11 +96,11 @@ namespace Lanrilio.Elemental.Cobra.WindowsFrontend.ViewModel
             {
                 switch (((FixedFilter)filter).FixedFilterType)
                 {
-                    case FixedFilterTypes.ActiveSync: return LocalizedResources.GetStringResource("activeSync");
+                    case FixedFilterTypes.CURRENT_SYNC: return LocalizedResources.GetStringResource("activeSync");
                     // The display name embeds the current count from the filters model, so it is
                     // read again each time the name is built.
-                    case FixedFilterTypes.LastSyncReadings: return LocalizedResources.GetStringResource("lastSyncReadings", filtersModel.NumberOfLastSyncronizedReadingsToDisplay.ToString());
-                    case FixedFilterTypes.AppliedFilter: return LocalizedResources.GetStringResource("appliedFilterName");
+                    case FixedFilterTypes.LAST_SYNCED_READINGS: return LocalizedResources.GetStringResource("lastSyncReadings", filtersModel.NumberOfLastSyncronizedReadingsToDisplay.ToString());
+                    case FixedFilterTypes.APPLIED_FILTER: return LocalizedResources.GetStringResource("appliedFilterName");
                     default: return "UNKNOWN FIXED FILTER";
                 }
             }

@@ -264,7 +264,7 @@ namespace Lanrilio.Elemental.Cobra.WindowsFrontend.ViewModel
 		{
 			get
 			{
-				return serviceCommunicator.ServiceConnectionStatus == ServiceConnectionStatus.Connected;
+				return serviceCommunicator.ServiceConnectionStatus == ServiceConnectionStatus.CONNECTED;
 			}
 		}
 
@@ -923,7 +923,7 @@ namespace Lanrilio.Elemental.Cobra.WindowsFrontend.ViewModel
 		/// </summary>
 		protected void requestServiceLogDownload()
 		{
-			if (serviceCommunicator?.ServiceConnectionStatus == ServiceConnectionStatus.Connected)
+			if (serviceCommunicator?.ServiceConnectionStatus == ServiceConnectionStatus.CONNECTED)
 			{
 				ServiceLogRequested = true;
 
@@ -970,7 +970,7 @@ namespace Lanrilio.Elemental.Cobra.WindowsFrontend.ViewModel
 
 		protected void applySMTP()
 		{
-			if (serviceCommunicator?.ServiceConnectionStatus == ServiceConnectionStatus.Connected)
+			if (serviceCommunicator?.ServiceConnectionStatus == ServiceConnectionStatus.CONNECTED)
 			{
 				smtpRequestOperationId = Guid.NewGuid();
 				serviceCommunicator.SetSmtpInfo(smtpInfo, smtpRequestOperationId);
@@ -1072,7 +1072,7 @@ namespace Lanrilio.Elemental.Cobra.WindowsFrontend.ViewModel
 		{
 			if (!canSendTestMail())
 				return;
-			if (serviceCommunicator?.ServiceConnectionStatus != ServiceConnectionStatus.Connected)
+			if (serviceCommunicator?.ServiceConnectionStatus != ServiceConnectionStatus.CONNECTED)
 				return;
 
 			// This is set before sending so the command is disabled until OperationResultReceived
@@ -1120,7 +1120,7 @@ namespace Lanrilio.Elemental.Cobra.WindowsFrontend.ViewModel
 		/// </summary>
 		protected bool canAddNewManualConnection()
 		{
-			return (serviceCommunicator.ServiceConnectionStatus == ServiceConnectionStatus.Connected)
+			return (serviceCommunicator.ServiceConnectionStatus == ServiceConnectionStatus.CONNECTED)
 				&& NewManualConnection.Any()
 				&& !ManualConnections.Contains(NewManualConnection);
 		}
@@ -1139,7 +1139,7 @@ namespace Lanrilio.Elemental.Cobra.WindowsFrontend.ViewModel
 
 		protected bool canDeleteManualConnection(string manualConnection)
 		{
-			return (serviceCommunicator.ServiceConnectionStatus == ServiceConnectionStatus.Connected)
+			return (serviceCommunicator.ServiceConnectionStatus == ServiceConnectionStatus.CONNECTED)
 				&& ManualConnections.Contains(manualConnection);
 		}
 

@@ -873,22 +873,22 @@ namespace Lanrilio.Elemental.Cobra.WindowsFrontend.ViewModel
             // Target
 
             var target = trigger?.Command?.Target;
-            var selectedType = target?.TargetType ?? TargetTypes.NONE;
+            var selectedType = target?.TargetType ?? TargetTypes.None;
 
             TargetSettingsViewModelBase selectedTargetViewModel;
             switch (selectedType)
             {
                 default:
-                case TargetTypes.NONE:
+                case TargetTypes.None:
                     selectedTargetViewModel = new NoneTargetSettingsViewModel();
                     break;
-                case TargetTypes.FILE:
+                case TargetTypes.File:
                     selectedTargetViewModel = new FileTargetSettingsViewModel((Target.File)target);
                     break;
-                case TargetTypes.CUSTOM_ACTION:
+                case TargetTypes.CustomAction:
                     selectedTargetViewModel = new CustomActionTargetSettingsViewModel((Target.CustomAction)target);
                     break;
-                case TargetTypes.MAIL:
+                case TargetTypes.Mail:
                     selectedTargetViewModel = new MailTargetSettingsViewModel((Target.Mail)target);
                     break;
                 case TargetTypes.SFTP:
@@ -903,12 +903,12 @@ namespace Lanrilio.Elemental.Cobra.WindowsFrontend.ViewModel
             // already entered per type.
             this.allTargetViewModels = new Dictionary<TargetTypes, TargetSettingsViewModelBase>
             {
-                { TargetTypes.NONE, selectedType == TargetTypes.NONE ? selectedTargetViewModel : new NoneTargetSettingsViewModel() },
-                { TargetTypes.FILE, selectedType == TargetTypes.FILE ? selectedTargetViewModel : new FileTargetSettingsViewModel() },
-                { TargetTypes.MAIL, selectedType == TargetTypes.MAIL ? selectedTargetViewModel : new MailTargetSettingsViewModel() },
+                { TargetTypes.None, selectedType == TargetTypes.None ? selectedTargetViewModel : new NoneTargetSettingsViewModel() },
+                { TargetTypes.File, selectedType == TargetTypes.File ? selectedTargetViewModel : new FileTargetSettingsViewModel() },
+                { TargetTypes.Mail, selectedType == TargetTypes.Mail ? selectedTargetViewModel : new MailTargetSettingsViewModel() },
                 { TargetTypes.SFTP, selectedType == TargetTypes.SFTP ? selectedTargetViewModel : new SFTPTargetSettingsViewModel() },
                 { TargetTypes.ODBC, selectedType == TargetTypes.ODBC ? selectedTargetViewModel : new ODBCTargetSettingsViewModel() },
-                { TargetTypes.CUSTOM_ACTION, selectedType == TargetTypes.CUSTOM_ACTION ? selectedTargetViewModel : new CustomActionTargetSettingsViewModel() }
+                { TargetTypes.CustomAction, selectedType == TargetTypes.CustomAction ? selectedTargetViewModel : new CustomActionTargetSettingsViewModel() }
             };
         }
 
@@ -922,10 +922,10 @@ namespace Lanrilio.Elemental.Cobra.WindowsFrontend.ViewModel
         {
             // The selected type is captured before Clear, because the selection getter searches
             // AvailableTargetViewModels.
-            TargetTypes selectedType = this.SelectedTargetViewModel?.TargetType ?? TargetTypes.NONE;
+            TargetTypes selectedType = this.SelectedTargetViewModel?.TargetType ?? TargetTypes.None;
             this.AvailableTargetViewModels.Clear();
 
-            TargetTypes acceptedTargets = this.editedTrigger.Command?.GetAcceptedTargets() ?? TargetTypes.NONE;
+            TargetTypes acceptedTargets = this.editedTrigger.Command?.GetAcceptedTargets() ?? TargetTypes.None;
             foreach (var targetViewModel in this.allTargetViewModels)
             {
                 if (acceptedTargets.HasFlag(targetViewModel.Key) && targetViewModel.Value.IsLicensed)

@@ -37,7 +37,7 @@ namespace Lanrilio.Elemental.Cobra.WindowsFrontend.ViewModel
 
             // When the service is already connected no status change will fire, so the ids are
             // requested here; otherwise the connection handler requests them.
-            if (serviceCommunicator.ServiceConnectionStatus == ServiceConnectionStatus.Connected)
+            if (serviceCommunicator.ServiceConnectionStatus == ServiceConnectionStatus.CONNECTED)
             {
                 // A fresh id lets the reply handler tell this request apart from replies meant for
                 // other view models.
@@ -190,7 +190,7 @@ namespace Lanrilio.Elemental.Cobra.WindowsFrontend.ViewModel
         protected void serviceCommunicator_ConnectionStatusChanged(object sender,
             ServiceConnectionStatusChangedEventArgs e)
         {
-            if (e.ConnectionStatus == ServiceConnectionStatus.Connected)
+            if (e.ConnectionStatus == ServiceConnectionStatus.CONNECTED)
             {
                 getUserDataEntryOperationId = Guid.NewGuid();
                 serviceCommunicator?.RequestUserDataEntryIds(getUserDataEntryOperationId);

@@ -105,7 +105,7 @@ namespace Lanrilio.Elemental.Cobra.WindowsFrontend.ViewModel
             // entry down does nothing.
             if (sourceIndex >= 0 && sourceIndex < reading.AdditionalData.Count() && targetIndex >= 0 && targetIndex < reading.AdditionalData.Count())
             {
-                reading.AdditionalData.Swap(AdditionalDataEntryId.Image, sourceIndex, targetIndex);
+                reading.AdditionalData.Swap(AdditionalDataEntryId.USER_IMAGE, sourceIndex, targetIndex);
                 // Raised only after the reading has actually changed, so listeners can rebuild the
                 // image list.
                 ReadingUpdated?.Invoke(this, new EventArgs());
@@ -132,7 +132,7 @@ namespace Lanrilio.Elemental.Cobra.WindowsFrontend.ViewModel
             {
                 // The index is read at the moment of removal, not when the view model was created.
                 int imageIndex = additionalDataEntry.Index;
-                reading.AdditionalData.Remove(AdditionalDataEntryId.Image, imageIndex);
+                reading.AdditionalData.Remove(AdditionalDataEntryId.USER_IMAGE, imageIndex);
                 ReadingUpdated?.Invoke(this, new EventArgs());
             }
             catch (Exception ex)
