@@ -23,12 +23,12 @@ namespace Lanrilio.Elemental.Downloader
             // one added later, counts as unavailable.
             switch (connection.Mode)
             {
-                case Connection.InterfaceMode.Serial:
+                case Connection.InterfaceMode.SERIAL_RS232:
                     return Serial.IsAvailable(connection);
-                case Connection.InterfaceMode.UsbSerial:
+                case Connection.InterfaceMode.SERIAL_USB:
                     return UsbSerial.IsAvailable(connection);
-                case Connection.InterfaceMode.Network:
-                case Connection.InterfaceMode.Zeroconf:
+                case Connection.InterfaceMode.NETWORK_IP:
+                case Connection.InterfaceMode.NETWORK_HOSTNAME:
                     return Network.IsAvailable(connection);
                 default:
                     return false;

@@ -58,8 +58,8 @@ namespace Lanrilio.Elemental.Downloader
             // as a host name.
             switch (connection.Mode)
             {
-                case Connection.InterfaceMode.Network:
-                case Connection.InterfaceMode.Zeroconf:
+                case Connection.InterfaceMode.NETWORK_IP:
+                case Connection.InterfaceMode.NETWORK_HOSTNAME:
                     return IsAvailable(connection.Interface);
                 default:
                     return false;

@@ -30,7 +30,7 @@ namespace Lanrilio.Elemental.Downloader
             // The mode is checked too, so a USB or network connection whose interface looks like a
             // port name is not reported as a plain serial port. The name must match GetPortNames
             // exactly, including case.
-            return connection.Mode == Connection.InterfaceMode.Serial && Serial.IsAvailable(connection.Interface);
+            return connection.Mode == Connection.InterfaceMode.SERIAL_RS232 && Serial.IsAvailable(connection.Interface);
         }
     }
 }

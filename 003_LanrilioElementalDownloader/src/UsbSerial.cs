@@ -32,7 +32,7 @@ namespace Lanrilio.Elemental.Downloader
             }
             // Unlike Serial, this runs a WMI query on every call. It matches only ports whose
             // device ids Finder recognises, so a plain COM port with the same name does not count.
-            return connection.Mode == Connection.InterfaceMode.UsbSerial && UsbSerial.IsAvailable(connection.Interface);
+            return connection.Mode == Connection.InterfaceMode.SERIAL_USB && UsbSerial.IsAvailable(connection.Interface);
         }
     }
 }

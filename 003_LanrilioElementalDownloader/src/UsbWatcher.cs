@@ -174,7 +174,7 @@ namespace Lanrilio.Elemental.Downloader
             if (Finder.CheckManagementBaseObject((ManagementBaseObject)e.NewEvent["TargetInstance"], out string port))
             {
                 logger.Trace("UsbWatcher management event for serial port connect looks like an XL23D.");
-                UsbConnected?.BeginInvoke(this, new ConnectedEventArgs(new Connection(DeviceGroup.Xl23dFinger, Connection.InterfaceMode.UsbSerial, port)), null, null);
+                UsbConnected?.BeginInvoke(this, new ConnectedEventArgs(new Connection(DeviceGroup.XL23D, Connection.InterfaceMode.SERIAL_USB, port, false)), null, null);
             }
         }
 
@@ -191,7 +191,7 @@ namespace Lanrilio.Elemental.Downloader
             if (Finder.CheckManagementBaseObject((ManagementBaseObject)e.NewEvent["TargetInstance"], out string port))
             {
                 logger.Trace("UsbWatcher management event for serial port disconnect looks like an XL23D.");
-                UsbDisconnected?.BeginInvoke(this, new ConnectedEventArgs(new Connection(DeviceGroup.Xl23dFinger, Connection.InterfaceMode.UsbSerial, port)), null, null);
+                UsbDisconnected?.BeginInvoke(this, new ConnectedEventArgs(new Connection(DeviceGroup.XL23D, Connection.InterfaceMode.SERIAL_USB, port, false)), null, null);
             }
         }
 
@@ -209,14 +209,14 @@ namespace Lanrilio.Elemental.Downloader
             if (Katana.Finder.CheckManagementBaseObject((ManagementBaseObject)e.NewEvent["TargetInstance"], out string name, out string ip))
             {
                 logger.Trace("UsbWatcher management event for network event looks like a katana.");
-                UsbConnected?.BeginInvoke(this, new ConnectedEventArgs(new Connection(DeviceGroup.KatanaNetwork, Connection.InterfaceMode.Network, name)), null, null);
+                UsbConnected?.BeginInvoke(this, new ConnectedEventArgs(new Connection(DeviceGroup.KATANA, Connection.InterfaceMode.NETWORK_IP, name, false)), null, null);
             }
 
             // One modification can raise both events: connected for the new state, and
             // disconnected for the previous one when its IP address has gone.
             if (checkNetworkDisconnent(e.NewEvent) && Katana.Finder.CheckManagementBaseObject((ManagementBaseObject)e.NewEvent["PreviousInstance"], out string previousName, out string previousIp))
             {
-                UsbDisconnected?.BeginInvoke(this, new ConnectedEventArgs(new Connection(DeviceGroup.KatanaNetwork, Connection.InterfaceMode.Network, previousName)), null, null);
+                UsbDisconnected?.BeginInvoke(this, new ConnectedEventArgs(new Connection(DeviceGroup.KATANA, Connection.InterfaceMode.NETWORK_IP, previousName, false)), null, null);
             }
         }
 

@@ -124,7 +124,7 @@ namespace Lanrilio.Elemental.Downloader
                     logger.Trace("Possible wlan module in WiFiBroadcastWatcher: Version is " + (version ?? "NULL") + ", Device id is " + (serialNumber ?? "NULL") + ".");
                     if (version.ToLowerInvariant().StartsWith("wifly") && Network.IsAvailable(ip.ToString()))
                     {
-                        WiFiConnected?.BeginInvoke(this, new ConnectedEventArgs(new Connection(DeviceGroup.Xl23dFinger, Connection.InterfaceMode.Network, ip.ToString(), true, serialNumber)), null, null);
+                        WiFiConnected?.BeginInvoke(this, new ConnectedEventArgs(new Connection(DeviceGroup.XL23D, Connection.InterfaceMode.NETWORK_IP, ip.ToString(), true, serialNumber)), null, null);
                     }
                 }
                 else if (receivedBytes.Length > 6)
@@ -144,7 +144,7 @@ namespace Lanrilio.Elemental.Downloader
                             // from unreachable devices raise nothing.
                             if (Network.IsAvailable(ip.ToString()))
                             {
-                                WiFiConnected?.BeginInvoke(this, new ConnectedEventArgs(new Connection(DeviceGroup.KatanaNetwork, Connection.InterfaceMode.Network, ip.ToString(), true, splitResult[2])), null, null);
+                                WiFiConnected?.BeginInvoke(this, new ConnectedEventArgs(new Connection(DeviceGroup.KATANA, Connection.InterfaceMode.NETWORK_IP, ip.ToString(), true, splitResult[2])), null, null);
                             }
                         }
                     }

@@ -85,7 +85,7 @@ namespace Lanrilio.Elemental.Downloader
                     // rediscovered on every pass is reported once.
                     if (!ConnectionHeartbeat.ContainsKey(resp.IPAddress))
                     {
-                        WiFiConnected?.Invoke(this, new ConnectedEventArgs(new Connection(DeviceGroup.ElementalFinger, Connection.InterfaceMode.Network, resp.IPAddress)));
+                        WiFiConnected?.Invoke(this, new ConnectedEventArgs(new Connection(DeviceGroup.LANRILIO, Connection.InterfaceMode.NETWORK_IP, resp.IPAddress, true)));
                     }
                     ConnectionHeartbeat[resp.IPAddress] = 3;
                 }
@@ -97,7 +97,7 @@ namespace Lanrilio.Elemental.Downloader
                         var address = x.Service.Substring(0, x.Service.IndexOf(":"));
                         if (!ConnectionHeartbeat.ContainsKey(address))
                         {
-                            WiFiConnected?.Invoke(this, new ConnectedEventArgs(new Connection(DeviceGroup.ElementalFinger, Connection.InterfaceMode.Network, address)));
+                            WiFiConnected?.Invoke(this, new ConnectedEventArgs(new Connection(DeviceGroup.LANRILIO, Connection.InterfaceMode.NETWORK_IP, address, true)));
                         }
                         ConnectionHeartbeat[address] = 3;
                     }

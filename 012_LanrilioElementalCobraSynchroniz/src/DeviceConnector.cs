@@ -449,7 +449,7 @@ namespace Lanrilio.Elemental.Cobra.Synchronizer
                 return;
 
             // Serial entries are raised as Cobra only, with no availability check beforehand.
-            var connection = new Connection(DeviceGroup.Cobra, Connection.InterfaceMode.Serial, connectionString, false);
+            var connection = new Connection(DeviceGroup.XL23D, Connection.InterfaceMode.SERIAL_RS232, connectionString, false);
             DeviceConnected?.Invoke(this, new ConnectedEventArgs(connection));
         }
         private void checkManualNetworkIpConnection(string connectionString)
@@ -461,9 +461,9 @@ namespace Lanrilio.Elemental.Cobra.Synchronizer
 
             // The device type is unknown, so one reachable address is raised once for each of the
             // three device groups and listeners work out which one answers.
-            var connection = new Connection(DeviceGroup.Cobra, Connection.InterfaceMode.Network_IP, connectionString, true);
-            var connectionNdtr = new Connection(DeviceGroup.NdtRadar, Connection.InterfaceMode.Network_IP, connectionString, true);
-            var connectionFenXT = new Connection(DeviceGroup.FenXT, Connection.InterfaceMode.Network_IP, connectionString, true);
+            var connection = new Connection(DeviceGroup.XL23D, Connection.InterfaceMode.NETWORK_IP, connectionString, true);
+            var connectionNdtr = new Connection(DeviceGroup.KATANA, Connection.InterfaceMode.NETWORK_IP, connectionString, true);
+            var connectionFenXT = new Connection(DeviceGroup.LANRILIO, Connection.InterfaceMode.NETWORK_IP, connectionString, true);
             logger.Trace("checking fenxt");
             DeviceConnected?.Invoke(this, new ConnectedEventArgs(connectionNdtr));
             DeviceConnected?.Invoke(this, new ConnectedEventArgs(connection));
@@ -476,9 +476,9 @@ namespace Lanrilio.Elemental.Cobra.Synchronizer
 
             // Same fan-out as the IP case but with host-name mode, so listeners can resolve the
             // name themselves.
-            var connection = new Connection(DeviceGroup.Cobra, Connection.InterfaceMode.Network_Host, connectionString, true);
-            var connectionNdtr = new Connection(DeviceGroup.NdtRadar, Connection.InterfaceMode.Network_Host, connectionString, true);
-            var connectionFenXT = new Connection(DeviceGroup.FenXT, Connection.InterfaceMode.Network_Host, connectionString, true);
+            var connection = new Connection(DeviceGroup.XL23D, Connection.InterfaceMode.NETWORK_HOSTNAME, connectionString, true);
+            var connectionNdtr = new Connection(DeviceGroup.KATANA, Connection.InterfaceMode.NETWORK_HOSTNAME, connectionString, true);
+            var connectionFenXT = new Connection(DeviceGroup.LANRILIO, Connection.InterfaceMode.NETWORK_HOSTNAME, connectionString, true);
             DeviceConnected?.Invoke(this, new ConnectedEventArgs(connection));
             DeviceConnected?.Invoke(this, new ConnectedEventArgs(connectionFenXT));
             logger.Trace("checking fenxt");

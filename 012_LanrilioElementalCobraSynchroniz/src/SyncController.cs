@@ -8,7 +8,6 @@ using Lanrilio.Elemental.Cobra.Common;
 using Lanrilio.Elemental.Cobra.Common.Licensing;
 using Lanrilio.Elemental.Database;
 using Lanrilio.Elemental.Downloader;
-using Lanrilio.Elemental.Downloader.ESW1;
 using Lanrilio.Elemental.Downloader.Katana;
 using Lanrilio.Elemental.Downloader.XL23D;
 using Lanrilio.Elemental.Generalized;
@@ -16,6 +15,7 @@ using Lanrilio.Elemental.Materials;
 using NLog;
 using Lanrilio.Elemental.FenXT;
 using Lanrilio.Extentions;
+using Device = Lanrilio.Elemental.Generalized.Device;
 
 namespace Lanrilio.Elemental.Cobra.Synchronizer
 {
@@ -57,8 +57,8 @@ namespace Lanrilio.Elemental.Cobra.Synchronizer
 
         public event ReadingReceivedHandler ReadingSyncronized;
         public event DeviceSynchronisationStatusUpdateHandler SynchronisationStatusChanged;
-        public event DeviceReceivedHandler NewDeviceReceived;
-        public event DeviceReceivedHandler RemoveDevice;
+        public event Common.DeviceReceivedHandler NewDeviceReceived;
+        public event Common.DeviceReceivedHandler RemoveDevice;
         public event BooleanChangedHandler NdtChanged;
 
         public SyncController(bool isRemoteConnected, IDatabase database = null)
@@ -526,7 +526,7 @@ namespace Lanrilio.Elemental.Cobra.Synchronizer
 
             // XL2 / XL3 / DXL connections are ignored while NDT runs. They come back through
             // Reconnect once NDT closes.
-            if (ndtWatcher.IsNdtRunning() && connection.DeviceGroup == DeviceGroup.XL23)
+            if (ndtWatcher.IsNdtRunning() && connection.DeviceGroup == DeviceGroup.XL23D)
             {
                 logger.Info("Connection of XL2 / XL3 / DXL on " + (connection?.Interface ?? "NULL") + " ignored because NDT / NDTr is running.");
                 return;
@@ -570,7 +570,7 @@ namespace Lanrilio.Elemental.Cobra.Synchronizer
             {
                 switch (connection.DeviceGroup)
                 {
-                    case DeviceGroup.Lanrilio:
+                    case DeviceGroup.LANRILIO:
                         logger.Trace("lanrilio device?");
                         syncTask = new SyncTaskFenxT(Database, getFenXTDownloader(connection), connection,
                         factoryMaterialLibraries, isRemoteConnected);
@@ -578,10 +578,10 @@ namespace Lanrilio.Elemental.Cobra.Synchronizer
                         connectedFenxtDevices.Add(connection.Interface);
                         break;
 
-                    case DeviceGroup.XL23:
+                    case DeviceGroup.XL23D:
                         syncTask = new SyncTaskXL23D(Database, getXL23Downloader(connection), connection, factoryMaterialLibraries, isRemoteConnected);
                         break;
-                    case DeviceGroup.Katana:
+                    case DeviceGroup.KATANA:
                         try
                         {
                             syncTask = new SyncTaskKatana(Database, getKatanaDownloader(connection), connection, factoryMaterialLibraries, isRemoteConnected);
@@ -595,7 +595,7 @@ namespace Lanrilio.Elemental.Cobra.Synchronizer
                             syncTask = new SyncTaskKatana(connection, e.Version, isRemoteConnected);
                         }
                         break;
-                    case DeviceGroup.Unknown:
+                    case DeviceGroup.UNKNOWN:
                     default:
                         logger.Error("Unsupported or unknown device group '" + (connection?.DeviceGroup.ToString() ?? "NULL") + "' on interface '" + (connection?.Interface ?? "NULL") + "', aborting adding new task.");
                         return;
@@ -627,12 +627,12 @@ namespace Lanrilio.Elemental.Cobra.Synchronizer
         {
             switch (connection.Mode)
             {
-                case Connection.InterfaceMode.Serial:
-                case Connection.InterfaceMode.USB:
+                case Connection.InterfaceMode.SERIAL_RS232:
+                case Connection.InterfaceMode.SERIAL_USB:
                     return new Downloader.XL23D.SerialDownloader(connection.Interface);
                 // UDP connections need an IP literal as the interface and throw ArgumentException
                 // otherwise. TCP passes the interface string unchanged.
-                case Connection.InterfaceMode.WirelessUdp:
+                case Connection.InterfaceMode.NETWORK_IP:
                     IPAddress ipAddress;
                     if (IPAddress.TryParse(connection.Interface, out ipAddress))
                         return new Downloader.XL23D.TcpDownloader(ipAddress, RETRY_MAX_TIMEOUT);
@@ -641,7 +641,7 @@ namespace Lanrilio.Elemental.Cobra.Synchronizer
                         logger.Error("Could not parse ip address from " + (connection?.Interface ?? "NULL") + ".");
                         throw new ArgumentException("Could not parse ip address from " + (connection?.Interface ?? "NULL") + ".");
                     }
-                case Connection.InterfaceMode.WirelessTcp:
+                case Connection.InterfaceMode.NETWORK_HOSTNAME:
                     return new Downloader.XL23D.TcpDownloader(connection.Interface, RETRY_MAX_TIMEOUT);
                 default:
                     logger.Error($"Cannot connect on {connection.Mode} interface.");
@@ -654,8 +654,8 @@ namespace Lanrilio.Elemental.Cobra.Synchronizer
             switch (connection.Mode)
             {
                 // FenXT devices are only reachable over WiFi. Any other mode throws.
-                case Connection.InterfaceMode.WirelessUdp:
-                case Connection.InterfaceMode.WirelessTcp:
+                case Connection.InterfaceMode.NETWORK_IP:
+                case Connection.InterfaceMode.NETWORK_HOSTNAME:
                     
                         return new Communicator(connection.Interface);
                    
@@ -671,7 +671,7 @@ namespace Lanrilio.Elemental.Cobra.Synchronizer
             switch (connection.Mode)
             {
                 // Katana is only supported over UDP with an IP literal as the interface.
-                case Connection.InterfaceMode.WirelessUdp:
+                case Connection.InterfaceMode.NETWORK_IP:
                     IPAddress ipAddress;
                     if (IPAddress.TryParse(connection.Interface, out ipAddress))
                         return new WindowsDownloader(ipAddress);
@@ -743,7 +743,7 @@ namespace Lanrilio.Elemental.Cobra.Synchronizer
             }
 
             if (e.IsNewDevice)
-                NewDeviceReceived?.Invoke(this, new DeviceReceivedEventArgs(e.Device, Guid.Empty));
+                NewDeviceReceived?.Invoke(this, new Common.DeviceReceivedEventArgs(e.Device, Guid.Empty));
 
 
             SyncTask oldSyncTask = null;
@@ -861,7 +861,7 @@ namespace Lanrilio.Elemental.Cobra.Synchronizer
                 logger.Trace("Finished with synchronization of " + syncTask.SerialNumber + ".");
         }
 
-        protected void syncTaskRemoveDevice(object sender, DeviceReceivedEventArgs e)
+        protected void syncTaskRemoveDevice(object sender, Common.DeviceReceivedEventArgs e)
         {
             RemoveDevice?.Invoke(this, e);
         }

@@ -69,7 +69,7 @@ namespace Lanrilio.Elemental.Cobra.Synchronizer
 		/// <summary>
 		/// Raised when a device needs to be removed.
 		/// </summary>
-		public event DeviceReceivedHandler RemoveDevice;
+		public event Common.DeviceReceivedHandler RemoveDevice;
 
 		/// <summary>
 		/// A reference to the database.
@@ -395,7 +395,7 @@ namespace Lanrilio.Elemental.Cobra.Synchronizer
 			if (!Device.GetStorage())
 			{
 				// Remove the recently inserted device if necessary
-				RemoveDevice(this, new DeviceReceivedEventArgs(Device, Guid.Empty));
+				RemoveDevice(this, new Common.DeviceReceivedEventArgs(Device, Guid.Empty));
 			}
 		}
 

@@ -15,6 +15,7 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Threading;
 using System.Threading.Tasks;
+using QueryReading = Lanrilio.Elemental.XL23D.QueryReading;
 
 namespace Lanrilio.Elemental.Cobra.Synchronizer
 {

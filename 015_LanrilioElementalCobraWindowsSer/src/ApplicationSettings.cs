@@ -7,7 +7,7 @@ namespace Lanrilio.Elemental.Cobra.WindowsService
     /// Persisted service settings. Each public setter routes through the base set&lt;&gt; helper
     /// with the property's name; setDefaultValues assigns the fields directly instead.
     /// </summary>
-    public class ApplicationSettings : Common.AppSettingsBase
+    public class ApplicationSettings : Lanrilio.AppSettingsBase
     {
         private const string settingsFileName = "service.config";
 

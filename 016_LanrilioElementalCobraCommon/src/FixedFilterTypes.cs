@@ -5,6 +5,10 @@ namespace Lanrilio.Elemental.Cobra.Common {
     public enum FixedFilterTypes {
         CURRENT_SYNC,
         LAST_SYNCED_READINGS,
-        APPLIED_FILTER
+        APPLIED_FILTER,
+        // Tested for by the front-end (018): all readings, the filtered readings, populations.
+        ALL,
+        FILTERED,
+        POPULATIONS
     }
 }

@@ -805,6 +805,15 @@ namespace Lanrilio.Elemental.Report.SingleReport
 					case "UseUserDataSelection":
 						UseUserDataSelection = (bool)entry.Value;
 						break;
+					case "ShowDeviceMicroImages":
+						ShowDeviceMicroImages = (bool)entry.Value;
+						break;
+					case "ShowDeviceMacroImages":
+						ShowDeviceMacroImages = (bool)entry.Value;
+						break;
+					case "ShowFirstUserImageRight":
+						ShowFirstUserImageRight = (bool)entry.Value;
+						break;
 					case "UserImagesHeight":
 						UserImagesHeight = (double)entry.Value;
 						break;
@@ -842,8 +851,6 @@ namespace Lanrilio.Elemental.Report.SingleReport
 						UsePerforatorMargin = (bool)entry.Value;
 						break;
 					case "PerforatorMarginMM":
-						if (PerforatorMarginMM == 9)
-							continue;
 						PerforatorMarginMM = (int)entry.Value;
 						break;
 					case "OneFilePerReading":
@@ -938,6 +945,7 @@ namespace Lanrilio.Elemental.Report.SingleReport
 			helper.AddValue("ShowFirstUserImageRight", ShowFirstUserImageRight);
 			helper.AddValue("UserImagesHeight", UserImagesHeight);
 			helper.AddValue("UserImagesMargin", UserImagesMargin);
+			helper.AddValue("UseUserDataSelection", UseUserDataSelection);
 			helper.AddValue("UserImagesMaxNumber", UserImagesMaxNumber);
 			helper.AddValue("LimitUserImages", LimitUserImages);
 			helper.AddValue("ShowUserImages", ShowUserImages);

@@ -96,7 +96,7 @@ namespace Lanrilio.Elemental.Report.SingleReport
 
             return new Margin(sides[0], sides[1], sides[2], sides[3]);
         }
-        public static explicit operator byte[](SingleReportXmlEntryValue srxev) => Encoding.ASCII.GetBytes(srxev.data as string);
+        public static explicit operator byte[](SingleReportXmlEntryValue srxev) => Convert.FromBase64String(srxev.data);
         public static explicit operator ElementOrder(SingleReportXmlEntryValue srxev)
         {
                  if (srxev.data.Equals("ALPHABET")) { return ElementOrder.ALPHABET; }
@@ -168,7 +168,7 @@ namespace Lanrilio.Elemental.Report.SingleReport
         public void AddValue(string name, byte[] value)
         {
             if (value != null)
-            { writer.WriteElementString(name, Encoding.ASCII.GetString(value)?.Replace("\n", "\\n")); }
+            { writer.WriteElementString(name, Convert.ToBase64String(value)); }
         }
         public void AddValue(string name, Margin value) => writer.WriteElementString(name, $"{value.Left},{value.Top},{value.Right},{value.Bottom}");
         /// <summary>

@@ -559,11 +559,8 @@ namespace Lanrilio.Elemental.Cobra.Automation
                 // search starts from tomorrow, so a trigger never fires twice on the same day.
                 if ((now.Hour * 60 + now.Minute) >= ExecutionTime.TotalMinutes) now = now.AddDays(1.0);
                 while (!this.Days.GetDays().Contains(now.DayOfWeek)) now = now.AddDays(1.0);
-                int numberOfDaysToWait = 0;
-                // The day count compares local ticks with UTC ticks, so it is only a whole-day
-                // estimate; when the local candidate is not ahead of UTC the wait stays at zero
-                // days.
-                if (now.Ticks - DateTime.UtcNow.Ticks > 0) numberOfDaysToWait = new TimeSpan(now.Ticks - DateTime.UtcNow.Ticks).Days;
+                // Whole days from today to the chosen day, counted on local dates.
+                int numberOfDaysToWait = (now.Date - DateTime.Today).Days;
                 TimeSpan timeSpanUntilNextExecution = new TimeSpan(numberOfDaysToWait, ExecutionTime.Hours, ExecutionTime.Minutes, 0);
                 // Subtracts the current local time of day, e.g. execution 06:30 with now 22:00 and
                 // one day to wait gives 1.06:30 - 22:00 = 08:30.

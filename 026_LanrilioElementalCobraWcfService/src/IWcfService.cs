@@ -14,7 +14,7 @@ namespace Lanrilio.Elemental.Cobra.WcfService
     /// IWcfServiceCallback, tagged with the same operationId. The Namespace is part of the wire
     /// contract, so clients and service must agree on it.
     /// </summary>
-    [ServiceContract(CallbackContract = typeof(IWcfServiceCallback), Namespace = "http://vendor.example/cobra/")]
+    [ServiceContract(CallbackContract = typeof(IWcfServiceCallback), Namespace = "http://lanrilio.eu/cobra/")]
     public interface IWcfService
     {
         /// <summary>
@@ -139,7 +139,7 @@ namespace Lanrilio.Elemental.Cobra.WcfService
         /// Takes no consumerId, unlike the other device calls.
         /// </summary>
         [OperationContract]
-        void SendDeviceSyncStatusesToRemote(Guid operationId, DeviceSynchronisationStatusContainer deviceSyncStatuses);
+        void SendDeviceSyncStatusesToRemote(Guid consumerId, Guid operationId, DeviceSynchronisationStatusContainer deviceSyncStatuses);
 
         [OperationContract]
         void SendAutomationRuleActiveToRemote(Guid consumerId, Guid operationId, long id, bool active);

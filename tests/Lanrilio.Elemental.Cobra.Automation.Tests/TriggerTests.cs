@@ -1,8 +1,11 @@
 using System;
 using System.IO;
 using System.Threading;
+using Lanrilio.Elemental.Cobra.Automation.Commands;
 using Lanrilio.Elemental.Cobra.Automation.Targets;
+using Lanrilio.Elemental.Exporting.ScriptExport;
 using Lanrilio.Elemental.Generalized;
+using Lanrilio.Extentions;
 using Xunit;
 
 namespace Lanrilio.Elemental.Cobra.Automation.Tests
@@ -30,8 +33,9 @@ namespace Lanrilio.Elemental.Cobra.Automation.Tests
         public void TimeTrigger_WhenDue_ExportsTheReadingsSinceItsLastRun_AndNotOnOtherDays()
         {
             var folder = Path.Combine(Path.GetTempPath(), Guid.NewGuid().ToString("N"));
+            if (DateTime.Now.TimeOfDay >= new TimeSpan(23, 59, 0))
+                Thread.Sleep(TimeSpan.FromDays(1) - DateTime.Now.TimeOfDay + TimeSpan.FromSeconds(1));
             var now = DateTime.Now;
-            Assert.True(now.Hour < 23 || now.Minute < 59, "the test needs a next minute today");
             var nextMinute = new TimeSpan(now.Hour, now.Minute + 1, 0);
             var today = (Days)(1 << (((int)now.DayOfWeek + 6) % 7));
             var otherDays = (Days)0x7F & ~today;
@@ -61,6 +65,30 @@ namespace Lanrilio.Elemental.Cobra.Automation.Tests
 
             Assert.Equal("INSERT INTO r VALUES (2);\n", File.ReadAllText(Path.Combine(folder, "due.txt")));
             Assert.False(File.Exists(Path.Combine(folder, "notdue.txt")));
+        }
+
+        [Fact]
+        public void StoredTrigger_KeepsItsCommandAndTargetSettings()
+        {
+            var target = new Target.SFTP("out/{ReadingNumber}")
+            {
+                Host = "127.0.0.1",
+                User = "cobra",
+                Password = "secret".ToSecureString(),
+                PrivateKeys = new[] { new PrivateKey("Default", "KEY", "phrase") }
+            };
+            var trigger = new Trigger.OnReadingSync("stored", null)
+            {
+                Command = new ExportDataActionCommand(Automation.Script("INSERT INTO r VALUES ({ReadingNumber});"), target)
+            };
+
+            var stored = trigger.Serialize().Deserialize<Trigger>();
+
+            var command = Assert.IsType<ExportDataActionCommand>(stored.Command);
+            Assert.Equal("INSERT INTO r VALUES ({ReadingNumber});", Assert.IsType<ScriptExportSettings>(command.Template).ReadingScript);
+            var storedTarget = Assert.IsType<Target.SFTP>(command.Target);
+            Assert.Equal(("out/{ReadingNumber}", "127.0.0.1", 22, "cobra", "secret", true), (storedTarget.FilePath, storedTarget.Host, storedTarget.Port, storedTarget.User, storedTarget.Password.ToInsecureString(), storedTarget.IsSFTP));
+            Assert.Equal(("KEY", "phrase"), (storedTarget.PrivateKeys[0].Key, storedTarget.PrivateKeys[0].Password.ToInsecureString()));
         }
     }
 }

@@ -13,8 +13,8 @@ using PdfSharp.Pdf.IO;
 namespace Lanrilio.Elemental.Reporting.Tests
 {
     /// <summary>
-    /// Reads a report back with PDFsharp: the pages, and the text drawn on a page. The reports write
-    /// Unicode fonts (glyph ids), so each string is mapped back through its font's ToUnicode CMap.
+    /// Reads a report back with PDFsharp: the pages, and the text drawn on a page. Strings in Unicode
+    /// fonts are glyph ids, mapped back through the font's ToUnicode CMap; WinAnsi fonts are read as is.
     /// </summary>
     static class Pdf
     {
@@ -27,7 +27,7 @@ namespace Lanrilio.Elemental.Reporting.Tests
             var fonts = page.Resources.Elements.GetDictionary("/Font");
             var maps = fonts.Elements.Keys.ToDictionary(key => key, key => toUnicode(fonts.Elements.GetDictionary(key)));
             var text = new StringBuilder();
-            Dictionary<int, string> map = null;
+            Dictionary<int, string> map = new Dictionary<int, string>();
             walk(ContentReader.ReadContent(page), text, ref map, maps);
             return text.ToString();
         }
@@ -44,10 +44,16 @@ namespace Lanrilio.Elemental.Reporting.Tests
                 {
                     foreach (var s in flatten(op.Operands))
                     {
+                        if (map == null)
+                        {
+                            // A simple (WinAnsi) font: one byte a character.
+                            text.Append(s);
+                            continue;
+                        }
                         for (int i = 0; i + 1 < s.Length; i += 2)
                         {
                             int code = (s[i] << 8) | s[i + 1];
-                            text.Append(map != null && map.TryGetValue(code, out var c) ? c : "?");
+                            text.Append(map.TryGetValue(code, out var c) ? c : "?");
                         }
                     }
                     text.Append(' ');
@@ -70,6 +76,7 @@ namespace Lanrilio.Elemental.Reporting.Tests
 
         private static Dictionary<int, string> toUnicode(PdfDictionary font)
         {
+            if (font.Elements.GetName("/Subtype") != "/Type0") return null;
             var map = new Dictionary<int, string>();
             var cmap = font.Elements.GetDictionary("/ToUnicode");
             if (cmap?.Stream == null) return map;

@@ -13,6 +13,7 @@ namespace Lanrilio.Elemental.Reporting.Tests
         {
             var data = new DataCollection<DataEntry, DataEntryId>();
             data.Add(new DataEntry(DataEntryId.UNIT, Unit.PERCENT));
+            data.Add(new DataEntry(DataEntryId.XRF_REAL_TIME, 10.5f));
             var results = new Reading.Result[]
             {
                 new Reading.Result.StdDev("Fe", fe, 0.25f, 2, Unit.PERCENT, new DataCollection<DataEntry, DataEntryId>()),

@@ -1,5 +1,7 @@
 using System.Globalization;
-using System.Linq;
+using System.IO;
+using System.Runtime.Serialization.Formatters.Binary;
+using Lanrilio.Elemental.Cobra.Common;
 using Lanrilio.Elemental.Report.TableReport;
 using Xunit;
 
@@ -11,15 +13,48 @@ namespace Lanrilio.Elemental.Reporting.Tests
         public void GetReport_DefaultSettings_PdfHoldsReadingValues()
         {
             var settings = new TableReportSettings(CultureInfo.GetCultureInfo("en"));
-            var readings = new[] { Readings.Make(1, 70.5f, 18.125f), Readings.Make(2, 71.25f, 17.5f) };
+            var readings = new[] { Readings.Make(1, 70.5f, 18.2f), Readings.Make(2, 71.4f, 17.5f) };
 
             var pdf = Pdf.Open(new TableReportBuilder().GetReport(settings, readings));
 
-            Assert.True(pdf.PageCount >= 1);
+            Assert.Equal(1, pdf.PageCount);
             var text = Pdf.AllText(pdf);
-            System.IO.File.WriteAllText("/tmp/table.txt", text);
-            Assert.Contains("70.5", text);
-            Assert.Contains("71.25", text);
+            Assert.Contains("70.5±0.3", text);
+            Assert.Contains("71.4±0.3", text);
+            Assert.Contains("18.2±0.5", text);
+            Assert.Contains("XL3-12345", text);
+        }
+
+        /// <summary>
+        /// The settings travel with BinaryFormatter through their ISerializable members (templates,
+        /// automation rules); every value written must come back.
+        /// </summary>
+        [Fact]
+        public void Settings_SerializedAndRead_KeepTheirValues()
+        {
+            var settings = new TableReportSettings(CultureInfo.GetCultureInfo("en"))
+            {
+                Name = "Daily table",
+                TitleText = "Heat 42",
+                PageMargin = new Margin(10, 20, 30, 40),
+                ContentFontSize = 13,
+                UsePerforatorMargin = true,
+                PerforatorMarginMM = 12
+            };
+
+            var stream = new MemoryStream();
+            new BinaryFormatter().Serialize(stream, settings);
+            stream.Position = 0;
+            var read = (TableReportSettings)new BinaryFormatter().Deserialize(stream);
+
+            Assert.Equal("Daily table", read.Name);
+            Assert.Equal("Heat 42", read.TitleText);
+            Assert.Equal(new[] { 10, 20, 30, 40 }, new[] { read.PageMargin.Left, read.PageMargin.Top, read.PageMargin.Right, read.PageMargin.Bottom });
+            Assert.Equal(13, read.ContentFontSize);
+            Assert.True(read.UsePerforatorMargin);
+            Assert.Equal(12, read.PerforatorMarginMM);
+            Assert.Equal(new[] { "en" }, read.Languages);
+            Assert.Equal("PDF", read.DataFormat);
         }
     }
 }

@@ -255,7 +255,7 @@ namespace Lanrilio.Elemental.Downloader.Katana {
 				stream.Seek(0, SeekOrigin.Begin);
 				byte[] buffer = new byte[stream.Length];
 				stream.Read(buffer, 0, (int)stream.Length);
-				return new Image(buffer, ImageTransformation.None);
+				return new Image(buffer, ImageTransformation.NONE);
 			} catch (Exception exception) {
 				logger.Error(exception,
 					"Exception when trying to download image from katana." +

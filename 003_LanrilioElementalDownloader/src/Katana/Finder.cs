@@ -35,8 +35,8 @@ namespace Lanrilio.Elemental.Downloader.Katana {
 				if (ipAddress == null || serialNumber == null) continue;
 
 				Connection connection = new Connection(
-					DeviceGroup.Katana, 
-					Connection.InterfaceMode.Lan, 
+					DeviceGroup.KATANA, 
+					Connection.InterfaceMode.NETWORK_IP, 
 					ipAddress, 
 					false, 
 					serialNumber);

@@ -1,10 +1,9 @@
 using Lanrilio.Elemental.Downloader;
 using Lanrilio.Elemental.Generalized;
-using Lanrilio.Elemental.Generalized.Data;
-using Lanrilio.Elemental.Generalized.Data.Spectrum;
+using global::Lanrilio.Elemental.Generalized.Data;
 using Lanrilio.Elemental.Katana;
-using Lanrilio.Elemental.Katana.Helpers;
-using Lanrilio.Elemental.Katana.Universal;
+using global::Lanrilio.Elemental.Katana.Helpers;
+using global::Lanrilio.Elemental.Katana.Universal;
 using Renci.SshNet;
 using Renci.SshNet.Common;
 using System;
@@ -13,6 +12,8 @@ using System.IO;
 using System.Linq;
 using System.Net;
 using System.Timers;
+using Device = global::Lanrilio.Elemental.Katana.Device;
+using QueryReading = global::Lanrilio.Elemental.Katana.QueryReading;
 
 namespace Lanrilio.Elemental.Downloader.Katana
 {
@@ -21,7 +22,7 @@ namespace Lanrilio.Elemental.Downloader.Katana
     /// answers come back as events, matched by message id to the stored callback. SSH runs shell
     /// commands and follows the log, and SFTP fetches reading images.
     /// </summary>
-    public class WindowsDownloader : Lanrilio.Elemental.Downloader.Downloader
+    public class WindowsDownloader : Downloader
     {
         private static NLog.Logger logger = NLog.LogManager.GetCurrentClassLogger();
         /// <summary>
@@ -223,7 +224,7 @@ namespace Lanrilio.Elemental.Downloader.Katana
             // Device is then passed as the extra of the spectrometer-info command, so
             // spectrometerInfoReceived can set its DeviceType before callbackAction gets it.
             this.sendCommand(
-                new Action<Lanrilio.Elemental.Katana.Device>((Lanrilio.Elemental.Katana.Device device) =>
+                new Action<global::Lanrilio.Elemental.Katana.Device>((global::Lanrilio.Elemental.Katana.Device device) =>
                 {
                     logger.Trace("Get spectrometer info from katana " + this.ipAsStringSafe() + ".");
 
@@ -550,7 +551,7 @@ namespace Lanrilio.Elemental.Downloader.Katana
         /// </summary>
         protected void communicatorDisconnected(object sender, EventArgs e)
         {
-            this.onDisconnected(new Connection(DeviceGroup.K, Connection.InterfaceMode.Windows, this.ipAddress.ToString()));
+            this.onDisconnected(new Connection(DeviceGroup.KATANA, Connection.InterfaceMode.NETWORK_IP, this.ipAddress.ToString(), null));
         }
 
         /// <summary>
@@ -602,7 +603,7 @@ namespace Lanrilio.Elemental.Downloader.Katana
                     this.errorReceived(e, actionObject, extra);
                     break;
 
-                case ResponseType.DeviceInfo:
+                case ResponseType.Settings:
                     // A DeviceInfo response answers both GetDevice and settings-style commands
                     // that expect a bool, so the branch depends on the callback type.
                     if (actionObject is Action<Device>)
@@ -622,7 +623,7 @@ namespace Lanrilio.Elemental.Downloader.Katana
                     this.dataEntryPromptsReceived(e, actionObject as Action<string[]>);
                     break;
 
-                case ResponseType.QueryReadings:
+                case ResponseType.QueryReading:
                     this.queryReadingReceived(e, actionObject as Action<IQueryReading[]>, extra as Device);
                     break;
 
@@ -630,11 +631,11 @@ namespace Lanrilio.Elemental.Downloader.Katana
                     this.readingReceived(e, actionObject as Action<Reading>, extra as QueryReading);
                     break;
 
-                case ResponseType.QueryReadingWithReading:
+                case ResponseType.QueryReadingAndReading:
                     this.queryReadingWithReadingReceived(e, actionObject as Action<Reading>, extra as Device);
                     break;
 
-                case ResponseType.OK:
+                case ResponseType.Empty:
                     this.callbackSuccess(actionObject);
                     break;
 
@@ -656,15 +657,15 @@ namespace Lanrilio.Elemental.Downloader.Katana
 
             switch (error)
             {
-                case Error.UserPasswordNotAccepted:
+                case Error.InvalidPassword:
                     logger.Error("Invalid password to log on at Katana.");
                     break;
 
-                case Error.PermissionDenied:
+                case Error.InsufficientPermissions:
                     logger.Error("Insufficient permissions on Katana for this operation.");
                     break;
 
-                case Error.NoSuchResultInDatabase:
+                case Error.NoSuchResult:
                     QueryReading queryReading = extra as QueryReading;
                     if (queryReading != null)
                     {
@@ -677,7 +678,7 @@ namespace Lanrilio.Elemental.Downloader.Katana
                     }
 
                     break;
-                case Error.ExecutionError:
+                case Error.ErrorFetchingResult:
                     QueryReading queryReadingRead = extra as QueryReading;
                     if (queryReadingRead != null)
                     {
@@ -695,11 +696,11 @@ namespace Lanrilio.Elemental.Downloader.Katana
                     logger.Error("Katana system command failed.");
                     break;
 
-                case Error.DataEntryPromptNotFound:
+                case Error.NoSuchDataEntryPrompt:
                     logger.Error("Katana has no such data entry prompt.");
                     break;
 
-                case Error.UnknowCommand:
+                case Error.UnknownCommand:
                     logger.Error($"Katana command unknown.");
                     break;
 
@@ -791,7 +792,7 @@ namespace Lanrilio.Elemental.Downloader.Katana
         /// </summary>
         protected void deviceReceived(MessageReceivedEventArgs e, Action<Device> callbackAction)
         {
-            Lanrilio.Elemental.Katana.Device device = ResponseHelper.GetResponse(version).GetDevice(e.Message);
+            global::Lanrilio.Elemental.Katana.Device device = ResponseHelper.GetResponse(version).GetDevice(e.Message);
 
             if (callbackAction != null)
                 callbackAction(device);
@@ -818,16 +819,16 @@ namespace Lanrilio.Elemental.Downloader.Katana
                 // KT_100, and any other count falls back to KT_100S.
                 if (spectrometerInfo.NumberOfPixels == 4094)
                 {
-                    device.DeviceType = DeviceType.KT_100S;
+                    device.DeviceType = DeviceType.KT100S;
                 }
                 else if (spectrometerInfo.NumberOfPixels == 3648)
                 {
-                    device.DeviceType = DeviceType.KT_100;
+                    device.DeviceType = DeviceType.KT100;
                 }
                 else
                 {
                     logger.Warn("Invalid number of pixels for this Katana device. Cannot decide KT-100 or KT-100S. Fallback to KT-100S");
-                    device.DeviceType = DeviceType.KT_100S;
+                    device.DeviceType = DeviceType.KT100S;
                 }
 
                 callbackAction?.Invoke(device);
@@ -934,30 +935,29 @@ namespace Lanrilio.Elemental.Downloader.Katana
 
             try
             {
-                Lanrilio.Elemental.Katana.StatusType statusType = StatusHelper.GetStatus(version).GetStatusType(e.Message);
+                global::Lanrilio.Elemental.Katana.StatusType statusType = StatusHelper.GetStatus(version).GetStatusType(e.Message);
                 try
                 {
                     switch (statusType)
                     {
-                        case Lanrilio.Elemental.Katana.StatusType.LowBatteryLevel:
-                            Lanrilio.Elemental.Katana.Universal.BatteryStatus batteryStatus = StatusHelper.GetStatus(version).GetBatteryStatus(e.Message);
+                        case global::Lanrilio.Elemental.Katana.StatusType.Battery:
+                            global::Lanrilio.Elemental.Katana.Universal.BatteryStatus batteryStatus = StatusHelper.GetStatus(version).GetBatteryStatus(e.Message);
                             this.onBatteryStatusUpdate(batteryStatus);
                             break;
                         // The shutdown status is parsed, but no event is raised for it.
-                        case Lanrilio.Elemental.Katana.StatusType.Shutdown:
-                            ShutdownStatus shutdownStatus = StatusHelper.GetStatus(version).GetShutdownStatus(e.Message);
+                        case global::Lanrilio.Elemental.Katana.StatusType.Shutdown:
+                            bool shutdownStatus = StatusHelper.GetStatus(version).GetShutdownStatus(e.Message);
                             break;
-                        case Lanrilio.Elemental.Katana.StatusType.TecStatusUpdate:
+                        case global::Lanrilio.Elemental.Katana.StatusType.TEC:
                             TecStatus tecStatus = StatusHelper.GetStatus(version).GetTECStatusData(e.Message);
                             this.onTecStatusUpdate(tecStatus);
                             break;
-                        case Lanrilio.Elemental.Katana.StatusType.LowStorageStatus:
+                        case global::Lanrilio.Elemental.Katana.StatusType.Filesystem:
                             FilesystemStatus filesystemStatus = StatusHelper.GetStatus(version).GetFilesystemStatus(e.Message);
                             this.onFilesystemStatusUpdate(filesystemStatus);
                             break;
                         // Status replies and unknown statuses are ignored without any log entry.
-                        case Lanrilio.Elemental.Katana.StatusType.Statusreply:
-                        case Lanrilio.Elemental.Katana.StatusType.Unknown:
+                        case global::Lanrilio.Elemental.Katana.StatusType.Unsupported:
                             return;
                     }
                 }

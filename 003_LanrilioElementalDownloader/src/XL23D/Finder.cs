@@ -30,7 +30,7 @@ namespace Lanrilio.Elemental.Downloader.XL23D
                 // matches, the result is an empty array, never null.
                 if (managementBaseObject != null && CheckManagementBaseObject(managementBaseObject, out string port))
                 {
-                    connections.Add(new Connection(DeviceGroup.Xl23dFinger, Connection.InterfaceMode.UsbSerial, port));
+                    connections.Add(new Connection(DeviceGroup.XL23D, Connection.InterfaceMode.SERIAL_USB, port, false));
                 }
             }
 

@@ -26,7 +26,7 @@ namespace Lanrilio.Elemental.Downloader.XL23D {
 			logger.Trace("Created XL23D TCP downloader on " + (ipAddress?.ToString() ?? "NULL") + " port " + port.ToString() + " for XL23D.");
 			this.ipAddress = ipAddress;
 			this.port = port;
-			connection = Elemental.Connection.InterfaceMode.CableIP;
+			connection = Elemental.Connection.InterfaceMode.NETWORK_IP;
 		}
 
 		// Hostname Connection
@@ -34,7 +34,7 @@ namespace Lanrilio.Elemental.Downloader.XL23D {
 			logger.Trace("Created XL23D TCP downloader on " + (hostname ?? "NULL") + " port " + port.ToString() + " for XL23D.");
 			this.hostname = hostname;
 			this.port = port;
-			connection = Elemental.Connection.InterfaceMode.HostnameIP;
+			connection = Elemental.Connection.InterfaceMode.NETWORK_HOSTNAME;
 		}
 
 		// Open IP or Hostname Connection
@@ -47,11 +47,11 @@ namespace Lanrilio.Elemental.Downloader.XL23D {
 				tcpClient.ReceiveTimeout = TIMEOUT_TIME;
 				tcpClient.SendTimeout = TIMEOUT_TIME;
 				switch (connection) {
-					case Elemental.Connection.InterfaceMode.CableIP:
+					case Elemental.Connection.InterfaceMode.NETWORK_IP:
 						if (ipAddress == null) return false;
 						tcpClient.Connect(ipAddress, port);
 						break;
-					case Elemental.Connection.InterfaceMode.HostnameIP:
+					case Elemental.Connection.InterfaceMode.NETWORK_HOSTNAME:
 						// An empty or null host name gives false without trying to connect; a null
 						// address above does the same.
 						if (hostname == null || hostname == string.Empty) return false;

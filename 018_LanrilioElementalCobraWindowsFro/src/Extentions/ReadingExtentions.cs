@@ -4,6 +4,7 @@ using Lanrilio.Elemental.Generalized.Data;
 using NLog;
 using System;
 using System.Drawing;
+using Image = System.Drawing.Image;
 using System.Linq;
 
 namespace Lanrilio.Elemental.Cobra.WindowsFrontend.Extentions
@@ -29,13 +30,13 @@ namespace Lanrilio.Elemental.Cobra.WindowsFrontend.Extentions
                     byte[] imageAsByteArray = image.ToByteArray();
                     // The index is the current count of user images, so entries number 0, 1, 2 in
                     // the order added; with two images already, the new one gets index 2.
-                    var imageAdditionalDataEntry = new AdditionalDataEntry((AdditionalDataEntryId)AdditionalDataIdentifier.UserImage, imageAsByteArray, reading.AdditionalData.Count((AdditionalDataEntryId)AdditionalDataIdentifier.UserImage));
+                    var imageAdditionalDataEntry = new AdditionalDataEntry(AdditionalDataEntryId.USER_IMAGE, imageAsByteArray, reading.AdditionalData.Count(AdditionalDataEntryId.USER_IMAGE));
                     reading.AdditionalData.Add(imageAdditionalDataEntry);
                     if (moveToFront)
                     {
                         // Moving from the new entry's index to 0 puts it first among the user
                         // images.
-                        reading.AdditionalData.Move((AdditionalDataEntryId)AdditionalDataIdentifier.UserImage, imageAdditionalDataEntry.Index, 0);
+                        reading.AdditionalData.Move(AdditionalDataEntryId.USER_IMAGE, imageAdditionalDataEntry.Index, 0);
                     }
                 }
             }

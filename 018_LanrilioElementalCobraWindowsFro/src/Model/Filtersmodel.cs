@@ -55,7 +55,7 @@ namespace Lanrilio.Elemental.Cobra.WindowsFrontend.Model
             // DateTime.Now is read once here, so the comparison point is fixed at construction
             // time rather than at each query.
             this.currentSyncFilter = new FixedFilter(FixedFilterTypes.CURRENT_SYNC, Readings.Where
-                                                                                        .TimeStampIs(new Comparison<DateTime>(DateTime.Now, Relation.GREATER))
+                                                                                        .TimeStampIs(new Generalized.Condition.Comparison<DateTime>(DateTime.Now, Relation.GREATER))
                                                                                         .ReadingTypeIs(ReadingType.DEVICE_READING)
                                                                                         .ReadingTypeIs(ReadingType.DEVICE_AVERAGE)
                                                                                         .ReadingTypeIs(ReadingType.PROGRAM_AVERAGE));

@@ -851,7 +851,7 @@ namespace Lanrilio.Elemental.Cobra.WindowsFrontend.Model
                 // selected is not added. New readings and selected ones still go through the
                 // condition check.
                 if (filtersModel.CurrentFilter is FixedFilter fixedFilter
-                    && fixedFilter.FixedFilterType == FixedFilterTypes.Populations
+                    && fixedFilter.FixedFilterType == FixedFilterTypes.POPULATIONS
                     && !e.IsNew && !SelectedReadings.Contains(e.Reading))
                 {
                     return;

@@ -371,7 +371,7 @@ namespace Lanrilio.Elemental.Cobra.WindowsFrontend.Model
             // to delete.
             var templateHolder = NamedStorableHolder.CreateUpdate(templateToDelete);
             templateHolder.SetStorage(templateToDelete.StorageId.Value);
-            serviceCommunicator.DeleteSettings(templateHolder);
+            serviceCommunicator.DeleteSettings(templateHolder, Guid.NewGuid());
 
             var templateToDeleteType = templateToDelete.GetType();
             // If the lock can't be taken the count is reported as 1, so no default is created.
@@ -411,7 +411,7 @@ namespace Lanrilio.Elemental.Cobra.WindowsFrontend.Model
             }
             var templateHolder = NamedStorableHolder.CreateUpdate(templateToDelete);
             templateHolder.SetStorage(templateToDelete.StorageId.Value);
-            serviceCommunicator.DeleteSettings(templateHolder);
+            serviceCommunicator.DeleteSettings(templateHolder, Guid.NewGuid());
 
             var templateToDeleteType = templateToDelete.GetType();
             if (ExportTemplates.Lock.TryReadLockOnce(
@@ -521,7 +521,7 @@ namespace Lanrilio.Elemental.Cobra.WindowsFrontend.Model
                 var addTemplate = NamedStorableHolder.CreateNew(defaultSetting);
                 // Defaults are sent without an operation id. When the service reports them back
                 // they are not found in saveReportOperationIds.
-                serviceCommunicator.UpdateSettings(addTemplate);
+                serviceCommunicator.UpdateSettings(addTemplate, Guid.NewGuid());
             }
             isCreatingDefaultReports = false;
         }
@@ -539,7 +539,7 @@ namespace Lanrilio.Elemental.Cobra.WindowsFrontend.Model
             }
             foreach (var defaultSetting in defaults) {
                 var addTemplate = NamedStorableHolder.CreateNew(defaultSetting);
-                serviceCommunicator.UpdateSettings(addTemplate);
+                serviceCommunicator.UpdateSettings(addTemplate, Guid.NewGuid());
             }
             isCreatingDefaultExports = false;
         }

@@ -88,7 +88,7 @@ namespace Lanrilio.Elemental.Cobra.WindowsFrontend.ValidationRules
                 var tokenMatches = val.FindAll("{[^{}]*}");
                 if (tokenMatches.Any())
                 {
-                    var invalidTokenMatches = tokenMatches.Where(match => !match.Value.IsValid()).ToList();
+                    var invalidTokenMatches = tokenMatches.Where(match => !ReadingDescriptionExtentions.IsValid(match.Value)).ToList();
                     if (invalidTokenMatches.Any())
                     {
                         return new ValidationResult(false, localizedResources.GetStringResource("wrongFormatTokens", invalidTokenMatches.First().Value));

@@ -59,7 +59,7 @@ namespace Lanrilio.Elemental.Cobra.WindowsFrontend.ViewModel
         {
             // A missing entry or a null value both give a null name, which removes the display
             // name below.
-            var additionalDataEntry = e.Device.AdditionalData.FirstOrDefault(d => d.Id == (int)AdditionalDataEntryId.DEVICE_CUSTOM_NAME);
+            var additionalDataEntry = e.Device.AdditionalData.FirstOrDefault(d => d.Id == AdditionalDataEntryId.DEVICE_CUSTOM_NAME);
             var name = additionalDataEntry?.Value?.ToString();
 
             var deviceViewModel = this.Devices.FirstOrDefault(d => d.SerialNumber == e.Device.SerialNumber);
@@ -83,9 +83,9 @@ namespace Lanrilio.Elemental.Cobra.WindowsFrontend.ViewModel
             }
             else
             {
-                if (device.AdditionalData.Any(d => d.Id == (int)AdditionalDataEntryId.DEVICE_CUSTOM_NAME))
+                if (device.AdditionalData.Any(d => d.Id == AdditionalDataEntryId.DEVICE_CUSTOM_NAME))
                 {
-                    device.AdditionalData.First(d => d.Id == (int)AdditionalDataEntryId.DEVICE_CUSTOM_NAME).Value = name;
+                    device.AdditionalData.First(d => d.Id == AdditionalDataEntryId.DEVICE_CUSTOM_NAME).Value = name;
                 }
                 else
                 {

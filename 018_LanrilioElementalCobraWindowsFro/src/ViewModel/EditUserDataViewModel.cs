@@ -381,7 +381,7 @@ namespace Lanrilio.Elemental.Cobra.WindowsFrontend.ViewModel
             // Date-time entries are compared on their first 10 characters only, so time-of-day
             // differences do not count as an edit. Both strings must be at least 10 characters
             // long, or Substring throws.
-            if (userDataEntry.EntryType == ResultEntryType.DateTime)
+            if (userDataEntry.EntryType == UserDataEntryType.DATE)
             {
                 return EditedValue.ToString().Substring(0, 10) != userDataEntry.Value.ToString().Substring(0, 10);
             }

@@ -88,7 +88,7 @@ namespace Lanrilio.Elemental.Cobra.WindowsFrontend.ViewModel
             {
                 switch (validationResult.Level)
                 {
-                    case Common.ValidationResult.Ok:
+                    case Common.ValidationLevel.OK:
                         if (validationResult == Common.ValidationResult.NOT_VALIDATED)
                         {
                             // this only happens in design mode
@@ -97,7 +97,7 @@ namespace Lanrilio.Elemental.Cobra.WindowsFrontend.ViewModel
 
                         handleInput.GetInput(string.Empty, getMessageFromResultData(validationResult.Data), LocalizedResources.GetStringResource("ok"));
                         break;
-                    case Common.ValidationResult.Warning:
+                    case Common.ValidationLevel.WARN:
                         handleInput.GetInput(LocalizedResources.GetStringResource("messageWarning"), getMessageFromResultData(validationResult.Data), LocalizedResources.GetStringResource("applyAnyway"), LocalizedResources.GetStringResource("cancel"),
                             () =>
                             {
@@ -106,7 +106,7 @@ namespace Lanrilio.Elemental.Cobra.WindowsFrontend.ViewModel
                                 mainModel.SubmitFirstTimeSetupData(setupData);
                             });
                         break;
-                    case Common.ValidationResult.Error:
+                    case Common.ValidationLevel.ERROR:
                         handleInput.GetInput(LocalizedResources.GetStringResource("messageError"), getMessageFromResultData(validationResult.Data), LocalizedResources.GetStringResource("ok"), () => { });
                         break;
                 }

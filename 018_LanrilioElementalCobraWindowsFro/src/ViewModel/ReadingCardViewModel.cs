@@ -639,7 +639,7 @@ namespace Lanrilio.Elemental.Cobra.WindowsFrontend.ViewModel
             {
               if (Reading.Data.TryGetEntry(DataEntryId.XL23D_AUDIT, out dataEntry))
               {
-                var textMsg = AuDITLocalization.GetMessage((XL23D.Audit.Result)dataEntry.Value);
+                var textMsg = AuDITLocalization.GetMessage((XL23D.Audit.Result)dataEntry.Value, LocalizationHelper.CurrentCultureInfo);
                 if (textMsg != null)
                 {
                   DisplayedKeyData.Add(new DescriptedItemViewModel("AuDIT", textMsg));
@@ -661,7 +661,7 @@ namespace Lanrilio.Elemental.Cobra.WindowsFrontend.ViewModel
           case Mode.STD_SPECT_MODE:
             {
               // A missing resolution entry just leaves this mode without key data.
-              if (!Reading.TryGetData(DataEntryId.XRF_DETECTOR_RESOLUTION, ref dataEntry))
+              if (!Reading.TryGetData(DataEntryId.XRF_DETECTOR_RESOLUTION, out dataEntry))
               {
                 break;
               }
@@ -670,7 +670,6 @@ namespace Lanrilio.Elemental.Cobra.WindowsFrontend.ViewModel
                 $"{(float)dataEntry.Value:F2}"));
             }
             break;
-          case Mode.ALLOY_PASS_FAIL:
           case Mode.ALLOY_PASS_FAIL:
             {
               if (!Reading.Data.TryGetEntry(DataEntryId.TEST_RESULT, out dataEntry))
@@ -779,7 +778,7 @@ namespace Lanrilio.Elemental.Cobra.WindowsFrontend.ViewModel
       if (Reading.Data.TryGetEntry(DataEntryId.KATANA_LASER_DRILLDOWN, out DataEntry drillDown))
       {
         string text = null;
-        text = DrillDownLocalization.GetLocalized((DrillDown)drillDown.Value);
+        text = DrillDownLocalization.GetLocalized((DrillDown)drillDown.Value, LocalizationHelper.CurrentCultureInfo);
         if (text != null)
         {
           DisplayedExtraData.Add(new DescriptedItemViewModel("Drill Down",
@@ -792,7 +791,7 @@ namespace Lanrilio.Elemental.Cobra.WindowsFrontend.ViewModel
     {
       DisplayedUserData.Clear();
       Reading.UserData
-        .Where(userEntry => !string.IsNullOrWhiteSpace(userEntry.Value?.ToString()) && !string.IsNullOrWhiteSpace(userEntry.Id) && userEntry.EntryType != UserDataEntryType.Password)
+        .Where(userEntry => !string.IsNullOrWhiteSpace(userEntry.Value?.ToString()) && !string.IsNullOrWhiteSpace(userEntry.Id) && userEntry.EntryType != UserDataEntryType.NOT_SUPPORTED)
         .ToList().ForEach(userEntry =>
         {
           DisplayedUserData.Add(new ConvertibleDescriptedItemViewModel(userEntry.Id,

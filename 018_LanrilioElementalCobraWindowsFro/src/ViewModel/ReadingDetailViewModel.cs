@@ -26,6 +26,7 @@ using System.Collections.Generic;
 using System.Collections.ObjectModel;
 using System.ComponentModel;
 using System.Drawing;
+using Image = System.Drawing.Image;
 using System.Linq;
 using System.Threading;
 using System.Threading.Tasks;
@@ -568,7 +569,7 @@ namespace Lanrilio.Elemental.Cobra.WindowsFrontend.ViewModel
             var userDataEntryToUpdate = reading.UserData.FirstOrDefault(userDataEnty => userDataEnty.Id.Equals(id));
             if (userDataEntryToUpdate == null)
             {
-                reading.UserData.Add(new UserDataEntry<string>(id, value));
+                reading.UserData.Add(new UserDataEntry<string>(id, value, true));
             }
             else
             {
@@ -915,7 +916,7 @@ namespace Lanrilio.Elemental.Cobra.WindowsFrontend.ViewModel
             {
                 try
                 {
-                    var displayedItems = DisplayedMaterials.SourceCollection.As<MaterialViewModel>()
+                    var displayedItems = DisplayedMaterials.SourceCollection.Cast<MaterialViewModel>()
                         .Where(viewModel => viewModel.Group == MaterialViewGroup.FROM_NAME)
                         .ToList();
                     var displayedMaterialCount = displayedItems.Count;
@@ -983,7 +984,7 @@ namespace Lanrilio.Elemental.Cobra.WindowsFrontend.ViewModel
             {
                 try
                 {
-                    var displayedMaterialViewModels = DisplayedMaterials.SourceCollection.As<MaterialViewModel>()
+                    var displayedMaterialViewModels = DisplayedMaterials.SourceCollection.Cast<MaterialViewModel>()
                         .Where(viewModel => viewModel.Group == MaterialViewGroup.FROM_NAME).ToList();
 
                     foreach (var currentFromNameMaterialViewModel in displayedMaterialViewModels)
@@ -1039,7 +1040,7 @@ namespace Lanrilio.Elemental.Cobra.WindowsFrontend.ViewModel
                         // shown.
                         var aliases = material.Names.Except(material.Names.Where(materialName => materialName.Name.Equals(selectedMaterialName))).ToList();
 
-                        var currentAliasViewModels = DisplayedMaterials.SourceCollection.As<MaterialViewModel>()
+                        var currentAliasViewModels = DisplayedMaterials.SourceCollection.Cast<MaterialViewModel>()
                             .Where(materialViewModel => materialViewModel.Group == MaterialViewGroup.SELECTED_ALIAS)
                             .ToList();
 
@@ -1093,7 +1094,7 @@ namespace Lanrilio.Elemental.Cobra.WindowsFrontend.ViewModel
                 {
                     try
                     {
-                        foreach (var materialViewModel in DisplayedMaterials.SourceCollection.As<MaterialViewModel>()
+                        foreach (var materialViewModel in DisplayedMaterials.SourceCollection.Cast<MaterialViewModel>()
                             .Where(materialViewModel => materialViewModel.Group == MaterialViewGroup.SELECTED_ALIAS).ToList())
                         {
                             DisplayedMaterials.Remove(materialViewModel);
@@ -1130,7 +1131,7 @@ namespace Lanrilio.Elemental.Cobra.WindowsFrontend.ViewModel
                     var nameTypeToDisplay = (MaterialName.NameType)selectedMaterialNameTypeId;
                     var assessmentNamesToCreate = new List<(ReadingMaterialAssessment assessment, MaterialName materialName)>();
 
-                    var displayedMaterialViewModels = DisplayedMaterials.SourceCollection.As<MaterialViewModel>()
+                    var displayedMaterialViewModels = DisplayedMaterials.SourceCollection.Cast<MaterialViewModel>()
                         .Where(materialViewModel => materialViewModel.Group == MaterialViewGroup.FROM_SPECIFICATION)
                         .ToList();
 
@@ -1240,7 +1241,7 @@ namespace Lanrilio.Elemental.Cobra.WindowsFrontend.ViewModel
 
         private void createNewDataField(string newName)
         {
-            reading.UserData.Add(new UserDataEntry<string>(newName, string.Empty));
+            reading.UserData.Add(new UserDataEntry<string>(newName, string.Empty, true));
             updateReadingAndLockUntilUpdate();
         }
 
@@ -1275,15 +1276,12 @@ namespace Lanrilio.Elemental.Cobra.WindowsFrontend.ViewModel
         private void preparePassFailAndTestResultDisplay()
         {
             // RT results are shown as the test result for the listed modes, and as pass/fail for
-            // POINT_D_PD. Other modes show neither.
+            // ALLOY_PASS_FAIL. Other modes show neither.
             if (Reading.Data.TryGetEntry(Generalized.Data.DataEntryId.XL23D_READING_MODE, out var modeEntry))
             {
                 switch ((Mode)modeEntry.Value)
                 {
-                    case Mode.POINT_AU_PD:
-                    case Mode.ANALYSIS_AU_CD:
-                    case Mode.CONTINUOUS_AU_CD:
-                    case Mode.READY_R:
+                    case Mode.PMALLOY_MODE:
                         {
                             if (Reading.Data.TryGetEntry(Generalized.Data.DataEntryId.TEST_RESULT, out var testResultEntry))
                             {
@@ -1292,7 +1290,7 @@ namespace Lanrilio.Elemental.Cobra.WindowsFrontend.ViewModel
 
                             break;
                         }
-                    case Mode.POINT_D_PD:
+                    case Mode.ALLOY_PASS_FAIL:
                         {
                             if (Reading.Data.TryGetEntry(Generalized.Data.DataEntryId.TEST_RESULT, out var passFailResultEntry))
                             {
@@ -1367,7 +1365,7 @@ namespace Lanrilio.Elemental.Cobra.WindowsFrontend.ViewModel
             if (mainViewModel.ResultDisplaySpecial.HasFlag(ResultDisplaySpecials.TESTED_ELEMENTS_FIRST))
             {
                 getTestedElementsFirst = from result in reading.Results
-                                         where result.Name.IsValidElementSymbol() && checkHasTestResult(result)
+                                         where Element.IsValidElementSymbol(result.Name) && checkHasTestResult(result)
                                          select new ResultViewModel(result, getElementRangeSpecificationForElement(result?.Name), isElementRemainder(result?.Name));
             }
             else
@@ -1384,7 +1382,7 @@ namespace Lanrilio.Elemental.Cobra.WindowsFrontend.ViewModel
                 else
                 {
                     getMaterialElementsFirst = from result in reading.Results
-                                               where result.Name.IsValidElementSymbol() && selectedMaterial.ElementRangeSpecifications.Any(elementRangeSpecification => elementRangeSpecification.Element.Symbol.Equals(result.Name))
+                                               where Element.IsValidElementSymbol(result.Name) && selectedMaterial.ElementRangeSpecifications.Any(elementRangeSpecification => elementRangeSpecification.Element.Symbol.Equals(result.Name))
                                                select new ResultViewModel(result, getElementRangeSpecificationForElement(result?.Name), isElementRemainder(result?.Name));
                 }
             }
@@ -2210,7 +2208,7 @@ namespace Lanrilio.Elemental.Cobra.WindowsFrontend.ViewModel
 
             if (Reading.Data.TryGetEntry(DataEntryId.XL23D_THICKNESS_CORRECTION, out dataEntry))
             {
-                ReadingData.Add(new DescriptedItemViewModel(LocalizedResources.GetStringResource("thicknesscorrection"), ((float)dataEntry.Value).AsLocalString()));
+                ReadingData.Add(new DescriptedItemViewModel(LocalizedResources.GetStringResource("thicknesscorrection"), ((float)dataEntry.Value).AsLocalString(ONE_TWO_DIGITS_DECIMALS)));
             }
 
             if (reading.Data.TryGetEntry(DataEntryId.XRF_DETECTOR_RESOLUTION, out dataEntry))
@@ -2614,9 +2612,9 @@ namespace Lanrilio.Elemental.Cobra.WindowsFrontend.ViewModel
             string passFailText = string.Empty;
             switch (auditResult)
             {
-                // TOO_SHORT and GOOD give an empty text, so no audit row is shown.
+                // AUDIT_DISABLED and NONE give an empty text, so no audit row is shown.
                 case Lanrilio.Elemental.XL23D.Audit.Result.AUDIT_DISABLED: // fall through intended
-                case Lanrilio.Elemental.XL23D.Audit.Result.GOLD_PLATE_NOT_DETECTED:
+                case Lanrilio.Elemental.XL23D.Audit.Result.NONE:
                     break;
                 case Lanrilio.Elemental.XL23D.Audit.Result.GOLD_PLATE_SUSPECT:
                     passFailText = LocalizedResources.GetStringResource("goldPlateSuspect");
@@ -2624,7 +2622,7 @@ namespace Lanrilio.Elemental.Cobra.WindowsFrontend.ViewModel
                 case Lanrilio.Elemental.XL23D.Audit.Result.GOLD_PLATE_PROBABLE:
                     passFailText = LocalizedResources.GetStringResource("goldPlateProbable");
                     break;
-                case Lanrilio.Elemental.XL23D.Audit.Result.GOLD_NOT_PRESENT:
+                case Lanrilio.Elemental.XL23D.Audit.Result.GOLD_PLATE_NOT_DETECTED:
                     passFailText = LocalizedResources.GetStringResource("goldPlateNotDetected");
                     break;
                 case Lanrilio.Elemental.XL23D.Audit.Result.HIGH_NI_CONTENT:
@@ -2664,7 +2662,7 @@ namespace Lanrilio.Elemental.Cobra.WindowsFrontend.ViewModel
             {
                 return false;
             }
-            if (name.IsValidElementSymbol())
+            if (Element.IsValidElementSymbol(name))
             {
                 return true;
             }

@@ -65,7 +65,7 @@ namespace Lanrilio.Elemental.Cobra.WindowsFrontend.ViewModel
 
             // When the current settings fail validation with an error level, the placeholder name
             // makes the dialog's initial directory come from that placeholder instead of Location.
-            if (Settings.ValidateSetting().Level is var level && level is SettingCheck.Level.Error)
+            if (Settings.ValidateSetting().Level is var level && level is ValidationLevel.ERROR)
             {
                 filename = "Not ok";
             }

@@ -494,7 +494,7 @@ namespace Lanrilio.Elemental.Cobra.WindowsFrontend.ViewModel {
 			string newTemplateName = TemplateCollectionViewModel.NewTemplateName ?? String.Empty;
 			TemplateCollectionViewModel.IsPrepareAddNewTemplate = false;
 
-			ReportSettingsBase localizedTypeTemplate = TemplateCollectionViewModel.CurrentDefaultTemplateViewModel?.LocalizedType;
+			ReportSettingsBase localizedTypeTemplate = (ReportSettingsBase)TemplateCollectionViewModel.CurrentDefaultTemplateViewModel?.LocalizedType;
 			if( localizedTypeTemplate == null ) {
 				logger.Error("Currently selected template is NULL. Aborting.");
 				return;

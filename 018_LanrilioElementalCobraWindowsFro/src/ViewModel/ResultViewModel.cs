@@ -281,7 +281,7 @@ namespace Lanrilio.Elemental.Cobra.WindowsFrontend.ViewModel
         /// </summary>
         /// <param name="invalidReturnValue">The invalid return value.</param>
         /// <returns>The orderable number (e.g. 80 for Hg)</returns>
-        public int GetOrderableZ(int invalidReturnValue) => result?.GetOrderableZ(invalidReturnValue) ?? invalidReturnValue;
+        public int GetOrderableZ(int invalidReturnValue = default) => result?.GetOrderableZ(invalidReturnValue) ?? invalidReturnValue;
 
         /// <summary>
         /// Formats the value.

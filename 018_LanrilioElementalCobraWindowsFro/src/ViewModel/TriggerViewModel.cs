@@ -134,7 +134,7 @@ namespace Lanrilio.Elemental.Cobra.WindowsFrontend.ViewModel
             // A new rule starts as a reading-sync trigger with a localized default name. It counts
             // as edited so it can be saved straight away.
             String name = LocalizedResources.GetStringResource("untitled");
-            editedTrigger = new Trigger.OnReadingSync(name);
+            editedTrigger = new Trigger.OnReadingSync(name, null);
             this.trigger = null;
 
             updateSpecialTriggerSettingsViewModel();
@@ -666,15 +666,15 @@ namespace Lanrilio.Elemental.Cobra.WindowsFrontend.ViewModel
             }
             else if (newTriggerType == typeof(Trigger.OnReadingSync))
             {
-                this.editedTrigger = new Trigger.OnReadingSync(name);
+                this.editedTrigger = new Trigger.OnReadingSync(name, null);
             }
             else if (newTriggerType == typeof(Trigger.OnStopSync))
             {
-                this.editedTrigger = new Trigger.OnStopSync(name);
+                this.editedTrigger = new Trigger.OnStopSync(name, null);
             }
             else if (newTriggerType == typeof(Trigger.OnTime))
             {
-                this.editedTrigger = new Trigger.OnTime(name);
+                this.editedTrigger = new Trigger.OnTime(name, null, TimeSpan.Zero, Days.None);
             }
             else
             {

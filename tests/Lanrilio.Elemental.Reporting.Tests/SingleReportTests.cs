@@ -1,0 +1,106 @@
+using System.Globalization;
+using System.IO;
+using System.Linq;
+using System.Xml;
+using Lanrilio.Elemental.Cobra.Common;
+using Lanrilio.Elemental.Report.SingleReport;
+using Xunit;
+
+namespace Lanrilio.Elemental.Reporting.Tests
+{
+    public class SingleReportTests
+    {
+        [Fact]
+        public void GetReport_DefaultSettings_OnePagePerReadingWithItsValues()
+        {
+            var settings = new SingleReportSettings(CultureInfo.GetCultureInfo("en"));
+            var readings = new[] { Readings.Make(1, 70.5f, 18.2f), Readings.Make(2, 71.4f, 17.5f) };
+
+            var pdf = Pdf.Open(new SingleReportBuilder().GetReport(settings, readings));
+
+            Assert.Equal(2, pdf.PageCount);
+            var first = Pdf.Text(pdf.Pages[0]);
+            var second = Pdf.Text(pdf.Pages[1]);
+            Assert.Contains("Fe 70.500 ± 0.250", first);
+            Assert.Contains("Cr 18.200 ± 0.500", first);
+            Assert.Contains("Reading no.: 1", first);
+            Assert.Contains("Fe 71.400 ± 0.250", second);
+            Assert.Contains("Page 2 of 2", second);
+        }
+
+        private static string writeXml(SingleReportSettings settings)
+        {
+            var text = new StringWriter();
+            using (var writer = XmlWriter.Create(text))
+            {
+                writer.WriteStartElement("SingleReportSettings");
+                settings.WriteXml(writer);
+                writer.WriteEndElement();
+            }
+            return text.ToString();
+        }
+
+        private static SingleReportSettings readXml(string xml)
+        {
+            var settings = new SingleReportSettings(CultureInfo.GetCultureInfo("en"));
+            using (var reader = XmlReader.Create(new StringReader(xml)))
+            {
+                reader.MoveToContent();
+                settings.ReadXml(reader);
+            }
+            return settings;
+        }
+
+        /// <summary>
+        /// Every value WriteXml writes must be read back by ReadXml onto fresh default settings,
+        /// binary image data and the non-default perforator margin included.
+        /// </summary>
+        [Fact]
+        public void Settings_WrittenAsXmlAndRead_KeepTheirValues()
+        {
+            var logo = new byte[] { 0x89, 0x50, 0x4E, 0x47, 0x0D, 0x0A, 0x1A, 0x0A, 0x00, 0xFF };
+            var settings = new SingleReportSettings(CultureInfo.GetCultureInfo("en"))
+            {
+                Name = "Single",
+                PageMargin = new Margin(10, 20, 30, 40),
+                LogoPosition = Alignment.Right,
+                LogoImageData = logo,
+                TextCustomHeader = "Line 1\nLine 2",
+                ShowDeviceMicroImages = false,
+                ShowDeviceMacroImages = false,
+                ShowFirstUserImageRight = true,
+                UseUserDataSelection = true,
+                PerforatorMarginMM = 12,
+                ElementOrder = ElementOrder.ALPHABET
+            };
+
+            var read = readXml(writeXml(settings));
+
+            Assert.Equal("Single", read.Name);
+            Assert.Equal(new[] { 10, 20, 30, 40 }, new[] { read.PageMargin.Left, read.PageMargin.Top, read.PageMargin.Right, read.PageMargin.Bottom });
+            Assert.Equal(Alignment.Right, read.LogoPosition);
+            Assert.Equal(logo, read.LogoImageData);
+            Assert.Equal("Line 1\nLine 2", read.TextCustomHeader);
+            Assert.False(read.ShowDeviceMicroImages);
+            Assert.False(read.ShowDeviceMacroImages);
+            Assert.True(read.ShowFirstUserImageRight);
+            Assert.True(read.UseUserDataSelection);
+            Assert.Equal(12, read.PerforatorMarginMM);
+            Assert.Equal(ElementOrder.ALPHABET, read.ElementOrder);
+        }
+
+        /// <summary>
+        /// Stored texts the reader does not know fall back: an alignment to Center, an element order
+        /// to DEVICE; a missing entry leaves the default.
+        /// </summary>
+        [Fact]
+        public void Settings_XmlWithUnknownValues_FallBack()
+        {
+            var read = readXml("<SingleReportSettings><LogoPosition>left</LogoPosition><ElementOrder>BY_SIZE</ElementOrder></SingleReportSettings>");
+
+            Assert.Equal(Alignment.Center, read.LogoPosition);
+            Assert.Equal(ElementOrder.DEVICE, read.ElementOrder);
+            Assert.Equal(9, read.PerforatorMarginMM);
+        }
+    }
+}
