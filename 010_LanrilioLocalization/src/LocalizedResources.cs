@@ -119,9 +119,9 @@ namespace Lanrilio.Localization
             {
 
                 // Images are converted to a WPF ImageSource instead of being returned as stored.
-                if (typeof(T).Equals(typeof(ImageSource)))
+                if (typeof(T).FullName == "System.Windows.Media.ImageSource")
                 {
-                    return (T)(object)getImageSourceFromResource(name, cultureInfo);
+                    return (T)getImageSourceObjectFromResource(name, cultureInfo);
                 }
                 else
                 {
@@ -331,6 +331,9 @@ namespace Lanrilio.Localization
 
             return (T)local.GetObject(name, LocalizationHelper.CurrentCultureInfo);
         }
+
+        // Kept apart so that string lookups never load WPF's PresentationCore (absent under Mono).
+        private object getImageSourceObjectFromResource(string name, CultureInfo culture) => getImageSourceFromResource(name, culture);
 
         /// <summary>
         /// Gets the image source from resource.

@@ -297,7 +297,7 @@ namespace Lanrilio.Elemental.Cobra.Synchronizer
             if (syncTask != null)
                 return new DeviceSynchronisationStatusContainer(device, syncTask.Connection, syncTask.Status, syncTask.Info, syncTask.Connected, false);
             else
-                return new DeviceSynchronisationStatusContainer(device, null, SynchronisationStatus.Inactive, new SynchronisationInfo(0, 0, 0), false, false);
+                return new DeviceSynchronisationStatusContainer(device, null, SynchronisationStatus.NONE, new SynchronisationInfo(0, 0, 0), false, false);
         }
 
         /// <summary>
@@ -544,7 +544,7 @@ namespace Lanrilio.Elemental.Cobra.Synchronizer
                                                                         (syncTask?.Connection?.DeviceGroup.Equals(connection.DeviceGroup) == true));
             if (existingSyncTask != null)
             {
-                if (existingSyncTask.Status == SynchronisationStatus.Inactive)
+                if (existingSyncTask.Status == SynchronisationStatus.NONE)
                     removeSyncTaskWithoutLock(existingSyncTask);
                 else
                 {
@@ -734,7 +734,7 @@ namespace Lanrilio.Elemental.Cobra.Synchronizer
                         new DeviceSynchronisationStatusContainer(
                             syncTask.Device,
                             syncTask.Connection,
-                            SynchronisationError.Not_In_Base,
+                            SynchronisationError.NOT_LICENSED,
                             false,
                             false
                     )));

@@ -203,7 +203,7 @@ namespace Lanrilio.Elemental.Cobra.Synchronizer
 
 			// A new task starts with status None, no device and no pending update, and it counts
 			// as connected until Disconnected is called.
-			Status = SynchronisationStatus.None;
+			Status = SynchronisationStatus.NONE;
 			Device = null;
 			Connected = true;
 
@@ -226,7 +226,7 @@ namespace Lanrilio.Elemental.Cobra.Synchronizer
 			Task.Factory.StartNew(() => getDevice()).ContinueWith((task) =>
 			{
 				logger.Error(task.Exception, "Error getting the device.");
-				onSynchronizationError(SynchronisationError.ReadError);
+				onSynchronizationError(SynchronisationError.COMMUNICATION_ERROR);
 			}, TaskContinuationOptions.OnlyOnFaulted);
 		}
 
@@ -243,7 +243,7 @@ namespace Lanrilio.Elemental.Cobra.Synchronizer
 				if (!cancellationTokenSource.IsCancellationRequested)
 				{
 					logger.Error(task.Exception, "Error during synchronization of '" + (SerialNumber ?? "NULL") + "'.");
-					onSynchronizationError(SynchronisationError.ReadError);
+					onSynchronizationError(SynchronisationError.COMMUNICATION_ERROR);
 				}
 			}, TaskContinuationOptions.OnlyOnFaulted);
 		}
@@ -309,7 +309,7 @@ namespace Lanrilio.Elemental.Cobra.Synchronizer
 		/// <param name="error">The <see cref="SynchronisationError"/> that ocurred.</param>
 		protected virtual void onSynchronizationError(SynchronisationError error)
 		{
-			Status = SynchronisationStatus.Error;
+			Status = SynchronisationStatus.ERROR;
 			if (SendsSynchronizationUpdate)
 			{
 				SynchronisationStatusChanged?.Invoke(this, new DeviceSynchronisationStatusUpdateEventArgs(Guid.Empty, new DeviceSynchronisationStatusContainer(Device,
@@ -368,9 +368,9 @@ namespace Lanrilio.Elemental.Cobra.Synchronizer
 			}
 
 			// Keep consistency even if synchronization was only a partial success.
-			if (Status != SynchronisationStatus.InProgress)
+			if (Status != SynchronisationStatus.RUNNING)
 			{
-				Status = SynchronisationStatus.Complete;
+				Status = SynchronisationStatus.COMPLETED;
 			}
 			else
 			{
@@ -408,9 +408,9 @@ namespace Lanrilio.Elemental.Cobra.Synchronizer
 			Connected = false;
 			// A disconnection during a sync leaves the status as InProgress. Any other state is
 			// reported as Complete. The connection is passed as null because it is gone.
-			if (Status != SynchronisationStatus.InProgress)
+			if (Status != SynchronisationStatus.RUNNING)
 			{
-				Status = SynchronisationStatus.Complete;
+				Status = SynchronisationStatus.COMPLETED;
 			}
 			// Without a device no status event is sent. In that case the device-changed flag is
 			// also left untouched.
@@ -451,7 +451,7 @@ namespace Lanrilio.Elemental.Cobra.Synchronizer
 		{
 			// A device is accepted with the ultimate licence or a per-device licence. Without a
 			// professional licence, an X46 device is also accepted.
-			return LicensingHelper.HasLanrilioUltimateLicense || LicensingHelper.HasDevice(device) || (!LicensingHelper.HasProfessionalLicense && device.DeviceType == Generalized.DeviceType.X46);
+			return LicensingHelper.HasLanrilioUltimateLicense || LicensingHelper.HasDevice(device) || (!LicensingHelper.HasProfessionalLicense && device.DeviceType == DeviceType.X46);
 		}
 
 		/// <summary>
@@ -484,7 +484,7 @@ namespace Lanrilio.Elemental.Cobra.Synchronizer
 				return;
 			}
 
-			bool hasMatches = reading.Data.TryGetEntry(Generalized.Data.DataEntryId.MatchesInVicinity, out DataEntry matchesInVicinity);
+			bool hasMatches = reading.Data.TryGetEntry(Generalized.Data.DataEntryId.NUMBER_OF_MATCHES, out DataEntry matchesInVicinity);
 			if (hasMatches)
 			{ logger.Trace("Reading '" + reading.Number + "' from '" + (reading.SerialNumber ?? "NULL") + "' " + "has matches indicated."); }
 			else
@@ -502,14 +502,14 @@ namespace Lanrilio.Elemental.Cobra.Synchronizer
 			string topMatch = null;
 			// The device's own material name takes precedence over the first entry of its match
 			// list. The match list is consulted only when it reports at least one match.
-			if (reading.Data.TryGetEntry(Generalized.Data.DataEntryId.MaterialName, out DataEntry entryMaterialName))
+			if (reading.Data.TryGetEntry(Generalized.Data.DataEntryId.FENXT_PREFERRED_MATCH_NAME, out DataEntry entryMaterialName))
 			{
 				topMatch = (string)entryMaterialName.Value;
 				logger.Trace("Reading '" + reading.Number + "' from '" + (reading.SerialNumber ?? "NULL") + "' " + "has " + (topMatch ?? "NULL") + " as preferred match from the device.");
 			}
 			else if (hasMatches && matches > 0)
 			{
-				if (reading.Data.TryGetEntry(Generalized.Data.DataEntryId.MatchNames, 0, out DataEntry entryTopMatch))
+				if (reading.Data.TryGetEntry(Generalized.Data.DataEntryId.MATCH_NAMES, 0, out DataEntry entryTopMatch))
 				{
 					topMatch = (string)entryTopMatch.Value;
 					logger.Trace("Reading '" + reading.Number + "' from '" + (reading.SerialNumber ?? "NULL") + "' " + "has " + (topMatch ?? "NULL") + " as top match from the device.");
@@ -535,9 +535,9 @@ namespace Lanrilio.Elemental.Cobra.Synchronizer
 		/// Assigns the selected material from a list of libraries after finding the material that best suits the Reading.
 		/// <para/>
 		/// Sets the following keys under Additional Data:
-		/// <br/>- <see cref="Generalized.Data.AdditionalDataEntryId.MaterialName"/> is the name of the material.
-		/// <br/>- <see cref="Generalized.Data.AdditionalDataEntryId.MaterialResultType"/> is the type of result (top match or from library).
-		/// <br/>- <see cref="Generalized.Data.AdditionalDataEntryId.LibraryName"/> is the name of the material's library.
+		/// <br/>- <see cref="Generalized.Data.AdditionalDataEntryId.SELECTED_MATERIAL_NAME"/> is the name of the material.
+		/// <br/>- <see cref="Generalized.Data.AdditionalDataEntryId.SELECTED_MATERIAL_LIBRARY_TYPE"/> is the type of result (top match or from library).
+		/// <br/>- <see cref="Generalized.Data.AdditionalDataEntryId.SELECTED_MATERIAL_LIBRARY"/> is the name of the material's library.
 		/// </summary>
 		/// <param name="reading">The Reading to assign the selected material into.</param>
 		/// <param name="topMatch">The top match to find an appropriate material name.</param>
@@ -610,10 +610,10 @@ namespace Lanrilio.Elemental.Cobra.Synchronizer
 		/// Assigns the selected material from a list of libraries after finding the material that best suits the Reading.
 		/// <para/>
 		/// Sets the following keys under Additional Data:
-		/// <br/>- <see cref="Generalized.Data.AdditionalDataEntryId.MaterialName"/> is the name of the material.
-		/// <br/>- <see cref="Generalized.Data.AdditionalDataEntryId.MaterialNameType"/> is the type of name match.
-		/// <br/>- <see cref="Generalized.Data.AdditionalDataEntryId.MaterialResultType"/> is the type of result (top match or from library).
-		/// <br/>- <see cref="Generalized.Data.AdditionalDataEntryId.LibraryName"/> is the name of the material's library.
+		/// <br/>- <see cref="Generalized.Data.AdditionalDataEntryId.SELECTED_MATERIAL_NAME"/> is the name of the material.
+		/// <br/>- <see cref="Generalized.Data.AdditionalDataEntryId.SELECTED_MATERIAL_NAME_TYPE"/> is the type of name match.
+		/// <br/>- <see cref="Generalized.Data.AdditionalDataEntryId.SELECTED_MATERIAL_LIBRARY_TYPE"/> is the type of result (top match or from library).
+		/// <br/>- <see cref="Generalized.Data.AdditionalDataEntryId.SELECTED_MATERIAL_LIBRARY"/> is the name of the material's library.
 		/// </summary>
 		/// <param name="reading">The Reading to assign the selected material into.</param>
 		/// <param name="topMatch">The top match to find an appropriate material name.</param>
@@ -668,8 +668,8 @@ namespace Lanrilio.Elemental.Cobra.Synchronizer
 		/// Assigns the name from the analyzer if possible.
 		/// <para/>
 		/// Sets the following keys under Additional Data:
-		/// <br/>- <see cref="Generalized.Data.AdditionalDataEntryId.MaterialName"/> is the name of the material.
-		/// <br/>- <see cref="Generalized.Data.AdditionalDataEntryId.MaterialResultType"/> is the type of result (top match or from library).
+		/// <br/>- <see cref="Generalized.Data.AdditionalDataEntryId.SELECTED_MATERIAL_NAME"/> is the name of the material.
+		/// <br/>- <see cref="Generalized.Data.AdditionalDataEntryId.SELECTED_MATERIAL_LIBRARY_TYPE"/> is the type of result (top match or from library).
 		/// </summary>
 		/// <param name="reading">The Reading to assign the selected material into.</param>
 		/// <param name="topMatch">The top match to find an appropriate material name.</param>
@@ -678,8 +678,8 @@ namespace Lanrilio.Elemental.Cobra.Synchronizer
 			// Only the name and a TopMatch result type are stored. No name type or library name is
 			// added, so readers must expect those keys to be absent.
 			reading.AdditionalData.AddArray(new[] {
-				new Generalized.Data.AdditionalDataEntry(Generalized.Data.AdditionalDataEntryId.MaterialName, topMatch),
-				new Generalized.Data.AdditionalDataEntry(Generalized.Data.AdditionalDataEntryId.MaterialResultType, (int)MaterialLibraryTypes.TopMatch),
+				new Generalized.Data.AdditionalDataEntry(Generalized.Data.AdditionalDataEntryId.SELECTED_MATERIAL_NAME, topMatch),
+				new Generalized.Data.AdditionalDataEntry(Generalized.Data.AdditionalDataEntryId.SELECTED_MATERIAL_LIBRARY_TYPE, (int)MaterialLibraryTypes.NO_LIBRARY),
 			});
 		}
 
@@ -687,10 +687,10 @@ namespace Lanrilio.Elemental.Cobra.Synchronizer
 		/// Assigns the name of a material from an already existing library, found by names.
 		/// <para/>
 		/// Sets the following keys under Additional Data:
-		/// <br/>- <see cref="Generalized.Data.AdditionalDataEntryId.MaterialName"/> is the name of the material.
-		/// <br/>- <see cref="Generalized.Data.AdditionalDataEntryId.MaterialNameType"/> is the type of name match.
-		/// <br/>- <see cref="Generalized.Data.AdditionalDataEntryId.MaterialResultType"/> is the type of result (top match or from library).
-		/// <br/>- <see cref="Generalized.Data.AdditionalDataEntryId.LibraryName"/> is the name of the material's library.
+		/// <br/>- <see cref="Generalized.Data.AdditionalDataEntryId.SELECTED_MATERIAL_NAME"/> is the name of the material.
+		/// <br/>- <see cref="Generalized.Data.AdditionalDataEntryId.SELECTED_MATERIAL_NAME_TYPE"/> is the type of name match.
+		/// <br/>- <see cref="Generalized.Data.AdditionalDataEntryId.SELECTED_MATERIAL_LIBRARY_TYPE"/> is the type of result (top match or from library).
+		/// <br/>- <see cref="Generalized.Data.AdditionalDataEntryId.SELECTED_MATERIAL_LIBRARY"/> is the name of the material's library.
 		/// </summary>
 		/// <param name="reading">The Reading to assign the selected material into.</param>
 		/// <param name="bestMaterialLibrary">The best MaterialLibrary found that best fits a Reading.</param>
@@ -700,10 +700,10 @@ namespace Lanrilio.Elemental.Cobra.Synchronizer
 			// The name stored is the one the name assessment matched, which may differ from the
 			// material's other names. Its name type is recorded alongside it.
 			reading.AdditionalData.AddArray(new[] {
-				new Generalized.Data.AdditionalDataEntry(Generalized.Data.AdditionalDataEntryId.MaterialName, bestMaterialNameAssessment.Name),
-				new Generalized.Data.AdditionalDataEntry(Generalized.Data.AdditionalDataEntryId.MaterialNameType, (int)bestMaterialNameAssessment.NameType),
-				new Generalized.Data.AdditionalDataEntry(Generalized.Data.AdditionalDataEntryId.LibraryName, bestMaterialLibrary.Name),
-				new Generalized.Data.AdditionalDataEntry(Generalized.Data.AdditionalDataEntryId.MaterialResultType, (int)MaterialLibraryTypes.Library)
+				new Generalized.Data.AdditionalDataEntry(Generalized.Data.AdditionalDataEntryId.SELECTED_MATERIAL_NAME, bestMaterialNameAssessment.Name),
+				new Generalized.Data.AdditionalDataEntry(Generalized.Data.AdditionalDataEntryId.SELECTED_MATERIAL_NAME_TYPE, (int)bestMaterialNameAssessment.NameType),
+				new Generalized.Data.AdditionalDataEntry(Generalized.Data.AdditionalDataEntryId.SELECTED_MATERIAL_LIBRARY, bestMaterialLibrary.Name),
+				new Generalized.Data.AdditionalDataEntry(Generalized.Data.AdditionalDataEntryId.SELECTED_MATERIAL_LIBRARY_TYPE, (int)MaterialLibraryTypes.FACTORY_LIBRARY)
 			});
 		}
 
@@ -711,10 +711,10 @@ namespace Lanrilio.Elemental.Cobra.Synchronizer
 		/// Assigns the name of a material from an already existing library, found by the instrument composition.
 		/// <para/>
 		/// Sets the following keys under Additional Data:
-		/// <br/>- <see cref="Generalized.Data.AdditionalDataEntryId.MaterialName"/> is the name of the material.
-		/// <br/>- <see cref="Generalized.Data.AdditionalDataEntryId.MaterialNameType"/> is the type of name match.
-		/// <br/>- <see cref="Generalized.Data.AdditionalDataEntryId.MaterialResultType"/> is the type of result (top match or from library).
-		/// <br/>- <see cref="Generalized.Data.AdditionalDataEntryId.LibraryName"/> is the name of the material's library.
+		/// <br/>- <see cref="Generalized.Data.AdditionalDataEntryId.SELECTED_MATERIAL_NAME"/> is the name of the material.
+		/// <br/>- <see cref="Generalized.Data.AdditionalDataEntryId.SELECTED_MATERIAL_NAME_TYPE"/> is the type of name match.
+		/// <br/>- <see cref="Generalized.Data.AdditionalDataEntryId.SELECTED_MATERIAL_LIBRARY_TYPE"/> is the type of result (top match or from library).
+		/// <br/>- <see cref="Generalized.Data.AdditionalDataEntryId.SELECTED_MATERIAL_LIBRARY"/> is the name of the material's library.
 		/// <para/>
 		/// Since the name match is found by a specific composition, it falls back to the name assigned with the highest priority.
 		/// </summary>
@@ -727,38 +727,38 @@ namespace Lanrilio.Elemental.Cobra.Synchronizer
 			if (bestReadingMaterialAssessment?.Material is Material material)
 			{
 				// We, for some reason, prioritize the short names
-				string shortName = material.Names.FirstOrDefault(materialName => materialName.Type == MaterialName.NameType.Short)?.Name;
+				string shortName = material.Names.FirstOrDefault(materialName => materialName.Type == MaterialName.NameType.SHORT_NAME)?.Name;
 				if (shortName != null)
 				{
-					addDataEntries(ref reading, shortName, MaterialName.NameType.Short, bestReadingMaterialAssessment.Library.Name, MaterialLibraryTypes.Library);
+					addDataEntries(ref reading, shortName, MaterialName.NameType.SHORT_NAME, bestReadingMaterialAssessment.Library.Name, MaterialLibraryTypes.FACTORY_LIBRARY);
 					return;
 				}
-				string alloyName = material.Names.FirstOrDefault(materialName => materialName.Type == MaterialName.NameType.Alloy)?.Name;
+				string alloyName = material.Names.FirstOrDefault(materialName => materialName.Type == MaterialName.NameType.MATERIAL_NUMBER)?.Name;
 				if (alloyName != null)
 				{
-					addDataEntries(ref reading, alloyName, MaterialName.NameType.Alloy, bestReadingMaterialAssessment.Library.Name, MaterialLibraryTypes.Library);
+					addDataEntries(ref reading, alloyName, MaterialName.NameType.MATERIAL_NUMBER, bestReadingMaterialAssessment.Library.Name, MaterialLibraryTypes.FACTORY_LIBRARY);
 					return;
 				}
-				string uniqueName = material.Names.FirstOrDefault(materialName => materialName.Type == MaterialName.NameType.Unique)?.Name;
+				string uniqueName = material.Names.FirstOrDefault(materialName => materialName.Type == MaterialName.NameType.COMPANY_NAME)?.Name;
 				if (uniqueName != null)
 				{
-					addDataEntries(ref reading, uniqueName, MaterialName.NameType.Unique, bestReadingMaterialAssessment.Library.Name, MaterialLibraryTypes.Library);
+					addDataEntries(ref reading, uniqueName, MaterialName.NameType.COMPANY_NAME, bestReadingMaterialAssessment.Library.Name, MaterialLibraryTypes.FACTORY_LIBRARY);
 					return;
 				}
-				string longName = material.Names.FirstOrDefault(materialName => materialName.Type == MaterialName.NameType.Long)?.Name;
+				string longName = material.Names.FirstOrDefault(materialName => materialName.Type == MaterialName.NameType.OTHER)?.Name;
 				if (longName != null)
 				{
-					addDataEntries(ref reading, longName, MaterialName.NameType.Long, bestReadingMaterialAssessment.Library.Name, MaterialLibraryTypes.Library);
+					addDataEntries(ref reading, longName, MaterialName.NameType.OTHER, bestReadingMaterialAssessment.Library.Name, MaterialLibraryTypes.FACTORY_LIBRARY);
 					return;
 				}
 				var name = material?.Names?.FirstOrDefault();
 				if (name != null)
 				{
-					addDataEntries(ref reading, name.Name, name.Type, bestReadingMaterialAssessment.Library.Name, MaterialLibraryTypes.Library);
+					addDataEntries(ref reading, name.Name, name.Type, bestReadingMaterialAssessment.Library.Name, MaterialLibraryTypes.FACTORY_LIBRARY);
 					return;
 				}
 				// If at this point, it means it could get no name at all
-				addDataEntries(ref reading, "UNNAMED MATERIAL", (MaterialName.NameType)(-1), bestReadingMaterialAssessment.Library.Name, MaterialLibraryTypes.Library);
+				addDataEntries(ref reading, "UNNAMED MATERIAL", (MaterialName.NameType)(-1), bestReadingMaterialAssessment.Library.Name, MaterialLibraryTypes.FACTORY_LIBRARY);
 			}
 		}
 
@@ -775,10 +775,10 @@ namespace Lanrilio.Elemental.Cobra.Synchronizer
 			// All four keys are added together, so a library result always carries its name, name
 			// type and library.
 			reading.AdditionalData.AddArray(new[] {
-				new Generalized.Data.AdditionalDataEntry(Generalized.Data.AdditionalDataEntryId.MaterialName, name),
-				new Generalized.Data.AdditionalDataEntry(Generalized.Data.AdditionalDataEntryId.MaterialNameType, (int)nameType),
-				new Generalized.Data.AdditionalDataEntry(Generalized.Data.AdditionalDataEntryId.LibraryName, libraryName),
-				new Generalized.Data.AdditionalDataEntry(Generalized.Data.AdditionalDataEntryId.MaterialResultType, (int)libaryType)
+				new Generalized.Data.AdditionalDataEntry(Generalized.Data.AdditionalDataEntryId.SELECTED_MATERIAL_NAME, name),
+				new Generalized.Data.AdditionalDataEntry(Generalized.Data.AdditionalDataEntryId.SELECTED_MATERIAL_NAME_TYPE, (int)nameType),
+				new Generalized.Data.AdditionalDataEntry(Generalized.Data.AdditionalDataEntryId.SELECTED_MATERIAL_LIBRARY, libraryName),
+				new Generalized.Data.AdditionalDataEntry(Generalized.Data.AdditionalDataEntryId.SELECTED_MATERIAL_LIBRARY_TYPE, (int)libaryType)
 			});
 		}
 	}

@@ -126,7 +126,7 @@ namespace Lanrilio.Elemental.Cobra.Synchronizer
                     // A placeholder device keeps Device non-null for logging and events after a
                     // failure.
                     Device = createUnknwonDeviceDummy();
-                    crashed(SynchronisationError.CommunicationError);
+                    crashed(SynchronisationError.COMMUNICATION_ERROR);
                 }
             }
             else
@@ -134,7 +134,7 @@ namespace Lanrilio.Elemental.Cobra.Synchronizer
                 Device = createUnknwonDeviceDummy();
                 // With keepConnected the error is raised again about every 5 s. This goes on until
                 // the connection disappears or cancellation is requested.
-                crashed(SynchronisationError.UnsupportedDevice, true);
+                crashed(SynchronisationError.FIRMWARE_VERSION_NOT_SUPPORTED, true);
 
                 return;
             }
@@ -150,7 +150,7 @@ namespace Lanrilio.Elemental.Cobra.Synchronizer
 
         protected async Task startDownloadAsync(CancellationToken cancellationToken)
         {
-            Status = SynchronisationStatus.Waiting;
+            Status = SynchronisationStatus.STARTING;
             
             while (true)
             {
@@ -215,7 +215,7 @@ namespace Lanrilio.Elemental.Cobra.Synchronizer
                         continue; 
                     }
 
-                    Status = SynchronisationStatus.Downloading;
+                    Status = SynchronisationStatus.RUNNING;
                     await loadAsync(identities);
                     
                     while (isEnded)
@@ -246,7 +246,7 @@ namespace Lanrilio.Elemental.Cobra.Synchronizer
             currentSyncReading = firstSyncReading;
             finalSyncReading = ids.Count();
             string finalReadingUuid = null;
-            Reading finalReading = null;
+            Generalized.Reading finalReading = null;
             // Unless a reading with TestDataId is found, this default value is what SetLastSync
             // receives.
             DateTime? finalReadingTimestamp = default(DateTime);
@@ -256,7 +256,7 @@ namespace Lanrilio.Elemental.Cobra.Synchronizer
             if (ids.None())
             {
                 // Nothing to do, so no progress or end events are raised.
-                Status = SynchronisationStatus.Synchronized;
+                Status = SynchronisationStatus.COMPLETED;
                 return;
             }
 
@@ -269,7 +269,7 @@ namespace Lanrilio.Elemental.Cobra.Synchronizer
 
                     // Only the first reading that carries a TestDataId becomes finalReading. Later
                     // readings never overwrite it.
-                    if (finalReadingUuid == null && reading.Data.TryGetEntry(DataEntryId.TestDataId, out DataEntry data))
+                    if (finalReadingUuid == null && reading.Data.TryGetEntry(DataEntryId.FENXT_MEASUREMENT_ID, out DataEntry data))
                     {
                         finalReadingUuid = data.Value.ToString();
                         finalReadingTimestamp = reading.TimeStamp;
@@ -320,24 +320,24 @@ namespace Lanrilio.Elemental.Cobra.Synchronizer
                 }
             }
             
-            Status = SynchronisationStatus.Synchronized;
+            Status = SynchronisationStatus.COMPLETED;
             if (fails > 0)
-                Status = SynchronisationStatus.Warning;
+                Status = SynchronisationStatus.INCOMPLETE;
 
             onSynchronizationEnd(new SynchronisationInfo(firstSyncReading, currentSyncReading, finalSyncReading));
 
             // Nasteveni posledniho uuid synchronizovaneho prvku do uuid posledni synchronizace přístroje.
-            var lastReadingUuidInfo = Device.Data.FirstOrDefault(de => de.Id == DataEntryId.LastSyncReadingUuid);
+            var lastReadingUuidInfo = Device.Data.FirstOrDefault(de => de.Id == DataEntryId.FENXT_READING_UUID_LAST);
             // The old entry is removed first, so the device holds exactly one LastSyncReadingUuid.
             // The value may be null when no reading had a TestDataId.
             if (lastReadingUuidInfo != null)
                 Device.Data.Remove(lastReadingUuidInfo);
-            Device.Data.Add(new DataEntry(DataEntryId.LastSyncReadingUuid, finalReadingUuid, -1));
+            Device.Data.Add(new DataEntry(DataEntryId.FENXT_READING_UUID_LAST, finalReadingUuid, -1));
             
             logger.Error("Device sync completed!");
             // Only a sync with no failures is written back through UpdateSync. A Warning run
             // leaves the stored sync state unchanged.
-            if (Status == SynchronisationStatus.Synchronized)
+            if (Status == SynchronisationStatus.COMPLETED)
             {
                 Try(() =>
                 {
@@ -373,7 +373,7 @@ namespace Lanrilio.Elemental.Cobra.Synchronizer
             if (device == null)
             {
                 logger.Error("Error getting device.");
-                crashed(SynchronisationError.CommunicationError);
+                crashed(SynchronisationError.COMMUNICATION_ERROR);
                 
                 return;
             }
@@ -387,7 +387,7 @@ namespace Lanrilio.Elemental.Cobra.Synchronizer
             {
                 Device = receivedDevice;
                 logger.Error("Device not licensed.");
-                crashed(SynchronisationError.NotLicensed);
+                crashed(SynchronisationError.NOT_LICENSED);
 
                 return;
             }
@@ -417,7 +417,7 @@ namespace Lanrilio.Elemental.Cobra.Synchronizer
                     if (Device == null)
                     {
                         logger.Error("Error getting updated device " + (receivedDevice?.SerialNumber ?? "NULL") + ".");
-                        crashed(SynchronisationError.DatabaseError);
+                        crashed(SynchronisationError.DATABASE_ERROR);
                         
                         return;
                     }
@@ -429,7 +429,7 @@ namespace Lanrilio.Elemental.Cobra.Synchronizer
                 else
                 {
                     logger.Error("Error updateing device " + (receivedDevice?.SerialNumber ?? "NULL") + ".");
-                    crashed(SynchronisationError.DatabaseError);
+                    crashed(SynchronisationError.DATABASE_ERROR);
 
                     return;
                 }
@@ -446,7 +446,7 @@ namespace Lanrilio.Elemental.Cobra.Synchronizer
             else
             {
                 logger.Error("Error checking database for device.");
-                crashed(SynchronisationError.DatabaseError);
+                crashed(SynchronisationError.DATABASE_ERROR);
             }
         }
 
@@ -456,7 +456,7 @@ namespace Lanrilio.Elemental.Cobra.Synchronizer
             if (!isEnded)
             {
                 logger.Info("Downloader of device '" + (SerialNumber ?? "NULL") + "' disConnected, ending.");
-                crashed(SynchronisationError.CommunicationError);
+                crashed(SynchronisationError.COMMUNICATION_ERROR);
             }
         }
 
@@ -549,7 +549,7 @@ namespace Lanrilio.Elemental.Cobra.Synchronizer
         private Generalized.Device createUnknwonDeviceDummy()
         {
             // The "?" serial marks a device whose identity could not be read.
-            return new Generalized.Device("?", Generalized.DeviceType.GenericDevice, new Generalized.Data.DataCollection<Generalized.Data.DataEntry, Generalized.Data.DataEntryId>(), null);
+            return new Generalized.Device("?", DeviceType.UNKNOWN, new Generalized.Data.DataCollection<Generalized.Data.DataEntry, Generalized.Data.DataEntryId>(), null);
         }
         
 

@@ -105,14 +105,14 @@ namespace Lanrilio.Elemental.Cobra.Synchronizer
                 {
                     logger.Error(e, "Could not open connection and get device information.");
                     Device = createUnknwonDeviceDummy();
-                    crashed(SynchronisationError.Critical, false);
+                    crashed(SynchronisationError.UNKNOWN_ERROR, false);
                 }
                 
             }
             else
             {
                 Device = createUnknwonDeviceDummy();
-                crashed(SynchronisationError.UnknownDevice, true);
+                crashed(SynchronisationError.FIRMWARE_VERSION_NOT_SUPPORTED, true);
             }
         }
 
@@ -125,7 +125,7 @@ namespace Lanrilio.Elemental.Cobra.Synchronizer
                 throw new Exception("Device has not been retreived yet.");
             }
 
-            onSynchronizationUpdate(SynchronisationStatus.Started, new SynchronisationInfo(firstSyncReading, currentSyncReading, finalSyncReading));
+            onSynchronizationUpdate(SynchronisationStatus.STARTING, new SynchronisationInfo(firstSyncReading, currentSyncReading, finalSyncReading));
 
             queryReadings = new ConcurrentStack<IQueryReading>();
 
@@ -138,7 +138,7 @@ namespace Lanrilio.Elemental.Cobra.Synchronizer
             catch (Exception e)
             {
                 logger.Error(e, "Could not query readings.");
-                crashed(SynchronisationError.Critical, false);
+                crashed(SynchronisationError.UNKNOWN_ERROR, false);
             }
         }
 
@@ -164,7 +164,7 @@ namespace Lanrilio.Elemental.Cobra.Synchronizer
             if (device == null)
             {
                 logger.Error("Error getting device (KT).");
-                crashed(SynchronisationError.Critical, false);
+                crashed(SynchronisationError.UNKNOWN_ERROR, false);
                 return;
             }
             katanaDevice = device;
@@ -177,7 +177,7 @@ namespace Lanrilio.Elemental.Cobra.Synchronizer
             {
                 Device = receivedDevice;
                 logger.Error("Device not licensed (KT).");
-                crashed(SynchronisationError.NonRapidMiner, false);
+                crashed(SynchronisationError.NOT_LICENSED, false);
                 return;
             }
 
@@ -187,7 +187,7 @@ namespace Lanrilio.Elemental.Cobra.Synchronizer
             {
                 logger.Trace("Device (KT) " + (receivedDevice?.SerialNumber ?? "NULL") + " is already known. Updating info.");
 
-                Generalized.Device[] results = await database.Get(Condition.Devices.Where.SerialNumberIs(receivedDevice.SerialNumber).DeviceIs(receivedDevice.DeviceType));
+                Generalized.Device[] results = await database.Get(Generalized.Condition.Devices.Where.SerialNumberIs(receivedDevice.SerialNumber).DeviceIs(receivedDevice.DeviceType));
 
                 Device = results.FirstOrDefault();
 
@@ -197,7 +197,7 @@ namespace Lanrilio.Elemental.Cobra.Synchronizer
 
                 if (await database.Update(receivedDevice))
                 {
-                    results = await database.Get(Condition.Devices.Where.SerialNumberIs(receivedDevice.SerialNumber).DeviceIs(receivedDevice.DeviceType));
+                    results = await database.Get(Generalized.Condition.Devices.Where.SerialNumberIs(receivedDevice.SerialNumber).DeviceIs(receivedDevice.DeviceType));
 
                     Device = results.FirstOrDefault();
                     logger.Trace("Device (KT) " + (receivedDevice?.SerialNumber ?? "NULL") + " updated.");
@@ -205,7 +205,7 @@ namespace Lanrilio.Elemental.Cobra.Synchronizer
                     if (Device == null)
                     {
                         logger.Error("Error getting updated device (KT) " + (receivedDevice?.SerialNumber ?? "NULL") + ".");
-                        crashed(SynchronisationError.Database, false);
+                        crashed(SynchronisationError.DATABASE_ERROR, false);
                         return;
                     }
 
@@ -214,7 +214,7 @@ namespace Lanrilio.Elemental.Cobra.Synchronizer
                 else
                 {
                     logger.Error("Error updateing device (KT) " + (receivedDevice?.SerialNumber ?? "NULL") + ".");
-                    crashed(SynchronisationError.Database, false);
+                    crashed(SynchronisationError.DATABASE_ERROR, false);
                     return;
                 }
             }
@@ -228,7 +228,7 @@ namespace Lanrilio.Elemental.Cobra.Synchronizer
             else
             {
                 logger.Error("Error checking database for device (KT).");
-                crashed(SynchronisationError.Database, false);
+                crashed(SynchronisationError.DATABASE_ERROR, false);
                 return;
             }
         }
@@ -251,7 +251,7 @@ namespace Lanrilio.Elemental.Cobra.Synchronizer
             if (queryReadingsArray == null)
             {
                 logger.Error("Error querying readings on device '" + (SerialNumber ?? "NULL") + "'.");
-                crashed(SynchronisationError.Critical, false);
+                crashed(SynchronisationError.UNKNOWN_ERROR, false);
                 return;
             }
             
@@ -310,7 +310,7 @@ namespace Lanrilio.Elemental.Cobra.Synchronizer
             else
             {
                 logger.Trace("Query readings returned empty for '" + (SerialNumber ?? "NULL") + "', nothing to do.");
-                Status = SynchronisationStatus.Finished;
+                Status = SynchronisationStatus.COMPLETED;
                 onSynchronizationEnd(new SynchronisationInfo(firstSyncReading, currentSyncReading, finalSyncReading));
             }
         }
@@ -338,7 +338,7 @@ namespace Lanrilio.Elemental.Cobra.Synchronizer
 
             checkUpdateDevice();
 
-            onSynchronizationUpdate(SynchronisationStatus.Running, new SynchronisationInfo(firstSyncReading, currentSyncReading, finalSyncReading));
+            onSynchronizationUpdate(SynchronisationStatus.RUNNING, new SynchronisationInfo(firstSyncReading, currentSyncReading, finalSyncReading));
                 
             Boolean? isKnown = await database.Exists(queryReading);
 
@@ -369,7 +369,7 @@ namespace Lanrilio.Elemental.Cobra.Synchronizer
             {
                 checkUpdateDevice();
                 logger.Error(String.Format("Error checking if {0} from '{1}' is in database.", queryReading.Number, SerialNumber ?? "NULL"));
-                crashed(SynchronisationError.Database, false);
+                crashed(SynchronisationError.DATABASE_ERROR, false);
             }
         }
 
@@ -399,7 +399,7 @@ namespace Lanrilio.Elemental.Cobra.Synchronizer
                 // reading.
                 if (!reading.Results.Any())
                 {
-                    reading.AdditionalData.Add(new AdditionalDataEntry(AdditionalDataEntryId.NonAnalyseReadingFlag, true));
+                    reading.AdditionalData.Add(new AdditionalDataEntry(AdditionalDataEntryId.ERRONEOUS_MEASUREMENT, true));
                 }
 
                 logger.Trace(string.Format("Storing {0} from '{1}'.", queryReading.Number, SerialNumber ?? "NULL"));
@@ -470,7 +470,7 @@ namespace Lanrilio.Elemental.Cobra.Synchronizer
             else
             {
                 logger.Error(String.Format("Could not store reading {0} from '{1}'.", reading.Number, SerialNumber ?? "NULL"));
-                crashed(SynchronisationError.Database, false);
+                crashed(SynchronisationError.DATABASE_ERROR, false);
             }
         }
 
@@ -500,7 +500,7 @@ namespace Lanrilio.Elemental.Cobra.Synchronizer
                     else
                     {
                         logger.Trace("Synchronization of '" + (SerialNumber ?? "NULL") + "' completed.");
-                        Status = SynchronisationStatus.Finished;
+                        Status = SynchronisationStatus.COMPLETED;
                         onSynchronizationEnd(new SynchronisationInfo(firstSyncReading, finalSyncReading, finalSyncReading));
 
                         // Once the stack is empty, this polls about every five seconds. It ends
@@ -600,7 +600,7 @@ namespace Lanrilio.Elemental.Cobra.Synchronizer
             if (!isEnded)
             {
                 logger.Info("Downloader of device '" + (SerialNumber ?? "NULL") + "' disconnected, ending.");
-                crashed(SynchronisationError.Critical, false);
+                crashed(SynchronisationError.UNKNOWN_ERROR, false);
             }
         }
 
@@ -726,7 +726,7 @@ namespace Lanrilio.Elemental.Cobra.Synchronizer
 
         private Generalized.Device createUnknwonDeviceDummy()
         {
-            return new Generalized.Device("?", DeviceType.Unknown, new DataCollection<DataEntry, DataEntryId>(), null);
+            return new Generalized.Device("?", DeviceType.UNKNOWN, new DataCollection<DataEntry, DataEntryId>(), null);
         }
 
         private static Logger logger = LogManager.GetCurrentClassLogger();

@@ -105,7 +105,7 @@ namespace Lanrilio.Elemental.Cobra.Synchronizer
 
                 logger.Trace("Retrieving device information for XL2 / XL3 / DXL.");
 
-                if (downloader.GetDevice(ref device) == true)
+                if (downloader.GetDevice(out device) == true)
                 {
                     Generalized.Device generalizedDevice;
 
@@ -115,7 +115,7 @@ namespace Lanrilio.Elemental.Cobra.Synchronizer
 
                         SoftwareVersions softwareVersions = default;
 
-                        if (downloader.GetSoftwareVersions(ref softwareVersions))
+                        if (downloader.GetSoftwareVersions(out softwareVersions))
                         {
                             logger.Trace("Got software version 8 info for XL2 / XL3 / DXL device. Using data.");
 
@@ -138,7 +138,7 @@ namespace Lanrilio.Elemental.Cobra.Synchronizer
                     // test if device CPU version is supported
                     bool xlCpuSupported = false;
 
-                    if (generalizedDevice.Data.TryGetEntry(DataEntryId.XL23D_SOFTWARE_VERSIONS_CPU, out DataEntry cpuDataEntry)
+                    if (generalizedDevice.Data.TryGetEntry(DataEntryId.XL23D_CPU_VERSION, out DataEntry cpuDataEntry)
                         && cpuDataEntry.Value is string cpuVersionString)
                     {
                         // Only CPU versions with these prefixes are accepted: "HH-XRF_8", "HH-XRF
@@ -163,7 +163,7 @@ namespace Lanrilio.Elemental.Cobra.Synchronizer
 
                         logger.Trace($"Device {generalizedDevice?.SerialNumber ?? "NULL"} has software version '{device.CpuVersion ?? "NULL"}' which is not supported.");
 
-                        crashed(SynchronisationError.CPU_NOT_SUPPORTED, cancellationToken, true);
+                        crashed(SynchronisationError.FIRMWARE_VERSION_NOT_SUPPORTED, cancellationToken, true);
 
                         return;
                     }
@@ -174,7 +174,7 @@ namespace Lanrilio.Elemental.Cobra.Synchronizer
 
                         logger.Trace($"Device {generalizedDevice?.SerialNumber ?? "NULL"} has software version '{device.CpuVersion ?? "NULL"}' which is not supported.");
 
-                        crashed(SynchronisationError.NO_LICENSE, cancellationToken, true);
+                        crashed(SynchronisationError.NOT_LICENSED, cancellationToken, true);
 
                         return;
                     }
@@ -210,7 +210,7 @@ namespace Lanrilio.Elemental.Cobra.Synchronizer
                             {
                                 logger.Error($"Error getting updated device (XL) {generalizedDevice?.SerialNumber ?? "NULL"}.");
 
-                                crashed(SynchronisationError.DATABASE, cancellationToken);
+                                crashed(SynchronisationError.DATABASE_ERROR, cancellationToken);
 
                                 return;
                             }
@@ -221,7 +221,7 @@ namespace Lanrilio.Elemental.Cobra.Synchronizer
                         {
                             logger.Error($"Error updateing device (XL) {generalizedDevice?.SerialNumber ?? "NULL"}.");
 
-                            crashed(SynchronisationError.DATABASE, cancellationToken);
+                            crashed(SynchronisationError.DATABASE_ERROR, cancellationToken);
 
                             return;
                         }
@@ -240,7 +240,7 @@ namespace Lanrilio.Elemental.Cobra.Synchronizer
                     {
                         logger.Error("Error checking database for device (XL).");
 
-                        crashed(SynchronisationError.DATABASE, cancellationToken);
+                        crashed(SynchronisationError.DATABASE_ERROR, cancellationToken);
 
                         return;
                     }
@@ -253,7 +253,7 @@ namespace Lanrilio.Elemental.Cobra.Synchronizer
                     // to the database.
                     logger.Error("Error checking database for device (XL).");
 
-                    crashed(SynchronisationError.DATABASE, cancellationToken);
+                    crashed(SynchronisationError.DATABASE_ERROR, cancellationToken);
 
                     return;
                 }
@@ -271,7 +271,7 @@ namespace Lanrilio.Elemental.Cobra.Synchronizer
 
                 checkUpdateDevice();
 
-                onSynchronizationUpdate(SynchronisationStatus.WAITING_FOR_READINGS, new SynchronisationInfo(firstSyncReading, currentSyncReading, finalSyncReading));
+                onSynchronizationUpdate(SynchronisationStatus.STARTING, new SynchronisationInfo(firstSyncReading, currentSyncReading, finalSyncReading));
 
                 NewlySynchronisedReadings = new List<Generalized.Reading>();
 
@@ -332,8 +332,8 @@ namespace Lanrilio.Elemental.Cobra.Synchronizer
                     XL23D.Reading firstDeviceReading = null;
                     XL23D.Reading lastDeviceReading = null;
 
-                    downloader.DownloadReading((short)firstReading.Number, false, ref firstDeviceReading);
-                    downloader.DownloadReading((short)finalStoredReading.Number, false, ref lastDeviceReading);
+                    downloader.DownloadReading((short)firstReading.Number, false, out firstDeviceReading);
+                    downloader.DownloadReading((short)finalStoredReading.Number, false, out lastDeviceReading);
 
                     // The stored first and last readings must match the device's readings of the
                     // same numbers by timestamp. If either differs, the method returns false and
@@ -381,7 +381,7 @@ namespace Lanrilio.Elemental.Cobra.Synchronizer
 
                             checkUpdateDevice();
 
-                            onSynchronizationUpdate(SynchronisationStatus.IN_PROGRESS, new SynchronisationInfo(firstSyncReading, currentSyncReading, finalSyncReading));
+                            onSynchronizationUpdate(SynchronisationStatus.RUNNING, new SynchronisationInfo(firstSyncReading, currentSyncReading, finalSyncReading));
 
                             lastDownloadAndStoreSuccess = false;
 
@@ -408,7 +408,7 @@ namespace Lanrilio.Elemental.Cobra.Synchronizer
                                 {
                                     logger.Trace($"Downloading {t} from '{SerialNumber ?? "NULL"}'.");
 
-                                    var downloadSuccess = downloader.DownloadReading((short)t, false, ref reading);
+                                    var downloadSuccess = downloader.DownloadReading((short)t, false, out reading);
 
                                     if (downloadSuccess)
                                     {
@@ -455,7 +455,7 @@ namespace Lanrilio.Elemental.Cobra.Synchronizer
 
                         checkUpdateDevice();
 
-                        Status = SynchronisationStatus.COMPLETE;
+                        Status = SynchronisationStatus.COMPLETED;
 
                         onSynchronizationEnd(new SynchronisationInfo(firstSyncReading, currentSyncReading, finalSyncReading));
 
@@ -481,7 +481,7 @@ namespace Lanrilio.Elemental.Cobra.Synchronizer
             {
                 logger.Error($"Could not count query readings for '{SerialNumber ?? "NULL"}', aborting.");
 
-                crashed(SynchronisationError.COMMUNICATION, cancellationToken);
+                crashed(SynchronisationError.COMMUNICATION_ERROR, cancellationToken);
 
                 return;
             }
@@ -549,9 +549,9 @@ namespace Lanrilio.Elemental.Cobra.Synchronizer
 
                         logger.Trace($"Downloading {qr.Number}, Mode {qr.Mode} from '{SerialNumber ?? "NULL"}'.");
 
-                        onSynchronizationUpdate(SynchronisationStatus.IN_PROGRESS, new SynchronisationInfo(firstSyncReading, currentSyncReading, finalSyncReading));
+                        onSynchronizationUpdate(SynchronisationStatus.RUNNING, new SynchronisationInfo(firstSyncReading, currentSyncReading, finalSyncReading));
 
-                        var downloadSuccess = downloader.DownloadReading(qr, ref reading);
+                        var downloadSuccess = downloader.DownloadReading(qr, out reading);
 
                         if (downloadSuccess)
                         {
@@ -611,7 +611,7 @@ namespace Lanrilio.Elemental.Cobra.Synchronizer
 
             logger.Trace($"Synchronization of '{SerialNumber ?? "NULL"}' completed.");
 
-            Status = SynchronisationStatus.COMPLETE;
+            Status = SynchronisationStatus.COMPLETED;
 
             checkUpdateDevice();
 
@@ -636,7 +636,7 @@ namespace Lanrilio.Elemental.Cobra.Synchronizer
             {
                 logger.Error($"Could not query readings on '{SerialNumber ?? "NULL"}'");
 
-                crashed(SynchronisationError.COMMUNICATION, cancellationToken);
+                crashed(SynchronisationError.COMMUNICATION_ERROR, cancellationToken);
 
                 return (false, null);
             }
@@ -700,7 +700,7 @@ namespace Lanrilio.Elemental.Cobra.Synchronizer
             {
                 logger.Error($"Could not count readings on '{SerialNumber ?? "NULL"}'");
 
-                crashed(SynchronisationError.COMMUNICATION, cancellationToken);
+                crashed(SynchronisationError.COMMUNICATION_ERROR, cancellationToken);
 
                 // -1 marks a failed count. getQueryReadings rejects any negative count, and
                 // waitForNewReadings ignores counts of 0 or less.
@@ -720,7 +720,7 @@ namespace Lanrilio.Elemental.Cobra.Synchronizer
             {
                 logger.Error("Could not open connection to XL2 / XL3 / DXL.");
 
-                crashed(SynchronisationError.COMMUNICATION, cancellationToken);
+                crashed(SynchronisationError.COMMUNICATION_ERROR, cancellationToken);
 
                 return false;
             }
@@ -735,7 +735,7 @@ namespace Lanrilio.Elemental.Cobra.Synchronizer
             {
                 logger.Error("Could not communicate with XL2 / XL3 / DXL.");
 
-                crashed(SynchronisationError.COMMUNICATION, cancellationToken);
+                crashed(SynchronisationError.COMMUNICATION_ERROR, cancellationToken);
 
                 return false;
             }
@@ -871,7 +871,7 @@ namespace Lanrilio.Elemental.Cobra.Synchronizer
             {
                 logger.Error($"Could not store reading {reading.Number} from '{SerialNumber ?? "NULL"}'.");
 
-                crashed(SynchronisationError.DATABASE, cancellationToken);
+                crashed(SynchronisationError.DATABASE_ERROR, cancellationToken);
             }
         }
 

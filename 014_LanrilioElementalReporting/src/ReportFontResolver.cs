@@ -1,5 +1,4 @@
 using PdfSharp.Fonts;
-using System;
 using System.IO;
 
 namespace Lanrilio.Elemental.Reporting
@@ -8,11 +7,12 @@ namespace Lanrilio.Elemental.Reporting
     /// PDFsharp's fallback font resolver for machines without the Windows fonts the reports name
     /// (e.g. Linux): answers every family with the metric-compatible Liberation font from the
     /// Debian package fonts-liberation (Arial -> Liberation Sans, Times -> Liberation Serif,
-    /// Courier -> Liberation Mono). Under Windows PDFsharp's own platform resolver comes first.
+    /// Courier -> Liberation Mono). Under Windows PDFsharp's own resolver of the Windows fonts comes
+    /// first.
     /// </summary>
     public class ReportFontResolver : IFontResolver
     {
-        public static string FontFolder = "/usr/share/fonts/truetype/liberation";
+        private const string fontFolder = "/usr/share/fonts/truetype/liberation";
 
         private static readonly ReportFontResolver instance = new ReportFontResolver();
 
@@ -22,6 +22,7 @@ namespace Lanrilio.Elemental.Reporting
         /// </summary>
         public static void Register()
         {
+            GlobalFontSettings.UseWindowsFontsUnderWindows = true;
             if (GlobalFontSettings.FallbackFontResolver != instance)
             {
                 GlobalFontSettings.FallbackFontResolver = instance;
@@ -39,6 +40,6 @@ namespace Lanrilio.Elemental.Reporting
         }
 
         public byte[] GetFont(string faceName) =>
-            File.ReadAllBytes(Path.Combine(FontFolder, faceName + ".ttf"));
+            File.ReadAllBytes(Path.Combine(fontFolder, faceName + ".ttf"));
     }
 }

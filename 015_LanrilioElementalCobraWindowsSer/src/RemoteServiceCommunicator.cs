@@ -483,6 +483,15 @@ namespace Lanrilio.Elemental.Cobra.WindowsService
             });
         }
 
+        /// <summary>
+        /// The remote service offers no data entry existence request, so the answer is unknown
+        /// (null), as for a database that cannot tell.
+        /// </summary>
+        public Task<bool?> Exists(Generalized.Condition.DataEntryCompare<Generalized.Data.DataEntryId> dataEntryCompare)
+        {
+            return Task.FromResult<bool?>(null);
+        }
+
         public Task<bool?> ExistsFactoryMaterialLibrary(string materialLibraryName)
         {
             return TaskExtentions.StartAndReturnTask(() =>

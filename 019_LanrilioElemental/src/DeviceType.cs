@@ -21,6 +21,9 @@ namespace Lanrilio.Elemental
 		// Named by the report plug-ins (007, 017); no device code of this product reads them yet.
 		XLt = 20110,
 		NDC = 40000,
-		Positector = 50000
+		Positector = 50000,
+		// Named by the synchroniser's licence checks (012); no downloader of this product yields them.
+		ESW1 = 60000,
+		X46 = 60100
 	};
 }

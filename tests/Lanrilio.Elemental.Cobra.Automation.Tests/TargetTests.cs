@@ -26,18 +26,22 @@ namespace Lanrilio.Elemental.Cobra.Automation.Tests
         }
 
         [Theory]
-        [InlineData(true, 2222, "sftp/")]
-        [InlineData(false, 2121, "")]
-        public void SftpAndFtpTargets_UploadTheExport(bool isSftp, int port, string folder)
+        [InlineData(true, 2222, "sftp/", false)]
+        [InlineData(true, 2222, "sftp/", true)]
+        [InlineData(false, 2121, "", false)]
+        public void SftpAndFtpTargets_UploadTheExport(bool isSftp, int port, string folder, bool withKey)
         {
+            // RemoteStorage pools SFTP connections by host, port and user: the key log-in names the
+            // host otherwise, so that it gets a connection of its own.
             var name = folder + "auto-" + Guid.NewGuid().ToString("N");
             var target = new Target.SFTP(name + "-{NumberOfReadings}")
             {
-                Host = "127.0.0.1",
+                Host = withKey ? "localhost" : "127.0.0.1",
                 Port = port,
                 User = "cobra",
-                Password = "cobra".ToSecureString(),
-                IsSFTP = isSftp
+                Password = (withKey ? "wrong" : "cobra").ToSecureString(),
+                IsSFTP = isSftp,
+                PrivateKeys = withKey ? new[] { new PrivateKey("Default", File.ReadAllText("/etc/cobra-tests/id_ed25519"), "") } : null
             };
 
             var result = export(target);

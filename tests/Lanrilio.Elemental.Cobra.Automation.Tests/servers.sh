@@ -1,7 +1,8 @@
 #!/bin/sh
 # Starts the local servers the automation target tests deliver to, all on 127.0.0.1 only:
-# SFTP (openssh-server, port 2222), FTP (vsftpd, port 2121), MariaDB (port 3306) with the
-# MariaDB ODBC driver. Run as root; running it again leaves running servers as they are.
+# SFTP (openssh-server, port 2222; user cobra, password cobra or the key
+# /etc/cobra-tests/id_ed25519), FTP (vsftpd, port 2121), MariaDB (port 3306, database cobra)
+# with the MariaDB ODBC driver. Run as root; running it again leaves running servers as they are.
 # Needs: apt-get install -y openssh-server vsftpd mariadb-server odbc-mariadb unixodbc
 set -e
 dir=/etc/cobra-tests
@@ -10,6 +11,11 @@ mkdir -p "$dir"
 # The account the tests log in with (SFTP, FTP).
 id cobra >/dev/null 2>&1 || useradd -m -s /bin/bash cobra
 echo 'cobra:cobra' | chpasswd
+
+# A key the cobra account also logs in with over SFTP.
+[ -f "$dir/id_ed25519" ] || ssh-keygen -q -t ed25519 -N '' -f "$dir/id_ed25519"
+mkdir -p /home/cobra/.ssh
+cp "$dir/id_ed25519.pub" /home/cobra/.ssh/authorized_keys
 
 # SFTP: a second sshd of its own, beside any system one.
 if ! pgrep -f "sshd -f $dir/sshd_config" >/dev/null; then

@@ -2,20 +2,12 @@ using System.Globalization;
 using System.Linq;
 using System.Text;
 using Lanrilio.Elemental.Exporting.DelimitedTextCrossTabExport;
-using Lanrilio.Localization;
 using Xunit;
 
 namespace Lanrilio.Elemental.Exporting.Tests
 {
     public class DelimitedTextCrossTabExporterTests
     {
-        // Column titles come from the localized resources, whose lookup names WPF's ImageSource
-        // and so fails under Mono; the resource names stand in for the texts here.
-        public DelimitedTextCrossTabExporterTests()
-        {
-            LocalizationHelper.DebugOutputResourceNames = true;
-        }
-
         static DelimitedTextCrossTabExportSettings settings()
         {
             var settings = new DelimitedTextCrossTabExportSettings(CultureInfo.InvariantCulture);
@@ -38,7 +30,7 @@ namespace Lanrilio.Elemental.Exporting.Tests
             Assert.Equal("18,125", first[titles.IndexOf("Cr")]);
             Assert.Equal("H-1", first[titles.IndexOf("Heat")]);
             Assert.Equal("H-2", second[titles.IndexOf("Heat")]);
-            Assert.Equal("1", first[titles.IndexOf("readingNumber")]);
+            Assert.Equal("1", first[titles.IndexOf("Reading number")]);
         }
 
         [Fact]

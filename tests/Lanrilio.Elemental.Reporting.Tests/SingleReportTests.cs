@@ -1,3 +1,4 @@
+using System.Collections.Generic;
 using System.Globalization;
 using System.IO;
 using System.Linq;
@@ -71,7 +72,9 @@ namespace Lanrilio.Elemental.Reporting.Tests
                 ShowFirstUserImageRight = true,
                 UseUserDataSelection = true,
                 PerforatorMarginMM = 12,
-                ElementOrder = ElementOrder.ALPHABET
+                ElementOrder = ElementOrder.ALPHABET,
+                // WriteXml needs a non-empty element selection (see SingleReportXmlSerialHelper).
+                CustomElementSelection = new List<Element> { new Element("Fe"), new Element("Cr") }
             };
 
             var read = readXml(writeXml(settings));
@@ -87,6 +90,7 @@ namespace Lanrilio.Elemental.Reporting.Tests
             Assert.True(read.UseUserDataSelection);
             Assert.Equal(12, read.PerforatorMarginMM);
             Assert.Equal(ElementOrder.ALPHABET, read.ElementOrder);
+            Assert.Equal(new[] { "Fe", "Cr" }, read.CustomElementSelection.Select(e => e.Symbol));
         }
 
         /// <summary>
