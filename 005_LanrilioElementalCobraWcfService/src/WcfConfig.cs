@@ -1,7 +1,7 @@
 namespace Lanrilio.Elemental.Cobra.WcfServiceClient {
 
   public static class WcfConfig {
-    public const string NAMESPACE = "http://vendor.example/cobra/";
+    public const string NAMESPACE = "http://lanrilio.eu/cobra/";
 
     /// <summary>
     /// Every callback Action is this prefix plus the method name, so changing it breaks matching

@@ -76,7 +76,7 @@ namespace Lanrilio.Elemental.Cobra.WindowsService
         public RemoteServiceCommunicator( ApplicationSettings settings )
         {
             this.settings = settings;
-            this.serviceConnectionStatus = ServiceConnectionStatus.NotConnected;
+            this.serviceConnectionStatus = ServiceConnectionStatus.NOT_CONNECTED;
         }
 
         /// <summary>
@@ -94,7 +94,7 @@ namespace Lanrilio.Elemental.Cobra.WindowsService
             {
                 serviceConnectionStatus = value;
                 logger.Trace($"Connection status is now '{serviceConnectionStatus}'.");
-                bool withMaintenance = serviceConnectionStatus == ServiceConnectionStatus.Connected && !wasConnectedBefore;
+                bool withMaintenance = serviceConnectionStatus == ServiceConnectionStatus.CONNECTED && !wasConnectedBefore;
                 ConnectionStatusChanged?.Invoke(
                     this,
                     new ServiceConnectionStatusChangedEventArgs(ServiceConnectionStatus, withMaintenance)
@@ -102,7 +102,7 @@ namespace Lanrilio.Elemental.Cobra.WindowsService
 
                 // wasConnectedBefore is set after the event is raised, so the first Connected
                 // notification still carries withMaintenance = true.
-                if (serviceConnectionStatus == ServiceConnectionStatus.Connected)
+                if (serviceConnectionStatus == ServiceConnectionStatus.CONNECTED)
                 {
                     wasConnectedBefore = true;
                 }
@@ -135,7 +135,7 @@ namespace Lanrilio.Elemental.Cobra.WindowsService
         public void Disconnect()
         {
             disconnectGuard = false;
-            ServiceConnectionStatus = ServiceConnectionStatus.NotConnected;
+            ServiceConnectionStatus = ServiceConnectionStatus.NOT_CONNECTED;
             try
             {
                 // This stops the heartbeat and connect loops at their next check.
@@ -1206,7 +1206,7 @@ namespace Lanrilio.Elemental.Cobra.WindowsService
                         // Retries every RECONNECT_DELAY (15 s) until registration succeeds.
                         // connect() catches its own failures, so the wait is the only thing that
                         // slows a server that keeps refusing.
-                        while (ServiceConnectionStatus != ServiceConnectionStatus.Connected)
+                        while (ServiceConnectionStatus != ServiceConnectionStatus.CONNECTED)
                         {
                             if (keepRunning)
                             {
@@ -1216,7 +1216,7 @@ namespace Lanrilio.Elemental.Cobra.WindowsService
                             {
                                 return;
                             }
-                            if (ServiceConnectionStatus != ServiceConnectionStatus.Connected)
+                            if (ServiceConnectionStatus != ServiceConnectionStatus.CONNECTED)
                             {
                                 Thread.Sleep(RECONNECT_DELAY);
                             }
@@ -1254,7 +1254,7 @@ namespace Lanrilio.Elemental.Cobra.WindowsService
         {
             try
             {
-                ServiceConnectionStatus = ServiceConnectionStatus.Connecting;
+                ServiceConnectionStatus = ServiceConnectionStatus.CONNECTING;
 
                 wcfServiceCallback = new WcfServiceCallback();
                 InstanceContext instanceContext = new InstanceContext(wcfServiceCallback);
@@ -1277,7 +1277,7 @@ namespace Lanrilio.Elemental.Cobra.WindowsService
                     // detached there.
                     wcfServiceClient.ServiceCommunicationError += serviceCommunicationError;
                     wcfServiceCallback.UnregisteringConsumer += callBack_UnregisterConsumer;
-                    ServiceConnectionStatus = ServiceConnectionStatus.Connected;
+                    ServiceConnectionStatus = ServiceConnectionStatus.CONNECTED;
                     logger.Trace($"Registration on the service successful. Id is '{consumerId}'.");
                 }
                 else
@@ -1285,7 +1285,7 @@ namespace Lanrilio.Elemental.Cobra.WindowsService
                     // Detaches the reply handlers from the callback that was just created, so it
                     // stops feeding results into the shared table.
                     disconnectEvents(wcfServiceCallback);
-                    ServiceConnectionStatus = ServiceConnectionStatus.NotConnected;
+                    ServiceConnectionStatus = ServiceConnectionStatus.NOT_CONNECTED;
                     logger.Trace($"Registration on the service failed.");
                 }
             }
@@ -1294,7 +1294,7 @@ namespace Lanrilio.Elemental.Cobra.WindowsService
                 // wcfServiceCallback may be null here if the failure happened before it was
                 // assigned. disconnectEvents returns on null.
                 disconnectEvents(wcfServiceCallback);
-                ServiceConnectionStatus = ServiceConnectionStatus.NotConnected;
+                ServiceConnectionStatus = ServiceConnectionStatus.NOT_CONNECTED;
                 logger.Error(e, "Unable to register on the service.");
             }
         }
@@ -1325,7 +1325,7 @@ namespace Lanrilio.Elemental.Cobra.WindowsService
             try
             {
                 logger.Trace($"Opening stayAlive loop (local:{localLoopCounter}, global:{globalLoopCounter})");
-                while (keepRunning && (ServiceConnectionStatus == ServiceConnectionStatus.Connected) && (localLoopCounter == globalLoopCounter))
+                while (keepRunning && (ServiceConnectionStatus == ServiceConnectionStatus.CONNECTED) && (localLoopCounter == globalLoopCounter))
                 {
                     logger.Trace($"Local:{localLoopCounter}, global:{globalLoopCounter}. PING");
                     // The flag is cleared before each ping, so only a pong that arrives during
@@ -1370,7 +1370,7 @@ namespace Lanrilio.Elemental.Cobra.WindowsService
                 // away.
                 if (localLoopCounter == globalLoopCounter)
                 {
-                    ServiceConnectionStatus = ServiceConnectionStatus.Connecting;
+                    ServiceConnectionStatus = ServiceConnectionStatus.CONNECTING;
                     Thread.Sleep(KEEP_ALIVE_DELAY);
                 }
             }
@@ -1604,7 +1604,7 @@ namespace Lanrilio.Elemental.Cobra.WindowsService
         private void serviceCommunicationError(object sender, EventArgs e)
         {
             disconnectEvents(wcfServiceCallback);
-            ServiceConnectionStatus = ServiceConnectionStatus.NotConnected;
+            ServiceConnectionStatus = ServiceConnectionStatus.NOT_CONNECTED;
 
             logger.Error("Service communication error.");
         }
@@ -1648,7 +1648,7 @@ namespace Lanrilio.Elemental.Cobra.WindowsService
 
             // InvokeAsync is used here so that listener work does not hold up the WCF callback
             // thread.
-            DeviceSyncStatusReceived?.InvokeAsync(this, e);
+            DeviceSyncStatusReceived?.InvokeAsync(this, e, d => d.BeginInvoke(this, e, null, null));
         }
 
         /// <summary>
@@ -1657,7 +1657,7 @@ namespace Lanrilio.Elemental.Cobra.WindowsService
         private void onServiceStatusChanged(object sender, ServiceStatusChangedEventArgs e)
         {
             logger.Trace($"Received Service Status '{e.ServiceStatus}' from remote.");
-            if (e.ServiceStatus == ServiceStatus.Ready)
+            if (e.ServiceStatus == ServiceStatus.RUNNING)
             {
                 if (!trySetResult(e.OperationId,  e.ServiceStatus))
                 {
@@ -1702,7 +1702,7 @@ namespace Lanrilio.Elemental.Cobra.WindowsService
             logger.Trace($"Reading received with sender '{sender.ToString()}' from consumer with id '{consumerId}'.");
             if (e.OperationId.Equals(Guid.Empty))
             {
-                ReadingReceived?.InvokeAsync(this, e);
+                ReadingReceived?.InvokeAsync(this, e, d => d.BeginInvoke(this, e, null, null));
                 return;
             }
             trySetResult(e.OperationId, e.Reading);
@@ -1763,7 +1763,7 @@ namespace Lanrilio.Elemental.Cobra.WindowsService
             logger.Trace("Received UserDataIds.");
             if (e.OperationId.Equals(Guid.Empty))
             {
-                UserDataIdsReceived?.InvokeAsync(this, e);
+                UserDataIdsReceived?.InvokeAsync(this, e, d => d.BeginInvoke(this, e, null, null));
                 return;
             }
             trySetResult(e.OperationId, e.StringArray);
@@ -1795,27 +1795,52 @@ namespace Lanrilio.Elemental.Cobra.WindowsService
         private void onSettingsChangedUpdate(object sender, SettingsUpdatedEventArgs e)
         {
             trySetResult(e.OperationId, e.NamedStorableHolder);
-            SettingsChangedUpdate?.InvokeAsync(this, e);
+            SettingsChangedUpdate?.InvokeAsync(this, e, d => d.BeginInvoke(this, e, null, null));
         }
 
         private void onSettingsChangedDelete(object sender, SettingsUpdatedEventArgs e)
         {
-            SettingsChangedDelete?.InvokeAsync(this, e);
+            SettingsChangedDelete?.InvokeAsync(this, e, d => d.BeginInvoke(this, e, null, null));
         }
 
         protected void onAutomationRuleActiveChanged(object sender, AutomationRuleActiveChangedEventArgs e)
         {
-            AutomationRuleActiveReceived?.InvokeAsync(this, e);
+            AutomationRuleActiveReceived?.InvokeAsync(this, e, d => d.BeginInvoke(this, e, null, null));
         }
 
         private void onNdtRunningChanged(object sender, BooleanOperationEventArgs e)
         {
-            NdtRunningChanged?.InvokeAsync(this, e);
+            NdtRunningChanged?.InvokeAsync(this, e, d => d.BeginInvoke(this, e, null, null));
         }
 
         private void onManualTriggerExecutionResult(object sender, ManualTriggerExecutionResultEventArgs e)
         {
-            ManualTriggerExecutionResult?.InvokeAsync(this, e);
+            ManualTriggerExecutionResult?.InvokeAsync(this, e, d => d.BeginInvoke(this, e, null, null));
+        }
+
+        private void onFirstTimeSetupResultSent(object sender, ValidationResultEventArgs e)
+        {
+            trySetResult(e.OperationId, e.ValidationResult);
+        }
+
+        private void onDetailedLoggingChanged(object sender, BooleanOperationEventArgs e)
+        {
+            trySetResult(e.OperationId, e.Value);
+        }
+
+        private void onWifiSyncActiveChanged(object sender, BooleanOperationEventArgs e)
+        {
+            trySetResult(e.OperationId, e.Value);
+        }
+
+        private void onSmtpInfoReceived(object sender, SmtpInfoEventArgs e)
+        {
+            trySetResult(e.OperationId, e.SMTPInfo);
+        }
+
+        private void onServiceLogReceived(object sender, ByteDataEventArgs e)
+        {
+            trySetResult(e.OperationId, e.Data);
         }
     }
 }

@@ -235,7 +235,7 @@ namespace Lanrilio.Elemental.Cobra.WindowsService
             try
             {
                 serviceStatus =
-                    ServiceStatus.Starting;
+                    ServiceStatus.STARTING_UP;
 
                 string executingDirectory =
                     Path
@@ -449,7 +449,7 @@ namespace Lanrilio.Elemental.Cobra.WindowsService
             if (this.licenseUpdating)
             {
                 return
-                    LicenseUpdateStatus.LicenseUpdatePending;
+                    LicenseUpdateStatus.NONE;
             }
             this.licenseUpdating = true;
 
@@ -463,7 +463,7 @@ namespace Lanrilio.Elemental.Cobra.WindowsService
                     .Error("New and old license are NULL, nothing to do.");
                 this.licenseUpdating = false;
 
-                return LicenseUpdateStatus.LicenseUpdatePending;
+                return LicenseUpdateStatus.NONE;
             }
             else if (newLicense == null)
             {
@@ -487,12 +487,12 @@ namespace Lanrilio.Elemental.Cobra.WindowsService
                 LicensingHelper
                     .UpdateLicense
                     (
-                        LicenseUpdateStatus.WrongProduct
+                        LicenseUpdateStatus.WRONG_PRODUCT_FAIL
                     );
 
                 this.licenseUpdating = false;
 
-                return LicenseUpdateStatus.WrongProduct;
+                return LicenseUpdateStatus.WRONG_PRODUCT_FAIL;
             }
 
             // An issue date after today means either that the clock was set back or that the
@@ -509,12 +509,12 @@ namespace Lanrilio.Elemental.Cobra.WindowsService
                 LicensingHelper
                     .UpdateLicense
                     (
-                        LicenseUpdateStatus.IssueDateTampered
+                        LicenseUpdateStatus.BEFORE_ISSUE_FAIL
                     );
 
                 this.licenseUpdating = false;
 
-                return LicenseUpdateStatus.IssueDateTampered;
+                return LicenseUpdateStatus.BEFORE_ISSUE_FAIL;
             }
             else if (newLicense.Expiration != null
                 && newLicense.Expiration < DateTime.Now)
@@ -529,16 +529,28 @@ namespace Lanrilio.Elemental.Cobra.WindowsService
                 LicensingHelper
                     .UpdateLicense
                     (
-                        LicenseUpdateStatus.Expired
+                        LicenseUpdateStatus.EXPIRED_FAIL
                     );
 
                 this.licenseUpdating = false;
 
-                return LicenseUpdateStatus.Expired;
+                return LicenseUpdateStatus.EXPIRED_FAIL;
             }
 
 
-            if (!newLicense.ValidSignature)
+            bool validSignature;
+            try
+            {
+                validSignature = newLicense.ValidSignature;
+            }
+            catch (Exception e)
+            {
+                // A signature that cannot be checked (e.g. no public key) is refused like a wrong one.
+                logger.Error(e, "Unable to check the license signature.");
+                validSignature = false;
+            }
+
+            if (!validSignature)
             {
                 logger
                     .Error(
@@ -547,12 +559,12 @@ namespace Lanrilio.Elemental.Cobra.WindowsService
                 LicensingHelper
                     .UpdateLicense
                     (
-                        LicenseUpdateStatus.InvalidSignature
+                        LicenseUpdateStatus.SIGNATURE_FAIL
                     );
 
                 this.licenseUpdating = false;
 
-                return LicenseUpdateStatus.InvalidSignature;
+                return LicenseUpdateStatus.SIGNATURE_FAIL;
             }
 
 
@@ -569,14 +581,14 @@ namespace Lanrilio.Elemental.Cobra.WindowsService
                     .UpdateLicense
                     (
                         newLicense,
-                        LicenseUpdateStatus.Success
+                        LicenseUpdateStatus.OK
                     );
 
                 // Starts sync once a valid licence exists, or stops it if the licence no longer
                 // allows it.
                 startOrStopSyncIfLicensed();
 
-                return LicenseUpdateStatus.Success;
+                return LicenseUpdateStatus.OK;
             }
             catch (Exception e)
             {
@@ -586,10 +598,10 @@ namespace Lanrilio.Elemental.Cobra.WindowsService
                 LicensingHelper
                     .UpdateLicense
                     (
-                        LicenseUpdateStatus.Fail
+                        LicenseUpdateStatus.STORE_FAIL
                     );
 
-                return LicenseUpdateStatus.Fail;
+                return LicenseUpdateStatus.STORE_FAIL;
             }
             finally
             {
@@ -605,7 +617,7 @@ namespace Lanrilio.Elemental.Cobra.WindowsService
         {
             if (this.licenseUpdating)
             {
-                return LicenseUpdateStatus.LicenseUpdatePending;
+                return LicenseUpdateStatus.NONE;
             }
             this.licenseUpdating = true;
 
@@ -620,11 +632,11 @@ namespace Lanrilio.Elemental.Cobra.WindowsService
                     .Info("Deleting current license successfully.");
 
                 LicensingHelper
-                    .UpdateLicense(null, LicenseUpdateStatus.Success);
+                    .UpdateLicense(null, LicenseUpdateStatus.OK);
 
                 startOrStopSyncIfLicensed();
 
-                return LicenseUpdateStatus.Success;
+                return LicenseUpdateStatus.OK;
             }
             catch (Exception e)
             {
@@ -634,10 +646,10 @@ namespace Lanrilio.Elemental.Cobra.WindowsService
                 LicensingHelper
                     .UpdateLicense
                     (
-                        LicenseUpdateStatus.Fail
+                        LicenseUpdateStatus.STORE_FAIL
                     );
 
-                return LicenseUpdateStatus.Fail;
+                return LicenseUpdateStatus.STORE_FAIL;
             }
             finally
             {
@@ -662,32 +674,32 @@ namespace Lanrilio.Elemental.Cobra.WindowsService
                 {
                     if (LicensingHelper.License.DateOfIssue > DateTime.Now)
                     {
-                        return LicenseUpdateStatus.IssueDateTampered;
+                        return LicenseUpdateStatus.BEFORE_ISSUE_FAIL;
                     }
                     else if (LicensingHelper.License.Expiration != null
                         && LicensingHelper.License.Expiration < DateTime.Now)
                     {
-                        return LicenseUpdateStatus.Expired;
+                        return LicenseUpdateStatus.EXPIRED_FAIL;
                     }
                     else if (!LicensingHelper.License.Product.Equals("Cobra"))
                     {
-                        return LicenseUpdateStatus.WrongProduct;
+                        return LicenseUpdateStatus.WRONG_PRODUCT_FAIL;
                     }
 
-                    return LicenseUpdateStatus.LicenseUpdatePending;
+                    return LicenseUpdateStatus.NONE;
                 }
 
-                return LicenseUpdateStatus.InvalidSignature;
+                return LicenseUpdateStatus.SIGNATURE_FAIL;
 
             }
 
-            return LicenseUpdateStatus.DateTampered;
+            return LicenseUpdateStatus.DATE_TAMPERED;
         }
 
         public void RecheckLicense()
         {
             // Runs the whole licence, setup and connection state sequence again from the start.
-            executeStatusChange(ServiceStatus.Recheck);
+            executeStatusChange(ServiceStatus.CHECKING_LICENSE);
         }
 
         /// <summary>
@@ -1026,7 +1038,7 @@ namespace Lanrilio.Elemental.Cobra.WindowsService
 
             // This sends Checking to all front-ends before validation, so wcfService must already
             // exist (startService creates it).
-            executeStatusChange(ServiceStatus.Checking);
+            executeStatusChange(ServiceStatus.CHECKING_FIRST_TIME_SETUP_DATA);
 
             if (firstTimeSetupData.DataProvider is SQLiteSettings sqliteSettings)
             {
@@ -1034,12 +1046,12 @@ namespace Lanrilio.Elemental.Cobra.WindowsService
                     sqliteSettings.ValidateSetting();
                 switch (result.Level)
                 {
-                    case ValidationLevel.Error:
+                    case ValidationLevel.ERROR:
                         logger
                             .Info(
                             "First time setup finished with an error.");
                         return result;
-                    case ValidationLevel.Success:
+                    case ValidationLevel.OK:
 
                         // An empty location falls back to
                         // <CommonAppData>\<Company>\<ProgramName>\<DatabaseFileName>.
@@ -1056,11 +1068,11 @@ namespace Lanrilio.Elemental.Cobra.WindowsService
                         dbProvider =
                             DATABASE_PROVIDER_SQLITE;
                         break;
-                    case ValidationLevel.Warning:
+                    case ValidationLevel.WARN:
                         warningData.Add(
                             result.Data);
                         break;
-                    case ValidationLevel.Info:
+                    case ValidationLevel.INFO:
                         break;
                     default:
                         logger.Error("Unknown validation level received.");
@@ -1079,12 +1091,12 @@ namespace Lanrilio.Elemental.Cobra.WindowsService
 
                 switch (remoteResult.Level)
                 {
-                    case ValidationLevel.Error:
+                    case ValidationLevel.ERROR:
                         logger
                             .Warn(
                             "First time setup finished with an error.");
                         return remoteResult;
-                    case ValidationLevel.Success:
+                    case ValidationLevel.OK:
 
                         dbProvider =
                             DATABASE_PROVIDER_REMOTE;
@@ -1096,11 +1108,11 @@ namespace Lanrilio.Elemental.Cobra.WindowsService
                         RemoteServerPort =
                             remoteSettings.Port;
                         break;
-                    case ValidationLevel.Warning:
+                    case ValidationLevel.WARN:
                         warningData.Add(
                             remoteResult.Data);
                         break;
-                    case ValidationLevel.Info:
+                    case ValidationLevel.INFO:
                         break;
                     default:
                         logger.Error("Unknown validation level received.");
@@ -1131,10 +1143,10 @@ namespace Lanrilio.Elemental.Cobra.WindowsService
                     + warningData.Count
                     + " warning(s).");
 
-                executeStatusChange(ServiceStatus.NoFirstTimeSetup);
+                executeStatusChange(ServiceStatus.NEEDS_FIRST_TIME_SETUP);
                 return
                     new ValidationResult(
-                        ValidationLevel.Warning,
+                        ValidationLevel.WARN,
                         warningData.ToArray());
             }
 
@@ -1154,11 +1166,11 @@ namespace Lanrilio.Elemental.Cobra.WindowsService
 
             if (IsUsingRemoteService)
             {
-                executeStatusChange(ServiceStatus.Connect);
+                executeStatusChange(ServiceStatus.CONNECTING_TO_REMOTE);
             }
             else
             {
-                executeStatusChange(ServiceStatus.CheckDatabaseConnection);
+                executeStatusChange(ServiceStatus.CONNECTING_TO_DATABASE);
             }
 
             return ValidationResult.VALIDATION_OK;
@@ -1275,7 +1287,7 @@ namespace Lanrilio.Elemental.Cobra.WindowsService
             try
             {
                 this.serviceStatus =
-                    ServiceStatus.Starting;
+                    ServiceStatus.STARTING_UP;
 
                 try
                 {
@@ -1336,7 +1348,7 @@ namespace Lanrilio.Elemental.Cobra.WindowsService
                     settings.IsWiFiActive = false;
                 }
 
-                executeStatusChange(ServiceStatus.Recheck);
+                executeStatusChange(ServiceStatus.CHECKING_LICENSE);
                 logger.Trace("Service Started.");
             }
             catch (Exception ex)
@@ -1366,7 +1378,7 @@ namespace Lanrilio.Elemental.Cobra.WindowsService
 
             switch (serviceStatus)
             {
-                case ServiceStatus.Recheck:
+                case ServiceStatus.CHECKING_LICENSE:
                     logger.Trace("Checking license...");
                     // Without a professional licence, remote client mode is dropped (NoLicense)
                     // and remote-server mode is switched off with a host reload. Otherwise the
@@ -1380,7 +1392,7 @@ namespace Lanrilio.Elemental.Cobra.WindowsService
                                 logger.Trace("No Professional License. Not connecting to Remote Service.");
                                 remoteServiceCommunicator?.Disconnect();
                                 remoteServiceCommunicator = null;
-                                executeStatusChange(ServiceStatus.NoLicense);
+                                executeStatusChange(ServiceStatus.NEEDS_LICENSE);
                                 break;
                             }
                             else if (this.IsRemoteServer)
@@ -1393,21 +1405,21 @@ namespace Lanrilio.Elemental.Cobra.WindowsService
                                 break;
                             }
                         }
-                        executeStatusChange(ServiceStatus.First);
+                        executeStatusChange(ServiceStatus.CHECKING_FIRST_TIME_SETUP);
                     }
                     else
                     {
-                        executeStatusChange(ServiceStatus.NoLicense);
+                        executeStatusChange(ServiceStatus.NEEDS_LICENSE);
                     }
                     break;
-                case ServiceStatus.NoLicense:
+                case ServiceStatus.NEEDS_LICENSE:
                     logger
                             .Info("No license found. Waiting for license from frontend.");
                     break;
                 // Setup complete with a remote database leads to Connect, or to Running if already
                 // connected. With a local database it leads to CheckDatabaseConnection. Otherwise
                 // the service waits for setup.
-                case ServiceStatus.First:
+                case ServiceStatus.CHECKING_FIRST_TIME_SETUP:
                     logger.Trace("Checking first time setup...");
                     if (this.settings
                             .IsInitialSetupComplete
@@ -1415,11 +1427,11 @@ namespace Lanrilio.Elemental.Cobra.WindowsService
                     {
                         if (remoteServiceCommunicator == null)
                         {
-                            executeStatusChange(ServiceStatus.Connect);
+                            executeStatusChange(ServiceStatus.CONNECTING_TO_REMOTE);
                         }
                         else
                         {
-                            executeStatusChange(ServiceStatus.Running);
+                            executeStatusChange(ServiceStatus.RUNNING);
                         }
                     }
                     else if (this.settings
@@ -1427,22 +1439,22 @@ namespace Lanrilio.Elemental.Cobra.WindowsService
                         && !this.IsUsingRemoteService)
                     {
                         executeStatusChange(
-                            ServiceStatus.CheckDatabaseConnection);
+                            ServiceStatus.CONNECTING_TO_DATABASE);
                     }
                     else
                     {
                         executeStatusChange(
-                            ServiceStatus.NoFirstTimeSetup);
+                            ServiceStatus.NEEDS_FIRST_TIME_SETUP);
                     }
                     break;
-                case ServiceStatus.NoFirstTimeSetup:
+                case ServiceStatus.NEEDS_FIRST_TIME_SETUP:
                     logger
                             .Info("Waiting for first time setup.");
                     break;
-                case ServiceStatus.Checking:
+                case ServiceStatus.CHECKING_FIRST_TIME_SETUP_DATA:
                     logger.Info("Checking first time setup data.");
                     break;
-                case ServiceStatus.Connect:
+                case ServiceStatus.CONNECTING_TO_REMOTE:
                     if (LicensingHelper.HasProfessionalLicense)
                     {
                         logger.Trace("Attempting to connect to remote service...");
@@ -1455,15 +1467,15 @@ namespace Lanrilio.Elemental.Cobra.WindowsService
                     else
                     {
                         logger.Trace("No Professional License. Not connecting to Remote Service.");
-                        executeStatusChange(ServiceStatus.NoLicense);
+                        executeStatusChange(ServiceStatus.NEEDS_LICENSE);
                     }
                     break;
-                case ServiceStatus.Reconnecting:
+                case ServiceStatus.RECONNECTING_TO_REMOTE:
                     // The guard is set before Reconnect on the communicator.
                     remoteServiceCommunicator.ReconnectGuard = true;
                     remoteServiceCommunicator.Reconnect();
                     break;
-                case ServiceStatus.CheckDatabaseConnection:
+                case ServiceStatus.CONNECTING_TO_DATABASE:
 
                     logger
                             .Trace("Attempting to connect to database...");
@@ -1471,23 +1483,20 @@ namespace Lanrilio.Elemental.Cobra.WindowsService
                     connectToDatabase();
                     break;
 
-                case ServiceStatus.Connected:
+                case ServiceStatus.INITIATING:
                     initiateDatabaseDependentServices();
                     break;
 
-                case ServiceStatus.Running:
+                case ServiceStatus.RUNNING:
                     logger.Info("Up and running.");
                     break;
 
-                case ServiceStatus.RemoteServerNotFound:
+                case ServiceStatus.REMOTE_SERVICE_NOT_FOUND:
                     logger.Fatal("Remote service not found!");
                     break;
 
-                // Stopped falls through to the empty CheckFactoryMaterialLibraries case, so
-                // neither does anything here.
-                case ServiceStatus.Stopped:
-                    // not handled here.
-                case ServiceStatus.CheckFactoryMaterialLibraries:
+                // REINITIATING (the database connected again) does nothing here.
+                case ServiceStatus.REINITIATING:
                     break;
                 default:
                     logger
@@ -1555,7 +1564,7 @@ namespace Lanrilio.Elemental.Cobra.WindowsService
                             logger.Trace("No Professional License. Not connecting to Remote Service.");
                             remoteServiceCommunicator = null;
                             database = null;
-                            executeStatusChange(ServiceStatus.NoLicense);
+                            executeStatusChange(ServiceStatus.NEEDS_LICENSE);
                             return;
                         }
                     }
@@ -1603,15 +1612,15 @@ namespace Lanrilio.Elemental.Cobra.WindowsService
             logger.Trace("Database connected.");
 
             if (this.serviceStatus
-                == ServiceStatus.CheckDatabaseConnection)
+                == ServiceStatus.CONNECTING_TO_DATABASE)
             {
                 this.executeStatusChange(
-                    ServiceStatus.Connected);
+                    ServiceStatus.INITIATING);
             }
             else
             {
                 this.executeStatusChange(
-                    ServiceStatus.CheckFactoryMaterialLibraries);
+                    ServiceStatus.REINITIATING);
             }
         }
 
@@ -1667,7 +1676,7 @@ namespace Lanrilio.Elemental.Cobra.WindowsService
 
             List<Generalized.Device> devices =
                 database
-                .Get(Condition.Devices.All)
+                .Get(Generalized.Condition.Devices.All)
                 .GetAwaiter()
                 .GetResult()
                 .ToList();
@@ -1748,7 +1757,7 @@ namespace Lanrilio.Elemental.Cobra.WindowsService
                 .ContinueWith(
                     (task) =>
                     {
-                        executeStatusChange(ServiceStatus.Running);
+                        executeStatusChange(ServiceStatus.RUNNING);
                     });
         }
 
@@ -2029,19 +2038,31 @@ namespace Lanrilio.Elemental.Cobra.WindowsService
             LicenseUpdateStatus initialStatus;
             if (isDateTampered())
             {
-                initialStatus = LicenseUpdateStatus.DateTampered;
+                initialStatus = LicenseUpdateStatus.DATE_TAMPERED;
                 logger.Trace("Date tampering detected.");
             }
             else
             {
                 logger.Trace("No tampering detected.");
-                initialStatus = LicenseUpdateStatus.LicenseUpdatePending;
+                initialStatus = LicenseUpdateStatus.NONE;
             }
             
-            LicensingHelper
-                .UpdateLicense(
-                    loadLicense(),
-                    initialStatus);
+            try
+            {
+                LicensingHelper
+                    .UpdateLicense(
+                        loadLicense(),
+                        initialStatus);
+            }
+            catch (Exception e)
+            {
+                // A stored licence whose signature cannot be checked (e.g. no public key) is refused.
+                logger.Error(e, "Unable to check the stored license.");
+                LicensingHelper
+                    .UpdateLicense(
+                        null,
+                        initialStatus | LicenseUpdateStatus.SIGNATURE_FAIL);
+            }
         }
 
         protected Lanrilio.Licensing.License loadLicense()
@@ -2268,11 +2289,11 @@ namespace Lanrilio.Elemental.Cobra.WindowsService
         {
             if (isDateTampered())
             {
-                LicensingHelper.UpdateLicense(LicenseUpdateStatus.DateTampered);
+                LicensingHelper.UpdateLicense(LicenseUpdateStatus.DATE_TAMPERED);
             }
             else
             {
-                LicensingHelper.UpdateLicense(LicenseUpdateStatus.LicenseUpdatePending);
+                LicensingHelper.UpdateLicense(LicenseUpdateStatus.NONE);
             }
         }
 
@@ -2454,29 +2475,29 @@ namespace Lanrilio.Elemental.Cobra.WindowsService
         }
 
         /// <summary>
-        /// Lost or Intended starts a reconnect unless one is already underway. Established returns
-        /// to Running after a reconnect, or continues with the database check on first connect.
+        /// NOT_CONNECTED (lost or intended) starts a reconnect unless one is already underway.
+        /// CONNECTED returns to Running after a reconnect, or continues with the database check on
+        /// first connect.
         /// </summary>
         protected void remoteServiceCommunicator_ConnectionStatusChanged(object sender, ServiceConnectionStatusChangedEventArgs e)
         {
             switch (e.ConnectionStatus)
             {
-                case ServiceConnectionStatus.Intended:
-                case ServiceConnectionStatus.Lost:
-                    if (serviceStatus != ServiceStatus.Connect &&
-                        serviceStatus != ServiceStatus.Reconnecting)
+                case ServiceConnectionStatus.NOT_CONNECTED:
+                    if (serviceStatus != ServiceStatus.CONNECTING_TO_REMOTE &&
+                        serviceStatus != ServiceStatus.RECONNECTING_TO_REMOTE)
                     {
-                        executeStatusChange(ServiceStatus.Reconnecting);
+                        executeStatusChange(ServiceStatus.RECONNECTING_TO_REMOTE);
                     }
                     break;
-                case ServiceConnectionStatus.Established:
-                    if (serviceStatus == ServiceStatus.Reconnecting)
+                case ServiceConnectionStatus.CONNECTED:
+                    if (serviceStatus == ServiceStatus.RECONNECTING_TO_REMOTE)
                     {
-                        executeStatusChange(ServiceStatus.Running);
+                        executeStatusChange(ServiceStatus.RUNNING);
                     }
                     else
                     {
-                        executeStatusChange(ServiceStatus.CheckDatabaseConnection);
+                        executeStatusChange(ServiceStatus.CONNECTING_TO_DATABASE);
                     }
                     break;
             }
@@ -2506,8 +2527,8 @@ namespace Lanrilio.Elemental.Cobra.WindowsService
 
             SynchronisationStatus status = e.DeviceSynchronisationStatus.Status;
 
-            if (status == SynchronisationStatus.Done ||
-                status == SynchronisationStatus.SynchronisationAborted)
+            if (status == SynchronisationStatus.COMPLETED ||
+                status == SynchronisationStatus.INCOMPLETE)
             {
                 this.syncStopped(sender, e);
             }

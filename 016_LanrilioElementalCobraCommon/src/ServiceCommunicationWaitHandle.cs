@@ -26,7 +26,16 @@ namespace Lanrilio.Elemental.Cobra.Common
         {
             var security = new EventWaitHandleSecurity();
             var rights = EventWaitHandleRights.Synchronize | EventWaitHandleRights.Modify;
-            security.AddAccessRule(new EventWaitHandleAccessRule(WindowsIdentity.GetCurrent().User, rights, AccessControlType.Allow));
+            try
+            {
+                security.AddAccessRule(new EventWaitHandleAccessRule(WindowsIdentity.GetCurrent().User, rights, AccessControlType.Allow));
+            }
+            catch (NotImplementedException)
+            {
+                // Mono has no Windows accounts (WindowsIdentity.User is not implemented): there the
+                // named event is made without access rules.
+                return new EventWaitHandle(false, EventResetMode.ManualReset, NAME, out createdNew);
+            }
             if (string.IsNullOrEmpty(user))
                 security.AddAccessRule(new EventWaitHandleAccessRule(new SecurityIdentifier(WellKnownSidType.AuthenticatedUserSid, null), rights, AccessControlType.Allow));
             else

@@ -14,7 +14,7 @@ namespace Lanrilio.Elemental.Cobra.WcfService
     /// IWcfServiceCallback, tagged with the same operationId. The Namespace is part of the wire
     /// contract, so clients and service must agree on it.
     /// </summary>
-    [ServiceContract(CallbackContract = typeof(IWcfServiceCallback), Namespace = "http://vendor.example/cobra/")]
+    [ServiceContract(CallbackContract = typeof(IWcfServiceCallback), Namespace = "http://lanrilio.eu/cobra/")]
     public interface IWcfService
     {
         /// <summary>

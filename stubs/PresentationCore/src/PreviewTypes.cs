@@ -2,17 +2,12 @@
 // plug-ins 007 and 017 name on their full-report path. Mono has no WPF: the report creation classes
 // hold their preview surfaces in fields of these types and their page-break methods hold the WPF
 // preview code, so without these declarations the classes cannot load or compile under Mono's JIT.
-// The full report (IReportBuilder.GetReport) never runs the preview code; Lanrilio.Localization (010)
-// compares each requested resource type with ImageSource before it looks a string up. WPF's preview
-// rendering cannot be had here, so every member that would render throws NotSupportedException.
+// The full report (IReportBuilder.GetReport) never runs the preview code. WPF's preview rendering
+// cannot be had here, so every member that would render throws NotSupportedException.
 using System;
 
 namespace System.Windows.Media
 {
-    public abstract class ImageSource
-    {
-    }
-
     public class Visual
     {
     }
@@ -39,7 +34,7 @@ namespace System.Windows.Media
 
 namespace System.Windows.Media.Imaging
 {
-    public class RenderTargetBitmap : ImageSource
+    public class RenderTargetBitmap
     {
         public RenderTargetBitmap(int pixelWidth, int pixelHeight, double dpiX, double dpiY, PixelFormat pixelFormat) =>
             throw new NotSupportedException("WPF rendering is not available under Mono.");

@@ -1,0 +1,69 @@
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using FenXTStandIn;
+using Google.Protobuf.WellKnownTypes;
+using Lanrilio.Elemental.Cobra.Common;
+using Lanrilio.Elemental.Database;
+using Lanrilio.Elemental.FenXT;
+using Lanrilio.Elemental.Generalized.Condition;
+using Lanrilio.Elemental.Materials;
+using Xunit;
+using Generalized = Lanrilio.Elemental.Generalized;
+
+namespace Lanrilio.Elemental.Cobra.Synchronizer.Tests
+{
+    public class LicensedSyncTaskFenxT : SyncTaskFenxT
+    {
+        public LicensedSyncTaskFenxT(IDatabase database, Communicator communicator, Connection connection, MaterialLibrary[] libraries)
+            : base(database, communicator, connection, libraries, false) { }
+
+        protected override bool checkLicense(Generalized.Device device) => true;
+    }
+
+    /// <summary>
+    /// FenXT over gRPC: the manual connection "127.0.0.1" as DeviceConnector raises it for the
+    /// FenXT group, the Communicator SyncController.getFenXTDownloader builds for it (port 3001,
+    /// built-in downloader login), the FenXT stand-in there.
+    /// </summary>
+    [Collection("FenXT port 3001")]
+    public class FenXTSyncTests
+    {
+        private static readonly Connection connection = new Connection(DeviceGroup.LANRILIO, Connection.InterfaceMode.NETWORK_IP, "127.0.0.1", true);
+
+        private static ExportMeasurement measurement(string uuid, int number, DateTime createdAt, string element)
+        {
+            var reading = new ExportMeasurement.Types.Reading { Duration = Duration.FromTimeSpan(TimeSpan.FromSeconds(2)), SelectedMatrix = "Fe" };
+            reading.RawResults.Add(new ExportMeasurement.Types.RawResult { Name = element, Value = 18.1, StdDev = 0.15, Unit = ExportMeasurement.Types.Unit.WeightPercent });
+            return new ExportMeasurement { Uuid = uuid, MeasurementNumber = number, CreatedAt = Timestamp.FromDateTime(createdAt), Reading = reading, MetaData = new ExportMeasurement.Types.MetaData { UserName = "anna" } };
+        }
+
+        [Fact]
+        public void ReadingsAreStoredWithTheirDeviceOnceAndASecondSyncAddsNothing()
+        {
+            using (var temporary = new TemporaryDatabase())
+            using (var device = new FenXTDevice("FX-0042", new Dictionary<string, string> { { "downloader", "PASSWORD_PLACEHOLDER" } }))
+            {
+                device.AddMeasurement(measurement("m-1", 1, new DateTime(2024, 5, 1, 8, 0, 0, DateTimeKind.Utc), "Cr"));
+                device.AddMeasurement(measurement("m-2", 2, new DateTime(2024, 5, 1, 9, 0, 0, DateTimeKind.Utc), "Ni"));
+                device.Start(3001);
+
+                for (int pass = 0; pass < 2; pass++)
+                {
+                    var run = new Run(new LicensedSyncTaskFenxT(temporary.Database, new Communicator(connection.Interface), connection, temporary.FactoryLibraries));
+                    // A pass ends when the identities were listed and loaded; with nothing new the
+                    // task only reports STARTING again after its 4 s pause.
+                    Assert.True(pass == 0 ? run.SynchronizationEnd.Wait(TimeSpan.FromSeconds(60))
+                                          : XL23DSyncTests.SpinWaitFor(() => run.Statuses.Count(s => s.Status == SynchronisationStatus.STARTING) >= 2));
+                    run.Task.StopDownload();
+                    Assert.Equal(2, temporary.Database.Get(Readings.All).Result.Length);
+                }
+
+                var stored = temporary.Database.Get(Readings.All).Result.OrderBy(r => r.Number).ToArray();
+                Assert.Equal(new[] { 1, 2 }, stored.Select(r => r.Number));
+                Assert.All(stored, r => Assert.Equal(("FX-0042", DeviceType.FenXT), (r.SerialNumber, r.DeviceType)));
+                Assert.Equal("FX-0042", Assert.Single(temporary.Database.Get(Devices.All).Result).SerialNumber);
+            }
+        }
+    }
+}

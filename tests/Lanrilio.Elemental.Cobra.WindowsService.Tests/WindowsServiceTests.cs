@@ -1,0 +1,116 @@
+using Lanrilio.Elemental.Cobra.Common;
+using Lanrilio.Elemental.Cobra.WcfServiceClient;
+using Lanrilio.Licensing;
+using System;
+using System.Collections.Concurrent;
+using System.Collections.Generic;
+using System.IO;
+using System.ServiceModel;
+using Xunit;
+using Client = Lanrilio.Elemental.Cobra.WcfServiceClient.WcfServiceClient;
+
+namespace Lanrilio.Elemental.Cobra.WindowsService.Tests
+{
+    /// <summary>
+    /// The service started in this process as Main's ServiceBase.Run would (OnStart), with its App.config,
+    /// and 005's client on the configured loopback endpoint. No licence key exists, so it stays in NEEDS_LICENSE.
+    /// </summary>
+    public class WindowsServiceTests : IDisposable
+    {
+        const string Address = "net.tcp://localhost:32276/lanrilio/cobra/";
+        static readonly TimeSpan Wait = TimeSpan.FromSeconds(10);
+        static readonly string LicenseFile = Path.Combine(
+            Environment.GetFolderPath(Environment.SpecialFolder.CommonApplicationData), "Lanrilio", "Cobra", WindowsService.LICENSE_FILE_NAME);
+
+        readonly StartableService service = new StartableService();
+        readonly List<Client> clients = new List<Client>();
+
+        public WindowsServiceTests()
+        {
+            service.Start();
+        }
+
+        public void Dispose()
+        {
+            foreach (var client in clients)
+                client.Abort();
+            service.Dispose();
+        }
+
+        (Client client, WcfServiceCallback callback, Guid id) connect()
+        {
+            var callback = new WcfServiceCallback();
+            var client = new Client(new InstanceContext(callback), new NetTcpBinding("TcpRemoteBinding"), new EndpointAddress(Address));
+            clients.Add(client);
+            return (client, callback, client.RegisterConsumer());
+        }
+
+        [Fact]
+        public void Started_service_serves_a_client_and_waits_for_a_license()
+        {
+            var (client, callback, id) = connect();
+            var statuses = new BlockingCollection<ServiceStatus>();
+            var licenses = new BlockingCollection<LicenseUpdatedEventArgs>();
+            callback.ServiceStatusChanged += (s, e) => statuses.Add(e.ServiceStatus);
+            callback.LicenseChanged += (s, e) => licenses.Add(e);
+
+            Assert.NotEqual(Guid.Empty, id);
+            client.RequestServiceStatus(id, Guid.NewGuid());
+            client.RequestLicense(id, Guid.NewGuid());
+
+            Assert.True(statuses.TryTake(out var status, Wait));
+            Assert.Equal(ServiceStatus.NEEDS_LICENSE, status);
+            Assert.True(licenses.TryTake(out var license, Wait));
+            Assert.Null(license.License);
+        }
+
+        [Fact]
+        public void License_update_is_refused_every_time_and_nothing_is_stored()
+        {
+            var (client, callback, id) = connect();
+            var statuses = new BlockingCollection<ServiceStatus>();
+            var updates = new BlockingCollection<LicenseUpdateStatus>();
+            callback.ServiceStatusChanged += (s, e) => statuses.Add(e.ServiceStatus);
+            callback.LicenseChanged += (s, e) => updates.Add(e.LicenseUpdateStatus);
+            var xml = Path.GetTempFileName();
+            File.WriteAllText(xml,
+                "<LanrilioLicense Product=\"Cobra\" CustomerName=\"Test\" CustomerId=\"1\" DateOfIssue=\"2020-01-01\" Level=\"Professional\">" +
+                "<Features /><Signature>c2lnbmF0dXJl</Signature></LanrilioLicense>");
+            var license = License.ReadFromFile(xml);
+            File.Delete(xml);
+
+            // A second update after a refused one is refused for the same reason, not turned away as pending.
+            for (int i = 0; i < 2; i++)
+            {
+                client.UpdateLicense(id, Guid.NewGuid(), license);
+
+                Assert.True(updates.TryTake(out var update, Wait));
+                Assert.Equal(LicenseUpdateStatus.SIGNATURE_FAIL, update);
+            }
+            Assert.False(File.Exists(LicenseFile));
+            // The recheck after each update goes back to waiting for a licence.
+            var seen = new List<ServiceStatus>();
+            while (statuses.TryTake(out var status, Wait) && status != ServiceStatus.NEEDS_LICENSE)
+                seen.Add(status);
+            Assert.DoesNotContain(ServiceStatus.CHECKING_FIRST_TIME_SETUP, seen);
+            Assert.Equal(ServiceStatus.NEEDS_LICENSE, service.ServiceStatus);
+        }
+
+        [Fact]
+        public void Stop_closes_the_host()
+        {
+            service.Stop();
+
+            var (_, _, id) = connect();
+
+            Assert.Equal(Guid.Empty, id);
+        }
+
+        /// <summary>Opens the ServiceBase callbacks mono-service (or Windows) calls.</summary>
+        class StartableService : WindowsService
+        {
+            public void Start() => OnStart(new string[0]);
+            public void Stop() => OnStop();
+        }
+    }
+}
