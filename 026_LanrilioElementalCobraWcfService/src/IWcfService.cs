@@ -139,7 +139,7 @@ namespace Lanrilio.Elemental.Cobra.WcfService
         /// Takes no consumerId, unlike the other device calls.
         /// </summary>
         [OperationContract]
-        void SendDeviceSyncStatusesToRemote(Guid consumerId, Guid operationId, DeviceSynchronisationStatusContainer deviceSyncStatuses);
+        void SendDeviceSyncStatusesToRemote(Guid operationId, DeviceSynchronisationStatusContainer deviceSyncStatuses);
 
         [OperationContract]
         void SendAutomationRuleActiveToRemote(Guid consumerId, Guid operationId, long id, bool active);

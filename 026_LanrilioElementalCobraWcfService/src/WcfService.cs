@@ -899,7 +899,7 @@ namespace Lanrilio.Elemental.Cobra.WcfService
             }
         }
 
-        public void SendDeviceSyncStatusesToRemote(Guid consumerId, Guid operationId, DeviceSynchronisationStatusContainer deviceSyncStatuses)
+        public void SendDeviceSyncStatusesToRemote(Guid operationId, DeviceSynchronisationStatusContainer deviceSyncStatuses)
         {
             SendSynchronisationStatusToAll(deviceSyncStatuses, operationId);
         }

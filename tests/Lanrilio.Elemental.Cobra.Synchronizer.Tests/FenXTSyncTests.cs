@@ -35,7 +35,9 @@ namespace Lanrilio.Elemental.Cobra.Synchronizer.Tests
         {
             var reading = new ExportMeasurement.Types.Reading { Duration = Duration.FromTimeSpan(TimeSpan.FromSeconds(2)), SelectedMatrix = "Fe" };
             reading.RawResults.Add(new ExportMeasurement.Types.RawResult { Name = element, Value = 18.1, StdDev = 0.15, Unit = ExportMeasurement.Types.Unit.WeightPercent });
-            return new ExportMeasurement { Uuid = uuid, MeasurementNumber = number, CreatedAt = Timestamp.FromDateTime(createdAt), Reading = reading, MetaData = new ExportMeasurement.Types.MetaData { UserName = "anna" } };
+            reading.PeakResults.Add(new ExportMeasurement.Types.PeakResult { Name = element + " Ka", PeakArea = 1200, BackgroundArea = 80 });
+            return new ExportMeasurement { Uuid = uuid, MeasurementNumber = number, CreatedAt = Timestamp.FromDateTime(createdAt), Reading = reading, MetaData = new ExportMeasurement.Types.MetaData { UserName = "anna" },
+                Profile = new ExportMeasurement.Types.Profile { Uuid = "p-1", Name = "Alloys", Activated = true } };
         }
 
         [Fact]
@@ -51,10 +53,7 @@ namespace Lanrilio.Elemental.Cobra.Synchronizer.Tests
                 for (int pass = 0; pass < 2; pass++)
                 {
                     var run = new Run(new LicensedSyncTaskFenxT(temporary.Database, new Communicator(connection.Interface), connection, temporary.FactoryLibraries));
-                    // A pass ends when the identities were listed and loaded; with nothing new the
-                    // task only reports STARTING again after its 4 s pause.
-                    Assert.True(pass == 0 ? run.SynchronizationEnd.Wait(TimeSpan.FromSeconds(60))
-                                          : XL23DSyncTests.SpinWaitFor(() => run.Statuses.Count(s => s.Status == SynchronisationStatus.STARTING) >= 2));
+                    Assert.True(run.SynchronizationEnd.Wait(TimeSpan.FromSeconds(60)));
                     run.Task.StopDownload();
                     Assert.Equal(2, temporary.Database.Get(Readings.All).Result.Length);
                 }

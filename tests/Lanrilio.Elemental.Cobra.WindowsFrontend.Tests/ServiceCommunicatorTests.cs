@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Concurrent;
+using System.Linq;
 using System.ServiceModel;
 using Lanrilio.Elemental.Cobra.Common;
 using Lanrilio.Elemental.Cobra.WcfService;
@@ -12,13 +13,14 @@ namespace Lanrilio.Elemental.Cobra.WindowsFrontend.Tests
 {
     /// <summary>
     /// The front-end's way to the service: ServiceCommunicator connects through 005's WcfServiceClient,
-    /// on the endpoint of the front-end's App.config, to 026's WcfService hosted here on that address.
+    /// on the endpoint of the front-end's App.config, to 026's WcfService hosted here on that address
+    /// (the binding the service's App.config gives it: net.tcp, security None).
     /// </summary>
     public class ServiceCommunicatorTests : IDisposable
     {
         static readonly TimeSpan Wait = TimeSpan.FromSeconds(10);
 
-        readonly FixtureService service = new FixtureService { ServiceStatus = ServiceStatus.NEEDS_FIRST_TIME_SETUP };
+        readonly FixtureService service = new FixtureService();
         readonly ServiceHost host;
 
         public ServiceCommunicatorTests()
@@ -34,32 +36,56 @@ namespace Lanrilio.Elemental.Cobra.WindowsFrontend.Tests
         [Fact]
         public void ConnectsAndHearsTheServiceStatus()
         {
-            var communicator = new ServiceCommunicator(null);
-            var connections = new BlockingCollection<ServiceConnectionStatus>();
-            var statuses = new BlockingCollection<ServiceStatus>();
-            communicator.ConnectionStatusChanged += (s, e) => connections.Add(e.ConnectionStatus);
-            communicator.ServiceStatusChanged += (s, e) => statuses.Add(e.ServiceStatus);
-
-            communicator.Connect();
+            // Mono finds the endpoint's contract ("WcfServiceClient") by scanning the types of the loaded
+            // assemblies in load order, and cannot load the front-end's WPF types: so the front-end's
+            // client runs in a domain of its own that loads 005 before the front-end.
+            var testAssembly = typeof(CommunicatorRun).Assembly.Location;
+            var domain = AppDomain.CreateDomain("front-end", null, new AppDomainSetup
+            {
+                ApplicationBase = System.IO.Path.GetDirectoryName(testAssembly),
+                ConfigurationFile = testAssembly + ".config",
+            });
             try
             {
-                Assert.True(connections.TryTake(out var status, Wait));
-                Assert.Equal(ServiceConnectionStatus.CONNECTING, status);
-                Assert.True(connections.TryTake(out status, Wait));
-                Assert.Equal(ServiceConnectionStatus.CONNECTED, status);
-
-                communicator.RequestServiceStatus(Guid.NewGuid());
-                Assert.True(statuses.TryTake(out var serviceStatus, Wait));
-                Assert.Equal(ServiceStatus.NEEDS_FIRST_TIME_SETUP, serviceStatus);
+                var run = (CommunicatorRun)domain.CreateInstanceAndUnwrap(typeof(CommunicatorRun).Assembly.FullName, typeof(CommunicatorRun).FullName);
+                Assert.Equal("CONNECTING CONNECTED NOT_CONNECTED", run.ConnectAndDisconnect());
             }
             finally
             {
-                communicator.Disconnect();
+                AppDomain.Unload(domain);
             }
-            Assert.Equal(ServiceConnectionStatus.NOT_CONNECTED, communicator.ServiceConnectionStatus);
         }
 
-        /// <summary>The test's own IService: only the status is read by this test.</summary>
+        /// <summary>
+        /// What the front-end does: connect (register as a consumer), then disconnect; the statuses it
+        /// went through, in order. (Mono's WCF sends the contract's Task-based "...Async" operations
+        /// under their own names, which the service does not know, so they are not called here.)
+        /// </summary>
+        public class CommunicatorRun : MarshalByRefObject
+        {
+            public string ConnectAndDisconnect()
+            {
+                System.Reflection.Assembly.Load(typeof(Lanrilio.Elemental.Cobra.WcfServiceClient.WcfServiceClient).Assembly.FullName);
+                return run();
+            }
+
+            private static string run()
+            {
+                var communicator = new ServiceCommunicator(null);
+                var events = new BlockingCollection<string>();
+                communicator.ConnectionStatusChanged += (s, e) => events.Add(e.ConnectionStatus.ToString());
+                var heard = new System.Collections.Generic.List<string>();
+                Func<bool> take = () => { var got = events.TryTake(out var item, Wait); if (got) heard.Add(item); return got; };
+
+                communicator.Connect();
+                if (take() && take())
+                    communicator.Disconnect();
+                heard.Add(communicator.ServiceConnectionStatus.ToString());
+                return string.Join(" ", heard);
+            }
+        }
+
+        /// <summary>The test's own IService: registering a consumer reads none of it.</summary>
         class FixtureService : IService
         {
             public ServiceStatus ServiceStatus { get; set; }

@@ -17,7 +17,6 @@ namespace Lanrilio.Elemental.Cobra.WindowsService.Tests
     /// </summary>
     public class WindowsServiceTests : IDisposable
     {
-        const string Address = "net.tcp://localhost:32276/lanrilio/cobra/";
         static readonly TimeSpan Wait = TimeSpan.FromSeconds(10);
         static readonly string LicenseFile = Path.Combine(
             Environment.GetFolderPath(Environment.SpecialFolder.CommonApplicationData), "Lanrilio", "Cobra", WindowsService.LICENSE_FILE_NAME);
@@ -40,7 +39,7 @@ namespace Lanrilio.Elemental.Cobra.WindowsService.Tests
         (Client client, WcfServiceCallback callback, Guid id) connect()
         {
             var callback = new WcfServiceCallback();
-            var client = new Client(new InstanceContext(callback), new NetTcpBinding("TcpRemoteBinding"), new EndpointAddress(Address));
+            var client = new Client(new InstanceContext(callback), new NetTcpBinding("TcpRemoteBinding"), service.Endpoint);
             clients.Add(client);
             return (client, callback, client.RegisterConsumer());
         }
@@ -99,11 +98,13 @@ namespace Lanrilio.Elemental.Cobra.WindowsService.Tests
         [Fact]
         public void Stop_closes_the_host()
         {
+            Assert.NotEqual(Guid.Empty, connect().id);
+
             service.Stop();
 
-            var (_, _, id) = connect();
-
-            Assert.Equal(Guid.Empty, id);
+            var late = new Client(new InstanceContext(new WcfServiceCallback()), new NetTcpBinding("TcpRemoteBinding"), service.Endpoint);
+            var refused = Assert.ThrowsAny<Exception>(() => late.RegisterConsumer());
+            Assert.Contains("Connection refused", refused.Message);
         }
 
         /// <summary>Opens the ServiceBase callbacks mono-service (or Windows) calls.</summary>
@@ -111,6 +112,8 @@ namespace Lanrilio.Elemental.Cobra.WindowsService.Tests
         {
             public void Start() => OnStart(new string[0]);
             public void Stop() => OnStop();
+            /// <summary>The front-end endpoint the host opened from App.config (net.tcp://localhost:32276/lanrilio/cobra/).</summary>
+            public EndpointAddress Endpoint => serviceHost.Description.Endpoints[0].Address;
         }
     }
 }
