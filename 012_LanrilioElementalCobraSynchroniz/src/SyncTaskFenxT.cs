@@ -288,6 +288,7 @@ namespace Lanrilio.Elemental.Cobra.Synchronizer
                     if (reading.StorageId == null) continue;
 
                     currentSyncReading++;
+                    NewlySynchronisedReadings.Add(reading);
 
                     logger.Trace($"Stored #{reading?.Number ?? -1}!");
 

@@ -55,7 +55,7 @@ namespace Lanrilio.Elemental.Cobra.Synchronizer.Tests
                     var run = new Run(new LicensedSyncTaskFenxT(temporary.Database, new Communicator(connection.Interface), connection, temporary.FactoryLibraries));
                     Assert.True(run.SynchronizationEnd.Wait(TimeSpan.FromSeconds(60)));
                     run.Task.StopDownload();
-                    Assert.Equal(2, temporary.Database.Get(Readings.All).Result.Length);
+                    Assert.Equal(pass == 0 ? 2 : 0, run.Task.NewlySynchronisedReadings.Count);
                 }
 
                 var stored = temporary.Database.Get(Readings.All).Result.OrderBy(r => r.Number).ToArray();

@@ -114,7 +114,7 @@ namespace Lanrilio.Elemental.Cobra.WindowsFrontend.Controls
                     fail.Visibility = Visibility.Hidden;
                     break;
                 case TestResult.INCONCLUSIVE:
-                // NOT_INITIALISED, the default value, shows nothing, as does INCONCLUSIVE.
+                // NONE, the default value, shows nothing, as does INCONCLUSIVE.
                 case TestResult.NONE:
                 default:
                     pass.Visibility = Visibility.Hidden;

@@ -12,7 +12,7 @@ namespace Lanrilio.Elemental.Cobra.WindowsFrontend.Controls
     public class TrafficLight : System.Windows.Controls.Control
     {
         /// <summary>
-        /// The default is NotSet, so a new control shows every light in its Off brush.
+        /// The default is NONE, so a new control shows every light in its Off brush.
         /// </summary>
         public static readonly DependencyProperty TestResultProperty = DependencyProperty.Register(
             "TestResult",
@@ -256,7 +256,7 @@ namespace Lanrilio.Elemental.Cobra.WindowsFrontend.Controls
                     lightAmber.Fill = this.AmberOn;
                     lightGreen.Fill = this.GreenOff;
                     break;
-                // Covers NotSet and any other value: all three lights take their Off brushes.
+                // Covers NONE and any other value: all three lights take their Off brushes.
                 default:
                     lightRed.Fill = this.RedOff;
                     lightAmber.Fill = this.AmberOff;

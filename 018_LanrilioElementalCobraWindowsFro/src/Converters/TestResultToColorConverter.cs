@@ -102,7 +102,7 @@ namespace Lanrilio.Elemental.Cobra.WindowsFrontend.Converters
                         default:
                             return getDefaultColor(parameter);
                     }
-                // Null, non-TestResult values and unlisted results such as NOT_INITIALISED get the
+                // Null, non-TestResult values and unlisted results such as NONE get the
                 // fallback colour.
                 default:
                     return getDefaultColor(parameter);

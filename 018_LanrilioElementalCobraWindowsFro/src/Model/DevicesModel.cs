@@ -85,7 +85,7 @@ namespace Lanrilio.Elemental.Cobra.WindowsFrontend.Model
             if (serviceCommunicator.ServiceConnectionStatus == ServiceConnectionStatus.CONNECTED)
             {
                 // Asks for the service status only. The device list itself is requested when the
-                // service reports StartedRunning.
+                // service reports RUNNING.
                 requestServiceUpdate();
             }
         }
@@ -308,8 +308,8 @@ namespace Lanrilio.Elemental.Cobra.WindowsFrontend.Model
         /// <returns>The compound <see cref="SynchronisationStatus"/>.</returns>
         private SynchronisationStatus getCompoundSynchronzationStatusWithoutLock()
         {
-            // An error counts only for a connected device. Any Success or WaitingToProcess status
-            // is reported as WaitingToProcess, and all other cases give Unknown.
+            // An error counts only for a connected device. Any COMPLETED or RUNNING status
+            // is reported as RUNNING, and all other cases give NONE.
             if (devices.Any((device) => device.Status == SynchronisationStatus.ERROR && device.IsConnected == true))
             {
                 return SynchronisationStatus.ERROR;

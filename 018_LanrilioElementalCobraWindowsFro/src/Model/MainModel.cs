@@ -847,7 +847,7 @@ namespace Lanrilio.Elemental.Cobra.WindowsFrontend.Model
             {
                 logger.Trace($"Received reading with storage id '{e?.Reading?.StorageId?.ToString() ?? "NULL"}' is new.");
 
-                // With the Populations fixed filter, a reading that already existed and is not
+                // With the POPULATIONS fixed filter, a reading that already existed and is not
                 // selected is not added. New readings and selected ones still go through the
                 // condition check.
                 if (filtersModel.CurrentFilter is FixedFilter fixedFilter
@@ -1144,7 +1144,7 @@ namespace Lanrilio.Elemental.Cobra.WindowsFrontend.Model
         }
 
         /// <summary>
-        /// The condition compares the additional data entry ERRONEOUS, with EQUAL, against true.
+        /// The condition compares the additional data entry ERRONEOUS_MEASUREMENT, with EQUAL, against true.
         /// </summary>
         protected Condition.Readings getNoErroneousCondition()
         {

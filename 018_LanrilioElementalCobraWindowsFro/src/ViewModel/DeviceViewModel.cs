@@ -137,7 +137,7 @@ namespace Lanrilio.Elemental.Cobra.WindowsFrontend.ViewModel
 		{
 		    get
 		    {
-		        // A null status is treated as UNDEFINED, so the default branch runs and the last
+		        // A null status is treated as NONE, so the default branch runs and the last
 		        // completed sync result is shown.
 		        switch (this.status?.Status ?? SynchronisationStatus.NONE)
 		        {
@@ -182,7 +182,7 @@ namespace Lanrilio.Elemental.Cobra.WindowsFrontend.ViewModel
 		                    this.status?.Info?.LastReadingNumber.ToString());
 		            case SynchronisationStatus.ERROR:
 		                return this.getErrorMessage();
-		            // Outside CONNECTED, RUNNING and ERROR, this shows the last sync time in the
+		            // Outside STARTING, RUNNING and ERROR, this shows the last sync time in the
 		            // short "g" format of the current UI culture. It is empty when no sync has
 		            // ever happened.
 		            default:
@@ -297,7 +297,7 @@ namespace Lanrilio.Elemental.Cobra.WindowsFrontend.ViewModel
 
             // set custom name on device
 	        var device = this.status.Device;
-	        // Only one CUSTOM_NAME entry exists per device. An existing entry is overwritten in
+	        // Only one DEVICE_CUSTOM_NAME entry exists per device. An existing entry is overwritten in
 	        // place and a new one is added only when none is present.
 	        if (device.AdditionalData.TryGetEntry(AdditionalDataEntryId.DEVICE_CUSTOM_NAME, out var entry))
             {
@@ -421,7 +421,7 @@ namespace Lanrilio.Elemental.Cobra.WindowsFrontend.ViewModel
 
 	    protected string getErrorMessage()
 	    {
-	        // A null status or error maps to UNDEFINED, which ends in the default branch.
+	        // A null status or error maps to NONE, which ends in the default branch.
 	        switch (this.status?.Error ?? SynchronisationError.NONE)
 	        {
 	            case SynchronisationError.UNKNOWN_ERROR:
@@ -465,7 +465,7 @@ namespace Lanrilio.Elemental.Cobra.WindowsFrontend.ViewModel
 		    switch (deviceType)
 		    {
 		        // SD variants share the picture of their base model. Unknown types, including
-		        // UNDEFINED for a missing device, get the question-mark image.
+		        // NONE for a missing device, get the question-mark image.
 		        case DeviceType.XL2:
 		        case DeviceType.XL2PLUS:
 		            return this.LocalizedResources.GetResource<ImageSource>("xl2_flatImg");

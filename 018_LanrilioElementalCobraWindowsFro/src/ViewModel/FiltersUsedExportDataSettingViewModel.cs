@@ -82,7 +82,7 @@ namespace Lanrilio.Elemental.Cobra.WindowsFrontend.ViewModel
         /// <param name="value">If <c>True</c> the given key will be included, else excluded.</param>
         private void setFilterDurations(FilterExportSettings key, bool value)
         {
-            // Durations and FilterOff exclude each other: turning one on clears the other.
+            // USED and NONE exclude each other: turning one on clears the other.
             if (key == FilterExportSettings.USED & value)
             {
                 dataSetting.Filters = dataSetting.Filters.IncludeFlag(FilterExportSettings.USED).ExcludeFlag(FilterExportSettings.NONE);

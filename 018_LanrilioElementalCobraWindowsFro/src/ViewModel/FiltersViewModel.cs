@@ -142,7 +142,7 @@ namespace Lanrilio.Elemental.Cobra.WindowsFrontend.ViewModel
         #region function delegates
         private void applyFilterChanges()
         {
-            // Applying never changes the stored presets; it makes a CHANGES filter from the
+            // Applying never changes the stored presets; it makes an APPLIED_FILTER filter from the
             // current readings and makes it current.
             var newFilter = new FixedFilter(FixedFilterTypes.APPLIED_FILTER, EditFilterViewModel.GetReadings());
 
@@ -310,7 +310,7 @@ namespace Lanrilio.Elemental.Cobra.WindowsFrontend.ViewModel
                 else if (CurrentFilter?.Filter is FixedFilter fixedFilter)
                 {
                     // ALL and FILTERED start a blank edit filter; other fixed types such as
-                    // CHANGES keep the current edits.
+                    // APPLIED_FILTER keep the current edits.
                     if (fixedFilter.FixedFilterType == FixedFilterTypes.ALL || fixedFilter.FixedFilterType == FixedFilterTypes.FILTERED)
                     {
                         EditFilterViewModel.Filter = new StorableFilter(string.Empty);

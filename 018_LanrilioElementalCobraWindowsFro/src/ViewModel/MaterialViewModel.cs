@@ -15,7 +15,7 @@ namespace Lanrilio.Elemental.Cobra.WindowsFrontend.ViewModel
 
       public MaterialViewModel(Material factoryMaterial, string name, MaterialName.NameType nameType, string libraryName, MaterialViewGroup group)
       {
-         // Materials built through this constructor are always tagged as TRGM_FACTORY.
+         // Materials built through this constructor are always tagged as FACTORY_LIBRARY.
          this.setData(factoryMaterial, name, (int)nameType, libraryName, MaterialLibraryTypes.FACTORY_LIBRARY, group);
       }
 

@@ -180,7 +180,7 @@ namespace Lanrilio.Elemental.Cobra.WindowsFrontend.ViewModel
 
     public Reading.TestResult TestResult
     {
-      // NotAvailable stands in while no result has been set. HasTestResult is what tells "unset"
+      // NONE stands in while no result has been set. HasTestResult is what tells "unset"
       // apart from a stored value.
       get { return testResult ?? Reading.TestResult.NONE; }
       set

@@ -790,8 +790,8 @@ namespace Lanrilio.Elemental.Cobra.WindowsFrontend.ViewModel
                     selectedMaterialLibraryType = libraryType;
                     selectedMaterialLibraryName = (string)libraryNameTypeEntry.Value;
 
-                    // CALIBRATION keeps the library type and name but leaves the selected material
-                    // untouched. FACTORY resolves the name in the factory libraries. Any other
+                    // EXTERNAL_MATERIALS keeps the library type and name but leaves the selected material
+                    // untouched. FACTORY_LIBRARY resolves the name in the factory libraries. Any other
                     // type is stored as a plain name.
                     switch (libraryType)
                     {
@@ -1895,7 +1895,7 @@ namespace Lanrilio.Elemental.Cobra.WindowsFrontend.ViewModel
             else
             {
                 // A library material always triggers a save, even when nothing changed. Types
-                // other than FACTORY and USER write nothing but still save.
+                // other than FACTORY_LIBRARY and USER_LIBRARY write nothing but still save.
                 updateReading = true;
                 var name = selectedMaterialName;
                 switch (selectedMaterialLibraryType)
@@ -2666,7 +2666,7 @@ namespace Lanrilio.Elemental.Cobra.WindowsFrontend.ViewModel
             {
                 return true;
             }
-            // LEC counts as an element row only for XL and XLT device groups.
+            // LEC counts as an element row only for the XL23D and XL5 device groups.
             return (reading.DeviceType.GetDeviceGroup() == DeviceGroup.XL23D || reading.DeviceType.GetDeviceGroup() == DeviceGroup.XL5) && name.Trim().Equals("LEC");
         }
 

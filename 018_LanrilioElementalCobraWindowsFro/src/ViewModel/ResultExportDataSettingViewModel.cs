@@ -134,7 +134,7 @@ namespace Lanrilio.Elemental.Cobra.WindowsFrontend.ViewModel
         /// <summary>
         /// Gets the displayable dictionary version of the <see cref="ResultDataSetting.TestResultInclusion"/> property of the control.
         ///
-        /// True = OnlyConclusives, False = IncludeAll.
+        /// True = TEXT, False = ALWAYS.
         /// </summary>
         public PropertyMap<TestResultExportSettings, bool> TestResultExportSettingMap => testResultExportSettingsMap ?? (testResultExportSettingsMap = new PropertyMap<TestResultExportSettings, bool>(getTestResultInclusion, setTestResultInclusion));
 
@@ -481,7 +481,7 @@ namespace Lanrilio.Elemental.Cobra.WindowsFrontend.ViewModel
         /// <param name="value">If <c>True</c> the given key will be included, else excluded.</param>
         protected void setTestResultInclusion(TestResultExportSettings key, bool value)
         {
-            // OnlyConclusives and IncludeAll exclude each other: switching either one on clears
+            // TEXT and ALWAYS exclude each other: switching either one on clears
             // the other. Switching either one off changes nothing, so one of the pair always stays
             // set.
             if (value && key == TestResultExportSettings.TEXT)

@@ -5,6 +5,7 @@ using Lanrilio.Elemental.Cobra.WindowsFrontend.ModelInterfaces;
 using Lanrilio.Elemental.Cobra.WindowsFrontend.ViewModelInterfaces;
 using Lanrilio.Extentions;
 using Lanrilio.Localization;
+using Lanrilio.Windows.Controls;
 using GalaSoft.MvvmLight.Command;
 using GalaSoft.MvvmLight.Threading;
 using Microsoft.Win32;
