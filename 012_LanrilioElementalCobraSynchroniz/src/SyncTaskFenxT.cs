@@ -143,8 +143,8 @@ namespace Lanrilio.Elemental.Cobra.Synchronizer
 
         protected override void startDownload() 
         {
-            // This blocks the synchronous override until the polling loop exits. The loop only
-            // leaves through an exception thrown outside its try block.
+            // This blocks the synchronous override until the polling loop exits, which it does
+            // once the download is stopped or aborted.
             startDownloadAsync(cancellationTokenSource.Token).GetAwaiter().GetResult();
         }
 
@@ -152,13 +152,13 @@ namespace Lanrilio.Elemental.Cobra.Synchronizer
         {
             Status = SynchronisationStatus.STARTING;
             
-            while (true)
+            while (!cancellationToken.IsCancellationRequested)
             {
                 try
                 {
                     // While ended, the connection is retried every 5 s. Work resumes only when
                     // Reload() reports success.
-                    while (isEnded)
+                    while (isEnded && !cancellationToken.IsCancellationRequested)
                     {
                         // Too tired to collect all exit cases from Communicator.
                         if (communicator.Reload()) isEnded = false;
@@ -218,7 +218,7 @@ namespace Lanrilio.Elemental.Cobra.Synchronizer
                     Status = SynchronisationStatus.RUNNING;
                     await loadAsync(identities);
                     
-                    while (isEnded)
+                    while (isEnded && !cancellationToken.IsCancellationRequested)
                     {
                         // Too tired to collect all exit cases from Communicator.
                         if (communicator.Reload()) isEnded = false;

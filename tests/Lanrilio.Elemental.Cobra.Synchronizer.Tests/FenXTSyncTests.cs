@@ -3,28 +3,20 @@ using System.Collections.Generic;
 using System.Linq;
 using FenXTStandIn;
 using Google.Protobuf.WellKnownTypes;
+using Grpc.Core;
 using Lanrilio.Elemental.Cobra.Common;
-using Lanrilio.Elemental.Database;
 using Lanrilio.Elemental.FenXT;
 using Lanrilio.Elemental.Generalized.Condition;
-using Lanrilio.Elemental.Materials;
 using Xunit;
-using Generalized = Lanrilio.Elemental.Generalized;
 
 namespace Lanrilio.Elemental.Cobra.Synchronizer.Tests
 {
-    public class LicensedSyncTaskFenxT : SyncTaskFenxT
-    {
-        public LicensedSyncTaskFenxT(IDatabase database, Communicator communicator, Connection connection, MaterialLibrary[] libraries)
-            : base(database, communicator, connection, libraries, false) { }
-
-        protected override bool checkLicense(Generalized.Device device) => true;
-    }
-
     /// <summary>
     /// FenXT over gRPC: the manual connection "127.0.0.1" as DeviceConnector raises it for the
     /// FenXT group, the Communicator SyncController.getFenXTDownloader builds for it (port 3001,
-    /// built-in downloader login), the FenXT stand-in there.
+    /// built-in downloader login), the FenXT stand-in there. SyncTaskFenxT.getDevice checks no
+    /// licence: SyncController.syncTaskDeviceReceived does, on DeviceRetrieved, then starts the
+    /// download. The test begins behind that check: it starts the download on DeviceRetrieved.
     /// </summary>
     [Collection("FenXT port 3001")]
     public class FenXTSyncTests
@@ -41,7 +33,7 @@ namespace Lanrilio.Elemental.Cobra.Synchronizer.Tests
         }
 
         [Fact]
-        public void ReadingsAreStoredWithTheirDeviceOnceAndASecondSyncAddsNothing()
+        public void BehindTheCheckReadingsAreStoredWithTheirDeviceOnceAndASecondPassAddsNothing()
         {
             using (var temporary = new TemporaryDatabase())
             using (var device = new FenXTDevice("FX-0042", new Dictionary<string, string> { { "downloader", "PASSWORD_PLACEHOLDER" } }))
@@ -52,11 +44,18 @@ namespace Lanrilio.Elemental.Cobra.Synchronizer.Tests
 
                 for (int pass = 0; pass < 2; pass++)
                 {
-                    var run = new Run(new LicensedSyncTaskFenxT(temporary.Database, new Communicator(connection.Interface), connection, temporary.FactoryLibraries));
+                    var run = new Run(new SyncTaskFenxT(temporary.Database, new Communicator(connection.Interface), connection, temporary.FactoryLibraries, false));
+                    run.Task.DeviceRetrieved += (s, e) => run.Task.StartDownload();
+                    run.Task.GetDevice();
                     Assert.True(run.SynchronizationEnd.Wait(TimeSpan.FromSeconds(60)));
-                    run.Task.StopDownload();
                     Assert.Equal(pass == 0 ? 2 : 0, run.Task.NewlySynchronisedReadings.Count);
                 }
+                // The task's download loop never leaves, and once stopped it reconnects every 5 s
+                // with a new gRPC channel (Communicator.Reload), so the tasks are left running and
+                // only their channels are shut: Grpc.Core's native threads then end and the test
+                // domain can unload.
+                device.Stop();
+                GrpcEnvironment.ShutdownChannelsAsync().Wait();
 
                 var stored = temporary.Database.Get(Readings.All).Result.OrderBy(r => r.Number).ToArray();
                 Assert.Equal(new[] { 1, 2 }, stored.Select(r => r.Number));

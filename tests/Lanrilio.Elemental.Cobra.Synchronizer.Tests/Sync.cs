@@ -1,11 +1,11 @@
 using System;
 using System.Collections.Generic;
 using System.IO;
+using System.Linq;
 using System.Threading;
 using Lanrilio.Elemental.Cobra.Common;
 using Lanrilio.Elemental.Database;
 using Lanrilio.Elemental.Materials;
-using Generalized = Lanrilio.Elemental.Generalized;
 
 namespace Lanrilio.Elemental.Cobra.Synchronizer.Tests
 {
@@ -34,12 +34,14 @@ namespace Lanrilio.Elemental.Cobra.Synchronizer.Tests
     }
 
     /// <summary>
-    /// Runs a sync task the way SyncController does once a device is received and licensed:
-    /// GetDevice, then StartDownload; records its status updates.
+    /// A sync task joined as SyncController.handleNewConnection joins it (its events, RemoveDevice
+    /// included); records its status updates. Starting it is the test's: GetDevice (the licence
+    /// check in force) or StartDownload (behind the check, where the controller starts it).
     /// </summary>
     public class Run
     {
         public readonly List<DeviceSynchronisationStatusContainer> Statuses = new List<DeviceSynchronisationStatusContainer>();
+        public readonly ManualResetEventSlim Retrieved = new ManualResetEventSlim();
         public readonly ManualResetEventSlim Ended = new ManualResetEventSlim();
         public readonly ManualResetEventSlim SynchronizationEnd = new ManualResetEventSlim();
         public readonly SyncTask Task;
@@ -48,10 +50,16 @@ namespace Lanrilio.Elemental.Cobra.Synchronizer.Tests
         {
             Task = task;
             task.SynchronisationStatusChanged += (s, e) => { lock (Statuses) Statuses.Add(e.DeviceSynchronisationStatus); };
-            task.DeviceRetrieved += (s, e) => task.StartDownload();
+            task.DeviceRetrieved += (s, e) => Retrieved.Set();
             task.SynchronizationEnd += (s, e) => SynchronizationEnd.Set();
             task.Ended += (s, e) => Ended.Set();
-            task.GetDevice();
+            task.RemoveDevice += (s, e) => { };
         }
+
+        /// <summary>Waits until the task has reported the given error.</summary>
+        public bool Reported(SynchronisationError error) => SpinWait.SpinUntil(() =>
+        {
+            lock (Statuses) return Statuses.Any(s => s.Status == SynchronisationStatus.ERROR && s.Error == error);
+        }, TimeSpan.FromSeconds(60));
     }
 }

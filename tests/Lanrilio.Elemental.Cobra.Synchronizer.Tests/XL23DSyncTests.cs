@@ -3,24 +3,25 @@ using System.Linq;
 using System.Net;
 using Lanrilio.Elemental.Cobra.Common;
 using Lanrilio.Elemental.Database;
+using Lanrilio.Elemental.Downloader.XL23D;
 using Lanrilio.Elemental.Generalized.Condition;
 using Lanrilio.Elemental.Materials;
 using Xunit;
 using XL23DStandIn;
-using Generalized = Lanrilio.Elemental.Generalized;
 
 namespace Lanrilio.Elemental.Cobra.Synchronizer.Tests
 {
     /// <summary>
-    /// A task for a device the licence carries: the licence check itself is 016's (tested there);
-    /// these tests reach what lies behind it.
+    /// SyncTaskXL23D begun behind its licence check, where SyncController starts it (StartDownload).
+    /// Overrides nothing: it only hands the task the device record its downloader read, the field
+    /// getDevice fills before the check.
     /// </summary>
-    public class LicensedSyncTaskXL23D : SyncTaskXL23D
+    public class SyncTaskXL23DBehindCheck : SyncTaskXL23D
     {
-        public LicensedSyncTaskXL23D(IDatabase database, Downloader.XL23D.Downloader downloader, Connection connection, MaterialLibrary[] libraries)
+        public SyncTaskXL23DBehindCheck(IDatabase database, Downloader.XL23D.Downloader downloader, Connection connection, MaterialLibrary[] libraries)
             : base(database, downloader, connection, libraries, false) { }
 
-        protected override bool checkLicense(Generalized.Device device) => true;
+        public XL23D.Device Record { set => device = value; }
     }
 
     /// <summary>
@@ -33,9 +34,32 @@ namespace Lanrilio.Elemental.Cobra.Synchronizer.Tests
         private static readonly Connection connection = new Connection(DeviceGroup.XL23D, Connection.InterfaceMode.NETWORK_IP, "127.0.0.1", true);
 
         [Fact]
-        public void ReadingsAreStoredWithTheirDeviceOnceAndASecondSyncAddsNothing()
+        public void WithoutALicenceTheDeviceIsRefusedAndNothingIsStored()
         {
-            using (var controller = new TemporaryDatabase())
+            using (var temporary = new TemporaryDatabase())
+            using (var device = new XL23DDevice(Records.Device("XL3-0815", "8.1.2")))
+            {
+                device.AddReading(Records.Reading(1, 0, "Fe", 70.5f));
+                device.Start(2000);
+
+                var run = new Run(new SyncTaskXL23D(temporary.Database, new TcpDownloader(IPAddress.Loopback, 2000), connection, temporary.FactoryLibraries, false));
+                run.Task.GetDevice();
+
+                // With no licence loaded, LicensingHelper.License is null and the check's HasDevice
+                // throws ("License must be set before this is called"); GetDevice reports that fault.
+                Assert.True(run.Reported(SynchronisationError.COMMUNICATION_ERROR));
+                Assert.True(run.Task.Connected);   // the device answered; it was refused after
+                run.Task.StopDownload();
+                Assert.False(run.Retrieved.IsSet);
+                Assert.Empty(temporary.Database.Get(Devices.All).Result);
+                Assert.Empty(temporary.Database.Get(Readings.All).Result);
+            }
+        }
+
+        [Fact]
+        public void BehindTheCheckReadingsAreStoredWithTheirDeviceOnceAndASecondPassAddsNothing()
+        {
+            using (var temporary = new TemporaryDatabase())
             using (var device = new XL23DDevice(Records.Device("XL3-0815", "8.1.2")))
             {
                 device.AddReading(Records.Reading(1, 0, "Fe", 70.5f));
@@ -44,18 +68,30 @@ namespace Lanrilio.Elemental.Cobra.Synchronizer.Tests
 
                 for (int pass = 0; pass < 2; pass++)
                 {
-                    var run = new Run(new LicensedSyncTaskXL23D(controller.Database, new Downloader.XL23D.TcpDownloader(IPAddress.Loopback, 2000), connection, controller.FactoryLibraries));
+                    // Before the check getDevice opens the downloader and reads the device record;
+                    // after it, it stores a new device and holds the stored one.
+                    var downloader = new TcpDownloader(IPAddress.Loopback, 2000);
+                    Assert.True(downloader.OpenConnection());
+                    Assert.True(downloader.GetDevice(out var record));
+                    if (pass == 0)
+                        Assert.True(temporary.Database.Store(record.GetGeneralizedDeviceInfo()).Result);
+
+                    var task = new SyncTaskXL23DBehindCheck(temporary.Database, downloader, connection, temporary.FactoryLibraries) { Record = record };
+                    task.UpdateDevice(Assert.Single(temporary.Database.Get(Devices.All).Result));
+                    var run = new Run(task);
+                    task.StartDownload();
+
                     Assert.True(run.SynchronizationEnd.Wait(TimeSpan.FromSeconds(60)));
-                    run.Task.StopDownload();
+                    task.StopDownload();
                     Assert.True(run.Ended.Wait(TimeSpan.FromSeconds(10)));
-                    Assert.Equal(pass == 0 ? 2 : 0, run.Task.NewlySynchronisedReadings.Count);
+                    Assert.Equal(pass == 0 ? 2 : 0, task.NewlySynchronisedReadings.Count);
                 }
 
-                var stored = controller.Database.Get(Readings.All).Result.OrderBy(r => r.Number).ToArray();
+                var stored = temporary.Database.Get(Readings.All).Result.OrderBy(r => r.Number).ToArray();
                 Assert.Equal(new[] { 1, 2 }, stored.Select(r => r.Number));
                 Assert.All(stored, r => Assert.Equal(("XL3-0815", DeviceType.XL3), (r.SerialNumber, r.DeviceType)));
                 Assert.Equal(new[] { "Fe", "Cu" }, stored.Select(r => r.Results.Single().Name));
-                var known = Assert.Single(controller.Database.Get(Devices.All).Result);
+                var known = Assert.Single(temporary.Database.Get(Devices.All).Result);
                 Assert.Equal("XL3-0815", known.SerialNumber);
                 Assert.Equal(stored[1].StorageId, known.FirstSyncReadingId);   // downloaded newest first
             }
@@ -64,18 +100,15 @@ namespace Lanrilio.Elemental.Cobra.Synchronizer.Tests
         [Fact]
         public void ADeviceThatRefusesTheConnectionIsReportedAsACommunicationError()
         {
-            using (var controller = new TemporaryDatabase())
+            using (var temporary = new TemporaryDatabase())
             {
-                var run = new Run(new LicensedSyncTaskXL23D(controller.Database, new Downloader.XL23D.TcpDownloader(IPAddress.Loopback, 2000), connection, controller.FactoryLibraries));
+                var run = new Run(new SyncTaskXL23D(temporary.Database, new TcpDownloader(IPAddress.Loopback, 2000), connection, temporary.FactoryLibraries, false));
+                run.Task.GetDevice();
 
-                Assert.True(SpinWaitFor(() => run.Statuses.Any(s => s.Status == SynchronisationStatus.ERROR)));
-                var error = run.Statuses.Single(s => s.Status == SynchronisationStatus.ERROR);
-                Assert.Equal(SynchronisationError.COMMUNICATION_ERROR, error.Error);
+                Assert.True(run.Reported(SynchronisationError.COMMUNICATION_ERROR));
                 Assert.False(run.Task.Connected);
-                Assert.Empty(controller.Database.Get(Readings.All).Result);
+                Assert.Empty(temporary.Database.Get(Readings.All).Result);
             }
         }
-
-        internal static bool SpinWaitFor(Func<bool> condition) => System.Threading.SpinWait.SpinUntil(condition, TimeSpan.FromSeconds(60));
     }
 }
