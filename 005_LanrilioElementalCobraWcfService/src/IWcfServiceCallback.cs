@@ -104,10 +104,7 @@ namespace Lanrilio.Elemental.Cobra.WcfServiceClient {
     [OperationContract(IsOneWay = true, Action = WcfConfig.SERVICE_NAMESPACE + nameof(SendFactoryMaterialLibrary))]
     void SendFactoryMaterialLibrary(Guid operationId, MaterialLibrary factoryMaterialLibrary);
 
-    /// <summary>
-    /// This member has no OperationContract attribute, so it is not part of the WCF contract and
-    /// the service can never invoke it through the channel.
-    /// </summary>
+    [OperationContract(IsOneWay = true, Action = WcfConfig.SERVICE_NAMESPACE + nameof(SendFactoryMaterialLibraryVersion))]
     void SendFactoryMaterialLibraryVersion(Guid operationId, Version version);
 
     [OperationContract(IsOneWay = true, Action = WcfConfig.SERVICE_NAMESPACE + nameof(SendWasDeletedFactoryMaterialLibrary))]

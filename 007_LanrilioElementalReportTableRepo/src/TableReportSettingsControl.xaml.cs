@@ -7,12 +7,17 @@ namespace Lanrilio.Elemental.Report.TableReport
     /// </summary>
     public partial class TableReportSettingsControl : UserControl
     {
-        /// <summary>
-        /// This holds no logic; the tree of settings sections is defined in XAML.
-        /// </summary>
         public TableReportSettingsControl ()
         {
             InitializeComponent ();
+        }
+
+        /// <summary>
+        /// Hands the selected tree node to the view model, whose page name selects the page template.
+        /// </summary>
+        private void TreeView_SelectedItemChanged ( object sender, System.Windows.RoutedPropertyChangedEventArgs<object> e )
+        {
+            ( ( TableReportSettingsViewModel ) DataContext ).SelectedSettingsPage = e.NewValue;
         }
     }
 }

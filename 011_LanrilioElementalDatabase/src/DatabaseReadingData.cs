@@ -70,9 +70,9 @@ namespace Lanrilio.Elemental.Database
                 value = ValueString;
             else if (ValueBytes != null)
             {
-                // Only these two ids are turned back into an Image; other byte values, including
-                // serialized spectra, are returned as raw bytes.
-                if ((int)DataId == 381 || (int)DataId == 382)
+                // Only these camera image ids are turned back into an Image; other byte values,
+                // including serialized spectra, are returned as raw bytes.
+                if ((int)DataId == 380 || (int)DataId == 381 || (int)DataId == 382)
                 {
                     value = ValueBytes.Deserialize<Image>();
                 }

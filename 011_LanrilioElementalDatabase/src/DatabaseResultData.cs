@@ -64,9 +64,8 @@ namespace Lanrilio.Elemental.Database
             }
             else if (dataEntry.ValueType == typeof(FenXT.PeakResult[]))
             {
-                // Only the first element of the array is stored. An empty array throws
-                // InvalidOperationException from First().
-                ValueBytes = ((FenXT.PeakResult[])dataEntry.Value).First().Serialize();
+                // Only the first element of the array is stored; an empty array stores no bytes.
+                ValueBytes = ((FenXT.PeakResult[])dataEntry.Value).FirstOrDefault()?.Serialize();
             }
             else
             {

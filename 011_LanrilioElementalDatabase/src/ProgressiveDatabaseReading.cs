@@ -16,9 +16,6 @@ namespace Lanrilio.Elemental.Database
         /// <param name="allOfCondition">the query holds every reading of the condition's other terms</param>
         public ProgressiveDatabaseReading(IQueryable<DatabaseReading> queryReading, bool userDataFiltered, bool allOfCondition)
         {
-            UserDataFiltered = userDataFiltered;
-            AllOfCondition = allOfCondition;
-
             DatabaseReading[] databaseReadings = queryReading
                 .Include(reading => reading.Device).ThenInclude(device => device.DeviceData)
                 .Include(reading => reading.Data)
@@ -39,15 +36,5 @@ namespace Lanrilio.Elemental.Database
                 AllItemsSent();
             });
         }
-
-        /// <summary>
-        /// True if the readings were narrowed by user data terms.
-        /// </summary>
-        public bool UserDataFiltered { get; }
-
-        /// <summary>
-        /// True if the readings are all those meeting the condition's other terms.
-        /// </summary>
-        public bool AllOfCondition { get; }
     }
 }

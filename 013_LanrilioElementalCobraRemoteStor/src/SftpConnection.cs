@@ -183,8 +183,8 @@ namespace Lanrilio.Elemental.Cobra.RemoteStorage
                 {
                     // Get folder
                     string path = remotePath.Substring(0, remotePath.LastIndexOf("/") + 1);
-                    // Create folder if not existing
-                    if (!sftp.Exists(path))
+                    // Create folder if not existing (no folder: the login's home)
+                    if (path != "" && !sftp.Exists(path))
                         sftp.CreateDirectory(path);
 
                     // Upload file from memory stream

@@ -1069,9 +1069,9 @@ namespace Lanrilio.Elemental.Cobra.WindowsService
                             DATABASE_PROVIDER_SQLITE;
                         break;
                     case ValidationLevel.WARN:
-                        warningData.Add(
-                            result.Data);
-                        break;
+                        warningData.AddRange(
+                            (object[])result.Data);
+                        goto case ValidationLevel.OK;
                     case ValidationLevel.INFO:
                         break;
                     default:
@@ -1109,9 +1109,9 @@ namespace Lanrilio.Elemental.Cobra.WindowsService
                             remoteSettings.Port;
                         break;
                     case ValidationLevel.WARN:
-                        warningData.Add(
-                            remoteResult.Data);
-                        break;
+                        warningData.AddRange(
+                            (object[])remoteResult.Data);
+                        goto case ValidationLevel.OK;
                     case ValidationLevel.INFO:
                         break;
                     default:

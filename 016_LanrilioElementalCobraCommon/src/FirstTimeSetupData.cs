@@ -29,6 +29,9 @@ namespace Lanrilio.Elemental.Cobra.Common
 				case "DataProvider":
 					DataProvider = (IValidateSetting)entry.Value;
 					break;
+				case "IgnoreAllWarnings":
+					IgnoreAllWarnings = (bool)entry.Value;
+					break;
 				}
 			}
 		}
@@ -56,6 +59,7 @@ namespace Lanrilio.Elemental.Cobra.Common
 		public void GetObjectData(SerializationInfo info, StreamingContext context)
 		{
 			info.AddValue("DataProvider", DataProvider);
+			info.AddValue("IgnoreAllWarnings", IgnoreAllWarnings);
 		}
 	}
 }

@@ -12,6 +12,7 @@ namespace Lanrilio.Elemental.Cobra.Common
     [Serializable]
     [KnownType(typeof(ValidationLevel))]
     [KnownType(typeof(SQLiteDatabaseSettingValidations))]
+    [KnownType(typeof(object[]))]
     public class ValidationResult
     {
         public ValidationResult(ValidationLevel level,

@@ -14,5 +14,13 @@ namespace Lanrilio.Elemental.Report.SingleReport
         {
             InitializeComponent();
         }
+
+        /// <summary>
+        /// Hands the selected tree node to the view model, whose page name selects the page template.
+        /// </summary>
+        private void TreeView_SelectedItemChanged(object sender, System.Windows.RoutedPropertyChangedEventArgs<object> e)
+        {
+            ((SingleReportSettingsViewModel)DataContext).SelectedSettingsPage = e.NewValue;
+        }
     }
 }

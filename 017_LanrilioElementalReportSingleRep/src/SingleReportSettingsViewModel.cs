@@ -496,11 +496,11 @@ namespace Lanrilio.Elemental.Report.SingleReport
         {
             get
             {
-                return SingleReportSettings.ShowDeviceSerial;
+                return SingleReportSettings.ShowCustomHeader;
             }
             set
             {
-                set(() => SingleReportSettings.ShowDeviceSerial = value);
+                set(() => SingleReportSettings.ShowCustomHeader = value);
             }
         }
 

@@ -28,6 +28,7 @@ namespace Lanrilio.Elemental.Cobra.Automation.Tests
         [Theory]
         [InlineData(true, 2222, "sftp/", false)]
         [InlineData(true, 2222, "sftp/", true)]
+        [InlineData(true, 2222, "", false)]
         [InlineData(false, 2121, "", false)]
         public void SftpAndFtpTargets_UploadTheExport(bool isSftp, int port, string folder, bool withKey)
         {
@@ -73,19 +74,19 @@ namespace Lanrilio.Elemental.Cobra.Automation.Tests
         public void OdbcTarget_RunsTheScript_AndInATransactionRollsBackWhenItFails()
         {
             var table = "r_" + Guid.NewGuid().ToString("N");
-            execute($"CREATE TABLE {table} (n INT PRIMARY KEY)");
-            var script = "INSERT INTO " + table + " VALUES ({ReadingNumber});";
+            execute($"CREATE TABLE {table} (n INT PRIMARY KEY, name VARCHAR(20))");
+            var script = "INSERT INTO " + table + " VALUES ({ReadingNumber}, 'Jürgen');";
 
             var result = export(new Target.ODBC(odbc), script);
 
             Assert.Equal(Target.ODBC.Results.ExecutionSuccess, result.Indicator);
-            Assert.Equal("7,8", rows(table));
+            Assert.Equal("7 Jürgen,8 Jürgen", rows(table));
 
             execute($"DELETE FROM {table} WHERE n = 7");
             result = export(new Target.ODBC(odbc) { IsTransaction = true }, script);
 
             Assert.Equal(Target.ODBC.Results.ExecutionException, result.Indicator);
-            Assert.Equal("8", rows(table));
+            Assert.Equal("8 Jürgen", rows(table));
             execute($"DROP TABLE {table}");
         }
 
@@ -129,7 +130,7 @@ namespace Lanrilio.Elemental.Cobra.Automation.Tests
             using (var connection = new OdbcConnection(odbc))
             {
                 connection.Open();
-                using (var command = new OdbcCommand($"SELECT GROUP_CONCAT(n ORDER BY n) FROM {table}", connection))
+                using (var command = new OdbcCommand($"SELECT GROUP_CONCAT(n, ' ', name ORDER BY n) FROM {table}", connection))
                     return command.ExecuteScalar()?.ToString();
             }
         }

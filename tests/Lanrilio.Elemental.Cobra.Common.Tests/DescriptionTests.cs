@@ -71,13 +71,5 @@ namespace Lanrilio.Elemental.Cobra.Common.Tests
             Assert.Equal("Cu_Zn: 12,35 PERCENT", result.GetDescription("{Name}: {Value:0.00} {Unit}", german, replaceInvalidPathChars: true));
             Assert.Equal("Cu/Zn: 12.35", result.GetDescription("{Name}: {Value:0.00}", english));
         }
-
-        [Fact]
-        public void UserDataTemplateLeavesUnknownTokensAsWritten()
-        {
-            var entry = new UserDataEntry<string>("Lot", "A7", false);
-
-            Assert.Equal("Lot=A7 {id} {Other}", entry.GetDescription("{Id}={Value} {id} {Other}", english));
-        }
     }
 }

@@ -96,6 +96,42 @@ namespace Lanrilio.Elemental.Cobra.WindowsService.Tests
         }
 
         [Fact]
+        public void Setup_warning_reaches_the_client_as_a_flat_list_and_apply_anyway_completes_with_SQLite()
+        {
+            var (client, callback, id) = connect();
+            var results = new BlockingCollection<ValidationResult>();
+            var statuses = new BlockingCollection<ServiceStatus>();
+            callback.FirstTimeSetupResultSent += (s, e) => results.Add(e.ValidationResult);
+            callback.ServiceStatusChanged += (s, e) => statuses.Add(e.ServiceStatus);
+            var settingsFile = Path.Combine(Path.GetDirectoryName(LicenseFile), "service.config");
+            var settings = File.ReadAllBytes(settingsFile);
+            // A relative location is what the SQLite validation warns about.
+            var location = $"cobra-{Guid.NewGuid():N}.data";
+            try
+            {
+                client.SubmitFirstTimeSetupData(id, Guid.NewGuid(), new FirstTimeSetupData(new SQLiteSettings(location)));
+
+                Assert.True(results.TryTake(out var warning, Wait));
+                Assert.Equal(ValidationLevel.WARN, warning.Level);
+                Assert.Equal(new object[] { SQLiteDatabaseSettingValidations.RELATIVE_PATH }, Assert.IsType<object[]>(warning.Data));
+
+                client.SubmitFirstTimeSetupData(id, Guid.NewGuid(), new FirstTimeSetupData(new SQLiteSettings(location), true));
+
+                // The SQLite database at the location is connected (INITIATING follows). Under Mono no OK reply
+                // follows: INITIATING then fails at creating the SyncController (WPF's WeakEventManager).
+                ServiceStatus status;
+                while (statuses.TryTake(out status, Wait) && status != ServiceStatus.INITIATING) { }
+                Assert.Equal(ServiceStatus.INITIATING, status);
+                Assert.True(File.Exists(location));
+            }
+            finally
+            {
+                File.WriteAllBytes(settingsFile, settings);
+                File.Delete(location);
+            }
+        }
+
+        [Fact]
         public void Stop_closes_the_host()
         {
             Assert.NotEqual(Guid.Empty, connect().id);

@@ -207,6 +207,20 @@ namespace Lanrilio.Elemental.Database.Tests
         }
 
         [Fact]
+        public void CameraPictureIsReadBackAsTheStoredImage()
+        {
+            var xl3 = device("51234");
+            database.Store(xl3).Wait();
+            var pictured = reading(xl3, 1, day, 4f, "pipe");
+            pictured.Data.Add(new DataEntry(DataEntryId.CAMERA_IMAGE, new Image(new byte[] { 0xFF, 0xD8, 0xFF, 1, 2, 3 })));
+            Assert.True(database.Store(pictured).Result);
+
+            var stored = database.GetReading(pictured.StorageId.Value).Result;
+            var image = Assert.IsType<Image>(stored.Data.Single(d => d.Id == DataEntryId.CAMERA_IMAGE).Value);
+            Assert.Equal(new byte[] { 0xFF, 0xD8, 0xFF, 1, 2, 3 }, image.Data);
+        }
+
+        [Fact]
         public void ReadingsAreLoadedProgressively()
         {
             storeReadings();

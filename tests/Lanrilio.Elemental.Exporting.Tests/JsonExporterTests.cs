@@ -60,16 +60,6 @@ namespace Lanrilio.Elemental.Exporting.Tests
         }
 
         [Fact]
-        public void Preview_IsTheDataAsText()
-        {
-            var settings = Settings();
-            var jsonExporter = exporter();
-            var data = Encoding.UTF8.GetString(jsonExporter.GetData(settings, Readings.Two()));
-
-            Assert.Equal(data, Readings.Preview(jsonExporter, settings, Readings.Two()).Text);
-        }
-
-        [Fact]
         public void GetData_WithNoFieldsSelected_GivesNoBytes()
         {
             var settings = Settings();

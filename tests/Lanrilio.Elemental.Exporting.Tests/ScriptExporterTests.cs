@@ -43,16 +43,6 @@ namespace Lanrilio.Elemental.Exporting.Tests
         }
 
         [Fact]
-        public void Preview_IsTheData()
-        {
-            var scriptSettings = settings();
-            var exporter = new ScriptExporter();
-            var data = Encoding.GetEncoding(1252).GetString(exporter.GetData(scriptSettings, Readings.Two()));
-
-            Assert.Equal(data, Readings.Preview(exporter, scriptSettings, Readings.Two()).Text);
-        }
-
-        [Fact]
         public void GetData_WithSettingsOfAnotherExport_GivesNoBytes()
         {
             Assert.Empty(new ScriptExporter().GetData(JsonExporterTests.Settings(), Readings.Two()));

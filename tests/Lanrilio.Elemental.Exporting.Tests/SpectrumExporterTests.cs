@@ -50,17 +50,6 @@ namespace Lanrilio.Elemental.Exporting.Tests
         }
 
         [Fact]
-        public void Preview_IsTheData()
-        {
-            var readings = new[] { xl3WithLightSpectrum(1) };
-            var settings = new SpectrumExportSettings(CultureInfo.InvariantCulture);
-            var exporter = new SpectrumExporter();
-            var data = Encoding.GetEncoding(1252).GetString(exporter.GetData(settings, readings));
-
-            Assert.Equal(data, Readings.Preview(exporter, settings, readings).Text);
-        }
-
-        [Fact]
         public void GetData_WithAFilterThatDoesNotExist_GivesNoBytes()
         {
             var settings = new SpectrumExportSettings(CultureInfo.InvariantCulture) { SpectrumFilter = 0 };

@@ -139,7 +139,7 @@ namespace Lanrilio.Elemental.Katana.Tests
         }
     
         [Fact]
-        public void StoredScanFromAnotherDetectorIsAPlainKatana()
+        public void StoredScanFromAnotherDetectorIsRefusedAsOfUnknownType()
         {
             var scans = new V15.Result.Scans
             {
@@ -156,10 +156,9 @@ namespace Lanrilio.Elemental.Katana.Tests
             using (var stream = File.Create(file))
                 new System.Xml.Serialization.XmlSerializer(typeof(V15.Result.Scans)).Serialize(stream, scans);
 
-            var reading = FileHelper.LoadReadingFromXml(Version.V15, file, true);
-
-            Assert.Equal(DeviceType.KT100, reading.DeviceType);
-            Assert.Equal("KT2", reading.SerialNumber);
+            // The type stays Unknown, which a Katana query reading refuses.
+            var error = Assert.Throws<Exception>(() => FileHelper.LoadReadingFromXml(Version.V15, file, true));
+            Assert.IsType<ArgumentException>(error.InnerException);
         }
     }
 }

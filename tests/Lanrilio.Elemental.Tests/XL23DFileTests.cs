@@ -119,6 +119,7 @@ namespace Lanrilio.Elemental.Tests
                 "<ElementResult Name='Cu' Value='600000' Err='900' /><ElementResult Name='Zn' Value='abc' />" +
                 "</ResultFileEntry>" +
                 "<ResultFileEntry ReadingNo='x' />" +
+                "<ImageData><Image ReadingNo='3'>AQID</Image></ImageData>" +
                 "</Results></Xbdf>");
 
             var xbdf = new XbdfFile(file);
@@ -136,6 +137,8 @@ namespace Lanrilio.Elemental.Tests
             Assert.Equal("B1", reading.UserData["Lot"].Value);
             var cu = Assert.IsType<Reading.Result.StdDev>(Assert.Single(reading.Results));
             Assert.Equal(("Cu", 600000f, 900f, Unit.PPM), (cu.Name, cu.Value, cu.Error, cu.Unit));
+            Assert.True(reading.AdditionalData.TryGetEntry(AdditionalDataEntryId.USER_IMAGE, 0, out var picture));
+            Assert.Equal(new byte[] { 1, 2, 3 }, picture.Value);
         }
 
         // One XL3 reading record as XL23D.Reading decodes it: header of section offsets, time,

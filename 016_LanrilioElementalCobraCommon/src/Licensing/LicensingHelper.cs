@@ -462,7 +462,7 @@ namespace Lanrilio.Elemental.Cobra.Common.Licensing
                 if (isExpired())
                 {
                     // An expired full license is first cleared. It then keeps only Basic, and only
-                    // when Professional or Enterprise validation reports SUBSCRIPTION_FAIL,
+                    // when Professional or Enterprise validation reports LICENCE_EXPIRED,
                     // meaning the license remains usable at the lowest tier.
                     setAllDisabled();
                     hasBasicLicense = (professionalStatus == Status.LICENCE_EXPIRED ||

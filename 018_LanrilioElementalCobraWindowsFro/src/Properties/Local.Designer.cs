@@ -697,6 +697,15 @@ namespace Lanrilio.Elemental.Cobra.WindowsFrontend.Properties {
         }
         
         /// <summary>
+        ///   Sucht eine lokalisierte Zeichenfolge, die Benutzerdefinierte Aktionen werden nicht unterstützt. ähnelt.
+        /// </summary>
+        public static string customActionNotSupported {
+            get {
+                return ResourceManager.GetString("customActionNotSupported", resourceCulture);
+            }
+        }
+        
+        /// <summary>
         ///   Sucht eine lokalisierte Zeichenfolge, die Datensynchronisierung fehlgeschlagen ähnelt.
         /// </summary>
         public static string databaseSyncError {
@@ -1142,6 +1151,15 @@ namespace Lanrilio.Elemental.Cobra.WindowsFrontend.Properties {
         public static string editing {
             get {
                 return ResourceManager.GetString("editing", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Sucht eine lokalisierte Zeichenfolge, die Sie haben Änderungen an dem Export vorgenommen, die nicht gespeichert wurden. Möchten Sie den Export erstellen? ähnelt.
+        /// </summary>
+        public static string editingUnsavedExport {
+            get {
+                return ResourceManager.GetString("editingUnsavedExport", resourceCulture);
             }
         }
         

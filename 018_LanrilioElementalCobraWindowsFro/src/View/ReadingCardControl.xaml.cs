@@ -8,7 +8,7 @@ namespace Lanrilio.Elemental.Cobra.WindowsFrontend.View
     public partial class ReadingCardControl : UserControl
     {
         /// <summary>
-        /// The XAML declares no content, so the control renders nothing until the markup grows.
+        /// Builds the reading card from its XAML.
         /// </summary>
         public ReadingCardControl()
         {

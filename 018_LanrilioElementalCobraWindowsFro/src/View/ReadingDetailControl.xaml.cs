@@ -8,7 +8,7 @@ namespace Lanrilio.Elemental.Cobra.WindowsFrontend.View
     public partial class ReadingDetailControl : UserControl
     {
         /// <summary>
-        /// The XAML declares no content, so the control renders nothing until the markup grows.
+        /// Builds the details of one reading from its XAML.
         /// </summary>
         public ReadingDetailControl()
         {

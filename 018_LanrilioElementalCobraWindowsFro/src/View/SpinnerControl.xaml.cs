@@ -8,7 +8,7 @@ namespace Lanrilio.Elemental.Cobra.WindowsFrontend.View
     public partial class SpinnerControl : UserControl
     {
         /// <summary>
-        /// The XAML declares no content, so the control renders nothing until the markup grows.
+        /// Builds the busy indicator from its XAML.
         /// </summary>
         public SpinnerControl()
         {

@@ -234,7 +234,7 @@ namespace Lanrilio.Elemental.XL23D
                     // Unlike the device image, a decode failure here is not caught and aborts the
                     // whole load.
                     var imageData = new Lanrilio.Elemental.Generalized.Data.Image(Convert.FromBase64String(image.Value));
-                    additionalDataEntries.Add(new AdditionalDataEntry(AdditionalDataEntryId.USER_IMAGE, imageData));
+                    additionalDataEntries.Add(new AdditionalDataEntry(AdditionalDataEntryId.USER_IMAGE, imageData.Data, 0));
                 }
             }
             

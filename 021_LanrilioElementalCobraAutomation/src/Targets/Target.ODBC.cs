@@ -74,7 +74,7 @@ namespace Lanrilio.Elemental.Cobra.Automation.Targets
                     return new ActionResult(false, Results.NoReadingsToSave);
 
                 var connectString = ConnectString?.ToInsecureString() ?? string.Empty;
-                var script = Encoding.UTF8.GetString(data);
+                var script = Encoding.GetEncoding(1252).GetString(data); // as the script exporter writes it: WIN-ANSI / Windows 1252
                 var timeout = -1;
 
                 try

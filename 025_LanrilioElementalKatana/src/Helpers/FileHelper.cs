@@ -55,7 +55,7 @@ namespace Lanrilio.Elemental.Katana.Helpers
                 xml.Load(filename);
 
                 QueryReading queryReading;
-                DeviceType deviceType = DeviceType.KT100;
+                DeviceType deviceType = DeviceType.UNKNOWN;
                 int t;
 
                 switch (version)
@@ -64,7 +64,7 @@ namespace Lanrilio.Elemental.Katana.Helpers
 
                         V14.Result.Scans v14Scans = xml["scans"].ConvertNode<V14.Result.Scans>();
                         // A detector with 4094 pixels is what marks the device as a Katana2. A
-                        // missing or non-numeric value leaves the plain Katana type.
+                        // missing or non-numeric value leaves the type Unknown.
                         if (int.TryParse(v14Scans.scan[0]?.header?.spectrometer?.detector?.pixels ?? string.Empty, out t) && t == 4094)
                         {
                             deviceType = DeviceType.KT100S;

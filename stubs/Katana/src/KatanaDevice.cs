@@ -20,16 +20,19 @@ namespace KatanaStandIn
 
         private readonly string serialNumber;
         private readonly string pixels;
+        private readonly string setupPassword;
         private readonly List<Response> results = new List<Response>();
         private TcpListener listener;
 
         /// <param name="serialNumber">The serial number the settings carry.</param>
         /// <param name="pixels">The spectrometer's pixel count (4094: KT-100S, 3648: KT-100).</param>
         /// <param name="firmware">The firmware version the device's database link names, e.g. 1.8.0.</param>
-        public KatanaDevice(string serialNumber, string pixels, string firmware)
+        /// <param name="setupPassword">The setup password a login must give.</param>
+        public KatanaDevice(string serialNumber, string pixels, string firmware, string setupPassword)
         {
             this.serialNumber = serialNumber;
             this.pixels = pixels;
+            this.setupPassword = setupPassword;
             Shell = new KatanaShell(firmware);
         }
 
@@ -124,6 +127,11 @@ namespace KatanaStandIn
             switch (command.ItemElementName)
             {
                 case ItemChoiceType.login:
+                    if ((string)command.Item != setupPassword)
+                    {
+                        response.error = ErrorResponse.InvalidPassword;
+                        response.errorSpecified = true;
+                    }
                     break;
                 case ItemChoiceType.simple when (CommandEnum)command.Item == CommandEnum.GetSettings:
                     response.settings = new Settings { serialNumber = new SettingsSerialNumber { Value = serialNumber } };

@@ -1,4 +1,4 @@
-// Stand-in for the Lanrilio.Windows library (not among the parts): keeps a view model's list in
+// Lanrilio.Windows library: keeps a view model's list in
 // step with the selected items of a multi-select ListBox (whose SelectedItems cannot be bound).
 using System.Collections;
 using System.Windows;

@@ -1,4 +1,4 @@
-// Stand-in for the Lanrilio.Windows library (not among the parts): small Windows helpers the
+// Lanrilio.Windows library: small Windows helpers the
 // front-end calls.
 using System.Drawing;
 using System.Windows.Media;

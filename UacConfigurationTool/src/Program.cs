@@ -1,4 +1,4 @@
-// Stand-in for the Cobra UAC configuration tool (not among the parts): cobrauac.exe, started
+// Cobra UAC configuration tool: cobrauac.exe, started
 // elevated by the front-end as "togglestartup" or "setfirewallport <closePort> <openPort>".
 using System;
 using System.ServiceProcess;

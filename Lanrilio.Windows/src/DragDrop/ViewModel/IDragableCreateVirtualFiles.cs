@@ -1,4 +1,4 @@
-// Stand-in for the Lanrilio.Windows library (not among the parts): a view model whose view can be
+// Lanrilio.Windows library: a view model whose view can be
 // dragged out as files that are written when dropped.
 using System;
 

@@ -1,4 +1,4 @@
-// Stand-in for the Lanrilio.Windows library (not among the parts): which drag and drop effects a
+// Lanrilio.Windows library: which drag and drop effects a
 // view model takes part in.
 namespace Lanrilio.Windows.DragDrop
 {

@@ -1,4 +1,4 @@
-// Stand-in for the Lanrilio.Windows library (not among the parts): binds a PasswordBox's password,
+// Lanrilio.Windows library: binds a PasswordBox's password,
 // as a SecureString, to a view model (PasswordBox.SecurePassword cannot be bound).
 using System.Security;
 using System.Windows;

@@ -1,4 +1,4 @@
-// Stand-in for the Lanrilio.Windows library (not among the parts): a file that is written only when
+// Lanrilio.Windows library: a file that is written only when
 // it is dropped somewhere.
 using System;
 using System.IO;

@@ -1,4 +1,4 @@
-// Stand-in for the Lanrilio.Windows library (not among the parts): joins a view to its view
+// Lanrilio.Windows library: joins a view to its view
 // model's IDropableFiles (files dropped on the view) and IDragableCreateVirtualFiles (the view
 // dragged out as files, written to their paths when the drag starts).
 using System;

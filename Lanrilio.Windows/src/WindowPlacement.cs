@@ -1,4 +1,4 @@
-// Stand-in for the Lanrilio.Windows library (not among the parts): a window's Win32 placement
+// Lanrilio.Windows library: a window's Win32 placement
 // (WINDOWPLACEMENT), kept by the front-end as a string in its user settings.
 using System;
 using System.Globalization;

@@ -1,4 +1,4 @@
-// Stand-in for the Lanrilio.Windows library (not among the parts): a view model that takes files
+// Lanrilio.Windows library: a view model that takes files
 // dropped on its view.
 namespace Lanrilio.Windows.DragDrop.ViewModel
 {

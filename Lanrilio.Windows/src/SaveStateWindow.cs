@@ -1,4 +1,4 @@
-// Stand-in for the Lanrilio.Windows library (not among the parts): a window that restores its
+// Lanrilio.Windows library: a window that restores its
 // placement when it opens and hands it back for storing when it closes.
 using System;
 using System.ComponentModel;

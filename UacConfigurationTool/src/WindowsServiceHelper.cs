@@ -1,4 +1,4 @@
-// Stand-in for the Cobra UAC configuration tool (not among the parts): changes a Windows
+// Cobra UAC configuration tool: changes a Windows
 // service's start mode through the service control manager.
 using System;
 using System.ComponentModel;

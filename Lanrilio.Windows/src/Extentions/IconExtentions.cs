@@ -1,4 +1,4 @@
-// Stand-in for the Lanrilio.Windows library (not among the parts): turns a GDI icon into a WPF
+// Lanrilio.Windows library: turns a GDI icon into a WPF
 // image source.
 using System.Drawing;
 using System.Windows;

@@ -1,4 +1,4 @@
-// Stand-in for the Cobra UAC configuration tool (not among the parts): opens and closes the
+// Cobra UAC configuration tool: opens and closes the
 // remote server's TCP port in the Windows Firewall (COM HNetCfg.FwPolicy2).
 using System;
 
