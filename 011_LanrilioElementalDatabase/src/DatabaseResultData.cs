@@ -64,8 +64,8 @@ namespace Lanrilio.Elemental.Database
             }
             else if (dataEntry.ValueType == typeof(FenXT.PeakResult[]))
             {
-                // Only the first element of the array is stored; an empty array stores no bytes.
-                ValueBytes = ((FenXT.PeakResult[])dataEntry.Value).FirstOrDefault()?.Serialize();
+                // Only the first element of the array is stored; an empty array stores empty bytes.
+                ValueBytes = ((FenXT.PeakResult[])dataEntry.Value).FirstOrDefault()?.Serialize() ?? new byte[0];
             }
             else
             {

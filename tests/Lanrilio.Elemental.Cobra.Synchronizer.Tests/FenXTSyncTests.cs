@@ -27,7 +27,8 @@ namespace Lanrilio.Elemental.Cobra.Synchronizer.Tests
         {
             var reading = new ExportMeasurement.Types.Reading { Duration = Duration.FromTimeSpan(TimeSpan.FromSeconds(2)), SelectedMatrix = "Fe" };
             reading.RawResults.Add(new ExportMeasurement.Types.RawResult { Name = element, Value = 18.1, StdDev = 0.15, Unit = ExportMeasurement.Types.Unit.WeightPercent });
-            reading.PeakResults.Add(new ExportMeasurement.Types.PeakResult { Name = element + " Ka", PeakArea = 1200, BackgroundArea = 80 });
+            if (number == 1) // the second has results but no peak results
+                reading.PeakResults.Add(new ExportMeasurement.Types.PeakResult { Name = element + " Ka", PeakArea = 1200, BackgroundArea = 80 });
             return new ExportMeasurement { Uuid = uuid, MeasurementNumber = number, CreatedAt = Timestamp.FromDateTime(createdAt), Reading = reading, MetaData = new ExportMeasurement.Types.MetaData { UserName = "anna" },
                 Profile = new ExportMeasurement.Types.Profile { Uuid = "p-1", Name = "Alloys", Activated = true } };
         }
