@@ -27,7 +27,7 @@ namespace Lanrilio.Elemental.Exporting.SpectrumExport
         #region Properties
         public LocalizedResources LocalizedResources { get; }
 
-        public string Description { get { return LocalizedResources.GetStringResource(getName()); } }
+        public string Description { get { return getName(); } }
 
         public T Value
         {
