@@ -459,7 +459,7 @@ namespace Lanrilio.Elemental.Exporting.SpectrumExport
                 data += "#YUNIT       :" + ((Unit)reading.Data[DataEntryId.UNIT].Value).ToString() + "\n";
                 data += "#DATATYPE    :XY\n";
                 data += string.Format(enFormat, "#XPERCHAN    :{0}\n", eVBin);
-                data += string.Format(enFormat, "#OFFSET      :{0}\n", startBin);
+                data += string.Format(enFormat, "#OFFSET      :{0}\n", eVBin * startBin);
                 data += "#SPECTRUM    :\n";
                 // Each point is x = eVBin * (startBin + channel) and y = counts / liveTime. For
                 // example, with eVBin 20, startBin 5 and channel 3, x is 160 eV, and 500 counts

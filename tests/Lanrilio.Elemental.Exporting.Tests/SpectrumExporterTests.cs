@@ -45,7 +45,7 @@ namespace Lanrilio.Elemental.Exporting.Tests
             Assert.Contains("#DATE        :05-MAR-2021\n", blocks[0]);
             Assert.Contains("#NPOINTS     :4000\n", blocks[0]);
             Assert.Contains("#YUNIT       :PERCENT\n", blocks[0]);
-            Assert.Contains("#XPERCHAN    :20\n#OFFSET      :5\n#SPECTRUM    :\n100, 0\n120, 50\n140, 50\n", blocks[0]);
+            Assert.Contains("#XPERCHAN    :20\n#OFFSET      :100\n#SPECTRUM    :\n100, 0\n120, 50\n140, 50\n", blocks[0]);
             Assert.EndsWith("\n80080, 50\n", blocks[0]);
         }
 
