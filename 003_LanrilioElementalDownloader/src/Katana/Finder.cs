@@ -56,7 +56,7 @@ namespace Lanrilio.Elemental.Downloader.Katana {
 		/// <returns>True if the katana is still connected.</returns>
 		public static bool CheckStillConnected(Connection connection) =>
 			Array.Exists(FindUsbConnectedDevices(), c => 
-				ReferenceEquals(c, connection));
+				Equals(c, connection));
 
 
 		/// <summary>Checks if a katana is visible in a management search result.</summary>

@@ -42,7 +42,7 @@ namespace Lanrilio.Elemental.Downloader.XL23D
         /// </summary>
         /// <param name="connection">The connection holder in question.</param>
         /// <returns>True, when found, else false.</returns>
-        public static bool CheckStillConnected(Connection connection) => Array.Exists(FindUsbConnectedDevices(), c => c == connection);
+        public static bool CheckStillConnected(Connection connection) => Array.Exists(FindUsbConnectedDevices(), c => Equals(c, connection));
 
         /// <summary>
         /// Checks a given ManagementBaseObject for its serial device description and port.
