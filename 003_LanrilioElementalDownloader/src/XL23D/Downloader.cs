@@ -217,7 +217,7 @@ namespace Lanrilio.Elemental.Downloader.XL23D
       int extraWaitTime = (int)(totalNumberOfReadings*1.5);
 
       queries = new QueryReading[totalNumberOfReadings];
-      cycles = (short)(totalNumberOfReadings/ 1000 + 1);
+      cycles = (short)((totalNumberOfReadings + 999) / 1000);
 
       deviceQuery = null;
 
