@@ -88,6 +88,7 @@ namespace Lanrilio.Elemental.Downloader.XL23D
                 if (serialPortIo != null)
                 {
                     serialPortIo.Dispose();
+                    serialPortIo = null;
                     return true;
                 }
                 return false;
