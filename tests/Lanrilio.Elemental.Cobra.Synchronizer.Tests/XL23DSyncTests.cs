@@ -1,6 +1,9 @@
 using System;
+using System.IO;
 using System.Linq;
 using System.Net;
+using System.Net.Sockets;
+using System.Threading.Tasks;
 using Lanrilio.Elemental.Cobra.Common;
 using Lanrilio.Elemental.Database;
 using Lanrilio.Elemental.Downloader.XL23D;
@@ -109,6 +112,49 @@ namespace Lanrilio.Elemental.Cobra.Synchronizer.Tests
                 Assert.False(run.Task.Connected);
                 Assert.Empty(temporary.Database.Get(Readings.All).Result);
             }
+        }
+
+        [Fact]
+        public void AThousandReadingsAreQueriedInOneChunk()
+        {
+            using (var device = new XL23DDevice(Records.Device("XL3-0815", "8.1.2")))
+            {
+                for (short number = 1; number <= 1000; number++)
+                    device.AddReading(Records.Reading(number, 0, "Fe", 70.5f));
+                device.Start(2000);
+
+                var downloader = new TcpDownloader(IPAddress.Loopback, 2000);
+                Assert.True(downloader.OpenConnection());
+                Assert.True(downloader.GetDevice(out var record));
+                Assert.True(downloader.QueryReadings(1000, out var queries, out _, record));
+                Assert.Equal(1000, queries.Length);
+                downloader.CloseConnection();
+            }
+        }
+
+        [Fact]
+        public void ADeviceThatDropsTheConnectionInsideAReplyEndsTheRead()
+        {
+            var listener = new TcpListener(IPAddress.Loopback, 2000);
+            listener.Start();
+            Task.Run(() =>
+            {
+                using (var client = listener.AcceptTcpClient())
+                {
+                    var stream = client.GetStream();
+                    new BinaryReader(stream).ReadBytes(9);   // the connectivity test
+                    // The 7-byte head of a 20-byte reply (command, length, 0, SUCCESS), then the device is gone.
+                    stream.Write(new byte[] { 0xA0, 20, 0, 0, 0, 0, 0x90 }, 0, 7);
+                }
+            });
+            var downloader = new TcpDownloader(IPAddress.Loopback, 2000);
+            Assert.True(downloader.OpenConnection());
+
+            var test = Task.Run(() => downloader.TestConnection());
+            Assert.True(test.Wait(TimeSpan.FromSeconds(10)));
+            Assert.False(test.Result);
+            downloader.CloseConnection();
+            listener.Stop();
         }
     }
 }

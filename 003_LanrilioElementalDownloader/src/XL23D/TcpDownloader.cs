@@ -163,8 +163,8 @@ namespace Lanrilio.Elemental.Downloader.XL23D {
 			}
 			int read = startReadPosition;
 			bool success;
-			// Ends only when exactly totalBytes have arrived or a read throws, for example on
-			// timeout. A zero-byte read does not end it, and a reply longer than full makes
+			// Ends when exactly totalBytes have arrived or a read throws, for example on
+			// timeout. A zero-byte read ends it as failure, and a reply longer than full makes
 			// Array.Copy throw, which also counts as failure.
 			while (true) {
 				byte[] thisSelection = new byte[bufferSize];
@@ -177,6 +177,9 @@ namespace Lanrilio.Elemental.Downloader.XL23D {
 							success = true;
 							break;
 						}
+					} else {
+						success = false;
+						break;
 					}
 				} catch {
 					success = false;
