@@ -49,6 +49,10 @@ namespace Lanrilio.Elemental.Downloader
         {
             Ping pingSender = new Ping();
             PingOptions options = new PingOptions();
+            if (!Monitor.TryEnter(ConnectionHeartbeat))
+            {
+                return;
+            }
             try
             {
 
@@ -70,7 +74,7 @@ namespace Lanrilio.Elemental.Downloader
                         ConnectionHeartbeat[connection.Key] = 3;
                         Console.WriteLine(">> Keep " + connection.Key);
                     }
-                    if (connection.Value < 2)
+                    if (reply.Status != IPStatus.Success && connection.Value < 2)
                     {
                         Console.WriteLine("Device disconnected! (" + connection.Key + ")");
                         ConnectionHeartbeat.Remove(connection.Key);
@@ -113,6 +117,10 @@ namespace Lanrilio.Elemental.Downloader
                 // Any failure, including a resolve error, ends only this pass and is logged at
                 // Trace level. The timer keeps running.
                 logger.Trace(e, e.Message);
+            }
+            finally
+            {
+                Monitor.Exit(ConnectionHeartbeat);
             }
         }
 
