@@ -153,6 +153,7 @@ namespace Lanrilio.Elemental.FenXT
             catch (TaskCanceledException e)
             {
                 System.Console.WriteLine(e);
+                Disconnected?.Invoke(this, new EventArgs());
             }
         }
     }
