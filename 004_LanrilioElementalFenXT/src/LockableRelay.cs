@@ -61,7 +61,7 @@ namespace Lanrilio.Elemental.FenXT
         {
             try
             {
-                if (!denyRead)
+                if (!locc.IsWriteLockHeld)
                 {
                     locc.EnterWriteLock();
                 }
@@ -73,6 +73,7 @@ namespace Lanrilio.Elemental.FenXT
             }
             finally
             {
+                denyRead = false;
                 locc.ExitWriteLock();
             }
         }
