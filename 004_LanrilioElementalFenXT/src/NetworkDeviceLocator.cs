@@ -48,11 +48,12 @@ namespace Lanrilio.Elemental.FenXT
                                       // kept.
                                       var ipAddress = x.Service.Substring(0, x.Service.IndexOf(":"));
 
+                                      Channel channel = null;
                                       try
                                       {
                                           // Device info is always requested on port 3001, whatever
                                           // port was advertised.
-                                          var channel = new Channel(ipAddress + ":3001", ChannelCredentials.Insecure);
+                                          channel = new Channel(ipAddress + ":3001", ChannelCredentials.Insecure);
 
                                           var deviceService = new DeviceService.DeviceServiceClient(channel);
                                           var deviceInfo = deviceService.GetPublicDeviceInfo(new GetPublicDeviceInfoRequest()).DeviceInfo;
@@ -64,6 +65,7 @@ namespace Lanrilio.Elemental.FenXT
                                       }
                                       catch (Exception)
                                       {
+                                          channel?.ShutdownAsync();
                                           // When the query fails, the device is still reported,
                                           // with placeholder info, so callers learn the address
                                           // anyway.
