@@ -172,7 +172,7 @@ namespace Lanrilio.Elemental.Report.TableReport
             // Columns check stops duplicates and skips keys matching an existing column name. Keys
             // that are group columns are excluded.
             reading.UserData
-              .Where(ud => !string.IsNullOrWhiteSpace(ud.Value.ToString()) || settings.ShowEmptyUserData)
+              .Where(ud => !string.IsNullOrWhiteSpace(ud.Value?.ToString()) || settings.ShowEmptyUserData)
               .Where(ud => !table.Columns.Any(c => c.Name.Equals(ud.Id)))
               .Where(ud => table.Group.None(group => group.Name == ud.Id))
               .Select(ud => ud)

@@ -2,6 +2,7 @@ using System.Globalization;
 using System.IO;
 using System.Runtime.Serialization.Formatters.Binary;
 using Lanrilio.Elemental.Cobra.Common;
+using Lanrilio.Elemental.Generalized.Data;
 using Lanrilio.Elemental.Report.TableReport;
 using Xunit;
 
@@ -23,6 +24,20 @@ namespace Lanrilio.Elemental.Reporting.Tests
             Assert.Contains("71.4±0.3", text);
             Assert.Contains("18.2±0.5", text);
             Assert.Contains("XL3-12345", text);
+        }
+
+        /// <summary>
+        /// A reading may hold a user data field without a value (an unanswered device prompt).
+        /// </summary>
+        [Fact]
+        public void GetReport_UserDataWithoutValue_PdfHoldsReadingValues()
+        {
+            var reading = Readings.Make(1, 70.5f, 18.2f);
+            reading.UserData.Add(new UserDataEntry<string>("Heat", null, false));
+
+            var pdf = Pdf.Open(new TableReportBuilder().GetReport(new TableReportSettings(CultureInfo.GetCultureInfo("en")), new[] { reading }));
+
+            Assert.Contains("70.5±0.3", Pdf.AllText(pdf));
         }
 
         /// <summary>
