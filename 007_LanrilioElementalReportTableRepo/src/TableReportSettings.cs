@@ -155,6 +155,9 @@ namespace Lanrilio.Elemental.Report.TableReport
                     case "ShowPrintDate":
                         ShowPrintDate = (bool)item.Value;
                         continue;
+                    case "ShowPrintTime":
+                        ShowPrintTime = (bool)item.Value;
+                        continue;
                     case "ContentFontSize":
                         ContentFontSize = (int)item.Value;
                         continue;
@@ -311,6 +314,7 @@ namespace Lanrilio.Elemental.Report.TableReport
             Name = tableReportSettings.Name;
             ContentFontName = tableReportSettings.ContentFontName;
             ShowPrintDate = tableReportSettings.ShowPrintDate;
+            ShowPrintTime = tableReportSettings.ShowPrintTime;
             ContentFontSize = tableReportSettings.ContentFontSize;
             PageMargin = new Margin(tableReportSettings.PageMargin);
             ShowPageNumber = tableReportSettings.ShowPageNumber;
@@ -370,6 +374,7 @@ namespace Lanrilio.Elemental.Report.TableReport
 
             info.AddValue("ContentFontName", ContentFontName);
             info.AddValue("ShowPrintDate", ShowPrintDate);
+            info.AddValue("ShowPrintTime", ShowPrintTime);
             info.AddValue("ContentFontSize", ContentFontSize);
             info.AddValue("PageMargin", PageMargin);
             info.AddValue("ShowPageNumber", ShowPageNumber);
