@@ -228,7 +228,7 @@ namespace Lanrilio.Elemental.Report.TableReport
 			{
 				Set(() => NewSelectedDataGroup, ref newSelectedDataGroup, value);
 				AddDataGroupFieldCommand.RaiseCanExecuteChanged();
-				removeDataGroupFieldCommand.RaiseCanExecuteChanged();
+				RemoveDataGroupFieldCommand.RaiseCanExecuteChanged();
 			}
 		}
 
@@ -1302,14 +1302,22 @@ namespace Lanrilio.Elemental.Report.TableReport
 				Filter = LocalizedResources.GetStringResource("images") + " | "
 				+ IMAGE_TYPES.Select(tname => "*." + tname).ConcatAsString("; ")
 			};
-			// The action runs the image load; when it fails it yields null data, and this still
-			// returns true.
+			// The action runs the image load; a file that cannot be loaded gives false, while a
+			// failed re-save yields null data and still gives true.
 			if (openFileDialog.ShowDialog() == true)
 			{
 				if (openFileDialog.FileName != null)
 				{
-					myAction.DynamicInvoke(openFileDialog.FileName);
-					return true;
+					try
+					{
+						myAction.DynamicInvoke(openFileDialog.FileName);
+						return true;
+					}
+					catch (Exception ex)
+					{
+						logger.Warn(ex, "An image could not be loaded: " + openFileDialog.FileName);
+						return false;
+					}
 				}
 			}
 			return false;
