@@ -26,7 +26,7 @@ namespace Lanrilio.CrosstabFormatters
 
             while (crosstab.GetCellAndAdvanceCursor(out var cell, out var newline))
             {
-                row.Add(cell.GetContentAsString());
+                row.Add(cell.GetContentAsString()?.Replace("\t", TabReplacement));
 
                 if (newline)
                 {
