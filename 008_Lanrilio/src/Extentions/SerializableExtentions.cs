@@ -15,6 +15,7 @@ namespace Lanrilio.Extentions
                 AssemblyFormat = FormatterAssemblyStyle.Simple
             };
             formatter.Serialize(stream, source);
+            stream.Position = 0;
         }
 
         public static T Deserialize<T>(this byte[] source) where T : ISerializable
