@@ -23,7 +23,7 @@ namespace Lanrilio.Extentions
         {
             List<Match> matches = self.FindAll(expression);
             string output = self;
-            matches.ForEach(result => output = output.Replace(result.Value, replacement));
+            Enumerable.Reverse(matches).ToList().ForEach(result => output = output.Remove(result.Index, result.Length).Insert(result.Index, replacement));
             return output;
         }
 
