@@ -131,6 +131,11 @@ namespace Lanrilio
 
 			Type type = System.Type.GetType(this.Type);
 
+			if (deserializedObject is T typedObject)
+			{
+				return typedObject;
+			}
+
 			return (T)Convert.ChangeType(deserializedObject, typeof(T));
 		}
 
