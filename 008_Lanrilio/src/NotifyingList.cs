@@ -54,7 +54,7 @@ namespace Lanrilio
 		{
 			this.list.Add(item);
 
-			this.CollectionChanged?.Invoke(this, new NotifyCollectionChangedEventArgs(NotifyCollectionChangedAction.Add, item, this.list.IndexOf(item)));
+			this.CollectionChanged?.Invoke(this, new NotifyCollectionChangedEventArgs(NotifyCollectionChangedAction.Add, item, this.list.Count - 1));
 		}
 
 		public void Clear()
