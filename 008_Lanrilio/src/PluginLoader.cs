@@ -96,8 +96,8 @@ namespace Lanrilio
                 return null;
             }
 
-            Assembly loadedAssembly = AppDomain.CurrentDomain.GetAssemblies().SingleOrDefault(assembly => assembly.FullName == args.Name) ??
-                AppDomain.CurrentDomain.GetAssemblies().SingleOrDefault(assembly =>
+            Assembly loadedAssembly = AppDomain.CurrentDomain.GetAssemblies().FirstOrDefault(assembly => assembly.FullName == args.Name) ??
+                AppDomain.CurrentDomain.GetAssemblies().FirstOrDefault(assembly =>
                     assembly.FullName.Contains(",")
                     && (args.Name.Contains(','))
                     ? assembly.FullName.Substring(0, assembly.FullName.IndexOf(','))
@@ -121,7 +121,7 @@ namespace Lanrilio
                 return null;
             }
 
-            string asmToCheck = Directory.EnumerateFiles(pluginFolder, "*.dll")
+            string asmToCheck = !Directory.Exists(pluginFolder) ? null : Directory.EnumerateFiles(pluginFolder, "*.dll")
                             .FirstOrDefault(file => checkHasAssembly(file, assemblyName));
 
             if (asmToCheck != null)
