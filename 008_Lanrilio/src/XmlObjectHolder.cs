@@ -17,7 +17,7 @@ namespace Lanrilio
 
         public object GetObject()
         {
-            System.Type type = System.Type.GetType(Type);
+            System.Type type = System.Type.GetType(Type, name => { name.Version = null; return System.Reflection.Assembly.Load(name); }, null);
 
             // need to remove version as its a shaky way to match the 
             // object type if assembly version has changed.
