@@ -16,7 +16,7 @@ namespace Lanrilio.Elemental.Exporting.CommonExportSettings
         }
 
         /// <summary>
-        /// Names absent from the stream stay null; a stored null value would throw at ToString.
+        /// Names absent from the stream stay null; a stored null value stays null as well.
         /// </summary>
         public DrillDownDataSetting (SerializationInfo info, StreamingContext context) : base(info,
             context)
@@ -26,16 +26,16 @@ namespace Lanrilio.Elemental.Exporting.CommonExportSettings
                 switch (entry.Name)
                 {
                     case "NameDefault":
-                        NameDefault = entry.Value.ToString()!;
+                        NameDefault = entry.Value?.ToString()!;
                         break;
                     case "NameHeavy":
-                        NameHeavy = entry.Value.ToString()!;
+                        NameHeavy = entry.Value?.ToString()!;
                         break;
                     case "NameLight":
-                        NameLight = entry.Value.ToString()!;
+                        NameLight = entry.Value?.ToString()!;
                         break;
                     case "NameMedium":
-                        NameMedium = entry.Value.ToString()!;
+                        NameMedium = entry.Value?.ToString()!;
                         break;
                 }
             }
