@@ -25,16 +25,16 @@ namespace Lanrilio.Elemental.Exporting.CommonExportSettings
                 switch (entry.Name)
                 {
                     case "NameHigh":
-                        NameHigh = entry.Value.ToString()!;
+                        NameHigh = entry.Value?.ToString()!;
                         break;
                     case "NameLight":
-                        NameLight = entry.Value.ToString()!;
+                        NameLight = entry.Value?.ToString()!;
                         break;
                     case "NameMain":
-                        NameMain = entry.Value.ToString()!;
+                        NameMain = entry.Value?.ToString()!;
                         break;
                     case "NameLow":
-                        NameLow = entry.Value.ToString()!;
+                        NameLow = entry.Value?.ToString()!;
                         break;
                     case "UseNumeric":
                         UseNumeric = (bool)entry.Value;
