@@ -16,7 +16,7 @@ namespace Lanrilio.Elemental.Exporting.CommonExportSettings
         }
 
         /// <summary>
-        /// Names absent from the stream stay null; a stored null value would throw at ToString.
+        /// Names absent from the stream, or stored as null, stay null.
         /// </summary>
         public PassFailDataSetting (SerializationInfo info, StreamingContext context) : base(info,
             context)
@@ -29,10 +29,10 @@ namespace Lanrilio.Elemental.Exporting.CommonExportSettings
                         UseNumeric = (bool)entry.Value;
                         break;
                     case "NamePass":
-                        NamePass = entry.Value.ToString()!;
+                        NamePass = entry.Value?.ToString()!;
                         break;
                     case "NameFail":
-                        NameFail = entry.Value.ToString()!;
+                        NameFail = entry.Value?.ToString()!;
                         break;
                 }
             }
