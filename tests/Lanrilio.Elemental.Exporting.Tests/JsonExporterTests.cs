@@ -1,9 +1,12 @@
 using System;
 using System.Globalization;
+using System.IO;
 using System.Linq;
 using System.Reflection;
+using System.Runtime.Serialization.Formatters.Binary;
 using System.Text;
 using System.Text.Json;
+using Lanrilio.Elemental.Exporting.CommonExportSettings;
 using Xunit;
 
 namespace Lanrilio.Elemental.Exporting.Tests
@@ -57,6 +60,24 @@ namespace Lanrilio.Elemental.Exporting.Tests
 
             using (var json = JsonDocument.Parse(exporter().GetData(Settings(alwaysExportToArray: true), one)))
                 Assert.Equal(JsonValueKind.Array, json.RootElement.ValueKind);
+        }
+
+        /// <summary>
+        /// Export templates are stored with BinaryFormatter: a results setting keeps a cleared
+        /// IsIncludingTestResult (also in a copy), and a drill-down setting without names reads back.
+        /// </summary>
+        [Fact]
+        public void ExportDataSettings_CopiedAndSerialized_KeepTheirValues()
+        {
+            var results = new ResultDataSetting("results") { IsIncludingTestResult = false };
+            var stream = new MemoryStream();
+            new BinaryFormatter().Serialize(stream, new ExportDataSetting[] { results, new DrillDownDataSetting("drill_down") });
+            stream.Position = 0;
+            var read = (ExportDataSetting[])new BinaryFormatter().Deserialize(stream);
+
+            Assert.False(((ResultDataSetting)results.Copy()).IsIncludingTestResult);
+            Assert.False(((ResultDataSetting)read[0]).IsIncludingTestResult);
+            Assert.Null(((DrillDownDataSetting)read[1]).NameLight);
         }
 
         [Fact]

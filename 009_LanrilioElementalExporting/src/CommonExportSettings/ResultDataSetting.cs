@@ -53,6 +53,9 @@ namespace Lanrilio.Elemental.Exporting.CommonExportSettings
                     case "IsIncludingError":
                         IsIncludingError = (bool)entry.Value;
                         break;
+                    case "IsIncludingTestResult":
+                        IsIncludingTestResult = (bool)entry.Value;
+                        break;
                     case "NameInconclusive":
                         NameInconclusive = (String)entry.Value;
                         break;
@@ -103,6 +106,7 @@ namespace Lanrilio.Elemental.Exporting.CommonExportSettings
             {
                 UseAllInReading = UseAllInReading,
                 IsIncludingError = IsIncludingError,
+                IsIncludingTestResult = IsIncludingTestResult,
                 NameExportPropertyName = NameExportPropertyName,
                 ValueExportPropertyName = ValueExportPropertyName,
                 MaxExportPropertyName = MaxExportPropertyName,
@@ -130,6 +134,7 @@ namespace Lanrilio.Elemental.Exporting.CommonExportSettings
             base.GetObjectData(info, context);
             info.AddValue("UseAllInReading", UseAllInReading);
             info.AddValue("IsIncludingError", IsIncludingError);
+            info.AddValue("IsIncludingTestResult", IsIncludingTestResult);
 
             if (NameExportPropertyName != null) info.AddValue("NameExportPropertyName", NameExportPropertyName);
             if (ValueExportPropertyName != null) info.AddValue("ValueExportPropertyName", ValueExportPropertyName);
@@ -161,7 +166,7 @@ namespace Lanrilio.Elemental.Exporting.CommonExportSettings
         }
 
         /// <summary>
-        /// Names absent from the stream stay null; a stored null value would throw at ToString.
+        /// Names absent from the stream stay null; a stored null value also reads back as null.
         /// </summary>
         public TestResultDataSetting (SerializationInfo info, StreamingContext context) : base(info,
             context)
@@ -174,13 +179,13 @@ namespace Lanrilio.Elemental.Exporting.CommonExportSettings
                         UseNumeric = (bool)entry.Value;
                         break;
                     case "NamePositive":
-                        NamePositive = entry.Value.ToString()!;
+                        NamePositive = entry.Value?.ToString()!;
                         break;
                     case "NameNegative":
-                        NameNegative = entry.Value.ToString()!;
+                        NameNegative = entry.Value?.ToString()!;
                         break;
                     case "NameInconclusive":
-                        NameInconclusive = entry.Value.ToString()!;
+                        NameInconclusive = entry.Value?.ToString()!;
                         break;
                 }
             }
