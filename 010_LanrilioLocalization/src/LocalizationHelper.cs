@@ -102,14 +102,15 @@ namespace Lanrilio.Localization
             {
                 using (var f = new FileStream(cultureConfig, FileMode.Open, FileAccess.Read))
                 {
-                    foreach (CultureInfo ci in
+                    foreach (string cultureName in
                                 XElement.Load(f)
                                     .Elements("Cultures")
                                     .Elements("CultureInfo")
-                                    .Select(r => new CultureInfo(r.Value.ToString().Trim())))
+                                    .Select(r => r.Value.ToString().Trim()))
                     {
                         try
                         {
+                            CultureInfo ci = new CultureInfo(cultureName);
                             // The invariant culture is skipped; a culture counts only if its own
                             // resource set exists, with parents not tried.
                             if (!ci.Equals(CultureInfo.InvariantCulture) && rm.GetResourceSet(ci, true, false) != null)
@@ -121,7 +122,7 @@ namespace Lanrilio.Localization
                         {
                             // Failures for listed cultures are logged; in the full scan below they
                             // are ignored because many cultures are expected to lack resources.
-                            logger.Warn(e, "Could not find the Resources of the registered culture '" + (ci?.TwoLetterISOLanguageName ?? "NULL") + "'!");
+                            logger.Warn(e, "Could not find the Resources of the registered culture '" + cultureName + "'!");
                         }
                     }
                 }
