@@ -388,14 +388,14 @@ namespace Lanrilio.Localization
                 return null;
             }
             var result = string.Copy(input);
-            while (result.Contains("{") && result.Contains("}"))
+            while (result.Contains("{") && result.IndexOf("}", result.IndexOf("{")) >= 0)
             {
                 result =
                     result.Substring(
                         0,
                         result.IndexOf("{")) +
                         result.Substring(
-                            result.IndexOf("}") + 1);
+                            result.IndexOf("}", result.IndexOf("{")) + 1);
             }
             return result;
         }
