@@ -31,8 +31,8 @@ namespace Lanrilio.Elemental.Database
         }
 
         /// <summary>
-        /// Requires device.StorageId to have a value, since it is read unconditionally below; a
-        /// null value throws before GetStorage is consulted.
+        /// device.StorageId is copied only when it has a value; otherwise GetStorage decides whether
+        /// a new device row is created.
         /// </summary>
         public DatabaseReading(Device device, Reading reading)
             : this()
@@ -42,7 +42,8 @@ namespace Lanrilio.Elemental.Database
             if (reading.StorageTimeStamp.HasValue)
                 TimeStamp = reading.StorageTimeStamp.Value;
 
-            DeviceId = device.StorageId.Value;
+            if (device.StorageId.HasValue)
+                DeviceId = device.StorageId.Value;
             Type = (int)reading.Type;
             Flags = (int)reading.Flags;
             DeviceNumber = reading.Number;
