@@ -33,7 +33,7 @@ namespace Lanrilio.Elemental.Database
             }
             else if (additionalDataEntry.Value.IsDecimal())
             {
-                ValueFloat = Helpers.CheckAndAdjustFloat((float)additionalDataEntry.Value);
+                ValueFloat = Helpers.CheckAndAdjustFloat(Convert.ToSingle(additionalDataEntry.Value));
             }
             else if (additionalDataEntry.ValueType == typeof(string))
             {
