@@ -78,7 +78,7 @@ namespace Lanrilio.Elemental.Database
             {
                 // The value is run through CheckAndAdjustFloat before comparing, so storing
                 // infinity twice counts as a change only the first time.
-                float f = Helpers.CheckAndAdjustFloat((float)dataEntry.Value);
+                float f = Helpers.CheckAndAdjustFloat(Convert.ToSingle(dataEntry.Value));
                 if (this.ValueFloat != f)
                 {
                     this.ValueInt = null;

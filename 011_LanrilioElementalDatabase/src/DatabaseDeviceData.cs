@@ -80,7 +80,7 @@ namespace Lanrilio.Elemental.Database
             }
             else if (dataEntry.Value.IsDecimal() == true)
             {
-                ValueFloat = Helpers.CheckAndAdjustFloat((float)dataEntry.Value);
+                ValueFloat = Helpers.CheckAndAdjustFloat(Convert.ToSingle(dataEntry.Value));
             }
             else if (dataEntry.ValueType == typeof(string))
             {

@@ -34,8 +34,8 @@ namespace Lanrilio.Elemental.Database
             }
             else if(dataEntry.Value.IsDecimal())
             {
-                // Decimal values are cast to float before being stored.
-                ValueFloat = Helpers.CheckAndAdjustFloat((float)dataEntry.Value);
+                // Decimal values are converted to float before being stored.
+                ValueFloat = Helpers.CheckAndAdjustFloat(Convert.ToSingle(dataEntry.Value));
             }
             else if(dataEntry.ValueType == typeof(string))
             {

@@ -104,8 +104,7 @@ namespace Lanrilio.Elemental.Database
         /// <returns>The filtered query.</returns>
         protected IQueryable<DatabaseReadingUserData> compareUserDataFloat(IQueryable<DatabaseReadingUserData> queryUserData, DataEntryCompare<string> dec)
         {
-            // Only a single condition value is accepted. The value is cast to float, so it must be
-            // convertible by that cast.
+            // Only a single condition value is accepted. The value is converted to float.
             if (dec.HasMultipleValues) throw new InvalidOperationException("User data multiple condition values are not supported.");
 
             switch (dec.Relation)
@@ -113,24 +112,24 @@ namespace Lanrilio.Elemental.Database
                 case Relation.EQUAL:
                     // Float equality is exact. For example, 0.1f matches only a stored value with
                     // the same float representation.
-                    queryUserData = queryUserData.Where(rud => (rud.Name.Equals(dec.Id) || string.IsNullOrEmpty(dec.Id)) && (rud.ValueFloat == ((float)dec.Value) || rud.OriginalValueFloat == ((float)dec.Value)));
+                    queryUserData = queryUserData.Where(rud => (rud.Name.Equals(dec.Id) || string.IsNullOrEmpty(dec.Id)) && (rud.ValueFloat == Convert.ToSingle(dec.Value) || rud.OriginalValueFloat == Convert.ToSingle(dec.Value)));
                     break;
                 case Relation.NOT_EQUAL:
                     // This is the exact negation of the Equal filter, so a match in either column
                     // drops the row.
-                    queryUserData = queryUserData.Where(rud => !((rud.Name.Equals(dec.Id) || string.IsNullOrEmpty(dec.Id)) && (rud.ValueFloat == ((float)dec.Value) || rud.OriginalValueFloat == ((float)dec.Value))));
+                    queryUserData = queryUserData.Where(rud => !((rud.Name.Equals(dec.Id) || string.IsNullOrEmpty(dec.Id)) && (rud.ValueFloat == Convert.ToSingle(dec.Value) || rud.OriginalValueFloat == Convert.ToSingle(dec.Value))));
                     break;
                 case Relation.LESS:
-                    queryUserData = queryUserData.Where(rud => (rud.Name.Equals(dec.Id) || string.IsNullOrEmpty(dec.Id)) && (rud.ValueFloat < ((float)dec.Value) || rud.OriginalValueFloat < ((float)dec.Value)));
+                    queryUserData = queryUserData.Where(rud => (rud.Name.Equals(dec.Id) || string.IsNullOrEmpty(dec.Id)) && (rud.ValueFloat < Convert.ToSingle(dec.Value) || rud.OriginalValueFloat < Convert.ToSingle(dec.Value)));
                     break;
                 case Relation.GREATER:
-                    queryUserData = queryUserData.Where(rud => (rud.Name.Equals(dec.Id) || string.IsNullOrEmpty(dec.Id)) && (rud.ValueFloat > ((float)dec.Value) || rud.OriginalValueFloat > ((float)dec.Value)));
+                    queryUserData = queryUserData.Where(rud => (rud.Name.Equals(dec.Id) || string.IsNullOrEmpty(dec.Id)) && (rud.ValueFloat > Convert.ToSingle(dec.Value) || rud.OriginalValueFloat > Convert.ToSingle(dec.Value)));
                     break;
                 case Relation.LESS_OR_EQUAL:
-                    queryUserData = queryUserData.Where(rud => (rud.Name.Equals(dec.Id) || string.IsNullOrEmpty(dec.Id)) && (rud.ValueFloat <= ((float)dec.Value) || rud.OriginalValueFloat <= ((float)dec.Value)));
+                    queryUserData = queryUserData.Where(rud => (rud.Name.Equals(dec.Id) || string.IsNullOrEmpty(dec.Id)) && (rud.ValueFloat <= Convert.ToSingle(dec.Value) || rud.OriginalValueFloat <= Convert.ToSingle(dec.Value)));
                     break;
                 case Relation.GREATER_OR_EQUAL:
-                    queryUserData = queryUserData.Where(rud => (rud.Name.Equals(dec.Id) || string.IsNullOrEmpty(dec.Id)) && (rud.ValueFloat >= ((float)dec.Value) || rud.OriginalValueFloat >= ((float)dec.Value)));
+                    queryUserData = queryUserData.Where(rud => (rud.Name.Equals(dec.Id) || string.IsNullOrEmpty(dec.Id)) && (rud.ValueFloat >= Convert.ToSingle(dec.Value) || rud.OriginalValueFloat >= Convert.ToSingle(dec.Value)));
                     break;
                 default:
                     throw new InvalidOperationException($"Cannot compare floats using {dec.Relation}");
