@@ -58,9 +58,9 @@ namespace Lanrilio.Elemental.Database
                 }
                 else if (userDataEntry.Value.IsDecimal())
                 {
-                    // A cast from object to float only unboxes an exact float. A boxed double or
-                    // decimal that IsDecimal accepts would throw InvalidCastException here.
-                    ValueFloat = Helpers.CheckAndAdjustFloat((float)userDataEntry.Value);
+                    // Convert.ToSingle accepts any boxed float, double or decimal that IsDecimal
+                    // accepts.
+                    ValueFloat = Helpers.CheckAndAdjustFloat(Convert.ToSingle(userDataEntry.Value));
                 }
                 else if (userDataEntry.ValueType == typeof(string))
                 {
@@ -84,7 +84,7 @@ namespace Lanrilio.Elemental.Database
                 }
                 else if (userDataEntry.Value.IsDecimal())
                 {
-                    ValueFloat = Helpers.CheckAndAdjustFloat((float)userDataEntry.Value);
+                    ValueFloat = Helpers.CheckAndAdjustFloat(Convert.ToSingle(userDataEntry.Value));
                 }
                 else if (userDataEntry.ValueType == typeof(string))
                 {
@@ -106,7 +106,7 @@ namespace Lanrilio.Elemental.Database
                 }
                 else if (userDataEntry.OriginalValue.IsDecimal())
                 {
-                    OriginalValueFloat = Helpers.CheckAndAdjustFloat((float)userDataEntry.OriginalValue);
+                    OriginalValueFloat = Helpers.CheckAndAdjustFloat(Convert.ToSingle(userDataEntry.OriginalValue));
                 }
                 else if (userDataEntry.ValueType == typeof(string))
                 {
@@ -130,7 +130,7 @@ namespace Lanrilio.Elemental.Database
                 }
                 else if (userDataEntry.Value.IsDecimal())
                 {
-                    OriginalValueFloat = Helpers.CheckAndAdjustFloat((float)userDataEntry.Value);
+                    OriginalValueFloat = Helpers.CheckAndAdjustFloat(Convert.ToSingle(userDataEntry.Value));
                 }
                 else if (userDataEntry.ValueType == typeof(string))
                 {
@@ -325,8 +325,6 @@ namespace Lanrilio.Elemental.Database
         /// </summary>
         private void update(object value)
         {
-            // Unlike the constructor, booleans do not match here. A bool therefore falls through
-            // to the byte[] cast below.
             if (value.IsInteger() || value is Enum)
             {
                 var valueInt = Convert.ToInt32(value);
