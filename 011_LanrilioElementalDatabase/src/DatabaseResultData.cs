@@ -48,9 +48,8 @@ namespace Lanrilio.Elemental.Database
             }
             else if (dataEntry.Value.IsDecimal())
             {
-                // The unboxing cast needs an exact float; a boxed double throws
-                // InvalidCastException.
-                ValueFloat = Helpers.CheckAndAdjustFloat((float)dataEntry.Value);
+                // Any boxed decimal type is converted to float.
+                ValueFloat = Helpers.CheckAndAdjustFloat(Convert.ToSingle(dataEntry.Value));
             }
             else if (dataEntry.ValueType == typeof(string))
             {
