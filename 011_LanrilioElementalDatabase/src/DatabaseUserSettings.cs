@@ -33,13 +33,14 @@ namespace Lanrilio.Elemental.Database
         /// <param name="namedStorableHolder"></param>
         public void StoreSettingsFromHolder(NamedStorableHolder namedStorableHolder)
         {
-            // Serialization failures are logged and swallowed. When that happens, some fields may
-            // already be set while Settings keeps its previous value.
+            // Serialization failures are logged and swallowed. When that happens, all fields
+            // keep their previous values.
             try
             {
+                var settings = namedStorableHolder.Serialize();
                 Name = namedStorableHolder.Name;
                 Type = namedStorableHolder.Type;
-                Settings = namedStorableHolder.Serialize();
+                Settings = settings;
             }
             catch (Exception e)
             {
