@@ -105,13 +105,16 @@ namespace Lanrilio.Elemental.Database
                     if (condition.DeviceTypes.Any())
                         queryReading = queryReading.Where(qr => condition.DeviceTypes.Contains(qr.Device.DeviceType));
 
+                    List<long> deviceIds = new List<long>();
                     foreach (Device device in condition.Devices)
                     {
                         long? deviceId = device.StorageId;
                         if (!deviceId.HasValue)
                             throw new Exception("Device has no storage id.");
-                        queryReading = queryReading.Where(qr => qr.DeviceId == device.StorageId);
+                        deviceIds.Add(deviceId.Value);
                     }
+                    if (deviceIds.Any())
+                        queryReading = queryReading.Where(qr => deviceIds.Contains(qr.DeviceId));
 
                     foreach (Lanrilio.Elemental.Generalized.Condition.Comparison<DateTime> timeStamp in condition.TimeStamps)
                         queryReading = readingTimeStampCondition(queryReading, timeStamp);

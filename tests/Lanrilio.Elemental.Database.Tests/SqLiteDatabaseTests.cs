@@ -96,6 +96,33 @@ namespace Lanrilio.Elemental.Database.Tests
         }
 
         [Fact]
+        public void ReadingsOfEachListedDeviceAreFound()
+        {
+            var (xl3, _) = storeReadings();
+            var other = device("60001");
+            database.Store(other).Wait();
+            database.Store(reading(other, 1, day, 4f, "pipe")).Wait();
+
+            var found = database.Get(Readings.Where.DeviceIs(xl3).DeviceIs(other)).Result;
+
+            Assert.Equal(new[] { "51234", "51234", "51234", "60001" }, found.Select(r => r.SerialNumber).OrderBy(s => s));
+        }
+
+        [Fact]
+        public void DoubleValuesAreStoredAsFloats()
+        {
+            var xl3 = device("51234");
+            xl3.Data.Add(new DataEntry(DataEntryId.XRF_REAL_TIME, 1.5));
+            Assert.True(database.Store(xl3).Result);
+            var measured = reading(xl3, 1, day, 4f, "pipe");
+            measured.Data.Add(new DataEntry(DataEntryId.XRF_REAL_TIME, 2.5));
+            Assert.True(database.Store(measured).Result);
+
+            Assert.Equal(1.5f, database.Get(Devices.All).Result.Single().Data.Single(d => d.Id == DataEntryId.XRF_REAL_TIME).Value);
+            Assert.Equal(2.5f, database.GetReading(measured.StorageId.Value).Result.Data.Single(d => d.Id == DataEntryId.XRF_REAL_TIME).Value);
+        }
+
+        [Fact]
         public void ReadingTermsKeepTheirRelation()
         {
             storeReadings();
