@@ -176,7 +176,7 @@ namespace Lanrilio.Elemental.Database
                 case Relation.NOT_EQUAL_IGNORE_CASE:
                     // The rule here is the same as for NotEqual, with names and values lowered
                     // before comparing.
-                    queryUserData = queryUserData.Where(rud => !((rud.Name.ToLower().Equals(dec.Id.ToLower()) || string.IsNullOrEmpty(dec.Id)) && (rud.ValueString == null || rud.ValueString.ToLower().Equals(value.ToLower())) && (rud.OriginalValueString == null || rud.OriginalValueString.ToLower().Equals(value.ToLower()))));
+                    queryUserData = queryUserData.Where(rud => !((string.IsNullOrEmpty(dec.Id) || rud.Name.ToLower().Equals(dec.Id.ToLower())) && (rud.ValueString == null || rud.ValueString.ToLower().Equals(value.ToLower())) && (rud.OriginalValueString == null || rud.OriginalValueString.ToLower().Equals(value.ToLower()))));
                     break;
                 case Relation.CONTAINS:
                     // Name matching stays case-sensitive here. Only the substring test applies to
