@@ -90,10 +90,9 @@ namespace Lanrilio.Elemental.Database
         {
             List<long> readingIdsFromData = null;
 
-            // Unlike the additional data filter, this pass skips AND and AndNot but includes OR
-            // and XOR, so OR and XOR entries both narrow the result here and exclude readings
-            // below.
-            foreach (var udd in condition.UserData.Where(udd => udd.Relation != Relation.AND && udd.Relation != Relation.AndNot))
+            // As in the additional data filter, this pass skips OR and XOR, which only exclude
+            // readings below.
+            foreach (var udd in condition.UserData.Where(udd => udd.Relation != Relation.OR && udd.Relation != Relation.XOR))
             {
                 var queryData = database.DatabaseReadingUserData.AsQueryable();
 
