@@ -408,7 +408,7 @@ namespace Lanrilio.Elemental.Database
                         {
                             if ((condition.ReadingFilter & component) == component)
                             {
-                                readings = readings.AsEnumerable().Where(r => r.Data.WilcardMatch(DataEntryId.Any, condition.CaseSensitive ? StringComparison.Ordinal : StringComparison.InvariantCultureIgnoreCase)).ToArray();
+                                readings = readings.AsEnumerable().Where(r => r.Data.WilcardMatch(condition.ReadingFilter, condition.CaseSensitive ? StringComparison.Ordinal : StringComparison.InvariantCultureIgnoreCase)).ToArray();
                                 break;
                             }
                         }
