@@ -185,9 +185,7 @@ namespace Lanrilio.Elemental.Database
         /// <returns></returns>
         public override Task<MaterialLibrary> GetFactoryMaterialLibrary(string materialLibraryName)
         {
-            // This calls itself, not a lower-case helper, so every call recurses until the stack
-            // overflows.
-            return GetFactoryMaterialLibrary(materialLibraryName);
+            return getFactoryMaterialLibrary(materialLibraryName);
         }
 
         /// <summary>
@@ -206,8 +204,7 @@ namespace Lanrilio.Elemental.Database
         /// <returns></returns>
         public override Task<NamedStorableHolder[]> GetUserSettings()
         {
-            // This also calls itself and recurses without end.
-            return GetUserSettings();
+            return getUserSettings();
         }
 
         /// <summary>
