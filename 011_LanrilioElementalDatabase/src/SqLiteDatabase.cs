@@ -541,8 +541,14 @@ namespace Lanrilio.Elemental.Database
             // would let tryStartQueue start a second drain on a context that is about to be
             // disposed.
             this.finishRunQueue();
-            working = false;
+            lock (this)
+            {
+                working = false;
+            }
             logger.Trace("Database Queue ended");
+            // An operation may have been enqueued after the last dequeue while working was still
+            // true, so check the queue once more now that the flag is clear.
+            this.tryStartQueue();
         }
 
         /// <summary>
