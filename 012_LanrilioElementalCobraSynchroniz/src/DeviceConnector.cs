@@ -170,7 +170,8 @@ namespace Lanrilio.Elemental.Cobra.Synchronizer
             logger.Error("Starting manual connections timer."); // error level so it always shows up in the log
             // Fires once at once (period Infinite); checkManualConnections re-arms the timer
             // itself, so passes never overlap.
-            manualConnectionsCheckTimer = new Timer(checkManualConnections, null, 0, Timeout.Infinite);
+            manualConnectionsCheckTimer = new Timer(checkManualConnections, null, Timeout.Infinite, Timeout.Infinite);
+            manualConnectionsCheckTimer.Change(0, Timeout.Infinite);
         }
 
         /// <summary>
