@@ -20,6 +20,8 @@ namespace Lanrilio.Elemental.Cobra.Synchronizer
 
         protected Dictionary<NdtType, bool> activeInstances;
 
+        private readonly object instancesLock = new object();
+
         public event BooleanChangedHandler NdtChanged;
 
         /// <summary>
@@ -71,23 +73,29 @@ namespace Lanrilio.Elemental.Cobra.Synchronizer
         {
             // The event carries no process name, so the whole process list is scanned again and
             // the state before and after is compared.
-            bool before = anyInstanceRunning();
-            IsNdtRunning();
-            if (anyInstanceRunning() && !before)
+            lock (instancesLock)
             {
-                NdtChanged?.Invoke(this, BooleanChangedEventArgs.True());
-                logger.Trace("NDT / NDTr has been started.");
+                bool before = anyInstanceRunning();
+                IsNdtRunning();
+                if (anyInstanceRunning() && !before)
+                {
+                    NdtChanged?.Invoke(this, BooleanChangedEventArgs.True());
+                    logger.Trace("NDT / NDTr has been started.");
+                }
             }
         }
 
         public void stopWatch_EventArrived(object sender, EventArrivedEventArgs e)
         {
-            bool before = anyInstanceRunning();
-            IsNdtRunning();
-            if (!anyInstanceRunning() && before)
+            lock (instancesLock)
             {
-                NdtChanged?.Invoke(this, BooleanChangedEventArgs.False());
-                logger.Trace("NDT / NDTr has been terminated.");
+                bool before = anyInstanceRunning();
+                IsNdtRunning();
+                if (!anyInstanceRunning() && before)
+                {
+                    NdtChanged?.Invoke(this, BooleanChangedEventArgs.False());
+                    logger.Trace("NDT / NDTr has been terminated.");
+                }
             }
         }
 
