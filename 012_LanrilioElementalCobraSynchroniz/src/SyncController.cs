@@ -53,6 +53,7 @@ namespace Lanrilio.Elemental.Cobra.Synchronizer
         /// blocks on it.
         /// </summary>
         private ManualResetEvent factoryMaterialLibrariesHandle;
+        private bool factoryMaterialLibrariesLoadStarted;
         private List<string> connectedFenxtDevices;
 
         public event ReadingReceivedHandler ReadingSyncronized;
@@ -208,6 +209,9 @@ namespace Lanrilio.Elemental.Cobra.Synchronizer
                 logger.Error("Trying to start the synchronizer but it is already running.");
                 return;
             }
+
+            if (!factoryMaterialLibrariesLoadStarted)
+                startGetFactoryMaterialLibraries();
 
             logger.Trace("Wait for the factory material libraries to be loaded.");
             // Re-checks every 5 s until the load continuation has assigned the array. A failed
@@ -871,6 +875,7 @@ namespace Lanrilio.Elemental.Cobra.Synchronizer
             if (Database == null)
                 return;
 
+            factoryMaterialLibrariesLoadStarted = true;
             factoryMaterialLibraries = null;
 
             // Continuation chain: the first step reads Result, which throws if the load failed.
