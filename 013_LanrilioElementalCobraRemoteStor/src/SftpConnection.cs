@@ -296,6 +296,7 @@ namespace Lanrilio.Elemental.Cobra.RemoteStorage
             // only once it is closed.
             this.timer.Elapsed -= timer_Elapsed;
             this.timer.Dispose();
+            this.timer = null;
             this.Disposes?.Invoke(this, new EventArgs());
         }
 
