@@ -150,6 +150,7 @@ namespace Lanrilio.Elemental.Cobra.WindowsService
             }
             catch (Exception e)
             {
+                disconnectGuard = true;
                 logger.Error(e, "Error unregistering consumer.");
             }
 
