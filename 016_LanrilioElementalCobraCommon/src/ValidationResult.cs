@@ -57,7 +57,17 @@ namespace Lanrilio.Elemental.Cobra.Common
             var hashCode = 1412779978;
             // Combines the level and data hashes, multiplying by a constant at each step.
             hashCode = hashCode * -1521134295 + Level.GetHashCode();
-            hashCode = hashCode * -1521134295 + EqualityComparer<object>.Default.GetHashCode(Data);
+            if (Data is object[] dataArray)
+            {
+                foreach (var item in dataArray)
+                {
+                    hashCode = hashCode * -1521134295 + EqualityComparer<object>.Default.GetHashCode(item);
+                }
+            }
+            else
+            {
+                hashCode = hashCode * -1521134295 + EqualityComparer<object>.Default.GetHashCode(Data);
+            }
             return hashCode;
         }
 
