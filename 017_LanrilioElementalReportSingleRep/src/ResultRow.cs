@@ -402,7 +402,7 @@ namespace Lanrilio.Elemental.Report.SingleReport
                         bool checkValueWithErrorInside()
                         {
                             float? valueWithErrorAbove = Value + valueRangeAbove;
-                            return valueWithErrorAbove >= specification.SpecifiedMinimum;
+                            return valueWithErrorAbove >= getUnitConvertedValue(specification.SpecifiedMinimum.Value);
                         }
 
                         checkDevationsInsideEvaluate(checkValueWithErrorInside);
@@ -442,7 +442,7 @@ namespace Lanrilio.Elemental.Report.SingleReport
                     bool checkValueWithErrorInside()
                     {
                         float? valueWithErrorBelow = Value - valueRangeBelow;
-                        return valueWithErrorBelow <= specification.SpecifiedMaximum;
+                        return valueWithErrorBelow <= getUnitConvertedValue(specification.SpecifiedMaximum.Value);
                     }
 
                     checkDevationsInsideEvaluate(checkValueWithErrorInside);
@@ -460,7 +460,7 @@ namespace Lanrilio.Elemental.Report.SingleReport
                     // Green for Inside indication, or when the LOD is under the maximum and the
                     // minimum is not positive. Yellow otherwise.
                     if ((ValueRangeIndicationType == ValueRangeIndicationTypes.TWO_COLOR_INDICATOR) ||
-                        ((LOD < specification.SpecifiedMaximum.Value) && !(specification.SpecifiedMinimum.Value > 0)))
+                        ((specification.SpecifiedMaximum == null || LOD < getUnitConvertedValue(specification.SpecifiedMaximum.Value)) && !(specification.SpecifiedMinimum > 0)))
                     {
                         indicated = green;
                     }
@@ -585,13 +585,16 @@ namespace Lanrilio.Elemental.Report.SingleReport
 
         /// <summary>
         /// For StdDev, compares both limits with the LOD. For MinMax, it needs an LOD entry and
-        /// compares the result maximum with the specified maximum.
+        /// compares the result maximum with the specified maximum. A missing minimum counts as 0,
+        /// a missing maximum as no limit.
         /// </summary>
         protected bool isDeviationInsideSpecification()
         {
+            // The limits are brought into the row's unit, as in DrawHitIndicator.
+            float convertFactor = specification.Unit.GetConvertToFactor(unit);
             if (result is Result.StdDev)
             {
-                return (specification.SpecifiedMaximum.Value <= LOD) || (specification.SpecifiedMinimum.Value < LOD);
+                return (specification.SpecifiedMaximum * convertFactor <= LOD) || ((specification.SpecifiedMinimum ?? 0) * convertFactor < LOD);
             }
             else if (result is Result.MinMax deviationError)
             {
@@ -599,7 +602,7 @@ namespace Lanrilio.Elemental.Report.SingleReport
                 {
                     float test = deviationError.Maximum;
 
-                    return (test > specification.SpecifiedMaximum.Value);
+                    return (test > specification.SpecifiedMaximum * convertFactor);
                 }
             }
 

@@ -2,9 +2,14 @@ using System.Collections.Generic;
 using System.Globalization;
 using System.IO;
 using System.Linq;
+using System.Text;
 using System.Xml;
 using Lanrilio.Elemental.Cobra.Common;
+using Lanrilio.Elemental.Generalized;
+using Lanrilio.Elemental.Generalized.Data;
 using Lanrilio.Elemental.Report.SingleReport;
+using PdfSharp.Drawing;
+using PdfSharp.Pdf;
 using Xunit;
 
 namespace Lanrilio.Elemental.Reporting.Tests
@@ -27,6 +32,26 @@ namespace Lanrilio.Elemental.Reporting.Tests
             Assert.Contains("Reading no.: 1", first);
             Assert.Contains("Fe 71.400 ± 0.250", second);
             Assert.Contains("Page 2 of 2", second);
+        }
+
+        /// <summary>
+        /// A non-detect under a specification with only a maximum lies inside it: the hit indicator
+        /// is filled with the report's green, 0.412 0.749 0.478 (a missing limit is no limit).
+        /// </summary>
+        [Fact]
+        public void HitIndicator_NonDetectUnderOnlyAMaximum_IsGreen()
+        {
+            var pb = new Reading.Result.StdDev("Pb", 0.1f, 0.25f, 2, Unit.PERCENT, new DataCollection<DataEntry, DataEntryId>());
+            var row = new ResultRow(pb, new SimpleElementRangeSpecification(new Element("Pb"), null, 0.5f, Unit.PERCENT), ValueRangeIndicationTypes.THREE_COLOR_INDICATOR);
+            ReportFontResolver.Register();
+            var document = new PdfDocument();
+            document.Options.CompressContentStreams = false;
+            using (var gfx = XGraphics.FromPdfPage(document.AddPage()))
+                row.DrawHitIndicator(gfx, new XPoint(50, 50), new XFont("Arial", 10), 60);
+            var pdf = new MemoryStream();
+            document.Save(pdf);
+
+            Assert.Contains("0.412 0.749 0.478 rg", Encoding.ASCII.GetString(pdf.ToArray()));
         }
 
         private static string writeXml(SingleReportSettings settings)
