@@ -34,11 +34,6 @@ namespace Lanrilio.Elemental.Report.SingleReport
         /// </summary>
         public SingleReportBuilder()
         {
-            // The locks are static but replaced by every new builder. A call already holding the
-            // old object does not exclude callers that lock the new one.
-            threadLock = new object();
-            loadReportLock = new object();
-
             factoryMaterialLibraries = new NotifyingList<MaterialLibrary>();
         }
 
