@@ -228,6 +228,7 @@ namespace Lanrilio.Elemental.Report.SingleReport
                 string value = null;
 
                 // An element without text content is stored with a null value.
+                bool isEmptyEntry = reader.IsEmptyElement;
                 reader.ReadStartElement();
                 if (reader.NodeType == XmlNodeType.Text)
                 {
@@ -240,7 +241,7 @@ namespace Lanrilio.Elemental.Report.SingleReport
                 // A repeated element name makes Add throw.
                 dictionary.Add(key, value);
 
-                if (reader.NodeType == XmlNodeType.EndElement)
+                if (!isEmptyEntry && reader.NodeType == XmlNodeType.EndElement)
                 { reader.ReadEndElement(); }
             }
 
