@@ -168,21 +168,21 @@ namespace Lanrilio.Elemental.Report.SingleReport
             { columnSpan = ColumnDefinitions.Count - startIndex; }
 
             double cumulatedWidth = (double)ColumnDefinitions[columnName];
-            for (int i = startIndex + 1; i < startIndex + columnSpan - 1; i++)
-            { cumulatedWidth += (double)ColumnDefinitions[startIndex]; }
+            for (int i = startIndex + 1; i < startIndex + columnSpan; i++)
+            { cumulatedWidth += (double)ColumnDefinitions[i]; }
 
             if (cumulatedWidth < width)
             {
                 double newWidth = width / columnSpan;
                 double averager = 0;
 
-                for (int i = startIndex +  1; i < startIndex + columnSpan - 1; i++)
-                { if ((double)ColumnDefinitions[startIndex] > newWidth) { averager += (double)ColumnDefinitions[startIndex] - newWidth; } }
+                for (int i = startIndex; i < startIndex + columnSpan; i++)
+                { if ((double)ColumnDefinitions[i] > newWidth) { averager += (double)ColumnDefinitions[i] - newWidth; } }
                 averager /= columnSpan;
                 newWidth -= averager;
 
-                for (int i = startIndex + 1; i < startIndex + columnSpan - 1; i++)
-                { if ((double)ColumnDefinitions[startIndex] < newWidth) { ColumnDefinitions[columnName] = newWidth; } }
+                for (int i = startIndex; i < startIndex + columnSpan; i++)
+                { if ((double)ColumnDefinitions[i] < newWidth) { ColumnDefinitions[i] = newWidth; } }
             }
         }
 
@@ -219,7 +219,7 @@ namespace Lanrilio.Elemental.Report.SingleReport
             if (columnSpan > 1)
             {
                 var startIndex = ColumnDefinitions.IndexOf(columnName);
-                var stopIndex = startIndex + columnSpan;
+                var stopIndex = startIndex + columnSpan - 1;
                 if (stopIndex >= ColumnDefinitions.Count)
                 { stopIndex = ColumnDefinitions.Count - 1; }
 
