@@ -160,12 +160,18 @@ namespace Lanrilio.Elemental.Cobra.WindowsFrontend.Controls
         public ValueRangeIndicator()
         {
             Loaded += valueRangeIndicator_Loaded;
+            SizeChanged += valueRangeIndicator_SizeChanged;
 
             // Add language change handler.
             localizedResources = LocalizationHelper.GetLocalizedResources<Properties.Local>();
-            // The handler keeps this control referenced by the localized resources. The control
-            // never removes it.
+            // The localized resources hold the handler through a weak event manager, so the control
+            // need not remove it.
             localizedResources.AddLanguageChangedHandler(localizedResources_LanguageChanged);
+        }
+
+        private void valueRangeIndicator_SizeChanged(object sender, SizeChangedEventArgs e)
+        {
+            updateIndication();
         }
 
         /// <summary>
