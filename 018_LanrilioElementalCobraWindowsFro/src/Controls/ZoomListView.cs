@@ -109,6 +109,8 @@ namespace Lanrilio.Elemental.Cobra.WindowsFrontend.Controls
             disableZoomCallbackOnNextSet = true;
 
             SetCurrentValue(ZoomProperty, targetZoomValue);
+
+            disableZoomCallbackOnNextSet = false;
         }
 
         /// <summary>
