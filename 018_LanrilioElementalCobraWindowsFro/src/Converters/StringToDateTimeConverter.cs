@@ -30,10 +30,10 @@ namespace Lanrilio.Elemental.Cobra.WindowsFrontend.Converters
         {
             if (value is DateTime dateTime)
             {
-                // Converted to local time first, though the output still ends with "Z".
-                dateTime = dateTime.ToLocalTime();
+                // Converted to UTC first, so the output's "Z" suffix is accurate.
+                dateTime = dateTime.ToUniversalTime();
 
-                // Example: a local time of 14:05:09 on 2 March gives "yyyy-03-02T14:05:09Z" with
+                // Example: a UTC time of 14:05:09 on 2 March gives "yyyy-03-02T14:05:09Z" with
                 // that year.
                 return string.Format("{0:yyyy-MM-dd}T{1:HH:mm:ss}Z", dateTime, dateTime);
             }
