@@ -41,9 +41,9 @@ namespace Lanrilio.Elemental.Cobra.WindowsFrontend.Converters
                 }
             }
 
-            float r = calcChannel(color.ScR);
-            float g = calcChannel(color.ScG);
-            float b = calcChannel(color.ScB);
+            float r = calcChannel(color.R / 255f);
+            float g = calcChannel(color.G / 255f);
+            float b = calcChannel(color.B / 255f);
 
             // The weights sum to 1, so white gives 1.0 and black gives 0.0.
             return 0.2126f * r + 0.7152f * g + 0.0722f * b;
