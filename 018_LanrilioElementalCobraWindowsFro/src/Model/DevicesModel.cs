@@ -523,8 +523,13 @@ namespace Lanrilio.Elemental.Cobra.WindowsFrontend.Model
             {
                 if (disposing)
                 {
-                    // Handlers are not detached from serviceCommunicator here, so events that
-                    // arrive after disposal would try to use the disposed lock.
+                    // Handlers are detached from serviceCommunicator before the lock is disposed.
+                    serviceCommunicator.ServiceStatusChanged -= devicesModel_ServiceStatusChanged;
+                    serviceCommunicator.DevicesUpdated -= serviceCommunicator_DevicesUpdated;
+                    serviceCommunicator.DeviceChanged -= serviceCommunicator_DeviceChanged;
+                    serviceCommunicator.SynchronisationStatusUpdated -= serviceCommunicator_SynchronisationStatusUpdated;
+                    serviceCommunicator.DeviceRemoved -= serviceCommunicator_DeviceRemoved;
+                    serviceCommunicator.NdtRunningChanged -= serviceCommunicator_NdtRunningChanged;
                     devicesLock.Dispose();
                 }
 
