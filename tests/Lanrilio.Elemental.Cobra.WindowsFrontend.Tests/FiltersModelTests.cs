@@ -23,20 +23,30 @@ namespace Lanrilio.Elemental.Cobra.WindowsFrontend.Tests
         {
             public readonly List<Guid> SettingsRequests = new List<Guid>();
             public readonly List<NamedStorableHolder> Updated = new List<NamedStorableHolder>();
+            public readonly List<Guid> UpdateRequests = new List<Guid>();
             public readonly List<NamedStorableHolder> Deleted = new List<NamedStorableHolder>();
 
             public new ServiceConnectionStatus ServiceConnectionStatus { get; set; } = ServiceConnectionStatus.CONNECTED;
 
             public new event NamedStorableHoldersHandler SettingsReceived;
 
+            public new event SettingsUpdatedEventHandler SettingsChangedUpdate;
+
             public new void RequestSettings(Guid operationId) => SettingsRequests.Add(operationId);
 
-            public new void UpdateSettings(NamedStorableHolder holder, Guid operationId) => Updated.Add(holder);
+            public new void UpdateSettings(NamedStorableHolder holder, Guid operationId)
+            {
+                Updated.Add(holder);
+                UpdateRequests.Add(operationId);
+            }
 
             public new void DeleteSettings(NamedStorableHolder holder, Guid operationId) => Deleted.Add(holder);
 
             public void Answer(Guid operationId, params NamedStorableHolder[] holders)
                 => SettingsReceived?.Invoke(this, new NamedStorableHoldersEventArgs(holders, operationId));
+
+            public void Confirm(Guid operationId, NamedStorableHolder holder)
+                => SettingsChangedUpdate?.Invoke(this, new SettingsUpdatedEventArgs(operationId, holder));
         }
 
         [Serializable]
@@ -110,6 +120,18 @@ namespace Lanrilio.Elemental.Cobra.WindowsFrontend.Tests
             model.SaveFilter(new StorableFilter("new"));
             Assert.Equal(new long?[] { 7, null }, service.Updated.Select(holder => holder.StorageId));
             Assert.Equal(new[] { "steel edited", "new" }, service.Updated.Select(holder => holder.Name));
+        }
+
+        [Fact]
+        public void SavingToMakeCurrentMakesTheStoredFilterCurrent()
+        {
+            var (model, service) = loaded();
+
+            model.SaveFilter(new StorableFilter("new"), makeCurrent: true);
+            service.Confirm(service.UpdateRequests.Single(), NamedStorableHolder.CreateUpdate(stored("new", 9)));
+
+            var saved = Assert.IsType<StorableFilter>(model.CurrentFilter);
+            Assert.Equal(9L, saved.StorageId);
         }
     }
 }

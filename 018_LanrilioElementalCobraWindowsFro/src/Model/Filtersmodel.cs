@@ -148,7 +148,9 @@ namespace Lanrilio.Elemental.Cobra.WindowsFrontend.Model
             if (!saveOperationIds.TryAdd(operationId, makeCurrent))
             {
                 logger.Error("Unable to add filter save operation id to dictionary.");
-
+            }
+            else
+            {
                 if (makeCurrent) // If the caller wants this filter to be made current
                 {
                     // Allow the caller to set the CurrentFilter
