@@ -278,7 +278,7 @@ namespace Lanrilio.Elemental.Cobra.WindowsFrontend.Model
                 }, () => {
                     logger.Error("Unable to get lock to clear report templates.");
                 });
-            ReportTemplates.Lock.TryWriteLockOnce(
+            ExportTemplates.Lock.TryWriteLockOnce(
                 () => {
                     ExportTemplates.Clear();
                 }, () => {
@@ -889,7 +889,7 @@ namespace Lanrilio.Elemental.Cobra.WindowsFrontend.Model
                                 ChangeCurrentReportTemplate(ReportTemplates.FirstOrDefault());
                             }
                         }
-                        else {
+                        else if (CurrentReportTemplate == template) {
                             ChangeCurrentReportTemplate(null);
                         }
                         // Removal comes after the reselection, so the index lookups above still
@@ -947,7 +947,7 @@ namespace Lanrilio.Elemental.Cobra.WindowsFrontend.Model
                                 ChangeCurrentExportTemplate(ExportTemplates.FirstOrDefault());
                             }
                         }
-                        else {
+                        else if (CurrentExportTemplate == template) {
                             ChangeCurrentExportTemplate(null);
                         }
                         ExportTemplates.Remove(template);
