@@ -20,8 +20,8 @@ namespace Lanrilio.Elemental.Cobra.WindowsFrontend.ViewModel {
 
 		public LanguageViewModel Language {
 			get {
-				// Throws if the current culture's two-letter code is not de, en or fr.
-				return Languages.Where(kv => kv.TwoLetterCode == language).First();
+				// Null if the current culture's two-letter code is not de, en or fr.
+				return Languages.Where(kv => kv.TwoLetterCode == language).FirstOrDefault();
 			}
 			set {
 				// Ignores a null selection, which a rebuilt Languages list can push back through
