@@ -277,8 +277,8 @@ namespace Lanrilio.Elemental.Cobra.WindowsFrontend.ViewModel
 	        {
                 // remove custom name entry from device
 	            device.AdditionalData.Remove(entry);
-	            // Unlike editName, this path does not call setStatus. The bound name properties
-	            // refresh only when the status is next replaced.
+	            // As in editName, setStatus refreshes the bound name properties.
+	            this.setStatus(this.status);
 	            this.mainModel.UpdateDevice(device);
                 SimpleIoc.Default.GetInstance<ExportingViewModel>().UpdatePreview();
             }
