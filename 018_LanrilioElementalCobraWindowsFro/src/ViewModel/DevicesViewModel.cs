@@ -153,9 +153,17 @@ namespace Lanrilio.Elemental.Cobra.WindowsFrontend.ViewModel
             }
             else
             {
-                // Unlike the update branch, the add runs on the calling thread and is not wrapped
-                // in the write lock.
-                Devices.Add(new DeviceViewModel(deviceSynchronisationStatus));
+                // Unlike the update branch, the add runs on the calling thread, inside the write
+                // lock.
+                this.devicesLock.EnterWriteLock();
+                try
+                {
+                    Devices.Add(new DeviceViewModel(deviceSynchronisationStatus));
+                }
+                finally
+                {
+                    this.devicesLock.ExitWriteLock();
+                }
             }
 
             checkRaisePropertyChanged(nameof(this.NoDevices));
@@ -189,7 +197,15 @@ namespace Lanrilio.Elemental.Cobra.WindowsFrontend.ViewModel
 
             if (deviceViewModel != null)
             {
-                this.Devices.Remove(deviceViewModel);
+                this.devicesLock.EnterWriteLock();
+                try
+                {
+                    this.Devices.Remove(deviceViewModel);
+                }
+                finally
+                {
+                    this.devicesLock.ExitWriteLock();
+                }
             }
 
             checkRaisePropertyChanged(nameof(this.NoDevices));
@@ -222,8 +238,8 @@ namespace Lanrilio.Elemental.Cobra.WindowsFrontend.ViewModel
         }
 
         /// <summary>
-        /// Only the lock is released here; the handlers attached to synchronisationStatusModel in
-        /// the constructor stay attached.
+        /// The handlers attached to synchronisationStatusModel in the constructor are detached
+        /// and the lock is released here.
         /// </summary>
         protected virtual void Dispose(bool disposing)
         {
@@ -231,6 +247,10 @@ namespace Lanrilio.Elemental.Cobra.WindowsFrontend.ViewModel
             {
                 if (disposing)
                 {
+                    this.synchronisationStatusModel.DeviceSynchronisationStatusUpdated -= new DeviceSynchronisationStatusUpdateHandler(synchronisationStatusModel_DeviceSynchronisationStatusUpdated);
+                    this.synchronisationStatusModel.DeviceSynchronisationStatusRemoved -= new DeviceSynchronisationStatusUpdateHandler(synchronisationStatusModel_DeviceSynchronisationStatusRemoved);
+                    this.synchronisationStatusModel.DeviceChanged -= new DeviceChangedEventHandler(synchronisationStatusModel_DeviceChanged);
+
                     if (this.devicesLock != null)
                     {
                         this.devicesLock.Dispose();
