@@ -601,6 +601,8 @@ namespace Lanrilio.Elemental.Cobra.WindowsFrontend.ViewModel
     /// </summary>
     private void setSystemCheckStatus(Inclusion status, bool value)
     {
+      if (!value)
+        return;
       switch (status)
       {
         case Inclusion.Include:
@@ -743,6 +745,7 @@ namespace Lanrilio.Elemental.Cobra.WindowsFrontend.ViewModel
           this.DeviceFilterViewModels.Add(filterViewModel);
           this.RaisePropertyChanged("HasMultipleDevices");
         }));
+        return;
       }
       if (!e.DeviceSynchronisationStatus.DeivceChanged)
         return;
