@@ -32,7 +32,7 @@ namespace Lanrilio.Elemental.Cobra.WindowsFrontend.ViewModel
             get => dataSetting.Format;
             // Null is stored as an empty string, so the model never holds null from this setter
             // and UsesFormat is re-raised with it.
-            set => set(() => dataSetting.Format = (value ?? string.Empty), nameof(Format), nameof(UsesFormat));
+            set => set(() => dataSetting.Format = (value ?? string.Empty), nameof(Format), nameof(UsesFormat), nameof(UsesAnyExportPropertyName));
         }
 
         public bool UsesFormat => Format != null;
