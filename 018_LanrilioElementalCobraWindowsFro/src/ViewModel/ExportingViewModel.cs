@@ -229,9 +229,9 @@ public class ExportingViewModel : HandleInputViewModelBase, IDisposable
 		{
 			using (FileStream fileStream = new FileStream(saveFileDialogSettings.FileName, FileMode.Create))
 			{
-				// While editing, the unsaved edited settings are exported, but always through the
-				// current template's exporter rather than editingExporter.
-				byte[] data = templatesModel.CurrentExporter.GetData(EditingTemplate ? EditedExportTemplate : templatesModel.CurrentExportTemplate, mainModel.ReadingsForPortingAsArray);
+				// While editing, the unsaved edited settings are exported through editingExporter.
+				IExporter exporter = EditingTemplate ? editingExporter : templatesModel.CurrentExporter;
+				byte[] data = exporter.GetData(EditingTemplate ? EditedExportTemplate : templatesModel.CurrentExportTemplate, mainModel.ReadingsForPortingAsArray);
 				fileStream.Write(data, 0, data.Length);
 			}
 			// The directory is remembered only after a successful write, so a failed save leaves
