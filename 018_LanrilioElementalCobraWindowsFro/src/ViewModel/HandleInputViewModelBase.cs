@@ -295,17 +295,20 @@ namespace Lanrilio.Elemental.Cobra.WindowsFrontend.ViewModel
         {
             // The mode at submit time picks the cast; it must match what the active GetInput
             // stored.
-            if (this.GetsTextInput)
-            {
-                ((Action<string>)this.inputConfirmAction)?.Invoke(this.InputText);
-            }
-            else
-            {
-                ((Action)this.inputConfirmAction)?.Invoke();
-            }
+            var getsText = this.GetsTextInput;
+            var confirmAction = this.inputConfirmAction;
 
             this.GetsTextInput = false;
             this.IsGettingInput = false;
+
+            if (getsText)
+            {
+                ((Action<string>)confirmAction)?.Invoke(this.InputText);
+            }
+            else
+            {
+                ((Action)confirmAction)?.Invoke();
+            }
         }
 
         private void cancelInput()
