@@ -556,6 +556,12 @@ namespace Lanrilio.Elemental.Cobra.WindowsFrontend.ViewModel
     {
       RaisePropertyChanged(nameof(IsErroneousMeasurement));
       clearDataDisplay();
+      testResult = null;
+      passFailResult = null;
+      RaisePropertyChanged(nameof(TestResult));
+      RaisePropertyChanged(nameof(HasTestResult));
+      RaisePropertyChanged(nameof(PassFailResult));
+      RaisePropertyChanged(nameof(HasPassFailResult));
       prepareDataDisplay();
       // The card is unlocked only after the displayed data has been rebuilt.
       IsLockedAndWaitingForUpdate = false;
