@@ -1059,11 +1059,12 @@ namespace Lanrilio.Elemental.Cobra.WindowsFrontend.ViewModel
                             for (int i = newAliasViewModelCount; i < currentAliasViewModelCount; i++)
                             {
                                 // Removals are queued on the UI thread, so they run after the
-                                // write lock is released. The lambda captures the loop variable i,
-                                // which is shared by all iterations.
+                                // write lock is released. The lambda captures the view model of
+                                // this iteration.
+                                var aliasViewModelToRemove = currentAliasViewModels[i];
                                 DispatcherHelper.CheckBeginInvokeOnUI(() =>
                                 {
-                                    DisplayedMaterials.Remove(currentAliasViewModels[i]);
+                                    DisplayedMaterials.Remove(aliasViewModelToRemove);
                                 });
                             }
                         }
