@@ -279,7 +279,7 @@ namespace Lanrilio.Elemental.Cobra.WindowsFrontend.ViewModel {
 					using( FileStream fs = new FileStream(dialogSettings.FileName, FileMode.Create) ) {
 						// While editing, the export uses the unsaved edited template rather than
 						// the stored one.
-						byte[] bytes = templatesModel.CurrentReportBuilder.GetReport(EditingTemplate ? EditedReportTemplate : templatesModel.CurrentReportTemplate, mainModel.ReadingsForPortingAsArray);
+						byte[] bytes = EditingTemplate ? editingReportBuilder.GetReport(EditedReportTemplate, mainModel.ReadingsForPortingAsArray) : templatesModel.CurrentReportBuilder.GetReport(templatesModel.CurrentReportTemplate, mainModel.ReadingsForPortingAsArray);
 						fs.Write(bytes, 0, bytes.Length);
 					}
 					// The folder is remembered only after the report has been written without an
