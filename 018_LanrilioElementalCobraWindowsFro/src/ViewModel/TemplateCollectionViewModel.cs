@@ -404,7 +404,7 @@ namespace Lanrilio.Elemental.Cobra.WindowsFrontend.ViewModel
                     var newViewModel = new TemplateViewModel<Ttemplate>((Ttemplate)e.NewItems[0]);
                     DispatcherHelper.CheckBeginInvokeOnUI(() =>
                     {
-                        this.TemplateViewModels.Insert(e.NewStartingIndex, newViewModel);
+                        this.TemplateViewModels.Insert(Math.Min(e.NewStartingIndex, this.TemplateViewModels.Count), newViewModel);
                         this.RaisePropertyChanged("CurrentTemplateViewModel");
                     });
                     break;
