@@ -418,7 +418,7 @@ namespace Lanrilio.Elemental.Cobra.WindowsFrontend.ViewModel
 			}
 			updatingFromList = true;
 
-			// tokenText starts null, so until text has been set this Equals call would throw.
+			// tokenText starts null, so until text has been set it differs from any generated text.
 			string tokenTextBefore = TokenText;
 			string tokenTextNow = string.Join(string.Empty, Tokens.Select(tokenViewModel => tokenViewModel.FullToken));
 			if (CanEditBasePath)
@@ -426,7 +426,7 @@ namespace Lanrilio.Elemental.Cobra.WindowsFrontend.ViewModel
 				tokenTextNow = addBasePath(basePath, tokenTextNow);
 			}
 
-			if (!tokenTextBefore.Equals(tokenTextNow))
+			if (!string.Equals(tokenTextBefore, tokenTextNow))
 			{
 				set(delegate
 				{
