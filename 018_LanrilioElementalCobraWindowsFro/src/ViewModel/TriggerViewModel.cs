@@ -544,6 +544,7 @@ namespace Lanrilio.Elemental.Cobra.WindowsFrontend.ViewModel
         {
             // This requires a stored trigger. On a new rule, trigger is null and this throws.
             this.editedTrigger = this.trigger.Clone(true);
+            this.initAllTargetViewModels(editedTrigger);
 
             this.notifyAfterTriggerChange();
             this.IsEdited = false;
