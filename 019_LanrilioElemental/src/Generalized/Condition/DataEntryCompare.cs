@@ -94,8 +94,8 @@ namespace Lanrilio.Elemental.Generalized.Condition
 
         public bool Equals(IDataEntry<T> other)
         {
-            // Compares only id and first value; throws when other.Value is null.
-            return other.Id.Equals(this.Id) && other.Value.Equals(this.Value);
+            // Compares only id and first value.
+            return other.Id.Equals(this.Id) && Equals(other.Value, this.Value);
         }
 
         public void GetObjectData(SerializationInfo info, StreamingContext context)
