@@ -148,14 +148,14 @@ namespace Lanrilio.Elemental.Generalized.Data
         /// </summary>
         /// <param name="obj">Another object</param>
         /// <returns>True if equal.</returns>
-        public override bool Equals(object obj) => obj.GetType() == this.GetType() && this.Equals((IDataEntry<AdditionalDataEntryId>)obj);
+        public override bool Equals(object obj) => obj != null && obj.GetType() == this.GetType() && this.Equals((IDataEntry<AdditionalDataEntryId>)obj);
 
         /// <summary>
         /// Returns true if the data entry is equal in value, id and index to another (all properties but the storage id).
         /// </summary>
         /// <param name="other">Another data entry</param>
         /// <returns>True if equal.</returns>
-        public bool Equals(IDataEntry<AdditionalDataEntryId> other) => other.Id == this.Id && other.Index == this.Index && other.Value.Equals(this.Value);
+        public bool Equals(IDataEntry<AdditionalDataEntryId> other) => other.Id == this.Id && other.Index == this.Index && Equals(other.Value, this.Value);
 
         /// <summary>
         /// The hash code of the id, index and value as a tuple.

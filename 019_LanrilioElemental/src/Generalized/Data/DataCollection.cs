@@ -427,7 +427,7 @@ namespace Lanrilio.Elemental.Generalized.Data
         ///<summary>
         /// Defined by it being an exact copy of the entire internal data structure and type to compare to
         ///</summary>
-        public override bool Equals(object obj) => obj.GetType() == typeof(DataCollection<Tentry, Tid>) && ((DataCollection<Tentry, Tid>)obj).data.Equals(this.data);
+        public override bool Equals(object obj) => obj != null && obj.GetType() == typeof(DataCollection<Tentry, Tid>) && ((DataCollection<Tentry, Tid>)obj).data.Equals(this.data);
 
         /// <summary>
         /// Returns the same hash code as the internal data, so that the hashes of the objects remain identical for comparison.

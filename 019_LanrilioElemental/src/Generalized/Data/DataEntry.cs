@@ -135,13 +135,13 @@ namespace Lanrilio.Elemental.Generalized.Data
         /// <summary>
         /// Returns true if the two entry's as objects are the same.
         /// </summary>
-        public override bool Equals(object obj) => obj.GetType() == typeof(DataEntry) && this.Equals((IDataEntry<DataEntryId>)obj);
+        public override bool Equals(object obj) => obj != null && obj.GetType() == typeof(DataEntry) && this.Equals((IDataEntry<DataEntryId>)obj);
         /// <summary>
         /// Returns true if the two entries have the same values for the id, index, and 
         /// func: {(me.Value.Equals(you.Value))} where the values can be any set of system-native 
         /// comparable metrics.
         /// </summary>
-        public bool Equals(IDataEntry<DataEntryId> entry) => entry.Id == this.Id && entry.Index == this.Index && entry.Value.Equals(this.Value);
+        public bool Equals(IDataEntry<DataEntryId> entry) => entry.Id == this.Id && entry.Index == this.Index && Equals(entry.Value, this.Value);
 
         /// <summary>
         /// The hash of the id, index, and value as a tuple.
