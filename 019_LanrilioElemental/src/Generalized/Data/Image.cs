@@ -122,12 +122,12 @@ namespace Lanrilio.Elemental.Generalized.Data
         }
 
         /// <summary>
-        /// The tuple hashes the array references, so equal images with distinct arrays usually get
-        /// different hash codes.
+        /// The tuple hashes only the data length, transformation and format, so equal images with
+        /// distinct arrays get the same hash code.
         /// </summary>
         public override int GetHashCode()
         {
-            return (Data, RequiredTransformation, DataFormat, ColorMatrix).GetHashCode();
+            return (Data?.Length, RequiredTransformation, DataFormat).GetHashCode();
         }
 
         public void GetObjectData(SerializationInfo info, StreamingContext context)
@@ -259,7 +259,7 @@ namespace Lanrilio.Elemental.Generalized.Data
 
         private static readonly byte[] SIGNATURE_JPEG = { 0xFF, 0xD8 };
         private static readonly byte[] SIGNATURE_PNG = { 0x89, 0x50, 0x4E, 0x47, 0x0D, 0x0A, 0x1A, 0x0A };
-        private static readonly byte[] SIGNATURE_BMP = { 0x42, 0x40 };
+        private static readonly byte[] SIGNATURE_BMP = { 0x42, 0x4D };
         private static readonly byte[] SIGNATURE_GIF87a = { 0x47, 0x49, 0x46, 0x38, 0x37, 0x61 };
         private static readonly byte[] SIGNATURE_GIF89a = { 0x47, 0x49, 0x46, 0x38, 0x39, 0x61 };
         private static readonly byte[] SIGNATURE_TIFF_LE = { 0x49, 0x49, 0x2A, 0x00 };
