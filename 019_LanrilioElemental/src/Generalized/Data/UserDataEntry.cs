@@ -151,9 +151,9 @@ namespace Lanrilio.Elemental.Generalized.Data
             }
             set
             {
-                // Reading Value first means a null current value throws here. Setting an equal
+                // A null current value is compared safely. Setting an equal
                 // value leaves the change stamp untouched.
-                if (!Value.Equals(value))
+                if (!object.Equals(Value, value))
                 {
                     changedValue = value;
                     LastChangedTimeStamp = DateTime.Now;
@@ -271,12 +271,11 @@ namespace Lanrilio.Elemental.Generalized.Data
 
             if (userDataEntry.Id.Equals(this.Id))
             {
-                // Values are compared with ==, that is by reference, so boxed numbers or strings
-                // held as object with equal content compare unequal unless they are the same
-                // instance.
-                if (userDataEntry.Value == this.Value)
+                // Values are compared by content, so boxed numbers or strings held as object
+                // with equal content compare equal.
+                if (object.Equals(userDataEntry.Value, this.Value))
                 {
-                    if (userData.OriginalValue == this.OriginalValue)
+                    if (object.Equals(userData.OriginalValue, this.OriginalValue))
                     {
                         if (userData.UserWhoLastChanged == this.UserWhoLastChanged)
                         {
