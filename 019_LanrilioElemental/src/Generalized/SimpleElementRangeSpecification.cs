@@ -213,7 +213,7 @@ namespace Lanrilio.Elemental.Generalized
         protected void prepareMinMaxValues(Reading.Result result, out float min, out float max)
         {
             // The limits are converted into the unit of the result, so the comparisons use result
-            // units. An unbounded maximum is not converted.
+            // units. An unbounded maximum is converted as well.
             float convertFactor = this.Unit.GetConvertToFactor(result.Unit);
 
             if (SpecifiedMinimum.HasValue)
@@ -232,7 +232,7 @@ namespace Lanrilio.Elemental.Generalized
             else
             {
                 // Get the upper limit of the unit as generic max value.
-                max = this.Unit.GetMaxValue();
+                max = this.Unit.GetMaxValue() * convertFactor;
             }
         }
 
