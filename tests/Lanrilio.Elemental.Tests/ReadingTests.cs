@@ -1,4 +1,5 @@
 using System;
+using System.Globalization;
 using System.Linq;
 using Lanrilio.Elemental.Extentions;
 using Lanrilio.Elemental.Generalized;
@@ -95,6 +96,24 @@ namespace Lanrilio.Elemental.Tests
         }
 
         [Fact]
+        public void EmsaNumbersDoNotDependOnTheCulture()
+        {
+            var culture = CultureInfo.CurrentCulture;
+            CultureInfo.CurrentCulture = new CultureInfo("de-DE");
+            try
+            {
+                var emsa = new Katana.Spectrum(new[] { new Katana.Spectrum.Point(400.5, 5.5, 0, 0), new Katana.Spectrum.Point(401, 6, 0, 0) }).GetEmsa("x", DateTime.Now);
+
+                Assert.Contains("#XPERCHAN    :0.5", emsa[0]);
+                Assert.Contains("400.5, 5.5 ", emsa[0]);
+            }
+            finally
+            {
+                CultureInfo.CurrentCulture = culture;
+            }
+        }
+
+        [Fact]
         public void ElementsAndResultNamesFollowTheSymbolTable()
         {
             Assert.Equal(26, new Element("fe").Z);
@@ -133,8 +152,19 @@ namespace Lanrilio.Elemental.Tests
             Assert.Equal((-4.25f, -0.25f), asInterface.AssessTrampResult(stdDev("Cr", 15.5f, 1f)));
             // Limits are converted into the result's unit.
             Assert.Equal(1f, spec.AssessResult(stdDev("Cr", 170000f, 100f, Unit.PPM)).Trust);
+            Assert.Equal(1f, new SimpleElementRangeSpecification(new Element("Fe"), 50f, null, Unit.PERCENT).AssessResult(stdDev("Fe", 700000f, 100f, Unit.PPM)).Trust);
             Assert.Throws<Exception>(() => spec.AssessResult(stdDev("Cr", 1f, 0.1f, Unit.MG)));
             Assert.Throws<ArgumentNullException>(() => spec.AssessTrampResult(null));
+        }
+
+        [Fact]
+        public void UserDataIsSetOverANullValueAndComparedByContent()
+        {
+            var heat = new UserDataEntry<string>("Heat", null, false);
+            heat.Value = "H1";
+
+            Assert.Equal("H1", heat.Value);
+            Assert.True(new UserDataEntry<string>("Lot", new string('7', 2), false).Equals(new UserDataEntry<string>("Lot", "77", false)));
         }
 
         [Fact]

@@ -1,5 +1,6 @@
 using NLog;
 using System;
+using System.Globalization;
 using System.Linq;
 using System.Runtime.Serialization;
 
@@ -167,8 +168,8 @@ namespace Lanrilio.Elemental.Katana
             // Assumes at least two points and even spacing; the step is taken from the first two
             // points only.
             var wavelengthDelta = data[1].Wavelength - data[0].Wavelength;
-            // Date, time and the numbers below use the current culture, so the output depends on
-            // the machine's locale.
+            // Date and time use the current culture, so they depend on the machine's locale;
+            // the numbers below use the invariant culture.
             var date            = timeStamp.ToShortDateString();
             var time            = timeStamp.ToShortTimeString();
             var valueDelimiter  = ", ";
@@ -187,15 +188,15 @@ namespace Lanrilio.Elemental.Katana
             emsa += getEmsaKeyValuePair("#XUNITS", "nm");
             emsa += getEmsaKeyValuePair("#YUNITS", "counts");
             emsa += getEmsaKeyValuePair("#DATATYPE", "XY");
-            emsa += getEmsaKeyValuePair("#XPERCHAN", wavelengthDelta.ToString());
-            emsa += getEmsaKeyValuePair("#OFFSET", data[0].Wavelength.ToString());
+            emsa += getEmsaKeyValuePair("#XPERCHAN", wavelengthDelta.ToString(CultureInfo.InvariantCulture));
+            emsa += getEmsaKeyValuePair("#OFFSET", data[0].Wavelength.ToString(CultureInfo.InvariantCulture));
             // The #SPECTRUM key has an empty value and is followed directly by the data rows.
             emsa += getEmsaKeyValuePair("#SPECTRUM", string.Empty);
             foreach(var datum in data)
             {
                 var wavelength = datum.Wavelength;
                 var value      = datum.Value;
-                emsa += wavelength.ToString() + valueDelimiter + value.ToString() + line;
+                emsa += wavelength.ToString(CultureInfo.InvariantCulture) + valueDelimiter + value.ToString(CultureInfo.InvariantCulture) + line;
             }
             emsa += getEmsaKeyValuePair("#ENDOFDATA", "");
 
