@@ -12,10 +12,10 @@ namespace Lanrilio.Elemental
 		CPS = 20,
 
 		/// <summary>
-		/// A rate factor of 1/60 makes cpm 60 times smaller than cps; these factors are not used by
+		/// A rate factor of 60 means 1 cps equals 60 cpm; these factors are not used by
 		/// GetConvertToFactor.
 		/// </summary>
-		[UnitAttribute("cpm", UnitType.COUNT_RATE, 0.016666668f)]
+		[UnitAttribute("cpm", UnitType.COUNT_RATE, 60.0f)]
 		CPM = 21,
 
 		[UnitAttribute("cps/A", UnitType.COUNT_RATE_PER_CURRENT, 1.0f)]
@@ -28,15 +28,15 @@ namespace Lanrilio.Elemental
 		CPS_UA = 102,
 
 		/// <summary>
-		/// Combines per-minute and per-ampere scaling, e.g. cpm/mA is 1/60 × 1e-3.
+		/// Combines per-minute and per-ampere scaling, e.g. cpm/mA is 60 × 1e-3.
 		/// </summary>
-		[UnitAttribute("cpm/A", UnitType.COUNT_RATE_PER_CURRENT, 0.016666668f)]
+		[UnitAttribute("cpm/A", UnitType.COUNT_RATE_PER_CURRENT, 60.0f)]
 		CPM_A = 103,
 
-		[UnitAttribute("cpm/mA", UnitType.COUNT_RATE_PER_CURRENT, 1.6666667E-05f)]
+		[UnitAttribute("cpm/mA", UnitType.COUNT_RATE_PER_CURRENT, 6e-2f)]
 		CPM_MA = 104,
 
-		[UnitAttribute("cpm/µA", UnitType.COUNT_RATE_PER_CURRENT, 1.6666666E-08f)]
+		[UnitAttribute("cpm/µA", UnitType.COUNT_RATE_PER_CURRENT, 6e-5f)]
 		CPM_UA = 105,
 
 		/// <summary>
@@ -114,7 +114,7 @@ namespace Lanrilio.Elemental
 		MIL = 3103,
 
 		/// <summary>
-		/// Area density factors are relative to g/m², e.g. g/cm² is 1e+4 because 1 m² is 1e+4 cm².
+		/// Area density factors are relative to g/m², e.g. g/cm² is 1e-4 because 1 m² is 1e+4 cm².
 		/// </summary>
 		[UnitAttribute("kg/m²", UnitType.AREA_DENSITY, 1e-3f)]
 		KG_M2 = 4000,
@@ -128,28 +128,28 @@ namespace Lanrilio.Elemental
 		[UnitAttribute("µg/m²", UnitType.AREA_DENSITY, 1e+6f)]
 		UG_M2 = 4003,
 
-		[UnitAttribute("kg/cm²", UnitType.AREA_DENSITY, 1e+7f)]
+		[UnitAttribute("kg/cm²", UnitType.AREA_DENSITY, 1e-7f)]
 		KG_CM2 = 4100,
 
-		[UnitAttribute("g/cm²", UnitType.AREA_DENSITY, 1e+4f)]
+		[UnitAttribute("g/cm²", UnitType.AREA_DENSITY, 1e-4f)]
 		G_CM2 = 4101,
 
-		[UnitAttribute("mg/cm²", UnitType.AREA_DENSITY, 1e+1f)]
+		[UnitAttribute("mg/cm²", UnitType.AREA_DENSITY, 1e-1f)]
 		MG_CM2 = 4102,
 
-		[UnitAttribute("µg/cm²", UnitType.AREA_DENSITY, 1e-2f)]
+		[UnitAttribute("µg/cm²", UnitType.AREA_DENSITY, 1e+2f)]
 		UG_CM2 = 4103,
 
-		[UnitAttribute("kg/ft²", UnitType.AREA_DENSITY, 1.0764E+04f)]
+		[UnitAttribute("kg/ft²", UnitType.AREA_DENSITY, 9.2903E-05f)]
 		KG_FT2 = 4500,
 
-		[UnitAttribute("g/ft²", UnitType.AREA_DENSITY, 1.076E+1f)]
+		[UnitAttribute("g/ft²", UnitType.AREA_DENSITY, 9.2903E-02f)]
 		G_FT2 = 4501,
 
-		[UnitAttribute("mg/ft²", UnitType.AREA_DENSITY, 1.076E-2f)]
+		[UnitAttribute("mg/ft²", UnitType.AREA_DENSITY, 9.2903E+01f)]
 		MG_FT2 = 4502,
 
-		[UnitAttribute("oz/ft²", UnitType.AREA_DENSITY, 3.05152E+02f)]
+		[UnitAttribute("oz/ft²", UnitType.AREA_DENSITY, 3.27706E-03f)]
 		OZ_FT2 = 4600,
 
 		// Ferrite content (named by the table report, 007)
