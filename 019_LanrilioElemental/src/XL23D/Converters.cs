@@ -31,14 +31,14 @@ namespace Lanrilio.Elemental.XL23D
         {
             byte[] value = new byte[8]
             {
-                (byte) dateTime.Second,
-                (byte) dateTime.Minute,
-                (byte) dateTime.Hour,
-                (byte) dateTime.Day,
-                (byte) dateTime.Month,
+                Convert.ToByte(dateTime.Second.ToString("D2"), 16),
+                Convert.ToByte(dateTime.Minute.ToString("D2"), 16),
+                Convert.ToByte(dateTime.Hour.ToString("D2"), 16),
+                Convert.ToByte(dateTime.Day.ToString("D2"), 16),
+                Convert.ToByte(dateTime.Month.ToString("D2"), 16),
                 (byte) ((int) dateTime.DayOfWeek + 1),
-                byte.Parse(dateTime.Year.ToString().Substring(2, 2)),
-                byte.Parse(dateTime.Year.ToString().Substring(0, 2))
+                Convert.ToByte(dateTime.Year.ToString().Substring(2, 2), 16),
+                Convert.ToByte(dateTime.Year.ToString().Substring(0, 2), 16)
             };
             return value;
         }
