@@ -729,9 +729,8 @@ public sealed partial class ExportMeasurement : pb::IMessage<ExportMeasurement> 
         if (other == null) {
           return;
         }
-        // Add inserts each of other's entries, and Add on a key that already exists throws. So
-        // merging two filters that share a composition key fails rather than overwriting.
-        composition_.Add(other.composition_);
+        // Each of other's entries is stored by key. A key that already exists takes other's value.
+        foreach (var entry in other.composition_) composition_[entry.Key] = entry.Value;
         if (other.Densitygcm3 != 0D) {
           Densitygcm3 = other.Densitygcm3;
         }
