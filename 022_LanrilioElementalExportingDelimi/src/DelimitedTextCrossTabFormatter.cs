@@ -129,7 +129,9 @@ namespace Lanrilio.Elemental.Exporting.DelimitedTextCrossTabExport {
 					text.Contains(this.DelimiterStart) ||
 					text.Contains(this.DelimiterEnd) ||
 					text.Contains(Separator) ||
-					text.Contains(EndOfLine)) {
+					text.Contains(EndOfLine) ||
+					text.Contains("\n") ||
+					text.Contains("\r")) {
 					// Closing delimiters inside the text are doubled, so a"b becomes "a""b".
 					text = text.Replace(this.DelimiterEnd, this.DelimiterEnd + this.DelimiterEnd);
 					return this.DelimiterStart + text + this.DelimiterEnd;
