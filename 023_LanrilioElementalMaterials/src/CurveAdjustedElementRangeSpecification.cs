@@ -170,9 +170,17 @@ namespace Lanrilio.Elemental.Materials
 		{
 			get
 			{
-				// Returns a copy, so callers cannot change the graph; this read does not take the
-				// lock.
-				return assessmentGraph.ToList();
+				// Returns a copy, so callers cannot change the graph; the copy is taken under the
+				// read lock.
+				assessmentGraphLock.EnterReadLock();
+				try
+				{
+					return assessmentGraph.ToList();
+				}
+				finally
+				{
+					assessmentGraphLock.ExitReadLock();
+				}
 			}
 		}
 		#endregion
@@ -267,9 +275,15 @@ namespace Lanrilio.Elemental.Materials
 			if (result.GetType() == typeof(Result.StdDev))
 			{
 				// Call method for this type of result.
-				(float, float) assessment = assessResultStdDev(result as Result.StdDev);
-
-				assessmentGraphLock.ExitReadLock();
+				(float, float) assessment;
+				try
+				{
+					assessment = assessResultStdDev(result as Result.StdDev);
+				}
+				finally
+				{
+					assessmentGraphLock.ExitReadLock();
+				}
 				return assessment;
 			}
 			else
