@@ -457,7 +457,7 @@ namespace Lanrilio.Elemental.Materials
 				if (SpecifiedMaximum != null)
 					max = SpecifiedMaximum.Value * convert;
 				else
-					max = Unit.GetMaxValue();
+					max = Unit.GetMaxValue() * convert;
 			};
 		}
 

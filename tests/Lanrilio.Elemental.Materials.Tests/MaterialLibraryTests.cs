@@ -121,6 +121,7 @@ namespace Lanrilio.Elemental.Materials.Tests
             // Matching limits take priority over the specified ones; limits are converted to the result unit.
             spec.MatchingMinimum = 15f;
             Assert.Equal(1f, asInterface.AssessResult(new Reading.Result.StdDev("Cr", 155000f, 10f, 2, Unit.PPM, null)).Trust);
+            Assert.Equal(1f, new ElementRangeSpecification(new Element("Fe"), Unit.PERCENT) { SpecifiedMinimum = 50f }.AssessResult(new Reading.Result.StdDev("Fe", 700000f, 10f, 2, Unit.PPM, null)).Item2);
             Assert.Throws<Exception>(() => asInterface.AssessResult(new Reading.Result.StdDev("Cr", 1f, 1f, 2, Unit.MG, null)));
             Assert.Throws<ArgumentNullException>(() => asInterface.AssessTrampResult(null));
         }
