@@ -212,7 +212,6 @@ namespace Lanrilio.Elemental.Materials
 
                 List<ReadingMaterialAssessment> bestMatches = new List<ReadingMaterialAssessment>();
 
-                materials.GetEnumerator().Reset();                
                 foreach (IBaseRemainderMaterial material in materials)
                 {
                     if (cancellationToken.IsCancellationRequested)
