@@ -380,6 +380,7 @@ namespace Lanrilio.Elemental.Katana
             {
                 logger.Error(exception, "Exception in send Katana message callback.");
                 Disconnect();
+                this.onDisconnected();
             }
         }
 
@@ -394,7 +395,16 @@ namespace Lanrilio.Elemental.Katana
                 // Retrieve the state object and the current socket from the asynchronous state object.
                 var state = (MessageStateObject)ar.AsyncState;
 
-                state.NumberReceivedBytes += state.Socket.EndReceive(ar);
+                var receivedCount = state.Socket.EndReceive(ar);
+                if (receivedCount == 0 && !state.AllReceived)
+                {
+                    logger.Error("Katana closed the connection.");
+                    this.Disconnect();
+                    this.onDisconnected();
+                    return;
+                }
+
+                state.NumberReceivedBytes += receivedCount;
                 if (state.AllReceived)
                 {
                     var length = this.bigEndianBytesToInt(state.ReceivedBytes);
@@ -430,6 +440,7 @@ namespace Lanrilio.Elemental.Katana
             {
                 logger.Error(exception, "Exception in received Katana message length callback.");
                 this.Disconnect();
+                this.onDisconnected();
             }
         }
 
@@ -444,15 +455,34 @@ namespace Lanrilio.Elemental.Katana
                 // Retrieve the state object and the current socket from the asynchronous state object.
                 var state = (MessageStateObject)ar.AsyncState;
 
-                state.NumberReceivedBytes += state.Socket.EndReceive(ar);
+                var receivedCount = state.Socket.EndReceive(ar);
+                if (receivedCount == 0 && !state.AllReceived)
+                {
+                    logger.Error("Katana closed the connection.");
+                    this.Disconnect();
+                    this.onDisconnected();
+                    return;
+                }
+
+                state.NumberReceivedBytes += receivedCount;
                 if (state.AllReceived)
                 {
                     var messageString = new string(
                         state.ReceivedBytes.Select(
                             b => (char)b)
                             .ToArray());
-                    var receivedMessage =
-                        this.getMessageFromString(messageString);
+                    IMessage receivedMessage;
+                    try
+                    {
+                        receivedMessage =
+                            this.getMessageFromString(messageString);
+                    }
+                    catch (InvalidOperationException exception)
+                    {
+                        logger.Error(exception, "Could not read received Katana message.");
+                        this.startReceiveMessage(state.Socket);
+                        return;
+                    }
 
                     int id;
                     var isIdMessage = this.commandHelper.TryGetIdFromMessage(receivedMessage, out id);
@@ -493,6 +523,7 @@ namespace Lanrilio.Elemental.Katana
             {
                 logger.Error(exception, "Exception in received Katana message callback.");
                 this.Disconnect();
+                this.onDisconnected();
             }
         }
 

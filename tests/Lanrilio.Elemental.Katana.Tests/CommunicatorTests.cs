@@ -1,4 +1,5 @@
 using System.Net;
+using System.Net.Sockets;
 using System.Threading;
 using Lanrilio.Elemental.Katana.Helpers;
 using Lanrilio.Elemental.Katana.Universal;
@@ -42,6 +43,23 @@ namespace Lanrilio.Elemental.Katana.Tests
             Assert.Equal("KT-" + (int)version, katana.SerialNumber);
             Assert.Equal(8, katana.NumberOfAverages);
             Assert.Equal(12.5f, katana.LaserCurrent);
+        }
+
+        [Fact]
+        public void ADeviceThatClosesTheSocketIsReportedDisconnectedAtOnce()
+        {
+            var disconnected = new ManualResetEvent(false);
+            var listener = new TcpListener(IPAddress.Loopback, 7827);
+            listener.Start();
+            var communicator = new Communicator(Version.V18);
+            communicator.Disconnected += (s, e) => disconnected.Set();
+            communicator.Connect(IPAddress.Loopback);
+            listener.AcceptTcpClient().Close();
+            listener.Stop();
+
+            // Sooner than the connection check's first round, 2 s after connecting.
+            Assert.True(disconnected.WaitOne(1500));
+            Assert.False(communicator.IsConnected);
         }
 
         [Theory]
