@@ -578,10 +578,10 @@ namespace Lanrilio.Elemental.Katana
         private static IElementRangeSpecification getElementSpecification(SingleRule rule)
         {
             var min = 0f;
-            var max = 0f;
+            float? max = null;
             // ItemsElementName and Items are parallel arrays: entry i says whether Items[i] is the
-            // minimum or the maximum. A bound that is not present stays 0, so a rule with only a
-            // maximum of 5 becomes the range 0 to 5 percent.
+            // minimum or the maximum. A minimum that is not present stays 0, so a rule with only a
+            // maximum of 5 becomes the range 0 to 5 percent; a maximum that is not present stays null.
             for (int i = 0; i < rule.ItemsElementName.Length; i++)
             {
                 if (rule.ItemsElementName[i] == ItemsChoiceType.minimum)

@@ -672,10 +672,10 @@ namespace Lanrilio.Elemental.Katana
         private static Elemental.Generalized.IElementRangeSpecification getElementSpecification(SingleRule rule)
         {
             // The rule holds two parallel arrays: ItemsElementName says whether each Items value
-            // is a minimum or a maximum. A bound the rule does not give stays 0 rather than null.
+            // is a minimum or a maximum. A minimum the rule does not give stays 0, a maximum null.
             // If a bound appears twice, the last occurrence wins.
             float? min = 0;
-            float? max = 0;
+            float? max = null;
             for (int i = 0; i < rule.ItemsElementName.Length; i++)
             {
                 if (rule.ItemsElementName[i] == ItemsChoiceType.minimum)

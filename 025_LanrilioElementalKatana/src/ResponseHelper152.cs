@@ -678,10 +678,10 @@ namespace Lanrilio.Elemental.Katana
 
         private static IElementRangeSpecification getElementSpecification(SingleRule rule)
         {
-            // A bound the rule does not give stays 0. For example, a rule with only a maximum of
-            // 2.5 becomes the range 0 to 2.5.
+            // A minimum the rule does not give stays 0, a maximum null. For example, a rule with
+            // only a maximum of 2.5 becomes the range 0 to 2.5.
             float minValue = 0;
-            float maxValue = 0;
+            float? maxValue = null;
 
             for (int i = 0; i < rule.ItemsElementName.Length; i++)
             {

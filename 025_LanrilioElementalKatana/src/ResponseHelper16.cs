@@ -615,7 +615,8 @@ namespace Lanrilio.Elemental.Katana
         /// </summary>
         private static IElementRangeSpecification getElementSpecification(SingleRule rule)
         {
-            float min = 0, max = 0;
+            float min = 0;
+            float? max = null;
             for (var i = 0; i < rule.ItemsElementName.Length; i++)
             {
                 if (rule.ItemsElementName[i] == ItemsChoiceType.minimum)

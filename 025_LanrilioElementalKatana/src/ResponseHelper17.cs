@@ -651,10 +651,10 @@ namespace Lanrilio.Elemental.Katana
 
         private static IElementRangeSpecification getElementSpecification(Types.SingleRule rule)
         {
-            // A bound the rule does not state stays 0. If a rule repeats a bound, the last value
-            // in the list wins.
+            // A minimum the rule does not state stays 0, a maximum null. If a rule repeats a bound,
+            // the last value in the list wins.
             float min = 0;
-            float max = 0;
+            float? max = null;
             for (var i = 0; i < rule.ItemsElementName.Length; i++)
             {
                 if (rule.ItemsElementName[i] == Types.ItemsChoiceType.minimum)

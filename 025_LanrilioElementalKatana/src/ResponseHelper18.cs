@@ -626,7 +626,7 @@ namespace Lanrilio.Elemental.Katana
         private static IElementRangeSpecification getElementSpecification(V18.Types.SingleRule rule)
         {
             var min = default(float);
-            var max = default(float);
+            float? max = null;
 
             for(int i = 0; i < rule.ItemsElementName.Length; i++)
             {
