@@ -141,7 +141,7 @@ namespace Lanrilio.Elemental.Cobra.WcfService
 
                 Database?.GetReading(storageId).ContinueWith(task =>
                 {
-                    var reading = task.Result;
+                    var reading = task.IsFaulted ? null : task.Result;
 
                     if (task.IsFaulted)
                         logger.Error(task.Exception, "Error getting reading from storage id. Returning null");
@@ -285,7 +285,7 @@ namespace Lanrilio.Elemental.Cobra.WcfService
                     if (task.IsFaulted || !task.Result.HasValue)
                         logger.Error(task.Exception, "Error requesting if a query reading exists.");
 
-                    sendOperationResult(consumerId, operationId, task.Result);
+                    sendOperationResult(consumerId, operationId, task.IsFaulted ? null : task.Result);
                 });
             }
             catch (Exception ex)
@@ -304,7 +304,7 @@ namespace Lanrilio.Elemental.Cobra.WcfService
                     if (task.IsFaulted || !task.Result.HasValue)
                         logger.Error(task.Exception, "Error requesting if a reading exists.");
 
-                    sendOperationResult(consumerId, operationId, task.Result);
+                    sendOperationResult(consumerId, operationId, task.IsFaulted ? null : task.Result);
                 });
             }
             catch (Exception ex)
@@ -467,7 +467,8 @@ namespace Lanrilio.Elemental.Cobra.WcfService
                 {
                     try
                     {
-                        Database?.Update(holderToUpdate);
+                        if (Database?.Update(holderToUpdate).GetAwaiter().GetResult() == false)
+                            throw new Exception("The database did not update the user setting.");
                     }
                     catch (Exception ex)
                     {
@@ -481,7 +482,8 @@ namespace Lanrilio.Elemental.Cobra.WcfService
                 {
                     try
                     {
-                        Database?.Store(holderToUpdate);
+                        if (Database?.Store(holderToUpdate).GetAwaiter().GetResult() == false)
+                            throw new Exception("The database did not store the user setting.");
                     }
                     catch
                     {
@@ -496,7 +498,8 @@ namespace Lanrilio.Elemental.Cobra.WcfService
             {
                 try
                 {
-                    Database?.Store(holderToUpdate);
+                    if (Database?.Store(holderToUpdate).GetAwaiter().GetResult() == false)
+                        throw new Exception("The database did not store the user setting.");
                 }
                 catch
                 {
@@ -778,8 +781,9 @@ namespace Lanrilio.Elemental.Cobra.WcfService
                     if (task.IsFaulted || !task.Result.HasValue)
                         logger.Error(task.Exception, "Error requesting if a device exists.");
 
-                    logger.Trace($"Sending callback to RequestExistsDevice. Result is '{task.Result.Value}'");
-                    sendOperationResult(consumerId, operationId, task.Result);
+                    var exists = task.IsFaulted ? null : task.Result;
+                    logger.Trace($"Sending callback to RequestExistsDevice. Result is '{exists}'");
+                    sendOperationResult(consumerId, operationId, exists);
                 });
             }
             catch (Exception ex)
@@ -832,13 +836,15 @@ namespace Lanrilio.Elemental.Cobra.WcfService
                 try
                 {
                     logger.Trace("Sending Callback UPDATE_DEVICE");
-                    getConsumer(consumerId).Callback.ReturnUpdateDevice(operationId, task.Result);
+                    getConsumer(consumerId)?.Callback.ReturnUpdateDevice(operationId, !task.IsFaulted && task.Result);
 
                     forAllConsumers(c => { c.Callback.SendDeviceChange(device); });
                 }
                 catch (Exception ex)
                 {
-                    getConsumer(consumerId).Connected = false;
+                    var consumer = getConsumer(consumerId);
+                    if (consumer != null)
+                        consumer.Connected = false;
                     logger.Error(ex, "Could not send sync status to client. Unregistering this consumer.");
                 }
             });
@@ -863,11 +869,13 @@ namespace Lanrilio.Elemental.Cobra.WcfService
                 try
                 {
                     logger.Trace("Sending Callback UPDATE_DEVICE_SYNC.");
-                    getConsumer(consumerId).Callback.ReturnUpdateDeviceSync(operationId, task.Result);
+                    getConsumer(consumerId)?.Callback.ReturnUpdateDeviceSync(operationId, !task.IsFaulted && task.Result);
                 }
                 catch (Exception ex)
                 {
-                    getConsumer(consumerId).Connected = false;
+                    var consumer = getConsumer(consumerId);
+                    if (consumer != null)
+                        consumer.Connected = false;
                     logger.Error(ex, "Could not send sync status to client. Unregistering this consumer.");
                 }
             });
@@ -991,7 +999,8 @@ namespace Lanrilio.Elemental.Cobra.WcfService
 
         public void RequestAllFactoryMaterialLibraries(Guid consumerId, Guid operationId)
         {
-            Task.Run(async () => await Database?.GetFactoryMaterialLibraries() ?? new Materials.MaterialLibrary[0]).ContinueWith(task =>
+            var loadTask = Task.Run(async () => await Database?.GetFactoryMaterialLibraries() ?? new Materials.MaterialLibrary[0]);
+            loadTask.ContinueWith(task =>
             {
                 try
                 {
@@ -1004,7 +1013,8 @@ namespace Lanrilio.Elemental.Cobra.WcfService
                 {
                     logger.Error(ex, "Unable to send factory material libraries.");
                 }
-            }, TaskContinuationOptions.NotOnFaulted).ContinueWith(task =>
+            }, TaskContinuationOptions.NotOnFaulted);
+            loadTask.ContinueWith(task =>
             {
                 logger.Error(task.Exception, "Unable to get all factory material libraries, continuing with empty set.");
 
@@ -1028,7 +1038,7 @@ namespace Lanrilio.Elemental.Cobra.WcfService
                     if (task.IsFaulted || !task.Result.HasValue)
                         logger.Error(task.Exception, "Error requesting if a factory material library exists.");
 
-                    sendOperationResult(consumerId, operationId, task.Result);
+                    sendOperationResult(consumerId, operationId, task.IsFaulted ? null : task.Result);
                 });
 
             }
@@ -1111,7 +1121,8 @@ namespace Lanrilio.Elemental.Cobra.WcfService
             }
 
 
-            Task.Run(async () => await Database?.ExistsFactoryMaterialLibrary(factoryMaterialLibrary.Name) ?? false).ContinueWith(task =>
+            var existsTask = Task.Run(async () => await Database?.ExistsFactoryMaterialLibrary(factoryMaterialLibrary.Name) ?? false);
+            existsTask.ContinueWith(task =>
             {
                 try
                 {
@@ -1121,7 +1132,8 @@ namespace Lanrilio.Elemental.Cobra.WcfService
                 {
                     logger.Error(ex, "Unable to add or update factory material library.");
                 }
-            }, TaskContinuationOptions.NotOnFaulted).ContinueWith(task =>
+            }, TaskContinuationOptions.NotOnFaulted);
+            existsTask.ContinueWith(task =>
             {
                 logger.Error(task.Exception, "Unable to check if factory material library exists.");
             }, TaskContinuationOptions.OnlyOnFaulted);
@@ -1135,7 +1147,8 @@ namespace Lanrilio.Elemental.Cobra.WcfService
                 return;
             }
 
-            Task.Run(() => Database?.ExistsFactoryMaterialLibrary(factoryMaterialLibrary.Name)).ContinueWith(task =>
+            var existsTask = Task.Run(() => Database?.ExistsFactoryMaterialLibrary(factoryMaterialLibrary.Name));
+            existsTask.ContinueWith(task =>
             {
                 if (task.Result == true)
                 {
@@ -1148,7 +1161,8 @@ namespace Lanrilio.Elemental.Cobra.WcfService
                         logger.Error(ex, "Unable to delete factory material library.");
                     }
                 }
-            }, TaskContinuationOptions.NotOnFaulted).ContinueWith(task =>
+            }, TaskContinuationOptions.NotOnFaulted);
+            existsTask.ContinueWith(task =>
             {
                 logger.Error(task.Exception, "Unable to check if factory material library exists.");
             }, TaskContinuationOptions.OnlyOnFaulted);
@@ -1266,7 +1280,7 @@ namespace Lanrilio.Elemental.Cobra.WcfService
             {
                 logger.Trace($"Sending reading to all consumer.");
 
-                forAllConsumers(wcfConsumer => { sendReading(wcfConsumer, reading, Guid.Empty, isNew); });
+                forAllConsumers(wcfConsumer => { sendReading(wcfConsumer, reading, operationId, isNew); });
             }
             catch (Exception ex)
             {
@@ -1671,7 +1685,15 @@ namespace Lanrilio.Elemental.Cobra.WcfService
                         {
                             logger.Trace($"Executing action for consumer '{consumer?.Guid.ToString() ?? "NULL"}'.");
 
-                            action.Invoke(consumer);
+                            try
+                            {
+                                action.Invoke(consumer);
+                            }
+                            catch (Exception ex)
+                            {
+                                consumer.Connected = false;
+                                logger.Error(ex, $"Unable to invoke for consumer '{consumer.Guid}'.");
+                            }
                         }
                     }
                 }
@@ -1834,7 +1856,7 @@ namespace Lanrilio.Elemental.Cobra.WcfService
         {
             try
             {
-                getConsumer(consumerId).Callback.SendRemoteSettings(
+                getConsumer(consumerId)?.Callback.SendRemoteSettings(
                     service.IsUsingRemoteService,
                     service.IsRemoteServer,
                     service.RemoteServerPort,
