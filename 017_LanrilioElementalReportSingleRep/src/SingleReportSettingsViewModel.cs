@@ -2082,8 +2082,15 @@ namespace Lanrilio.Elemental.Report.SingleReport
             {
                 // Through DynamicInvoke, an exception from the action arrives wrapped in a
                 // TargetInvocationException.
-                myAction.DynamicInvoke(openFileDialog.FileName);
-                return true;
+                try
+                {
+                    myAction.DynamicInvoke(openFileDialog.FileName);
+                    return true;
+                }
+                catch (Exception ex)
+                {
+                    logger.Warn(ex, "An image could not be loaded: " + openFileDialog.FileName);
+                }
             }
 
             return false;
