@@ -15,17 +15,17 @@ namespace Lanrilio.Elemental.Cobra.WindowsFrontend.Behavior
     /// </summary>
     public class LaunchHelpOnClick : Behavior<UIElement>
     {
-        private HelpWindow hw;
+        private HelpWindow helpWindow;
         private IMainModel mainModel;
-        private ContextHelpViewModel chvm;
+        private ContextHelpViewModel contextHelpViewModel;
 
         protected override void OnAttached()
         {
             base.OnAttached();
 
             mainModel = App.GetServiceInstance<IMainModel>();
-            ViewModelLocator vml = new ViewModelLocator();
-            this.chvm = vml.ContextHelp;
+            ViewModelLocator viewModelLocator = new ViewModelLocator();
+            this.contextHelpViewModel = viewModelLocator.ContextHelp;
 
             AssociatedObject.PreviewMouseDown += new MouseButtonEventHandler(associatedObject_PreviewMouseDown);
         }
@@ -59,14 +59,14 @@ namespace Lanrilio.Elemental.Cobra.WindowsFrontend.Behavior
                 // is only swallowed when help is shown.
                 if (helpKeyword != "HelpButton" && !string.IsNullOrEmpty(helpKeyword))
                 {
-                    chvm.ch.GetHelpForKeyword(helpKeyword);
+                    contextHelpViewModel.ch.GetHelpForKeyword(helpKeyword);
                     // A new window is made only when none exists or the last one was hidden or
                     // closed.
-                    if (hw == null || !hw.IsVisible)
+                    if (helpWindow == null || !helpWindow.IsVisible)
                     {
-                        hw = new HelpWindow();
+                        helpWindow = new HelpWindow();
                     }
-                    hw.Visibility = Visibility.Visible;
+                    helpWindow.Visibility = Visibility.Visible;
                     e.Handled = true;
                 }
             }
