@@ -46,9 +46,9 @@ namespace Lanrilio.Elemental.Cobra.WindowsFrontend.Behavior
                     {
                         helpKeyword = (parent as UIElement).GetValue(ContextHelpDependancyProperty.HelpKeywordProperty) as string;
                     }
-                    if (VisualTreeHelper.GetParent(parent as DependencyObject) != null)
+                    if (VisualTreeHelper.GetParent(parent) != null)
                     {
-                        parent = VisualTreeHelper.GetParent(parent as DependencyObject);
+                        parent = VisualTreeHelper.GetParent(parent);
                     }
                     else
                     {
