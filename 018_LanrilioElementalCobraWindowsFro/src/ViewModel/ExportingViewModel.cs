@@ -250,15 +250,15 @@ public class ExportingViewModel : HandleInputViewModelBase, IDisposable
 		{
 			GetInput(LocalizedResources.GetStringResource("saveReportErrorTitle"), LocalizedResources.GetStringResource("driveNotFoundError"), LocalizedResources.GetStringResource("ok"));
 		}
-		catch (IOException ex3)
+		catch (IOException ex)
 		{
-			logger.Warn(ex3, "IO Error saving the export to file '" + (saveFileDialogSettings.FileName ?? "NULL") + "'.");
+			logger.Warn(ex, "IO Error saving the export to file '" + (saveFileDialogSettings.FileName ?? "NULL") + "'.");
 			GetInput(LocalizedResources.GetStringResource("saveReportErrorTitle"), LocalizedResources.GetStringResource("ioError"), LocalizedResources.GetStringResource("ok"));
 		}
-		catch (Exception ex4)
+		catch (Exception ex)
 		{
-			logger.Error(ex4, "Error saving the export to file '" + (saveFileDialogSettings.FileName ?? "NULL") + "'.");
-			GetInput(LocalizedResources.GetStringResource("saveReportErrorTitle"), LocalizedResources.GetStringResource("generalError", ex4.Message), LocalizedResources.GetStringResource("ok"));
+			logger.Error(ex, "Error saving the export to file '" + (saveFileDialogSettings.FileName ?? "NULL") + "'.");
+			GetInput(LocalizedResources.GetStringResource("saveReportErrorTitle"), LocalizedResources.GetStringResource("generalError", ex.Message), LocalizedResources.GetStringResource("ok"));
 		}
 	}
 
