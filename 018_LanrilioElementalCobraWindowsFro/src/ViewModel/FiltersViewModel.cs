@@ -45,16 +45,16 @@ namespace Lanrilio.Elemental.Cobra.WindowsFrontend.ViewModel
             // another language is active.
             foreach (var culture in availableCultures)
             {
-                var name = LocalizedResources.GetStringResource("appliedFilterName", culture);
-                var name2 = LocalizedResources.GetStringResource("activeSync", culture);
-                if (!string.IsNullOrWhiteSpace(name))
+                var appliedFilterName = LocalizedResources.GetStringResource("appliedFilterName", culture);
+                var activeSyncName = LocalizedResources.GetStringResource("activeSync", culture);
+                if (!string.IsNullOrWhiteSpace(appliedFilterName))
                 {
-                    forbidden.Add(name);
+                    forbidden.Add(appliedFilterName);
                 }
 
-                if (!string.IsNullOrWhiteSpace(name2))
+                if (!string.IsNullOrWhiteSpace(activeSyncName))
                 {
-                    forbidden.Add(name2);
+                    forbidden.Add(activeSyncName);
                 }
             }
 
