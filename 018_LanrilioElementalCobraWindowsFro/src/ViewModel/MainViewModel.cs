@@ -405,9 +405,9 @@ namespace Lanrilio.Elemental.Cobra.WindowsFrontend.ViewModel
 		/// </summary>
 		public void SetReadingAsLocked(Reading readingToLock)
 		{
-			ReadingCardViewModel rcvm = LoadedReadingsCardViewModels.FirstOrDefault(cardViewModel => cardViewModel.Reading == readingToLock);
-			if (rcvm != null)
-				rcvm.IsLockedAndWaitingForUpdate = true;
+			ReadingCardViewModel lockedCardViewModel = LoadedReadingsCardViewModels.FirstOrDefault(cardViewModel => cardViewModel.Reading == readingToLock);
+			if (lockedCardViewModel != null)
+				lockedCardViewModel.IsLockedAndWaitingForUpdate = true;
 			readingDetailsViewModel.SetReadingAsLocked(readingToLock);
 		}
 
