@@ -308,7 +308,7 @@ namespace Lanrilio.Elemental.Cobra.WindowsFrontend.ViewModel
 
 		public bool OpenImageFile(Action<string> action, bool allowMultiSelect = false)
 		{
-			OpenFileDialogSettings s = new OpenFileDialogSettings
+			OpenFileDialogSettings dialogSettings = new OpenFileDialogSettings
 			{
 				Multiselect = allowMultiSelect,
 				Filter = LocalizedResources.GetStringResource("images") + " | " + IMAGE_TYPES.Select(tname => "*." + tname).ConcatAsString("; "),
@@ -316,10 +316,10 @@ namespace Lanrilio.Elemental.Cobra.WindowsFrontend.ViewModel
 			};
 			// Only a confirmed dialog with at least one file runs the action. It runs once per
 			// selected file, in dialog order.
-			bool? result = dialogService.ShowOpenFileDialog(this, s);
-			if (result == true && s.FileNames.Length > 0)
+			bool? result = dialogService.ShowOpenFileDialog(this, dialogSettings);
+			if (result == true && dialogSettings.FileNames.Length > 0)
 			{
-				foreach (string fileName in s.FileNames)
+				foreach (string fileName in dialogSettings.FileNames)
 					action?.Invoke(fileName);
 				return true;
 			}
