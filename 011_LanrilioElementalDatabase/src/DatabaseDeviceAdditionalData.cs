@@ -118,11 +118,11 @@ namespace Lanrilio.Elemental.Database
             }
             else if (ValueString != null)
             {
-                value = (string)ValueString;
+                value = ValueString;
             }
             else if (ValueBytes != null)
             {
-                value = (byte[])ValueBytes;
+                value = ValueBytes;
             }
 
             return new AdditionalDataEntry(DataId, value, Id, Index);
