@@ -72,7 +72,7 @@ namespace Lanrilio.Elemental.Database
             {
                 // Only these camera image ids are turned back into an Image; other byte values,
                 // including serialized spectra, are returned as raw bytes.
-                if ((int)DataId == 380 || (int)DataId == 381 || (int)DataId == 382)
+                if (DataId == DataEntryId.CAMERA_IMAGE || DataId == DataEntryId.CAMERA_MICRO_IMAGE || DataId == DataEntryId.CAMPERA_MACRO_IMAGE)
                 {
                     value = ValueBytes.Deserialize<Image>();
                 }

@@ -578,7 +578,7 @@ namespace Lanrilio.Elemental.Database {
                 // string values are de-duplicated in memory. A null value can appear once in the
                 // result.
                 var allUsers = (await database
-                                    .DatabaseReadingData.Where(data => (int)(data.DataId) == 300)
+                                    .DatabaseReadingData.Where(data => data.DataId == DataEntryId.USER_LOGIN)
                                     .ToArrayAsync())
                                     .Select(item => item.ValueString)
                                     .Distinct();
