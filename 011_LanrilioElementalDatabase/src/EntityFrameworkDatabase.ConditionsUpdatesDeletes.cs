@@ -267,9 +267,7 @@ namespace Lanrilio.Elemental.Database
             try {
                 // The device is removed with its data, readings and their data (DeleteDevice).
                 // Returns false if no stored device matches the storage id.
-                var r = await DeleteDevice(device);
-
-                return r;
+                return await DeleteDevice(device);
             }
             catch (Exception e) {
                 logger.Error(e, "Error while deleting reading");
@@ -284,9 +282,7 @@ namespace Lanrilio.Elemental.Database
         {
             try {
                 // The reading is removed with its data, user data and results (DeleteReading).
-                var r = await DeleteReading(reading);
-
-                return r;
+                return await DeleteReading(reading);
             }
             catch (Exception e) {
                 logger.Error(e, "Error while deleting reading");
