@@ -14,8 +14,6 @@ namespace Lanrilio.Elemental.Katana
     /// dichroic alignment change will be necessary too often.
     /// Therefore gaps are irrelicent for the user.
     /// 
-    /// See ELEM-4998 for more details about the drilldown and what options are not supported.
-    /// 
     /// So as given above, DEFAULT, LIGHT anf MEDIUM are not supported anymore since they are not writable on the KATANA 17+.
     /// </summary>
     public enum DrillDown
