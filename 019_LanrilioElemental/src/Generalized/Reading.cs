@@ -258,9 +258,9 @@ namespace Lanrilio.Elemental.Generalized
             // The sample id joins every non-blank user data value with " - " and is then extended
             // by the scan name. Example: values "A" and "B" with scan name "S" give "A - B - S".
             string samleId = UserData.Where((UserDataEntry<string> userDataEntry) => !string.IsNullOrWhiteSpace(userDataEntry.Value as string)).Select(userDataEntry => userDataEntry.Value).JoinFormat(" - ", "{0}");
-            if (Data.TryGetEntry(DataEntryId.KATANA_SCAN_NAME, out DataEntry dataEntry))
+            if (Data.TryGetEntry(DataEntryId.KATANA_SCAN_NAME, out DataEntry scanNameEntry))
             {
-                if (dataEntry.Value is string value && value != string.Empty)
+                if (scanNameEntry.Value is string value && value != string.Empty)
                 {
                     if (string.IsNullOrWhiteSpace(samleId))
                     {
@@ -276,9 +276,9 @@ namespace Lanrilio.Elemental.Generalized
             {
                 // The XML file name is used only when there is no scan name entry at all. A scan
                 // name entry whose value is empty still blocks this fallback.
-                if (Data.TryGetEntry(DataEntryId.KATANA_XML_FILE_NAME, out DataEntry dataEntry2))
+                if (Data.TryGetEntry(DataEntryId.KATANA_XML_FILE_NAME, out DataEntry xmlFileNameEntry))
                 {
-                    if (dataEntry2.Value is string text && text != string.Empty)
+                    if (xmlFileNameEntry.Value is string text && text != string.Empty)
                     {
                         if (string.IsNullOrWhiteSpace(samleId))
                         {
@@ -298,9 +298,9 @@ namespace Lanrilio.Elemental.Generalized
                 // An index that cannot be found is skipped silently, so the output can hold fewer
                 // spectra than spectraCount. Each entry value must be a byte[] holding a
                 // serialized spectrum, or the cast throws.
-                if (Data.TryGetEntry(DataEntryId.KATANA_SPECTRA, i, out DataEntry dataEntry3))
+                if (Data.TryGetEntry(DataEntryId.KATANA_SPECTRA, i, out DataEntry spectrumEntry))
                 {
-                    list.AddRange(((byte[])dataEntry3.Value).Deserialize<Katana.Spectrum>().GetEmsa(samleId, TimeStamp));
+                    list.AddRange(((byte[])spectrumEntry.Value).Deserialize<Katana.Spectrum>().GetEmsa(samleId, TimeStamp));
                 }
             }
 
