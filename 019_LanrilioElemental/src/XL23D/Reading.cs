@@ -878,8 +878,8 @@ namespace Lanrilio.Elemental.XL23D
 				}
 				else
 				{
-					var x = field.GetUserDataEntry();
-					string currentUserDataId = x.Id;
+					var userDataEntry = field.GetUserDataEntry();
+					string currentUserDataId = userDataEntry.Id;
 					// A duplicate name gets a numbered suffix starting at 2, for example "Lot",
 					// "Lot (2)", "Lot (3)", so no user value is lost.
 					if (userData.Contains(currentUserDataId))
@@ -891,11 +891,11 @@ namespace Lanrilio.Elemental.XL23D
 							suffix++;
 							newCurrentUserDataId = string.Format("{0} ({1})", currentUserDataId, suffix);
 						}
-						userData.Add(new UserDataEntry<string>(newCurrentUserDataId, x.Value, x.IsUserAdded));
+						userData.Add(new UserDataEntry<string>(newCurrentUserDataId, userDataEntry.Value, userDataEntry.IsUserAdded));
 					}
 					else
 					{
-						userData.Add(x);
+						userData.Add(userDataEntry);
 					}
 				}
 			}
