@@ -14,9 +14,9 @@ namespace Lanrilio.Elemental.XL23D
             string dd = value[startIndex + 3].ToString("X2");
             string mm = value[startIndex + 4].ToString("X2");
             string unused = value[startIndex + 5].ToString("X2");
-            string jj = String.Format("{0}{1}", value[startIndex + 7].ToString("X2"), value[startIndex + 6].ToString("X2"));
+            string yyyy = String.Format("{0}{1}", value[startIndex + 7].ToString("X2"), value[startIndex + 6].ToString("X2"));
 
-            var isoDate = String.Format("{0}.{1}.{2} {3}:{4}:{5}", dd, mm, jj, hh, min, sec);
+            var isoDate = String.Format("{0}.{1}.{2} {3}:{4}:{5}", dd, mm, yyyy, hh, min, sec);
             try
             {
                 return DateTime.ParseExact(isoDate, "dd.MM.yyyy HH:mm:ss", CultureInfo.InvariantCulture, DateTimeStyles.None);
