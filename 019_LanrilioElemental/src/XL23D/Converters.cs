@@ -71,12 +71,12 @@ namespace Lanrilio.Elemental.XL23D
         public static string BytesToString(byte[] value, int startIndex, int maxLength)
         {
             char[] characters = new char[maxLength];
-            Array.Copy((Array)value, startIndex, (Array)characters, 0, maxLength);
+            Array.Copy(value, startIndex, characters, 0, maxLength);
             int length = Array.IndexOf<char>(characters, char.MinValue);
             if (length < 0)
                 return new string(characters);
             char[] trimmedCharacters = new char[length];
-            Array.Copy((Array)value, startIndex, (Array)trimmedCharacters, 0, length);
+            Array.Copy(value, startIndex, trimmedCharacters, 0, length);
             return new string(trimmedCharacters);
         }
 

@@ -128,7 +128,7 @@ namespace Lanrilio.Elemental.XL23D
                     throw new IOException($"Ungültige Länge der Messung ({readingLength}) an Position {position}.", position);
                 }
                 byte[] readingBytes = new byte[readingLength];
-                Array.Copy((Array)allBytes, position, (Array)readingBytes, 0, readingLength);
+                Array.Copy(allBytes, position, readingBytes, 0, readingLength);
                 Reading reading = new Reading(readingBytes);
                 Readings[index] = reading.GetGeneralisedReading(devices[readingDeviceIndex]);
                 position += readingLength;
