@@ -392,12 +392,12 @@ namespace Lanrilio.Elemental.Generalized.Data
         {
             // Both are looked up before either index changes; after the first assignment the two
             // would share an index and lookups would be ambiguous.
-            Tentry fir = this[id, firstIndex];
-            Tentry sec = this[id, secondIndex];
+            Tentry first = this[id, firstIndex];
+            Tentry second = this[id, secondIndex];
             // With Tentry a value type, these assignments change local copies only, so the stored
             // entries keep their indices.
-            fir.Index = secondIndex;
-            sec.Index = firstIndex;
+            first.Index = secondIndex;
+            second.Index = firstIndex;
         }
         #endregion
         #region IEnumerable Interface Implementation
