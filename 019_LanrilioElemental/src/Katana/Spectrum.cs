@@ -214,8 +214,7 @@ namespace Lanrilio.Elemental.Katana
                 throw new ArgumentException($"Key {key} exceeds the maximum length of 13.");
             }
 
-            var line = key.PadRight(13, ' ') + ":" + value + " \n";
-            return line;
+            return key.PadRight(13, ' ') + ":" + value + " \n";
         }
     }
 }

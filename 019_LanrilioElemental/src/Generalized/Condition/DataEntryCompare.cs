@@ -128,12 +128,10 @@ namespace Lanrilio.Elemental.Generalized.Condition
 
             Type[] arrayTypes = dataEntryTypes.Select(t => t.MakeArrayType()).ToArray();
 
-            Type[] typeTypes = dataEntryTypes.Concat(arrayTypes).Concat(new Type[] {
+            return dataEntryTypes.Concat(arrayTypes).Concat(new Type[] {
                 typeof(object[]),
                 typeof(Relation)
             }).ToArray();
-
-            return typeTypes;
         }
 
         #endregion
