@@ -266,15 +266,15 @@ namespace Lanrilio.Elemental.Materials
 			// Prepare perfect value, which does not depend on value.
 			// The perfect assessment equals MatchingWeight times the center of the range,
 			// with the center taken as at least 1.0f.
-			float pa = calculatePerfectAssessment(min, max);
+			float perfectAssessment = calculatePerfectAssessment(min, max);
 
 			// First, evaluate whether min/max of result is inside the specification's range.
 			if (min <= result.Value && result.Value <= max)
 			{
 				// Inside the range the score is the full perfect assessment, e.g. weight 2 and
 				// range 2..6 give 8 with quality 1.
-				logger.Trace($"Assesment of {Element.Symbol}: Min={min}, Max={max}, Value={result.Value}, Weight={MatchingWeight} is inside spec, gives {pa}, quality 1.");
-				return (pa, 1.0f);
+				logger.Trace($"Assesment of {Element.Symbol}: Min={min}, Max={max}, Value={result.Value}, Weight={MatchingWeight} is inside spec, gives {perfectAssessment}, quality 1.");
+				return (perfectAssessment, 1.0f);
 			}
 
 			// Calculate error width for 2Sigma rating
@@ -306,7 +306,7 @@ namespace Lanrilio.Elemental.Materials
 
 			// The score keeps the sign of quality, so readings far outside the range subtract from
 			// a summed score.
-			value = quality * pa;
+			value = quality * perfectAssessment;
 
 			logger.Trace($"Assesment of {Element.Symbol}: Min={min}, Max={max}, Value={result.Value}, TwoSigma={twoSigmaError}, Weight={MatchingWeight} is outside spec gives {value}, quality {quality}.");
 
@@ -326,14 +326,14 @@ namespace Lanrilio.Elemental.Materials
 			// Prepare perfect value, which does not depend on value.
 			// The perfect assessment equals MatchingWeight times the center of the range,
 			// with the center taken as at least 1.0f.
-			float pa = calculatePerfectAssessment(min, max);
+			float perfectAssessment = calculatePerfectAssessment(min, max);
 
 			// First, evaluate whether min/max of result is inside the specification's range.
 			if (min <= result.Value && result.Value <= max)
 			{
 				// Inside the range TRAMP mode rates exactly like normal mode.
-				logger.Trace($"Assesment of {Element.Symbol}: Min={min}, Max={max}, Value={result.Value}, Weight={MatchingWeight} is inside spec, gives {pa}, quality 1.");
-				return (pa, 1.0f);
+				logger.Trace($"Assesment of {Element.Symbol}: Min={min}, Max={max}, Value={result.Value}, Weight={MatchingWeight} is inside spec, gives {perfectAssessment}, quality 1.");
+				return (perfectAssessment, 1.0f);
 			}
 
 			// Calculate error width for 2Sigma rating
@@ -359,7 +359,7 @@ namespace Lanrilio.Elemental.Materials
 			else
 				quality = 1.0f;
 
-			value = quality * pa;
+			value = quality * perfectAssessment;
 
 			logger.Trace($"Assesment of {Element.Symbol}: Min={min}, Max={max}, Value={result.Value}, TwoSigma={twoSigmaError}, Weight={MatchingWeight} is outside spec gives {value}, quality {quality}.");
 
@@ -379,13 +379,13 @@ namespace Lanrilio.Elemental.Materials
 			// Prepare perfect value, which does not depend on value.
 			// The perfect assessment equals MatchingWeight times the center of the range,
 			// with the center taken as at least 1.0f.
-			float pa = calculatePerfectAssessment(min, max);
+			float perfectAssessment = calculatePerfectAssessment(min, max);
 
 			// First, evaluate whether min/max of result is inside the specification's range.
 			if (min <= result.Value && result.Value <= max)
 			{
-				logger.Trace($"Assesment of {Element.Symbol}: Min={min}, Max={max}, Value={result.Value}, Weight={MatchingWeight} is inside spec, gives {pa}, quality 1.");
-				return (pa, 1.0f);
+				logger.Trace($"Assesment of {Element.Symbol}: Min={min}, Max={max}, Value={result.Value}, Weight={MatchingWeight} is inside spec, gives {perfectAssessment}, quality 1.");
+				return (perfectAssessment, 1.0f);
 			}
 
 			// The error is taken from the distance of the reading's value to its own minimum and maximum.
@@ -412,7 +412,7 @@ namespace Lanrilio.Elemental.Materials
 			else
 				quality = -10000.0f;
 
-			float value = quality * pa;
+			float value = quality * perfectAssessment;
 
 			logger.Trace($"Assesment of {Element.Symbol}: MinSpec={min}, MaxSpec={max}, Value={result.Value}, MinValue={result.Minimum}, MaxValue={result.Maximum}, Weight={MatchingWeight} is outside spec, gives {value}, quality {quality}.");
 
