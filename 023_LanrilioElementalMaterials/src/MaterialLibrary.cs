@@ -279,8 +279,8 @@ namespace Lanrilio.Elemental.Materials {
         public void GetSerializedData(Stream stream) {
             BinaryFormatter formatter = new BinaryFormatter();
 
-            var surrogateSelector = new SerializationBinder();
-            formatter.Binder = surrogateSelector;
+            var binder = new SerializationBinder();
+            formatter.Binder = binder;
 
             formatter.Serialize(stream, this);
         }
@@ -288,8 +288,8 @@ namespace Lanrilio.Elemental.Materials {
         public static MaterialLibrary FromSerializedData(Stream stream) {
             BinaryFormatter formatter = new BinaryFormatter();
 
-            var surrogateSelector = new SerializationBinder();
-            formatter.Binder = surrogateSelector;
+            var binder = new SerializationBinder();
+            formatter.Binder = binder;
 
             stream.Position = 0;
             MaterialLibrary library = (MaterialLibrary)formatter.Deserialize(stream);
