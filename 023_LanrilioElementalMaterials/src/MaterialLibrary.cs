@@ -229,12 +229,12 @@ namespace Lanrilio.Elemental.Materials {
             if (result != null) return result;
 
             // Fall back to the best high quality match of the reading
-            Material material2 = getBestMatches(reading, 2, default, null).Where(assessment => assessment.Quality > 0.99f)
+            Material bestMaterial = getBestMatches(reading, 2, default, null).Where(assessment => assessment.Quality > 0.99f)
                                                            .OrderByDescending(assessment => assessment.Assessment)
                                                            .Select(assessmant => assessmant.Material)
                                                            .FirstOrDefault() as Material;
-            if (material2 != null) {
-                result = new MaterialNameAssessment(material2, material2.Names.FirstOrDefault()?.Name, material2.Names.FirstOrDefault()?.Type ?? MaterialName.NameType.NONE, 0f);
+            if (bestMaterial != null) {
+                result = new MaterialNameAssessment(bestMaterial, bestMaterial.Names.FirstOrDefault()?.Name, bestMaterial.Names.FirstOrDefault()?.Type ?? MaterialName.NameType.NONE, 0f);
             }
             return result;
         }
