@@ -76,10 +76,10 @@ namespace Lanrilio.Elemental.Materials
         {
             try
             {
-                var r = typeAndName.Split(TYPE_NAME_STRING_SEPERATOR.ToCharArray());
+                var parts = typeAndName.Split(TYPE_NAME_STRING_SEPERATOR.ToCharArray());
                 // Enum.Parse also accepts a numeric string such as "2".
-                Type = (NameType) Enum.Parse(typeof(NameType), r[0]);
-                Name = r[1];
+                Type = (NameType) Enum.Parse(typeof(NameType), parts[0]);
+                Name = parts[1];
             }
             catch(Exception e)
             {
@@ -135,10 +135,10 @@ namespace Lanrilio.Elemental.Materials
         public override bool Equals(object obj)
         {
             // A plain string compares equal by name only, ignoring Type, case sensitive.
-            if(obj is MaterialName n)
-                return name.Equals(n.Name) && Type == n.Type;
-            if(obj is string n2)
-                return name.Equals(n2);
+            if(obj is MaterialName other)
+                return name.Equals(other.Name) && Type == other.Type;
+            if(obj is string otherName)
+                return name.Equals(otherName);
             return false;
         }
 
