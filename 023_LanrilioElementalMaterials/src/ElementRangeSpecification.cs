@@ -293,13 +293,13 @@ namespace Lanrilio.Elemental.Materials
 			{
 				// A zero Error makes twoSigmaError zero and the division gives infinity, so
 				// quality becomes negative infinity.
-				float one = (min - result.Value) / twoSigmaError;
-				quality = 1.0f - (one * one);
+				float distance = (min - result.Value) / twoSigmaError;
+				quality = 1.0f - (distance * distance);
 			}
 			else if (result.Value > max)
 			{
-				float one = (result.Value - max) / twoSigmaError;
-				quality = 1.0f - (one * one);
+				float distance = (result.Value - max) / twoSigmaError;
+				quality = 1.0f - (distance * distance);
 			}
 			else
 				quality = 1.0f;
@@ -348,13 +348,13 @@ namespace Lanrilio.Elemental.Materials
 			// negative quality at once. E.g. min 10, value 8, twoSigmaError 4 gives -0.25.
 			if (result.Value < min)
 			{
-				float one = (min - result.Value) / twoSigmaError;
-				quality = -(one * one);
+				float distance = (min - result.Value) / twoSigmaError;
+				quality = -(distance * distance);
 			}
 			else if (result.Value > max)
 			{
-				float one = (result.Value - max) / twoSigmaError;
-				quality = -(one * one);
+				float distance = (result.Value - max) / twoSigmaError;
+				quality = -(distance * distance);
 			}
 			else
 				quality = 1.0f;
