@@ -138,12 +138,12 @@ namespace Lanrilio.Elemental.Report.TableReport
             // Defaults are set before reading, so entries missing from older files keep their
             // default. Name is overwritten only if the file stores it.
             initDefaultValues(cultureInfo);
-            var wenum = info.GetEnumerator();
+            var enumerator = info.GetEnumerator();
             // Entries with names that are not listed are ignored. Each cast assumes the stored
             // type matches exactly; a mismatch throws and aborts loading.
-            while (wenum.MoveNext())
+            while (enumerator.MoveNext())
             {
-                var item = wenum.Current;
+                var item = enumerator.Current;
                 switch (item.Name)
                 {
                     case "Name":
