@@ -1636,28 +1636,27 @@ namespace Lanrilio.Elemental.Report.TableReport
 				try
 				{
 					var typeface = fontFamily.GetTypefaces().FirstOrDefault();
-					var facenavigator = typeface;
 					GlyphTypeface glyph;
 					// Families with no typeface, or whose first typeface has no glyph typeface,
 					// are skipped and never listed.
-					if (typeface != null && facenavigator.TryGetGlyphTypeface(out glyph))
+					if (typeface != null && typeface.TryGetGlyphTypeface(out glyph))
 					{
-						var fh = new byte[0];
-						using (var gs = glyph.GetFontStream())
+						var data = new byte[0];
+						using (var fontStream = glyph.GetFontStream())
 						{
 							// Stops the whole scan at the first family that has no font stream,
 							// not just that family, so later families are never added.
-							if (gs == null) break;
+							if (fontStream == null) break;
 
-							var l = (int)gs.Length;
-							fh = new byte[l];
-							gs.Read(fh, 0, l);
+							var len = (int)fontStream.Length;
+							data = new byte[len];
+							fontStream.Read(data, 0, len);
 						}
 
 						// Reads the first four bytes of the font file as a big-endian tag; a value
 						// of 0x74746366 marks a TrueType collection, and those families are left
 						// out of the list.
-						var fontHeader = fh[0] << 24 | fh[1] << 16 | fh[2] << 8 | fh[3];
+						var fontHeader = data[0] << 24 | data[1] << 16 | data[2] << 8 | data[3];
 						//0x74746366 ttcf True Type Collection
 						if (fontHeader != 0x74746366)
 						{
