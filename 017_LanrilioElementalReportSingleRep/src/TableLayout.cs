@@ -56,15 +56,15 @@ namespace Lanrilio.Elemental.Report.SingleReport
             double actWidth = ColumnDefinitions.Values.Cast<double>().Sum();
             double adjust = (MaxWidth - 2 * SideInset - (ColumnDefinitions.Count - 1) * CellSpacing) / actWidth;
 
-            var new_cd = new OrderedDictionary();
+            var newColumnDefinitions = new OrderedDictionary();
             foreach (DictionaryEntry entry in ColumnDefinitions)
             {
-                new_cd.Add(entry.Key, (double)entry.Value * adjust);
+                newColumnDefinitions.Add(entry.Key, (double)entry.Value * adjust);
 
             }
             // The property gets a new dictionary. References to the old one no longer follow the
             // layout.
-            ColumnDefinitions = (OrderedDictionary)new_cd;
+            ColumnDefinitions = newColumnDefinitions;
         }
         public double GetColumnWidth(string columnName)
         {
