@@ -22,7 +22,7 @@ namespace Lanrilio.Extentions
         {
             using (MemoryStream ms = new MemoryStream(source))
             {
-                return (T)deserialize<T>(ms);
+                return deserialize<T>(ms);
             }
         }
 
