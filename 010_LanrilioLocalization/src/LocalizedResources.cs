@@ -125,8 +125,7 @@ namespace Lanrilio.Localization
                 }
                 else
                 {
-                    object retVal = getResourceFromResourceFile<T>(name, cultureInfo);
-                    return (T)retVal;
+                    return getResourceFromResourceFile<T>(name, cultureInfo);
                 }
             }
         }
