@@ -251,7 +251,7 @@ namespace Lanrilio.Elemental.Exporting.DelimitedTextCrossTabExport
                         break;
 
                     case CommonExportSettings.ExportDataSettingIds.SERIAL_NUMBER:
-                        crosstab.AddColumn(columnSetting.ExportPropertyName, reading => ((Generalized.Reading)reading).SerialNumber ?? string.Empty);
+                        crosstab.AddColumn(columnSetting.ExportPropertyName, reading => reading.SerialNumber ?? string.Empty);
                         break;
 
                     case CommonExportSettings.ExportDataSettingIds.DEVICE_NAME:
@@ -338,7 +338,7 @@ namespace Lanrilio.Elemental.Exporting.DelimitedTextCrossTabExport
 
                     case CommonExportSettings.ExportDataSettingIds.READING_TIMESTAMP:
                         var readingTimeStamp = (CommonExportSettings.ReadingTimeStampDataSetting)columnSetting;
-                        crosstab.AddColumn(readingTimeStamp.ExportPropertyName, reading => ((Generalized.Reading)reading).TimeStamp.ToString(readingTimeStamp.Format, Localization.LocalizationHelper.CurrentCultureInfo));
+                        crosstab.AddColumn(readingTimeStamp.ExportPropertyName, reading => reading.TimeStamp.ToString(readingTimeStamp.Format, Localization.LocalizationHelper.CurrentCultureInfo));
                         break;
 
                     case CommonExportSettings.ExportDataSettingIds.FILTERS_USED:
@@ -362,19 +362,19 @@ namespace Lanrilio.Elemental.Exporting.DelimitedTextCrossTabExport
                             break;
                         if (filtersUsed.Filters.HasFlag(CommonExportSettings.FilterExportSettings.MAIN)
                         || (filtersUsed.Filters.HasFlag(CommonExportSettings.FilterExportSettings.USED)
-                        && readings.Any(rd => rd.Data.Any(d => (Generalized.Data.DataEntryId)d.Id == Generalized.Data.DataEntryId.XL23D_SPECTRUM_MAIN_LIVE_TIME))))
+                        && readings.Any(rd => rd.Data.Any(d => d.Id == Generalized.Data.DataEntryId.XL23D_SPECTRUM_MAIN_LIVE_TIME))))
                             crosstab.AddColumn(filtersUsed.NameMain, rd => rd.Data.TryGetEntry(Generalized.Data.DataEntryId.XL23D_SPECTRUM_MAIN_LIVE_TIME, out var entry) ? entry.Value?.ToString() : string.Empty);
                         if (filtersUsed.Filters.HasFlag(CommonExportSettings.FilterExportSettings.LOW)
                         || (filtersUsed.Filters.HasFlag(CommonExportSettings.FilterExportSettings.USED)
-                        && readings.Any(rd => rd.Data.Any(d => (Generalized.Data.DataEntryId)d.Id == Generalized.Data.DataEntryId.XL23D_SPECTRUM_LOW_LIVE_TIME))))
+                        && readings.Any(rd => rd.Data.Any(d => d.Id == Generalized.Data.DataEntryId.XL23D_SPECTRUM_LOW_LIVE_TIME))))
                             crosstab.AddColumn(filtersUsed.NameLow, rd => rd.Data.TryGetEntry(Generalized.Data.DataEntryId.XL23D_SPECTRUM_LOW_LIVE_TIME, out var entry) ? entry.Value?.ToString() : string.Empty);
                         if (filtersUsed.Filters.HasFlag(CommonExportSettings.FilterExportSettings.HIGH)
                         || (filtersUsed.Filters.HasFlag(CommonExportSettings.FilterExportSettings.USED)
-                        && readings.Any(rd => rd.Data.Any(d => (Generalized.Data.DataEntryId)d.Id == Generalized.Data.DataEntryId.XL23D_SPECTRUM_HIGH_LIVE_TIME))))
+                        && readings.Any(rd => rd.Data.Any(d => d.Id == Generalized.Data.DataEntryId.XL23D_SPECTRUM_HIGH_LIVE_TIME))))
                             crosstab.AddColumn(filtersUsed.NameHigh, rd => rd.Data.TryGetEntry(Generalized.Data.DataEntryId.XL23D_SPECTRUM_HIGH_LIVE_TIME, out var entry) ? entry.Value?.ToString() : string.Empty);
                         if (filtersUsed.Filters.HasFlag(CommonExportSettings.FilterExportSettings.LIGHT)
                         || (filtersUsed.Filters.HasFlag(CommonExportSettings.FilterExportSettings.USED)
-                        && readings.Any(rd => rd.Data.Any(d => (Generalized.Data.DataEntryId)d.Id == Generalized.Data.DataEntryId.XL23D_SPECTRUM_LIGHT_LIVE_TIME))))
+                        && readings.Any(rd => rd.Data.Any(d => d.Id == Generalized.Data.DataEntryId.XL23D_SPECTRUM_LIGHT_LIVE_TIME))))
                             crosstab.AddColumn(filtersUsed.NameLight, rd => rd.Data.TryGetEntry(Generalized.Data.DataEntryId.XL23D_SPECTRUM_LIGHT_LIVE_TIME, out var entry) ? entry.Value?.ToString() : string.Empty);
                         break;
 
@@ -629,7 +629,7 @@ namespace Lanrilio.Elemental.Exporting.DelimitedTextCrossTabExport
                         break;
 
                     case CommonExportSettings.ExportDataSettingIds.MATRIX_ELEMENT:
-                        crosstab.AddColumn(columnSetting.ExportPropertyName ?? "matrixElement", reading => reading.Data.FirstOrDefault(d => (Generalized.Data.DataEntryId)d.Id == Generalized.Data.DataEntryId.FENXT_PROFILE_SELECTED_MATRIX_ELEMENT_SYMBOL)?.Value?.ToString() ?? string.Empty);
+                        crosstab.AddColumn(columnSetting.ExportPropertyName ?? "matrixElement", reading => reading.Data.FirstOrDefault(d => d.Id == Generalized.Data.DataEntryId.FENXT_PROFILE_SELECTED_MATRIX_ELEMENT_SYMBOL)?.Value?.ToString() ?? string.Empty);
                         break;
 
                     default:
