@@ -393,7 +393,7 @@ namespace Lanrilio.Elemental.Report.TableReport
 					}
 					else
 					{
-						pageCursor.Y += (int) textHeight + 30;
+						pageCursor.Y += textHeight + 30;
 					}
 				}
 			}
