@@ -474,7 +474,7 @@ namespace Lanrilio.Elemental.Report.TableReport
             HideNonDetected = true;
             CustomElementSelection = new List<Element>();
             UsePerforatorMargin = false;
-            PerforatorMarginMM = 9;
+            PerforatorMarginMM = DEFAULT_PERFORATOR_MARGIN_MM;
             ShowStandardDeviation = true;
             // The culture is reduced to its language, for example "de-DE" becomes "de". Copies and
             // loaded files then pick defaults by language only.

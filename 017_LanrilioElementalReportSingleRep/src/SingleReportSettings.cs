@@ -621,7 +621,7 @@ namespace Lanrilio.Elemental.Report.SingleReport
 			// Readers depend on initDefaultValues to supply 9 when this key is absent, so a stored
 			// value of 9 still loads as 9. Change the default and this check together, or settings
 			// saved with the old default will load with the new one.
-			if (PerforatorMarginMM != 9)
+			if (PerforatorMarginMM != DEFAULT_PERFORATOR_MARGIN_MM)
 				info.AddValue("PerforatorMarginMM", PerforatorMarginMM); // b/c of upward-incomatibility, write value to GSettings only if != 9
 			info.AddValue("OneFilePerReading", OneFilePerReading);
 			info.AddValue("Languages", Languages);
@@ -958,7 +958,7 @@ namespace Lanrilio.Elemental.Report.SingleReport
 			helper.AddValue("UsePerforatorMargin", UsePerforatorMargin);
 			// The XML form leaves out PerforatorMarginMM under the same rule as GetObjectData. A
 			// value of 9 produces no entry, so the instance keeps the margin it already held.
-			if (PerforatorMarginMM != 9)
+			if (PerforatorMarginMM != DEFAULT_PERFORATOR_MARGIN_MM)
 				helper.AddValue("PerforatorMarginMM", PerforatorMarginMM); // b/c of upward-incomatibility, write value to GSettings only if != 9
 			helper.AddValue("OneFilePerReading", OneFilePerReading);
 			helper.AddValue("ShowBalance", ShowBalance);
@@ -1061,7 +1061,7 @@ namespace Lanrilio.Elemental.Report.SingleReport
 			this.UsePerforatorMargin = false;
 			// Nine is the value the writers omit from serialized data, so it must stay in step
 			// with the checks in GetObjectData and WriteXml.
-			this.PerforatorMarginMM = 9;
+			this.PerforatorMarginMM = DEFAULT_PERFORATOR_MARGIN_MM;
 			this.OneFilePerReading = false;
 			// Stores only the two-letter language, for example "de" for the culture de-DE. The
 			// constructors pass this first entry back to GetCultureInfo to pick the culture for
