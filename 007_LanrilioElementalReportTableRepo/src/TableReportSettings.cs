@@ -59,12 +59,12 @@ namespace Lanrilio.Elemental.Report.TableReport
         /// <summary>
         /// Zoom values are meant to stay within 0.1 to 4. The setters do not clamp them.
         /// </summary>
-        public double LogoZoomMinimum { get; } = 0.1;
-        public double LogoZoomMaximum { get; } = 4;
+        public double LogoZoomMinimum { get; } = logoZoomMinimum;
+        public double LogoZoomMaximum { get; } = logoZoomMaximum;
         public double LogoZoom { get; set; }
 
-        public double AdditionalImageZoomMinimum { get; } = 0.1;
-        public double AdditionalImageZoomMaximum { get; } = 4;
+        public double AdditionalImageZoomMinimum { get; } = additionalImageZoomMinimum;
+        public double AdditionalImageZoomMaximum { get; } = additionalImageZoomMaximum;
         public double AdditionalImageZoom { get; set; }
 
         public bool IndicateColumnBreaks{ get; set; }
