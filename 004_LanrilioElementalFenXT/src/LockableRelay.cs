@@ -13,7 +13,7 @@ namespace Lanrilio.Elemental.FenXT
 
         private readonly Func<T> getter;
         private readonly Action<T> setter;
-        private ReaderWriterLockSlim locc;
+        private ReaderWriterLockSlim readerWriterLock;
         private bool denyRead;
 
         #endregion
@@ -22,7 +22,7 @@ namespace Lanrilio.Elemental.FenXT
 
         public LockableRelay(Func<T> getter, Action<T> setter)
         {
-            locc = new ReaderWriterLockSlim();
+            readerWriterLock = new ReaderWriterLockSlim();
             denyRead = false;
             // Both delegates are required. A missing one throws during construction.
             this.getter = getter ?? throw new NotImplementedException("Getter is required for lockable to work!");
@@ -41,7 +41,7 @@ namespace Lanrilio.Elemental.FenXT
         {
             try
             {
-                locc.EnterReadLock();
+                readerWriterLock.EnterReadLock();
                 return getter();
             }
             catch (Exception ex)
@@ -50,7 +50,7 @@ namespace Lanrilio.Elemental.FenXT
             }
             finally
             {
-                locc.ExitReadLock();
+                readerWriterLock.ExitReadLock();
             }
         }
 
@@ -61,9 +61,9 @@ namespace Lanrilio.Elemental.FenXT
         {
             try
             {
-                if (!locc.IsWriteLockHeld)
+                if (!readerWriterLock.IsWriteLockHeld)
                 {
-                    locc.EnterWriteLock();
+                    readerWriterLock.EnterWriteLock();
                 }
                 setter(newValue);
             }
@@ -74,7 +74,7 @@ namespace Lanrilio.Elemental.FenXT
             finally
             {
                 denyRead = false;
-                locc.ExitWriteLock();
+                readerWriterLock.ExitWriteLock();
             }
         }
 
@@ -83,7 +83,7 @@ namespace Lanrilio.Elemental.FenXT
         /// </summary>
         public void DenyRead()
         {
-            locc.EnterWriteLock();
+            readerWriterLock.EnterWriteLock();
             denyRead = true;
         }
 
