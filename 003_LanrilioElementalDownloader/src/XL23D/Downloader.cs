@@ -378,7 +378,7 @@ namespace Lanrilio.Elemental.Downloader.XL23D
     /// </summary>
     protected byte[] makeCommand(Commands command, object extra)
     {
-      byte[] tmp1;
+      byte[] body;
 
       switch (command)
       {
@@ -387,15 +387,15 @@ namespace Lanrilio.Elemental.Downloader.XL23D
         case Commands.PING_STATUS:
         case Commands.SOFTWARE_VERSIONS:
           int length = 9;
-          tmp1 = new byte[6];
-          tmp1[0] = (byte)command;
-          Array.Copy(BitConverter.GetBytes(length), 0, tmp1, 1, 4);
+          body = new byte[6];
+          body[0] = (byte)command;
+          Array.Copy(BitConverter.GetBytes(length), 0, body, 1, 4);
           break;
         case Commands.COUNT_READINGS:
           length = 10;
-          tmp1 = new byte[7];
-          tmp1[0] = (byte)command;
-          Array.Copy(BitConverter.GetBytes(length), 0, tmp1, 1, 4);
+          body = new byte[7];
+          body[0] = (byte)command;
+          Array.Copy(BitConverter.GetBytes(length), 0, body, 1, 4);
           break;
         case Commands.QUERY_READINGS:
           if (extra == null)
@@ -414,15 +414,15 @@ namespace Lanrilio.Elemental.Downloader.XL23D
             throw new System.ArgumentException("Extra must have a length of 2.");
           }
           var length1 = 13;
-          tmp1 = new byte[10];
-          tmp1[0] = (byte)command;
-          Array.Copy(BitConverter.GetBytes(length1), 0, tmp1, 1, 4);
+          body = new byte[10];
+          body[0] = (byte)command;
+          Array.Copy(BitConverter.GetBytes(length1), 0, body, 1, 4);
 
           // Start and end go as int16 values at offsets 6 and 8.
           short[] extrashorts = (short[])extra;
           for (int i = 0; i < extrashorts.Length; ++i)
           {
-            Array.Copy(BitConverter.GetBytes(extrashorts[i]), 0, tmp1, 6 + i * 2, 2);
+            Array.Copy(BitConverter.GetBytes(extrashorts[i]), 0, body, 6 + i * 2, 2);
           }
           break;
         case Commands.DOWNLOAD_READING:
@@ -436,53 +436,53 @@ namespace Lanrilio.Elemental.Downloader.XL23D
           var id = ((int)extra);
 
           var length4 = 13;
-          tmp1 = new byte[10];
-          tmp1[0] = (byte)command;
-          Array.Copy(BitConverter.GetBytes(length4), 0, tmp1, 1, 4);
-          Array.Copy(BitConverter.GetBytes(id), 0, tmp1, 6, 4);
+          body = new byte[10];
+          body[0] = (byte)command;
+          Array.Copy(BitConverter.GetBytes(length4), 0, body, 1, 4);
+          Array.Copy(BitConverter.GetBytes(id), 0, body, 6, 4);
           break;
         case Commands.START_MEASUREMENT:
           var length5 = 34;
-          tmp1 = new byte[31];
-          tmp1[0] = (byte)command;
-          Array.Copy(BitConverter.GetBytes(length5), 0, tmp1, 1, 4);
+          body = new byte[31];
+          body[0] = (byte)command;
+          Array.Copy(BitConverter.GetBytes(length5), 0, body, 1, 4);
           // Without BatchSettings, bytes 7–10 stay zero.
           if (extra is BatchSettings)
           {
             BatchSettings batchSettings = (BatchSettings)extra;
-            Array.Copy(BitConverter.GetBytes(batchSettings.NumberOfReadings), 0, tmp1, 7, 2);
-            Array.Copy(BitConverter.GetBytes(batchSettings.AcquisitionTime), 0, tmp1, 9, 2);
+            Array.Copy(BitConverter.GetBytes(batchSettings.NumberOfReadings), 0, body, 7, 2);
+            Array.Copy(BitConverter.GetBytes(batchSettings.AcquisitionTime), 0, body, 9, 2);
           }
           break;
         case Commands.STOP_MEASUREMENT:
           var length6 = 10;
-          tmp1 = new byte[7];
-          tmp1[0] = (byte)command;
-          Array.Copy(BitConverter.GetBytes(length6), 0, tmp1, 1, 4);
+          body = new byte[7];
+          body[0] = (byte)command;
+          Array.Copy(BitConverter.GetBytes(length6), 0, body, 1, 4);
           break;
         case Commands.SET_MODE:
           var length7 = 11;
-          tmp1 = new byte[8];
-          tmp1[0] = (byte)command;
-          Array.Copy(BitConverter.GetBytes(length7), 0, tmp1, 1, 4);
-          tmp1[6] = 0;
+          body = new byte[8];
+          body[0] = (byte)command;
+          Array.Copy(BitConverter.GetBytes(length7), 0, body, 1, 4);
+          body[6] = 0;
           // extra must be a boxed Mode, otherwise the cast throws.
-          tmp1[7] = (byte)((Mode)extra);
+          body[7] = (byte)((Mode)extra);
           break;
         case Commands.SEND_INPUT:
           var length8 = 75;
-          tmp1 = new byte[72];
-          tmp1[0] = (byte)command;
-          Array.Copy(BitConverter.GetBytes(length8), 0, tmp1, 1, 4);
+          body = new byte[72];
+          body[0] = (byte)command;
+          Array.Copy(BitConverter.GetBytes(length8), 0, body, 1, 4);
           if (extra is Tuple<ushort, ushort>)
           {
             Tuple<ushort, ushort> tuple = (Tuple<ushort, ushort>)extra;
-            Array.Copy(BitConverter.GetBytes(tuple.Item1), 0, tmp1, 12, 2);
-            Array.Copy(BitConverter.GetBytes(tuple.Item2), 0, tmp1, 14, 2);
+            Array.Copy(BitConverter.GetBytes(tuple.Item1), 0, body, 12, 2);
+            Array.Copy(BitConverter.GetBytes(tuple.Item2), 0, body, 14, 2);
           }
           // The body carries its own END byte at offset 20, in addition to the one finalizeCommand
           // appends.
-          tmp1[20] = END;
+          body[20] = END;
           break;
         // Every defined command has a case, so this is reached only for values outside the enum.
         default:
@@ -490,7 +490,7 @@ namespace Lanrilio.Elemental.Downloader.XL23D
           throw new NotImplementedException();
       }
 
-      return finalizeCommand(tmp1);
+      return finalizeCommand(body);
     }
 
     /// <summary>
@@ -500,12 +500,12 @@ namespace Lanrilio.Elemental.Downloader.XL23D
     /// </summary>
     protected byte[] finalizeCommand(byte[] command)
     {
-      UInt16 tmp = END;
+      UInt16 sum = END;
       foreach (var item in command)
       {
-        tmp += item;
+        sum += item;
       }
-      var checksum = BitConverter.GetBytes(tmp);
+      var checksum = BitConverter.GetBytes(sum);
       var retVal = new byte[command.Length + checksum.Length + 1];
       Array.Copy(command, retVal, command.Length);
       Array.Copy(checksum, 0, retVal, command.Length, checksum.Length);
