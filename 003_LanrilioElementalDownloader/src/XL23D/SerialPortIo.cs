@@ -58,11 +58,11 @@ namespace Lanrilio.Elemental.Downloader.XL23D
         if (internalSerialStream == null)
         {
           FieldInfo field = typeof(SerialPort).GetField("internalSerialStream", BindingFlags.Instance | BindingFlags.NonPublic);
-          if (field == (FieldInfo)null)
+          if (field == null)
           {
             throw;
           }
-          internalSerialStream = (Stream)field.GetValue((object)port);
+          internalSerialStream = (Stream)field.GetValue(port);
         }
         safeDisconnect(port, internalSerialStream);
         throw;
@@ -121,7 +121,7 @@ namespace Lanrilio.Elemental.Downloader.XL23D
       safeDisconnect(port, internalSerialStream);
       if (disposing)
       {
-        GC.SuppressFinalize((object)this);
+        GC.SuppressFinalize(this);
       }
     }
 
@@ -132,8 +132,8 @@ namespace Lanrilio.Elemental.Downloader.XL23D
     private static void safeDisconnect(SerialPort port, Stream internalSerialStream
     )
     {
-      GC.SuppressFinalize((object)port);
-      GC.SuppressFinalize((object)internalSerialStream);
+      GC.SuppressFinalize(port);
+      GC.SuppressFinalize(internalSerialStream);
 
       shutdownEventLoopHandler(internalSerialStream);
       // close stream
@@ -164,18 +164,18 @@ namespace Lanrilio.Elemental.Downloader.XL23D
       try
       {
         FieldInfo field = internalSerialStream.GetType().GetField("eventRunner", BindingFlags.Instance | BindingFlags.NonPublic);
-        if (!(field == (FieldInfo)null))
+        if (!(field == null))
         {
-          object value = field.GetValue((object)internalSerialStream);
+          object value = field.GetValue(internalSerialStream);
           Type type = value.GetType();
           FieldInfo field2 = type.GetField("endEventLoop", BindingFlags.Instance | BindingFlags.NonPublic);
           FieldInfo field3 = type.GetField("eventLoopEndedSignal", BindingFlags.Instance | BindingFlags.NonPublic);
           FieldInfo field4 = type.GetField("waitCommEventWaitHandle", BindingFlags.Instance | BindingFlags.NonPublic);
-          if (!(field2 == (FieldInfo)null) && !(field3 == (FieldInfo)null) && !(field4 == (FieldInfo)null))
+          if (!(field2 == null) && !(field3 == null) && !(field4 == null))
           {
             WaitHandle waitHandle = (WaitHandle)field3.GetValue(value);
             ManualResetEvent obj = (ManualResetEvent)field4.GetValue(value);
-            field2.SetValue(value, (object)true);
+            field2.SetValue(value, true);
             do
             {
               obj.Set();
