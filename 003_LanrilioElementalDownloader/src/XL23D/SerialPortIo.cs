@@ -168,17 +168,17 @@ namespace Lanrilio.Elemental.Downloader.XL23D
         {
           object value = field.GetValue(internalSerialStream);
           Type type = value.GetType();
-          FieldInfo field2 = type.GetField("endEventLoop", BindingFlags.Instance | BindingFlags.NonPublic);
-          FieldInfo field3 = type.GetField("eventLoopEndedSignal", BindingFlags.Instance | BindingFlags.NonPublic);
-          FieldInfo field4 = type.GetField("waitCommEventWaitHandle", BindingFlags.Instance | BindingFlags.NonPublic);
-          if (!(field2 == null) && !(field3 == null) && !(field4 == null))
+          FieldInfo endEventLoopField = type.GetField("endEventLoop", BindingFlags.Instance | BindingFlags.NonPublic);
+          FieldInfo eventLoopEndedSignalField = type.GetField("eventLoopEndedSignal", BindingFlags.Instance | BindingFlags.NonPublic);
+          FieldInfo waitCommEventWaitHandleField = type.GetField("waitCommEventWaitHandle", BindingFlags.Instance | BindingFlags.NonPublic);
+          if (!(endEventLoopField == null) && !(eventLoopEndedSignalField == null) && !(waitCommEventWaitHandleField == null))
           {
-            WaitHandle waitHandle = (WaitHandle)field3.GetValue(value);
-            ManualResetEvent obj = (ManualResetEvent)field4.GetValue(value);
-            field2.SetValue(value, true);
+            WaitHandle waitHandle = (WaitHandle)eventLoopEndedSignalField.GetValue(value);
+            ManualResetEvent waitCommEventWaitHandle = (ManualResetEvent)waitCommEventWaitHandleField.GetValue(value);
+            endEventLoopField.SetValue(value, true);
             do
             {
-              obj.Set();
+              waitCommEventWaitHandle.Set();
             }
             while (!waitHandle.WaitOne(2000));
           }
