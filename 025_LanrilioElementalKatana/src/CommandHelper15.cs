@@ -50,11 +50,10 @@ namespace Lanrilio.Elemental.Katana
         /// </summary>
         public IMessage Login(string password)
         {
-            V15.Socket.Command ak = new V15.Socket.Command();
-            ak.id = getAndIncrementRunningId();
-            ak.Item = password;
-            ak.ItemElementName = ItemChoiceType.login;
-            V15.Socket.Command command = ak;
+            V15.Socket.Command command = new V15.Socket.Command();
+            command.id = getAndIncrementRunningId();
+            command.Item = password;
+            command.ItemElementName = ItemChoiceType.login;
             V15.Socket.Message m = new V15.Socket.Message();
             m.Item = command;
 
@@ -63,12 +62,11 @@ namespace Lanrilio.Elemental.Katana
 
         public IMessage Logout()
         {
-            V15.Socket.Command ak = new V15.Socket.Command();
-            ak.id = getAndIncrementRunningId();
+            V15.Socket.Command command = new V15.Socket.Command();
+            command.id = getAndIncrementRunningId();
             // Parameterless commands go as a CommandEnum value under the simple element name.
-            ak.Item = CommandEnum.Logout;
-            ak.ItemElementName = ItemChoiceType.simple;
-            V15.Socket.Command command = ak;
+            command.Item = CommandEnum.Logout;
+            command.ItemElementName = ItemChoiceType.simple;
             V15.Socket.Message m = new V15.Socket.Message();
             m.Item = command;
 
@@ -88,11 +86,10 @@ namespace Lanrilio.Elemental.Katana
             V15.Socket.CommandGetResults getResults = new CommandGetResults();
             getResults.Item = range;
 
-            V15.Socket.Command ak = new V15.Socket.Command();
-            ak.id = getAndIncrementRunningId();
-            ak.Item = getResults;
-            ak.ItemElementName = ItemChoiceType.getResults;
-            V15.Socket.Command command = ak;
+            V15.Socket.Command command = new V15.Socket.Command();
+            command.id = getAndIncrementRunningId();
+            command.Item = getResults;
+            command.ItemElementName = ItemChoiceType.getResults;
             V15.Socket.Message m = new V15.Socket.Message();
             m.Item = command;
 
@@ -105,11 +102,10 @@ namespace Lanrilio.Elemental.Katana
         public IMessage QueryReadings()
         {
             V15.Socket.CommandGetResults getResults = new CommandGetResults();
-            V15.Socket.Command ak = new V15.Socket.Command();
-            ak.id = getAndIncrementRunningId();
-            ak.Item = getResults;
-            ak.ItemElementName = ItemChoiceType.getResults;
-            V15.Socket.Command command = ak;
+            V15.Socket.Command command = new V15.Socket.Command();
+            command.id = getAndIncrementRunningId();
+            command.Item = getResults;
+            command.ItemElementName = ItemChoiceType.getResults;
             V15.Socket.Message m = new V15.Socket.Message();
 
             m.Item = command;
@@ -126,11 +122,10 @@ namespace Lanrilio.Elemental.Katana
             cgr.scanID = number.ToString();
             cgr.includeGraph = true;
 
-            V15.Socket.Command ak = new V15.Socket.Command();
-            ak.id = getAndIncrementRunningId();
-            ak.Item = cgr;
-            ak.ItemElementName = ItemChoiceType.getResult;
-            V15.Socket.Command command = ak;
+            V15.Socket.Command command = new V15.Socket.Command();
+            command.id = getAndIncrementRunningId();
+            command.Item = cgr;
+            command.ItemElementName = ItemChoiceType.getResult;
             V15.Socket.Message m = new V15.Socket.Message();
 
             m.Item = command;
@@ -140,11 +135,10 @@ namespace Lanrilio.Elemental.Katana
 
         public IMessage GetSettings()
         {
-            V15.Socket.Command ak = new V15.Socket.Command();
-            ak.id = getAndIncrementRunningId();
-            ak.Item = CommandEnum.GetSettings;
-            ak.ItemElementName = ItemChoiceType.simple;
-            V15.Socket.Command command = ak;
+            V15.Socket.Command command = new V15.Socket.Command();
+            command.id = getAndIncrementRunningId();
+            command.Item = CommandEnum.GetSettings;
+            command.ItemElementName = ItemChoiceType.simple;
             V15.Socket.Message m = new V15.Socket.Message();
 
             m.Item = command;
@@ -154,11 +148,10 @@ namespace Lanrilio.Elemental.Katana
 
         public IMessage GetDataEntryPrompts()
         {
-            V15.Socket.Command ak = new V15.Socket.Command();
-            ak.id = getAndIncrementRunningId();
-            ak.Item = CommandEnum.GetDataEntryPrompts;
-            ak.ItemElementName = ItemChoiceType.simple;
-            V15.Socket.Command command = ak;
+            V15.Socket.Command command = new V15.Socket.Command();
+            command.id = getAndIncrementRunningId();
+            command.Item = CommandEnum.GetDataEntryPrompts;
+            command.ItemElementName = ItemChoiceType.simple;
             V15.Socket.Message m = new V15.Socket.Message();
 
             m.Item = command;
@@ -172,11 +165,10 @@ namespace Lanrilio.Elemental.Katana
             der.prompt = prompt;
             der.Value = entry;
 
-            V15.Socket.Command ak = new V15.Socket.Command();
-            ak.id = getAndIncrementRunningId();
-            ak.Item = der;
-            ak.ItemElementName = ItemChoiceType.setDataEntryResponse;
-            V15.Socket.Command command = ak;
+            V15.Socket.Command command = new V15.Socket.Command();
+            command.id = getAndIncrementRunningId();
+            command.Item = der;
+            command.ItemElementName = ItemChoiceType.setDataEntryResponse;
             V15.Socket.Message m = new V15.Socket.Message();
 
             m.Item = command;
@@ -186,11 +178,10 @@ namespace Lanrilio.Elemental.Katana
 
         public IMessage SetTag(string tag)
         {
-            V15.Socket.Command ak = new V15.Socket.Command();
-            ak.id = getAndIncrementRunningId();
-            ak.Item = tag;
-            ak.ItemElementName = ItemChoiceType.setUserTag;
-            V15.Socket.Command command = ak;
+            V15.Socket.Command command = new V15.Socket.Command();
+            command.id = getAndIncrementRunningId();
+            command.Item = tag;
+            command.ItemElementName = ItemChoiceType.setUserTag;
             V15.Socket.Message m = new V15.Socket.Message();
 
             m.Item = command;
@@ -200,11 +191,10 @@ namespace Lanrilio.Elemental.Katana
 
         public IMessage ClearResults()
         {
-            V15.Socket.Command ak = new V15.Socket.Command();
-            ak.id = getAndIncrementRunningId();
-            ak.Item = CommandEnum.ClearResults;
-            ak.ItemElementName = ItemChoiceType.simple;
-            V15.Socket.Command command = ak;
+            V15.Socket.Command command = new V15.Socket.Command();
+            command.id = getAndIncrementRunningId();
+            command.Item = CommandEnum.ClearResults;
+            command.ItemElementName = ItemChoiceType.simple;
             V15.Socket.Message m = new V15.Socket.Message();
 
             m.Item = command;
@@ -245,11 +235,10 @@ namespace Lanrilio.Elemental.Katana
             V15.Socket.TakeScan takeScan = new TakeScan();
             takeScan.Value = drilldown;
 
-            V15.Socket.Command ak = new V15.Socket.Command();
-            ak.id = getAndIncrementRunningId();
-            ak.Item = takeScan;
-            ak.ItemElementName = ItemChoiceType.takeScan;
-            V15.Socket.Command command = ak;
+            V15.Socket.Command command = new V15.Socket.Command();
+            command.id = getAndIncrementRunningId();
+            command.Item = takeScan;
+            command.ItemElementName = ItemChoiceType.takeScan;
             V15.Socket.Message m = new V15.Socket.Message();
 
             m.Item = command;
@@ -277,11 +266,10 @@ namespace Lanrilio.Elemental.Katana
 
         public IMessage GetSpectrometerInfo()
         {
-            V15.Socket.Command ak = new V15.Socket.Command();
-            ak.id = getAndIncrementRunningId();
-            ak.Item = CommandEnum.GetSpectrometerInfo;
-            ak.ItemElementName = ItemChoiceType.simple;
-            V15.Socket.Command command = ak;
+            V15.Socket.Command command = new V15.Socket.Command();
+            command.id = getAndIncrementRunningId();
+            command.Item = CommandEnum.GetSpectrometerInfo;
+            command.ItemElementName = ItemChoiceType.simple;
             V15.Socket.Message m = new V15.Socket.Message();
 
             m.Item = command;
