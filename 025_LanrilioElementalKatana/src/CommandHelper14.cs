@@ -90,16 +90,16 @@ namespace Lanrilio.Elemental.Katana
         /// <returns>Query spectra (getResults) <see cref="Socket.Message" />.</returns>
         public IMessage QueryReadings(DateTime startDate, DateTime endDate)
         {
-            var command2 = new Socket.CommandGetResultsDateRange
+            var dateRange = new Socket.CommandGetResultsDateRange
             {
                 start = startDate,
                 stop = endDate
             };
-            var command1 = new Socket.CommandGetResults { Item = command2 };
+            var getResults = new Socket.CommandGetResults { Item = dateRange };
             var command = new Socket.Command
             {
                 id = this.getAndIncrementRunningId(),
-                Item = command1,
+                Item = getResults,
                 ItemElementName = Socket.ItemChoiceType.getResults
             };
             var message = new Socket.Message { Item = command };
