@@ -403,7 +403,7 @@ namespace Lanrilio.Elemental.Katana
                 Elemental.Generalized.Reading.ReadingType.DEVICE_SYSTEM_CHECK :
                 Elemental.Generalized.Reading.ReadingType.DEVICE_READING;
 
-            var envt = header?.environment;
+            var environment = header?.environment;
             var dataEntries = header?.dataEntry;
             var laser = header?.laser;
             var spectrometer = header?.spectrometer;
@@ -439,18 +439,18 @@ namespace Lanrilio.Elemental.Katana
                     data.AddArray(getAlloyMatch(alloyMatches[i], i));
             }
 
-            if (envt != null)
+            if (environment != null)
             {
-                data.Add(new DataEntry(DataEntryId.KATANA_ENVIRONMENT_SPECTROMETER_TEMPERATURE, envt.spectrometerTemperature));
+                data.Add(new DataEntry(DataEntryId.KATANA_ENVIRONMENT_SPECTROMETER_TEMPERATURE, environment.spectrometerTemperature));
                 // Optional numeric fields carry a matching Specified flag. Without the check, an
                 // absent internal temperature would be stored as 0.
-                if (envt.spectrometerInternalTemperatureSpecified)
-                    data.Add(new DataEntry(DataEntryId.KATANA_ENVIRONMENT_SPECTROMETER_INTERNAL_TEMPERATURE, envt.spectrometerInternalTemperature));
-                data.Add(new DataEntry(DataEntryId.KATANA_ENVIRONMENT_UPWARD_TEMPERATURE, envt.upwardTemperature));
-                data.Add(new DataEntry(DataEntryId.KATANA_ENVIRONMENT_AMBIENT_LASER_CENTER_TEMPERATURE, envt.ambientLaserCenterTemperature));
-                data.Add(new DataEntry(DataEntryId.KATANA_ENVIRONMENT_AMBIENT_LASER_EDGE_TEMPERATURE, envt.ambientLaserEdgeTemperature));
-                data.Add(new DataEntry(DataEntryId.KATANA_ENVIRONMENT_TEC_TEMPERATURE, envt.tecTemperature));
-                data.Add(new DataEntry(DataEntryId.KATANA_ENVIRONMENT_TEC_CURRENT, envt.tecCurrent));
+                if (environment.spectrometerInternalTemperatureSpecified)
+                    data.Add(new DataEntry(DataEntryId.KATANA_ENVIRONMENT_SPECTROMETER_INTERNAL_TEMPERATURE, environment.spectrometerInternalTemperature));
+                data.Add(new DataEntry(DataEntryId.KATANA_ENVIRONMENT_UPWARD_TEMPERATURE, environment.upwardTemperature));
+                data.Add(new DataEntry(DataEntryId.KATANA_ENVIRONMENT_AMBIENT_LASER_CENTER_TEMPERATURE, environment.ambientLaserCenterTemperature));
+                data.Add(new DataEntry(DataEntryId.KATANA_ENVIRONMENT_AMBIENT_LASER_EDGE_TEMPERATURE, environment.ambientLaserEdgeTemperature));
+                data.Add(new DataEntry(DataEntryId.KATANA_ENVIRONMENT_TEC_TEMPERATURE, environment.tecTemperature));
+                data.Add(new DataEntry(DataEntryId.KATANA_ENVIRONMENT_TEC_CURRENT, environment.tecCurrent));
             }
 
             if (laser != null)
