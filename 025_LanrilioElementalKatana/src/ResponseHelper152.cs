@@ -366,7 +366,7 @@ namespace Lanrilio.Elemental.Katana
             }
 
             //Device settings are retrieved from the Environment and the Laser, but not the Spectrometer...
-            Environment device = header?.environment;
+            Environment environment = header?.environment;
             DataEntryResponse1[] dataEntries = header?.dataEntry;
 
             Laser laser = header?.laser;
@@ -410,20 +410,20 @@ namespace Lanrilio.Elemental.Katana
                     dataCollection.AddArray(this.getAlloyMatch(alloyMatches[i], i));
             }
 
-            if (device != null)
+            if (environment != null)
             {
                 // These temperatures are added without a specified check. Only the internal
                 // spectrometer temperature is optional.
-                dataCollection.Add(new DataEntry(DataEntryId.KATANA_ENVIRONMENT_SPECTROMETER_TEMPERATURE, device.spectrometerTemperature));
+                dataCollection.Add(new DataEntry(DataEntryId.KATANA_ENVIRONMENT_SPECTROMETER_TEMPERATURE, environment.spectrometerTemperature));
 
-                if (device.spectrometerInternalTemperatureSpecified)
-                    dataCollection.Add(new DataEntry(DataEntryId.KATANA_ENVIRONMENT_SPECTROMETER_INTERNAL_TEMPERATURE, device.spectrometerInternalTemperature));
+                if (environment.spectrometerInternalTemperatureSpecified)
+                    dataCollection.Add(new DataEntry(DataEntryId.KATANA_ENVIRONMENT_SPECTROMETER_INTERNAL_TEMPERATURE, environment.spectrometerInternalTemperature));
 
-                dataCollection.Add(new DataEntry(DataEntryId.KATANA_ENVIRONMENT_UPWARD_TEMPERATURE, device.upwardTemperature));
-                dataCollection.Add(new DataEntry(DataEntryId.KATANA_ENVIRONMENT_AMBIENT_LASER_CENTER_TEMPERATURE, device.ambientLaserCenterTemperature));
-                dataCollection.Add(new DataEntry(DataEntryId.KATANA_ENVIRONMENT_AMBIENT_LASER_EDGE_TEMPERATURE, device.ambientLaserEdgeTemperature));
-                dataCollection.Add(new DataEntry(DataEntryId.KATANA_ENVIRONMENT_TEC_TEMPERATURE, device.tecTemperature));
-                dataCollection.Add(new DataEntry(DataEntryId.KATANA_ENVIRONMENT_TEC_CURRENT, device.tecCurrent));
+                dataCollection.Add(new DataEntry(DataEntryId.KATANA_ENVIRONMENT_UPWARD_TEMPERATURE, environment.upwardTemperature));
+                dataCollection.Add(new DataEntry(DataEntryId.KATANA_ENVIRONMENT_AMBIENT_LASER_CENTER_TEMPERATURE, environment.ambientLaserCenterTemperature));
+                dataCollection.Add(new DataEntry(DataEntryId.KATANA_ENVIRONMENT_AMBIENT_LASER_EDGE_TEMPERATURE, environment.ambientLaserEdgeTemperature));
+                dataCollection.Add(new DataEntry(DataEntryId.KATANA_ENVIRONMENT_TEC_TEMPERATURE, environment.tecTemperature));
+                dataCollection.Add(new DataEntry(DataEntryId.KATANA_ENVIRONMENT_TEC_CURRENT, environment.tecCurrent));
             }
 
             if (laser != null)
