@@ -555,18 +555,18 @@ namespace Lanrilio.Elemental.Katana
                 data.Add(images.Select(image => new DataEntry(DataEntryId.CAMERA_IMAGE, image)).FirstOrDefault());
 
             // With no composition the reading gets an empty result array, never null.
-            var results2 = new Elemental.Generalized.Reading.Result[0];
+            var readingResults = new Elemental.Generalized.Reading.Result[0];
             if (compositionComponents != null)
             {
                 var resultMinMax = compositionComponents.Select(component => getResult(component)).ToArray();
-                results2 = resultMinMax;
+                readingResults = resultMinMax;
             }
 
             // The shutter flag is fixed for every reading from this protocol version.
             return new Elemental.Generalized.Reading(
                 readingNumber, queryReading.TimeStamp, queryReading.DeviceType, queryReading.SerialNumber,
                 type, Elemental.Generalized.Reading.ReadingFlags.NONE,
-                Elemental.Generalized.ReadingSource.DEVICE, data, userData, arrayData, results2);
+                Elemental.Generalized.ReadingSource.DEVICE, data, userData, arrayData, readingResults);
         }
 
         #endregion Internal methods

@@ -534,14 +534,14 @@ namespace Lanrilio.Elemental.Katana
 
             // Starts empty so the reading never carries null results when no composition is
             // reported.
-            Reading.Result[] results2 = new Reading.Result[] { };
+            Reading.Result[] readingResults = new Reading.Result[] { };
             if (components != null)
             {
                 var allResults = components.Select((component) => { return getResult(component); }).ToArray();
-                results2 = allResults;
+                readingResults = allResults;
             }
 
-            return new Reading(readingNumber, queryReading.TimeStamp, queryReading.DeviceType, queryReading.SerialNumber, readingType, Reading.ReadingFlags.NONE, ReadingSource.DEVICE, dataDataCollection, userDataCollection, additionalDataCollection, results2);
+            return new Reading(readingNumber, queryReading.TimeStamp, queryReading.DeviceType, queryReading.SerialNumber, readingType, Reading.ReadingFlags.NONE, ReadingSource.DEVICE, dataDataCollection, userDataCollection, additionalDataCollection, readingResults);
         }
 
         private Response getMessageAsResponse(IMessage message)
