@@ -409,15 +409,15 @@ namespace Lanrilio.Elemental.Katana
                 {
                     var length = this.bigEndianBytesToInt(state.ReceivedBytes);
 
-                    var state2 = new MessageStateObject(state.Socket, length);
+                    var messageState = new MessageStateObject(state.Socket, length);
 
                     this.socket.BeginReceive(
-                        state2.ReceivedBytes,
-                        state2.NumberReceivedBytes,
-                        state2.RemainingBytesToReceive,
+                        messageState.ReceivedBytes,
+                        messageState.NumberReceivedBytes,
+                        messageState.RemainingBytesToReceive,
                         SocketFlags.None,
                         this.receivedMessageCallback,
-                        state2);
+                        messageState);
                 }
                 else
                 {
