@@ -178,7 +178,7 @@ namespace Lanrilio.Elemental.FenXT
 
       /* 300s and 400s: Timestamp, taken values */
       var data = new DataCollection<DataEntry, DataEntryId>();
-      var _8_100s_additional_info = new DataCollection<AdditionalDataEntry, AdditionalDataEntryId>();
+      var additionalData = new DataCollection<AdditionalDataEntry, AdditionalDataEntryId>();
       data.Add(DataEntryId.FENXT_MEASUREMENT_ID, export.Measurement.Uuid);
       var userDataFromSource = new DataCollection<UserDataEntry<string>, string>();
 
@@ -202,7 +202,7 @@ namespace Lanrilio.Elemental.FenXT
       // The reading-level unit is the first non-Unspecified unit among the raw results. When all of them
       // are Unspecified, or there are none, it maps to NONE.
       data.Add(DataEntryId.UNIT, mapUnit(export.Measurement.Reading.RawResults.FirstOrDefault(rr => rr.Unit != ExportMeasurement.Types.Unit.Unspecified)?.Unit ?? ExportMeasurement.Types.Unit.Unspecified));
-      _8_100s_additional_info.Add(new AdditionalDataEntry(AdditionalDataEntryId.ERRONEOUS_MEASUREMENT, export.Measurement.MetaData.IsFaulty));
+      additionalData.Add(new AdditionalDataEntry(AdditionalDataEntryId.ERRONEOUS_MEASUREMENT, export.Measurement.MetaData.IsFaulty));
 
       // Image fields are handled here and skipped in GetUserDataFromSource. A bad base64 value is
       // logged and skipped without failing the reading.
@@ -272,7 +272,7 @@ namespace Lanrilio.Elemental.FenXT
         readingSource,
         data,
         userDataFromSource,
-        _8_100s_additional_info,
+        additionalData,
         results.ToArray());
     }
 
