@@ -385,7 +385,7 @@ namespace Lanrilio.Elemental.Cobra.Synchronizer
 
                             lastDownloadAndStoreSuccess = false;
 
-                            var t = (currentReadingNumber);
+                            var readingNumber = currentReadingNumber;
 
                             XL23D.Reading reading = null;
 
@@ -406,13 +406,13 @@ namespace Lanrilio.Elemental.Cobra.Synchronizer
 
                                 try
                                 {
-                                    logger.Trace($"Downloading {t} from '{SerialNumber ?? "NULL"}'.");
+                                    logger.Trace($"Downloading {readingNumber} from '{SerialNumber ?? "NULL"}'.");
 
-                                    var downloadSuccess = downloader.DownloadReading((short)t, false, out reading);
+                                    var downloadSuccess = downloader.DownloadReading((short)readingNumber, false, out reading);
 
                                     if (downloadSuccess)
                                     {
-                                        logger.Trace($"Downloaded {t} from '{SerialNumber ?? "NULL"}'.");
+                                        logger.Trace($"Downloaded {readingNumber} from '{SerialNumber ?? "NULL"}'.");
 
                                         var generalizedReading = reading.GetGeneralisedReading(Device);
 
@@ -446,7 +446,7 @@ namespace Lanrilio.Elemental.Cobra.Synchronizer
                                 }
                                 catch (Exception ex)
                                 {
-                                    logger.Error(ex, $"Error getting generalized reading or storing in database for reading {t}.");
+                                    logger.Error(ex, $"Error getting generalized reading or storing in database for reading {readingNumber}.");
                                 }
                             }
                         }
