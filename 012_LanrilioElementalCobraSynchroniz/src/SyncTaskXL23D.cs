@@ -775,11 +775,11 @@ namespace Lanrilio.Elemental.Cobra.Synchronizer
 
                 logger.Trace($"Checking for new readings on '{SerialNumber ?? "NULL"}'.");
 
-                var nR = countReadings(cancellationToken);
+                var readingCount = countReadings(cancellationToken);
 
                 // Any positive count that differs from the last known count, including a lower
                 // one, triggers a new sync pass.
-                if (nR > 0 && numberOfReadings != nR)
+                if (readingCount > 0 && numberOfReadings != readingCount)
                 {
                     logger.Trace($"'{SerialNumber ?? "NULL"}' seems to have new readings.");
 
