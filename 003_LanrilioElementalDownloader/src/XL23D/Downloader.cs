@@ -286,13 +286,13 @@ namespace Lanrilio.Elemental.Downloader.XL23D
       }
 
       // The 331-byte device block follows the entries of the last chunk's response only.
-      if (response == null || response.Length < 5 + numberOfRetrievedReadingsInQuery * 16 + 331)
+      if (response == null || response.Length < 5 + numberOfRetrievedReadingsInQuery * 16 + Device.DEVICE_INFO_SIZE)
       {
         return false;
       }
 
-      byte[] deviceQueryArray = new byte[331];
-      Array.Copy(response, 5 + numberOfRetrievedReadingsInQuery * 16, deviceQueryArray, 0, 331);
+      byte[] deviceQueryArray = new byte[Device.DEVICE_INFO_SIZE];
+      Array.Copy(response, 5 + numberOfRetrievedReadingsInQuery * 16, deviceQueryArray, 0, Device.DEVICE_INFO_SIZE);
       deviceQuery = new Device(deviceQueryArray);
 
       return true;
