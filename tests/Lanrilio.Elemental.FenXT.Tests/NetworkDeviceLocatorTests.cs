@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.Net;
+using System.Net.Sockets;
 using System.Threading;
 using FenXTStandIn;
 using Makaretu.Dns;
@@ -14,6 +15,10 @@ namespace Lanrilio.Elemental.FenXT.Tests
         [Fact]
         public void FindsAnAdvertisedDeviceAndReadsItsInfo()
         {
+            // Mono starts its socket I/O thread at the first asynchronous socket call. ServiceDiscovery
+            // makes that call from two pool threads at once (IPv4 and IPv6 listeners), and a collection
+            // while the thread starts deadlocks the runtime (hybrid suspend), so one call is made first.
+            using (var udp = new UdpClient(0)) { udp.ReceiveAsync(); }
             using (var device = new FenXTDevice("FX-0077", new Dictionary<string, string>()))
             using (var advertiser = new ServiceDiscovery())
             {
