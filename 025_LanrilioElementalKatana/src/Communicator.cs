@@ -385,6 +385,25 @@ namespace Lanrilio.Elemental.Katana
         }
 
         /// <summary>
+        /// Adds the bytes a receive brought to the state. A receive of no bytes while bytes are
+        /// still expected means the Katana closed the connection: it is ended and false returned.
+        /// </summary>
+        private bool endReceive(IAsyncResult ar, MessageStateObject state)
+        {
+            var receivedCount = state.Socket.EndReceive(ar);
+            if (receivedCount == 0 && !state.AllReceived)
+            {
+                logger.Error("Katana closed the connection.");
+                this.Disconnect();
+                this.onDisconnected();
+                return false;
+            }
+
+            state.NumberReceivedBytes += receivedCount;
+            return true;
+        }
+
+        /// <summary>
         /// Finish receive data callback.
         /// </summary>
         /// <param name="ar">Asynchronous status.</param>
@@ -395,16 +414,10 @@ namespace Lanrilio.Elemental.Katana
                 // Retrieve the state object and the current socket from the asynchronous state object.
                 var state = (MessageStateObject)ar.AsyncState;
 
-                var receivedCount = state.Socket.EndReceive(ar);
-                if (receivedCount == 0 && !state.AllReceived)
+                if (!this.endReceive(ar, state))
                 {
-                    logger.Error("Katana closed the connection.");
-                    this.Disconnect();
-                    this.onDisconnected();
                     return;
                 }
-
-                state.NumberReceivedBytes += receivedCount;
                 if (state.AllReceived)
                 {
                     var length = this.bigEndianBytesToInt(state.ReceivedBytes);
@@ -455,16 +468,10 @@ namespace Lanrilio.Elemental.Katana
                 // Retrieve the state object and the current socket from the asynchronous state object.
                 var state = (MessageStateObject)ar.AsyncState;
 
-                var receivedCount = state.Socket.EndReceive(ar);
-                if (receivedCount == 0 && !state.AllReceived)
+                if (!this.endReceive(ar, state))
                 {
-                    logger.Error("Katana closed the connection.");
-                    this.Disconnect();
-                    this.onDisconnected();
                     return;
                 }
-
-                state.NumberReceivedBytes += receivedCount;
                 if (state.AllReceived)
                 {
                     var messageString = new string(
