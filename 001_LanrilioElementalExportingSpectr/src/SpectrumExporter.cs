@@ -314,20 +314,20 @@ namespace Lanrilio.Elemental.Exporting.SpectrumExport
 
             if (settings is SpectrumExportSettings spectrumSettings)
             {
-                foreach (var elm in readings)
+                foreach (var reading in readings)
                 {
-                    switch (elm.DeviceType)
+                    switch (reading.DeviceType)
                     {
                         case DeviceType.DXL:
                         case DeviceType.XL2:
                         case DeviceType.XL2PLUS:
                         case DeviceType.XL3:
-                            data += getSpectrumXL23D(spectrumSettings, elm);
+                            data += getSpectrumXL23D(spectrumSettings, reading);
                             break;
                         case DeviceType.KT100:
                         case DeviceType.KT100S:
                             // Katana readings already carry EMSA text, joined one spectrum per line.
-                            data += String.Join("\n", elm.GetSpectraAsEmsa());
+                            data += String.Join("\n", reading.GetSpectraAsEmsa());
                             break;
                         default:
                             logger.Error("Device type not supported.");
