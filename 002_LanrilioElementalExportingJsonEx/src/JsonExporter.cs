@@ -596,8 +596,8 @@ namespace Lanrilio.Elemental.Exporting.JsonExport
             DataEntry topMatch = null;
             string materialName;
 
-            AdditionalDataEntry materialEntry2 = null;
-            string materialName2;
+            AdditionalDataEntry selectedMaterialEntry = null;
+            string selectedMaterialName;
 
             var materialSettings = settings.ExportDataSettings?.FirstOrDefault(setting => setting is MaterialDataSetting) as MaterialDataSetting;
 
@@ -621,10 +621,10 @@ namespace Lanrilio.Elemental.Exporting.JsonExport
             }
             else
             {
-                if (reading.AdditionalData.TryGetEntry(AdditionalDataEntryId.SELECTED_MATERIAL_NAME, out materialEntry2))
+                if (reading.AdditionalData.TryGetEntry(AdditionalDataEntryId.SELECTED_MATERIAL_NAME, out selectedMaterialEntry))
                 {
-                    materialName2 = (string)materialEntry2.Value;
-                    writer.WriteString(title, materialName2);
+                    selectedMaterialName = (string)selectedMaterialEntry.Value;
+                    writer.WriteString(title, selectedMaterialName);
                 }
                 else
                 {
