@@ -27,10 +27,10 @@ namespace Lanrilio.Elemental.Exporting.JsonExport
         {
             // The entries are walked by name so that a stream lacking either option still loads; a
             // missing option keeps the bool default of false.
-            var enumerable = info.GetEnumerator();
-            while (enumerable.MoveNext())
+            var enumerator = info.GetEnumerator();
+            while (enumerator.MoveNext())
             {
-                var entry = enumerable.Current;
+                var entry = enumerator.Current;
                 switch (entry.Name)
                 {
                     case nameof(WriteEmptyExports):

@@ -36,10 +36,10 @@ namespace Lanrilio.Elemental.Reporting
         /// </summary>
         public ReportSettingsBase(SerializationInfo info, StreamingContext context) : base(info, context)
         {
-            var it = info.GetEnumerator();
-            while (it.MoveNext())
+            var enumerator = info.GetEnumerator();
+            while (enumerator.MoveNext())
             {
-                var entry = it.Current;
+                var entry = enumerator.Current;
 
                 switch (entry.Name)
                 {
