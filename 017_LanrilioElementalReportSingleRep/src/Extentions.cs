@@ -18,9 +18,9 @@ namespace Lanrilio.Elemental.Report.SingleReport
         /// </summary>
         public static XImage ToXImage(this Image image)
         {
-            var mystream = new MemoryStream();
-            image.Save(mystream, ImageFormat.Png);
-            return XImage.FromStream(mystream);
+            var pngStream = new MemoryStream();
+            image.Save(pngStream, ImageFormat.Png);
+            return XImage.FromStream(pngStream);
         }
 
         public static XImage ToXImage(this Lanrilio.Elemental.Generalized.Data.Image image)
@@ -109,9 +109,9 @@ namespace Lanrilio.Elemental.Report.SingleReport
         /// </summary>
         public static object KeyOf(this OrderedDictionary orderedDictionary, int index)
         {
-            var ditionaryEnumerator = orderedDictionary.GetEnumerator();
-            for (int i = 0; i <= index; i++) ditionaryEnumerator.MoveNext();
-            return ditionaryEnumerator.Key;
+            var enumerator = orderedDictionary.GetEnumerator();
+            for (int i = 0; i <= index; i++) enumerator.MoveNext();
+            return enumerator.Key;
         }
     }
 }
