@@ -1213,15 +1213,15 @@ namespace Lanrilio.Elemental.Report.TableReport
 		{
 			try
 			{
-				var fname = string.Empty;
-				if (inObject is DataObject e)
+				var dropFileName = string.Empty;
+				if (inObject is DataObject dataObject)
 				{
 					// Only the first dropped file is used; the catch below also ignores drops that
 					// are not files.
-					fname = (e.GetData(DataFormats.FileDrop) as string[]).FirstOrDefault();
+					dropFileName = (dataObject.GetData(DataFormats.FileDrop) as string[]).FirstOrDefault();
 
-					LogoImage = loadImageBytes(fname, out byte[] bdata);
-					Settings.LogoImageData = bdata;
+					LogoImage = loadImageBytes(dropFileName, out byte[] imageData);
+					Settings.LogoImageData = imageData;
 					ShowLogo = true;
 					RaisePropertyChanged(nameof(HasLogo));
 				}
@@ -1233,13 +1233,13 @@ namespace Lanrilio.Elemental.Report.TableReport
 		{
 			try
 			{
-				var fname = string.Empty;
-				if (inObject is DataObject e)
+				var dropFileName = string.Empty;
+				if (inObject is DataObject dataObject)
 				{
-					fname = (e.GetData(DataFormats.FileDrop) as string[]).FirstOrDefault();
+					dropFileName = (dataObject.GetData(DataFormats.FileDrop) as string[]).FirstOrDefault();
 
-					AdditionalImage = loadImageBytes(fname, out byte[] bdata);
-					Settings.AdditionalImageData = bdata;
+					AdditionalImage = loadImageBytes(dropFileName, out byte[] imageData);
+					Settings.AdditionalImageData = imageData;
 					ShowAdditionalImage = true;
 				}
 			}
@@ -1380,12 +1380,12 @@ namespace Lanrilio.Elemental.Report.TableReport
 
 		private void openAdditionalImageDialog()
 		{
-			byte[] d = null;
-			// The load sets d through the lambda, so d is ready before it is stored in Settings
-			// below.
-			if (openFile(fileName => AdditionalImage = loadImageBytes(fileName, out d)))
+			byte[] targetBytes = null;
+			// The load sets targetBytes through the lambda, so targetBytes is ready before it is
+			// stored in Settings below.
+			if (openFile(fileName => AdditionalImage = loadImageBytes(fileName, out targetBytes)))
 			{
-				Settings.AdditionalImageData = d;
+				Settings.AdditionalImageData = targetBytes;
 				ShowAdditionalImage = true;
 			}
 		}
@@ -1401,10 +1401,10 @@ namespace Lanrilio.Elemental.Report.TableReport
 
 		private void openLogoDialog()
 		{
-			byte[] d = null;
-			if (openFile(fileName => LogoImage = loadImageBytes(fileName, out d)))
+			byte[] targetBytes = null;
+			if (openFile(fileName => LogoImage = loadImageBytes(fileName, out targetBytes)))
 			{
-				Settings.LogoImageData = d;
+				Settings.LogoImageData = targetBytes;
 				ShowLogo = true;
 				RaisePropertyChanged(nameof(HasLogo));
 			}
@@ -1475,9 +1475,9 @@ namespace Lanrilio.Elemental.Report.TableReport
 		{
 			// Works on a copy of the stored selection; edits reach Settings only through the
 			// CollectionChanged handler.
-			var f = new ObservableCollection<Element>(Settings.CustomElementSelection);
-			f.CollectionChanged += customElementsSelected_CollectionChanged;
-			return f;
+			var collection = new ObservableCollection<Element>(Settings.CustomElementSelection);
+			collection.CollectionChanged += customElementsSelected_CollectionChanged;
+			return collection;
 		}
 
 		/// <summary>
