@@ -1080,7 +1080,7 @@ namespace Lanrilio.Elemental.Report.TableReport
 		/// <returns></returns>
 		internal static string getFormatedResult(Reading reading, string name, bool showStandardDeviation, NumberFormatInfo numberFormatInfo)
 		{
-			var result = reading.Results.FirstOrDefault(rs2 => rs2.Name == name);
+			var result = reading.Results.FirstOrDefault(rs => rs.Name == name);
 			if (result == null)
 			{
 				return string.Empty;
