@@ -84,14 +84,14 @@ namespace Lanrilio.Elemental.Exporting.DelimitedTextCrossTabExport {
 
 
 			Crosstab<Tsource>.ICell cell;
-			bool EndofLine;
-			while (crosstab.GetCellAndAdvanceCursor(out cell, out EndofLine)) {
+			bool isLastCellInRow;
+			while (crosstab.GetCellAndAdvanceCursor(out cell, out isLastCellInRow)) {
 				string tmp = cell.GetContentAsString();
 				tmp = applyTextDelimiters(tmp);
 				content.Add(tmp);
 				// A row is flushed only when the cursor reports its last cell; cells after the
 				// last end-of-line are never written.
-				if (EndofLine) {
+				if (isLastCellInRow) {
 					lines.Add(content.ConcatAsString(Separator));
 					content.Clear();
 				}
