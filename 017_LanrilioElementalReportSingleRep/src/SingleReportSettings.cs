@@ -978,7 +978,6 @@ namespace Lanrilio.Elemental.Report.SingleReport
 			{
 				XmlSerializer serializer = new XmlSerializer(typeof(SingleReportSettings));
 				serializer.Serialize(writer, this);
-				String st = writer.ToString();
 				return XmlObjectHolder.Create(this);
 			}
 		}

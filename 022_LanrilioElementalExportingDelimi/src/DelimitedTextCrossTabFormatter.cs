@@ -74,9 +74,7 @@ namespace Lanrilio.Elemental.Exporting.DelimitedTextCrossTabExport {
 			// blank first line.
 			if (IsTitleIncluded && crosstab.ColumnTitles.Any()) {
 				foreach (string title in crosstab.ColumnTitles) {
-					string tmp = title;
-					tmp = applyTextDelimiters(tmp);
-					content.Add(tmp);
+					content.Add(applyTextDelimiters(title));
 				}
 				lines.Add(content.ConcatAsString(Separator));
 				content.Clear();
@@ -86,9 +84,7 @@ namespace Lanrilio.Elemental.Exporting.DelimitedTextCrossTabExport {
 			Crosstab<Tsource>.ICell cell;
 			bool isLastCellInRow;
 			while (crosstab.GetCellAndAdvanceCursor(out cell, out isLastCellInRow)) {
-				string tmp = cell.GetContentAsString();
-				tmp = applyTextDelimiters(tmp);
-				content.Add(tmp);
+				content.Add(applyTextDelimiters(cell.GetContentAsString()));
 				// A row is flushed only when the cursor reports its last cell; cells after the
 				// last end-of-line are never written.
 				if (isLastCellInRow) {
