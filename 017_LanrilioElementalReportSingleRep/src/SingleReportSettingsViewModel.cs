@@ -123,7 +123,7 @@ namespace Lanrilio.Elemental.Report.SingleReport
             }
             catch (Exception ex)
             {
-                logger.Error(ex, "Error gettinng additional image for Template " + (((NamedStorable)singleReportSettings)?.Name ?? "NULL") + ".");
+                logger.Error(ex, "Error gettinng additional image for Template " + (singleReportSettings?.Name ?? "NULL") + ".");
             }
 
             try
@@ -132,7 +132,7 @@ namespace Lanrilio.Elemental.Report.SingleReport
             }
             catch (Exception ex)
             {
-                logger.Error(ex, "Error gettinng logo image for Template " + (((NamedStorable)singleReportSettings)?.Name ?? "NULL") + ".");
+                logger.Error(ex, "Error gettinng logo image for Template " + (singleReportSettings?.Name ?? "NULL") + ".");
             }
 
             // Reading UserDataFieldSelection here creates the working copy of the user data keys.
@@ -436,11 +436,11 @@ namespace Lanrilio.Elemental.Report.SingleReport
         {
             get
             {
-                return ((NamedStorable)SingleReportSettings).Name;
+                return SingleReportSettings.Name;
             }
             set
             {
-                set(() => ((NamedStorable)SingleReportSettings).Name = value, nameof(TemplateName));
+                set(() => SingleReportSettings.Name = value, nameof(TemplateName));
             }
         }
 
