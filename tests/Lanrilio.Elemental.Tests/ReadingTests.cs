@@ -57,6 +57,7 @@ namespace Lanrilio.Elemental.Tests
             Assert.False(Readings.Where.DataIs(new DataEntryCompare<DataEntryId>(DataEntryId.USER_LOGIN, Relation.EQUAL, "bob")).MeetsCondition(plain));
             Assert.False(Readings.Where.UserDataIs(new DataEntryCompare<string>("Heat", Relation.NOT_EQUAL, "1")).MeetsCondition(plain));
             Assert.True(Readings.Where.DataIs(new DataEntryCompare<DataEntryId>(DataEntryId.XRF_LIVE_TIME, Relation.GREATER_OR_EQUAL, 10f)).MeetsCondition(plain));
+            Assert.True(Readings.Where.DataIs(new DataEntryCompare<DataEntryId>(DataEntryId.XRF_LIVE_TIME, Relation.EQUAL, 10d)).MeetsCondition(plain));
             Assert.Throws<Exception>(() => Readings.All.DeviceTypeIs(DeviceType.XL3));
         }
 

@@ -600,21 +600,21 @@ namespace Lanrilio.Elemental.Generalized.Condition
             {
                 case Relation.EQUAL:
                     // The presence check comes first so the indexer is only used when an entry
-                    // with this id exists. Values are unboxed as float, so a condition or reading
-                    // value stored as a double or decimal makes the cast throw.
-                    return queryData.Any(qd => qd.Id.Equals(dec.Id)) && dec.Values.Any(d => (float)d == (float)queryData[dec.Id].Value);
+                    // with this id exists. Values are converted to float, so a condition or
+                    // reading value stored as a double or decimal compares as well.
+                    return queryData.Any(qd => qd.Id.Equals(dec.Id)) && dec.Values.Any(d => Convert.ToSingle(d) == Convert.ToSingle(queryData[dec.Id].Value));
                 case Relation.NOT_EQUAL:
                     // An entry that is missing counts as not equal, so this returns true without
                     // reading the value.
-                    return !queryData.Any(qd => qd.Id.Equals(dec.Id)) || dec.Values.None(d => (float)d == (float)queryData[dec.Id].Value);
+                    return !queryData.Any(qd => qd.Id.Equals(dec.Id)) || dec.Values.None(d => Convert.ToSingle(d) == Convert.ToSingle(queryData[dec.Id].Value));
                 case Relation.LESS:
-                    return queryData.Any(qd => qd.Id.Equals(dec.Id)) && dec.Values.Any(d => (float)queryData[dec.Id].Value < (float)d);
+                    return queryData.Any(qd => qd.Id.Equals(dec.Id)) && dec.Values.Any(d => Convert.ToSingle(queryData[dec.Id].Value) < Convert.ToSingle(d));
                 case Relation.GREATER:
-                    return queryData.Any(qd => qd.Id.Equals(dec.Id)) && dec.Values.Any(d => (float)queryData[dec.Id].Value > (float)d);
+                    return queryData.Any(qd => qd.Id.Equals(dec.Id)) && dec.Values.Any(d => Convert.ToSingle(queryData[dec.Id].Value) > Convert.ToSingle(d));
                 case Relation.LESS_OR_EQUAL:
-                    return queryData.Any(qd => qd.Id.Equals(dec.Id)) && dec.Values.Any(d => (float)queryData[dec.Id].Value <= (float)d);
+                    return queryData.Any(qd => qd.Id.Equals(dec.Id)) && dec.Values.Any(d => Convert.ToSingle(queryData[dec.Id].Value) <= Convert.ToSingle(d));
                 case Relation.GREATER_OR_EQUAL:
-                    return queryData.Any(qd => qd.Id.Equals(dec.Id)) && dec.Values.Any(d => (float)queryData[dec.Id].Value >= (float)d);
+                    return queryData.Any(qd => qd.Id.Equals(dec.Id)) && dec.Values.Any(d => Convert.ToSingle(queryData[dec.Id].Value) >= Convert.ToSingle(d));
                 default:
                     throw new InvalidOperationException($"Cannot compare integers using {dec.Relation}");
             }
