@@ -107,8 +107,8 @@ namespace Lanrilio.Elemental.Database
                     query = query.OrderByDescending(r => r.DeviceTimeStamp).Take((int)condition.Count);
                 }
 
-                var w = new Stopwatch();
-                w.Start();
+                var queryStopwatch = new Stopwatch();
+                queryStopwatch.Start();
 
                 List<DatabaseReading> databaseReadings = await query.ToListAsync();
                 var databaseReadingsIds = databaseReadings.Select(r => new Tuple<long, long>(r.Id, r.DeviceId)).ToList();
@@ -130,8 +130,8 @@ namespace Lanrilio.Elemental.Database
                 database.DatabaseResult.Where(dr => databaseReadingIds.Contains(dr.ReadingId)).Load();
                 database.DatabaseResultData.Where(drd => databaseResultsIds.Contains(drd.ResultId)).Load();
 
-                w.Stop();
-                logger.Trace($"Get readings query took {w.Elapsed}");
+                queryStopwatch.Stop();
+                logger.Trace($"Get readings query took {queryStopwatch.Elapsed}");
 
                 var progressiveLoader = new ProgressiveLoader<Reading>(id, databaseReadings.Count);
 
