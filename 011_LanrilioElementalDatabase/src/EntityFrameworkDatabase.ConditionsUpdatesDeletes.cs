@@ -213,9 +213,9 @@ namespace Lanrilio.Elemental.Database
             try {
                 // The user data and additional data are loaded so that Update sees the stored
                 // collections.
-                var r = await database.DatabaseReading.Where(id => id.Id == (long)reading.StorageId).Include(rd => rd.UserData).Include(rd => rd.AdditionalData).FirstOrDefaultAsync();
-                if (r != null) {
-                    r.Update(reading);
+                var dbReading = await database.DatabaseReading.Where(rd => rd.Id == (long)reading.StorageId).Include(rd => rd.UserData).Include(rd => rd.AdditionalData).FirstOrDefaultAsync();
+                if (dbReading != null) {
+                    dbReading.Update(reading);
                     await database.SaveChangesAsync();
 
                     return true;
