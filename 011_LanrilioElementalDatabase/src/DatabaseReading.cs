@@ -158,16 +158,16 @@ namespace Lanrilio.Elemental.Database
 
             // Removals are collected first because removing from AdditionalData while enumerating
             // it would invalidate the enumerator.
-            List<DatabaseReadingAdditionalData> entriesToRemove1 = new List<DatabaseReadingAdditionalData>();
+            List<DatabaseReadingAdditionalData> deleteAdditionalData = new List<DatabaseReadingAdditionalData>();
             foreach (DatabaseReadingAdditionalData databaseEntry in AdditionalData)
             {
                 if (!reading.AdditionalData.Any(entry => entry.Id == databaseEntry.DataId && entry.Index == databaseEntry.Index))
                 {
-                    entriesToRemove1.Add(databaseEntry);
+                    deleteAdditionalData.Add(databaseEntry);
                 }
             }
 
-            foreach (DatabaseReadingAdditionalData databaseEntry in entriesToRemove1)
+            foreach (DatabaseReadingAdditionalData databaseEntry in deleteAdditionalData)
             {
                 AdditionalData.Remove(databaseEntry);
             }
@@ -191,16 +191,16 @@ namespace Lanrilio.Elemental.Database
             }
 
             // Collected before removal for the same enumeration reason as the additional data.
-            List<DatabaseReadingUserData> entriesToRemove2 = new List<DatabaseReadingUserData>();
+            List<DatabaseReadingUserData> deleteUserData = new List<DatabaseReadingUserData>();
             foreach (DatabaseReadingUserData databaseEntry in UserData)
             {
                 if (!reading.UserData.Any(entry => entry.Id == databaseEntry.Name))
                 {
-                    entriesToRemove2.Add(databaseEntry);
+                    deleteUserData.Add(databaseEntry);
                 }
             }
 
-            foreach (DatabaseReadingUserData databaseEntry in entriesToRemove2)
+            foreach (DatabaseReadingUserData databaseEntry in deleteUserData)
             {
                 UserData.Remove(databaseEntry);
             }
