@@ -157,16 +157,16 @@ namespace Lanrilio.Elemental.Database
                 deviceAdditionalData.AddArray(ddae);
             }
 
-            Device d = new Device(SerialNumber, DeviceType, deviceData, deviceAdditionalData, Id);
+            Device device = new Device(SerialNumber, DeviceType, deviceData, deviceAdditionalData, Id);
             
             // Sync state is applied only when all four values are present; a partly written sync
             // leaves the device with no sync state.
             if (LastSyncReadingId.HasValue == true && LastSyncReadingTimeStamp.HasValue == true && LastSyncTimeStamp.HasValue == true && FirstSyncReadingId.HasValue == true)
             {
-                d.SetLastSync(LastSyncReadingId.Value, FirstSyncReadingId.Value, LastSyncReadingTimeStamp.Value, LastSyncTimeStamp.Value, SyncCompleted);
+                device.SetLastSync(LastSyncReadingId.Value, FirstSyncReadingId.Value, LastSyncReadingTimeStamp.Value, LastSyncTimeStamp.Value, SyncCompleted);
             }
 
-            return d;
+            return device;
         }
 
         /// <summary>
