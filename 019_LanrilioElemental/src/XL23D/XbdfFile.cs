@@ -143,11 +143,11 @@ namespace Lanrilio.Elemental.XL23D
 
             var material1 = readingElement?.Attribute("Match1")?.Value?.Trim(MATERIAL_TRIM_CHARS.ToCharArray());
             var material2 = readingElement?.Attribute("Match2")?.Value?.Trim(MATERIAL_TRIM_CHARS.ToCharArray());
-            var device = readingElement?.Attribute("Mode")?.Value?.Trim();
+            var rawMode = readingElement?.Attribute("Mode")?.Value?.Trim();
             var mode = Mode.NOT_SPECIFIED;
             // Mode is cast from the raw integer without a range check, so unknown numbers pass
             // through as undefined enum values.
-            if(device != null && int.TryParse(device, out int deviceMode))
+            if(rawMode != null && int.TryParse(rawMode, out int deviceMode))
             {
                 mode = (Mode)deviceMode;
                 dataEntries.Add(new DataEntry(DataEntryId.XL23D_READING_MODE, mode, -1));
