@@ -145,16 +145,14 @@ namespace Lanrilio.Elemental.Database
             {
                 // Entries are ordered by Index so the collection comes back in a stable order
                 // whatever order the rows arrive in.
-                DataEntry[] dde = DeviceData.Select(databaseEntry => databaseEntry.GetDataEntry()).OrderBy(entry => entry.Index).ToArray();
-                deviceData.AddArray(dde);
+                deviceData.AddArray(DeviceData.Select(databaseEntry => databaseEntry.GetDataEntry()).OrderBy(entry => entry.Index).ToArray());
             }
 
             DataCollection<AdditionalDataEntry, Generalized.Data.AdditionalDataEntryId> deviceAdditionalData = new DataCollection<AdditionalDataEntry, Generalized.Data.AdditionalDataEntryId>();
 
             if (DeviceAdditionalData != null)
             {
-                AdditionalDataEntry[] ddae = DeviceAdditionalData.Select(databaseEntry => databaseEntry.GetAdditionalDataEntry()).OrderBy(entry => entry.Index).ToArray();
-                deviceAdditionalData.AddArray(ddae);
+                deviceAdditionalData.AddArray(DeviceAdditionalData.Select(databaseEntry => databaseEntry.GetAdditionalDataEntry()).OrderBy(entry => entry.Index).ToArray());
             }
 
             Device device = new Device(SerialNumber, DeviceType, deviceData, deviceAdditionalData, Id);
