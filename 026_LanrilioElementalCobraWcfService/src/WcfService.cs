@@ -355,7 +355,7 @@ namespace Lanrilio.Elemental.Cobra.WcfService
                         logger.Error("Updating reading on database failed.");
 
                     logger.Trace("Sending callback Update Reading");
-                    SendReadingToAll(reading, operationId, isNew);
+                    forAllConsumers(wcfConsumer => { sendReading(wcfConsumer, reading, wcfConsumer.Guid == consumerId ? operationId : Guid.Empty, isNew); });
                     service.ProcessReadingUpdated(reading);
                 });
             }
