@@ -447,9 +447,9 @@ namespace Lanrilio.Elemental.Cobra.WcfService
                 {
                     allSettings = Database?.GetUserSettings().GetAwaiter().GetResult() ?? new NamedStorableHolder[0];
                 }
-                catch (Exception ex2)
+                catch (Exception ex)
                 {
-                    logger.Error(ex2, "Unable to get all user settings from the database, cannot continue, returning.");
+                    logger.Error(ex, "Unable to get all user settings from the database, cannot continue, returning.");
 
                     sendOperationFailed(consumerId, operationId);
                     return;
@@ -1109,7 +1109,7 @@ namespace Lanrilio.Elemental.Cobra.WcfService
 
         public void SendDeviceChangeToAll(Device device)
         {
-            forAllConsumers(chanel => { chanel.Callback.SendDeviceChange(device); });
+            forAllConsumers(consumer => { consumer.Callback.SendDeviceChange(device); });
         }
 
         public void AddOrUpdateFactoryMaterialLibrary(Guid consumerId, Guid operationId, Materials.MaterialLibrary factoryMaterialLibrary)
