@@ -25,7 +25,7 @@ namespace Lanrilio.Localization
     public class LocalizedResources
     {
         #region Fields
-        private ResourceManager local;
+        private ResourceManager resourceManager;
         private Dictionary<string, object> resourceCache;
         private ReaderWriterLockSlim resourceCacheLock;
         private static readonly Logger logger = LogManager.GetCurrentClassLogger();
@@ -46,7 +46,7 @@ namespace Lanrilio.Localization
         {
             if (resource != null)
             {
-                local = new ResourceManager(resource);
+                resourceManager = new ResourceManager(resource);
             }
             resourceCache = new Dictionary<string, object>();
             resourceCacheLock = new ReaderWriterLockSlim();
@@ -282,7 +282,7 @@ namespace Lanrilio.Localization
             {
                 logger.Error("Unable to enter lock to get cache size.");
             });
-            return local.BaseName + "[" + (count?.ToString() ?? "NULL") + "]";
+            return resourceManager.BaseName + "[" + (count?.ToString() ?? "NULL") + "]";
         }
 
         /// <summary>
@@ -298,7 +298,7 @@ namespace Lanrilio.Localization
             // current culture only.
             if (resourceOrigin != null)
             {
-                return (T)local.GetObject(name, resourceOrigin);
+                return (T)resourceManager.GetObject(name, resourceOrigin);
             }
 
             (bool foundInCache, T fromCache) = (false, default(T));
@@ -319,7 +319,7 @@ namespace Lanrilio.Localization
 
             // Stored under the write lock; Add throws if another thread cached the same key
             // between the read and this point.
-            T value = (T)local.GetObject(name, LocalizationHelper.CurrentCultureInfo);
+            T value = (T)resourceManager.GetObject(name, LocalizationHelper.CurrentCultureInfo);
             resourceCacheLock.TryWriteLockOnce(() => 
             {
                 resourceCache.Add(name, value);
@@ -328,7 +328,7 @@ namespace Lanrilio.Localization
                 logger.Error("Unable to enter lock to add item.");
             });
 
-            return (T)local.GetObject(name, LocalizationHelper.CurrentCultureInfo);
+            return (T)resourceManager.GetObject(name, LocalizationHelper.CurrentCultureInfo);
         }
 
         // Kept apart so that string lookups never load WPF's PresentationCore (absent under Mono).
@@ -346,7 +346,7 @@ namespace Lanrilio.Localization
         {
             // The System.Drawing image is saved as PNG and decoded into a BitmapImage.
             var culture = resourceOrigin ?? LocalizationHelper.CurrentCultureInfo;
-            var orgImage = (Image)local.GetObject(name, culture);
+            var orgImage = (Image)resourceManager.GetObject(name, culture);
 
             using (var memory = new MemoryStream())
             {
