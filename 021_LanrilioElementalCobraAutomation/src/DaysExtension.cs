@@ -14,11 +14,11 @@ namespace Lanrilio.Elemental.Cobra.Automation
         {
             var days = new System.DayOfWeek[7];
 
-            var d = LocalizationHelper.CurrentCultureInfo.DateTimeFormat.FirstDayOfWeek;
+            var day = LocalizationHelper.CurrentCultureInfo.DateTimeFormat.FirstDayOfWeek;
             for (int i = 0; i < 7; i++)
             {
-                days[i] = d;
-                d = d.Next();
+                days[i] = day;
+                day = day.Next();
             }
 
             return days;
@@ -56,13 +56,13 @@ namespace Lanrilio.Elemental.Cobra.Automation
         {
             var days = new List<DayOfWeek>();
 
-            var d = LocalizationHelper.CurrentCultureInfo.DateTimeFormat.FirstDayOfWeek;
+            var day = LocalizationHelper.CurrentCultureInfo.DateTimeFormat.FirstDayOfWeek;
             for (int i = 0; i < 7; i++)
             {
                 // Each day is tested on its own with HasFlag, so combined flags match every day
                 // they contain.
-                if (flagDays.HasFlag(convert(d))) days.Add(d);
-                d = d.Next();
+                if (flagDays.HasFlag(convert(day))) days.Add(day);
+                day = day.Next();
             }
 
             return days.ToArray();
