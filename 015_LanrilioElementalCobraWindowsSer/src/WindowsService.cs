@@ -805,12 +805,12 @@ namespace Lanrilio.Elemental.Cobra.WindowsService
 
         public void remoteServiceCommunicator_SettingsChangedUpdate(object sender, SettingsUpdatedEventArgs e)
         {
-            wcfService.SendSettingsUpdateToAll((e).OperationId, e.NamedStorableHolder);
+            wcfService.SendSettingsUpdateToAll(e.OperationId, e.NamedStorableHolder);
         }
 
         public void remoteServiceCommunicator_SettingsChangedDelete(object sender, SettingsUpdatedEventArgs e)
         {
-            wcfService.SendSettingsDeletedToAll((e).OperationId, e.NamedStorableHolder);
+            wcfService.SendSettingsDeletedToAll(e.OperationId, e.NamedStorableHolder);
         }
 
         public void remoteServiceCommunicator_ReadingReceived(object sender, ReadingReceivedEventArgs e)
@@ -885,22 +885,22 @@ namespace Lanrilio.Elemental.Cobra.WindowsService
             {
                 // The storage id is set again on the deserialised object so that later updates go
                 // to the same database row.
-                if (((dynamic)updatedStorable).GetStorage())
+                if (updatedStorable.GetStorage())
                 {
-                    ((dynamic)updatedStorable)
+                    updatedStorable
                         .SetStorage(
-                        ((dynamic)updatedStorable)
+                        updatedStorable
                         .StorageId);
                     automationService.AddOrUpdateTrigger(trigger);
                 }
             }
             else if (updatedStorable is ReportSettingsBase reportSettings)
             {
-                if (((dynamic)updatedStorable).GetStorage())
+                if (updatedStorable.GetStorage())
                 {
-                    ((dynamic)updatedStorable)
+                    updatedStorable
                         .SetStorage(
-                        ((dynamic)updatedStorable)
+                        updatedStorable
                         .StorageId
                         .Value);
                 }
@@ -908,11 +908,11 @@ namespace Lanrilio.Elemental.Cobra.WindowsService
             }
             else if (updatedStorable is ExportSettingsBase exportSettings)
             {
-                if (((dynamic)updatedStorable).GetStorage())
+                if (updatedStorable.GetStorage())
                 {
-                    ((dynamic)updatedStorable)
+                    updatedStorable
                         .SetStorage(
-                        ((dynamic)updatedStorable)
+                        updatedStorable
                         .StorageId
                         .Value);
                 }
@@ -959,32 +959,32 @@ namespace Lanrilio.Elemental.Cobra.WindowsService
 
             if (deletedStorable is Trigger trigger)
             {
-                if (((Storable)deletedHolder).GetStorage())
+                if (deletedHolder.GetStorage())
                 { 
-                    ((dynamic)deletedStorable)
+                    deletedStorable
                         .SetStorage(
-                        ((Storable)deletedHolder).StorageId.Value);
+                        deletedHolder.StorageId.Value);
                 }
                 automationService.DeleteTrigger(trigger);
             }
             else if (deletedStorable is ReportSettingsBase reportSettings)
             {
-                if (((dynamic)deletedStorable).GetStorage())
+                if (deletedStorable.GetStorage())
                 {
-                    ((dynamic)deletedStorable)
+                    deletedStorable
                         .SetStorage(
-                        ((Storable)deletedHolder).StorageId.Value);
+                        deletedHolder.StorageId.Value);
                 }
                 automationService
                     .RemoveDeletedTemplateFromTriggers(reportSettings);
             }
             else if (deletedStorable is ExportSettingsBase exportSettings)
             {
-                if (((dynamic)deletedStorable).GetStorage())
+                if (deletedStorable.GetStorage())
                 {
-                    ((dynamic)deletedStorable)
+                    deletedStorable
                         .SetStorage(
-                        ((Storable)deletedHolder).StorageId.Value);
+                        deletedHolder.StorageId.Value);
                 }
                 automationService
                     .RemoveDeletedTemplateFromTriggers(exportSettings);
@@ -2629,7 +2629,7 @@ namespace Lanrilio.Elemental.Cobra.WindowsService
 
         protected void automationService_ManualTriggerExecutionComplete(object sender, ManualTriggerExecutionResultEventArgs e)
         {
-            wcfService?.ManualTriggerExecutionComplete((e).OperationId, e.ActionResult);
+            wcfService?.ManualTriggerExecutionComplete(e.OperationId, e.ActionResult);
         }
 
         #endregion
