@@ -42,7 +42,7 @@ namespace Lanrilio.Elemental.Cobra.Automation
         /// </summary>
         public static System.DayOfWeek Previous(this System.DayOfWeek dayOfWeek)
         {
-            if ((int)dayOfWeek == 0)
+            if (dayOfWeek == DayOfWeek.Sunday)
                 return DayOfWeek.Saturday;
 
             return --dayOfWeek;
