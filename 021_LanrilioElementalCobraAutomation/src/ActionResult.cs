@@ -118,8 +118,7 @@ namespace Lanrilio.Elemental.Cobra.Automation
         {
             // Stops at the first failure; with no nested results, the outcome is this result's own
             // flag.
-            bool b = Successfull;
-            if(b)
+            if(Successfull)
                 return inner.TrueForAll(actionResult => actionResult.checkFullSuccessRecursive());
             else return false;
         }

@@ -30,8 +30,7 @@ namespace Lanrilio.CrosstabFormatters
 
                 if (newline)
                 {
-                    string str = string.Join("\t", row);
-                    output.Add(str);
+                    output.Add(string.Join("\t", row));
                     row.Clear();
                 }
             }

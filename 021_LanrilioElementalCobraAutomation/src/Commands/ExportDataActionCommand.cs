@@ -169,8 +169,7 @@ namespace Lanrilio.Elemental.Cobra.Automation.Commands
                         // Data is put only when the export succeeded; on failure the data is null
                         // and nothing is sent.
                         if (result.FullSuccess) { 
-                            var put = Target.Put(data, Template.DataFormat, automationService, reading);
-                            result.AddInner(put);
+                            result.AddInner(Target.Put(data, Template.DataFormat, automationService, reading));
                         }
                         results.Add(result);
                     }
@@ -179,8 +178,7 @@ namespace Lanrilio.Elemental.Cobra.Automation.Commands
                 {
                     var result = generateExports(out data, exporter, readings);
                     if (result.FullSuccess) { 
-                        var put = Target.Put(data, Template.DataFormat, automationService, readings);
-                        result.AddInner(put);
+                        result.AddInner(Target.Put(data, Template.DataFormat, automationService, readings));
                     }
                     results.Add(result);
                 }

@@ -141,8 +141,7 @@ namespace Lanrilio.Elemental.Cobra.Automation.Commands
                         // The put is skipped when the report fails, so a null data array is never
                         // passed on.
                         if (result.FullSuccess) { 
-                            var put = Target.Put(data, Template.DataFormat, automationService, reading);
-                            result.AddInner(put);
+                            result.AddInner(Target.Put(data, Template.DataFormat, automationService, reading));
                         }
                         results.Add(result);
                     }
@@ -151,8 +150,7 @@ namespace Lanrilio.Elemental.Cobra.Automation.Commands
                 {
                     var result = generateReports(out data, reportBuilder, readings);
                     if (result.FullSuccess) { 
-                        var put = Target.Put(data, Template.DataFormat, automationService, readings);
-                        result.AddInner(put);
+                        result.AddInner(Target.Put(data, Template.DataFormat, automationService, readings));
                     }
                     results.Add(result);
                 }
