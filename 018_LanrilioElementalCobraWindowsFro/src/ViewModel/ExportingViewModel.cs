@@ -426,7 +426,7 @@ public class ExportingViewModel : HandleInputViewModelBase, IDisposable
 		int copyIndex = 0;
 		// If the lock is not obtained, the search is skipped and the base name is returned
 		// unchecked.
-		templatesModel.ReportTemplates.Lock.TryReadLockOnce(delegate
+		templatesModel.ExportTemplates.Lock.TryReadLockOnce(delegate
 		{
 			// The counter starts at 2: "Copy of A" is tried first, then "Copy of A (2)", "Copy of
 			// A (3)" and so on until the name is unused.
