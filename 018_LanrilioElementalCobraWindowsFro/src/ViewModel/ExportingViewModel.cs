@@ -68,9 +68,9 @@ public class ExportingViewModel : HandleInputViewModelBase, IDisposable
 		{
 			// Captured before Set changes isActive, so the preview is rebuilt only on a
 			// false-to-true transition and not on repeated true assignments.
-			bool flag = !isActive && value;
+			bool becomesActive = !isActive && value;
 			Set(() => IsActive, ref isActive, value);
-			if (flag)
+			if (becomesActive)
 			{
 				UpdatePreview();
 			}
@@ -417,10 +417,10 @@ public class ExportingViewModel : HandleInputViewModelBase, IDisposable
 			copyName = LocalizedResources.GetStringResource("copyOf", ((NamedStorable)editedExportTemplate).Name);
 		}
 		// A trailing counter such as "(3)" is removed before a new free one is searched for.
-		global::System.Collections.Generic.List<Match> list = copyName.FindAll("\\([\\d]+\\)$").ToList();
-		if (list.Any())
+		global::System.Collections.Generic.List<Match> nameFits = copyName.FindAll("\\([\\d]+\\)$").ToList();
+		if (nameFits.Any())
 		{
-			copyName = copyName.Substring(0, list.First().Index).TrimEnd();
+			copyName = copyName.Substring(0, nameFits.First().Index).TrimEnd();
 		}
 		string copyReturnName = copyName;
 		int copyIndex = 0;
@@ -526,14 +526,14 @@ public class ExportingViewModel : HandleInputViewModelBase, IDisposable
 			return;
 		}
 		// If the lock cannot be obtained, the name counts as free.
-		bool flag = templatesModel.ExportTemplates.Lock.TryReadLockOnce(() => templatesModel.ExportTemplates.Where((ExportSettingsBase template) => ((NamedStorable)template).Name.Equals(((NamedStorable)editedExportTemplate).Name)).Any(), delegate
+		bool nameExists = templatesModel.ExportTemplates.Lock.TryReadLockOnce(() => templatesModel.ExportTemplates.Where((ExportSettingsBase template) => ((NamedStorable)template).Name.Equals(((NamedStorable)editedExportTemplate).Name)).Any(), delegate
 		{
 			logger.Error("Could acquire lock to check if name already exists.");
 			return false;
 		});
 		// The duplicate-name check applies only to templates that have never been stored; saving
 		// an existing template under its own name is allowed.
-		if (!((Storable)editedExportTemplate).StorageId.HasValue && flag)
+		if (!((Storable)editedExportTemplate).StorageId.HasValue && nameExists)
 		{
 			GetInput(string.Empty, LocalizedResources.GetStringResource("errorNameAlreadyExists", ((NamedStorable)editedExportTemplate).Name), LocalizedResources.GetStringResource("ok"));
 		}
