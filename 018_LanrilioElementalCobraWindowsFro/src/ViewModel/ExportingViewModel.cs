@@ -274,7 +274,7 @@ public class ExportingViewModel : HandleInputViewModelBase, IDisposable
 		}
 		// First throws if no loaded plugin handles this settings type; editTemplate and
 		// createNewTemplate check for the plugin before they reach this point.
-		editingExporter = App.Current.ExportLoader.Plugins.Where((IExport r) => r.ExportSettingsType == ((object)EditedExportTemplate).GetType()).First().CreateExporter();
+		editingExporter = App.Current.ExportLoader.Plugins.Where((IExport r) => r.ExportSettingsType == EditedExportTemplate.GetType()).First().CreateExporter();
 		if (editingExporter != null)
 		{
 			editingExporter.PreviewUpdated += exporter_PreviewUpdated;
@@ -351,10 +351,10 @@ public class ExportingViewModel : HandleInputViewModelBase, IDisposable
 			logger.Error("Currently selected template is not stored. Aborting.");
 			return;
 		}
-		IExport export = App.Current.ExportLoader.Plugins.FirstOrDefault((IExport r) => r.ExportSettingsType == ((object)templatesModel.CurrentExportTemplate).GetType());
+		IExport export = App.Current.ExportLoader.Plugins.FirstOrDefault((IExport r) => r.ExportSettingsType == templatesModel.CurrentExportTemplate.GetType());
 		if (export == null)
 		{
-			logger.Error("Could not get Exporter of type '" + (((object)templatesModel.CurrentExportTemplate).GetType().ToString() ?? "NULL") + "'.");
+			logger.Error("Could not get Exporter of type '" + (templatesModel.CurrentExportTemplate.GetType().ToString() ?? "NULL") + "'.");
 			return;
 		}
 		// Editing works on a copy, so cancelling leaves the stored template unchanged.
@@ -368,7 +368,7 @@ public class ExportingViewModel : HandleInputViewModelBase, IDisposable
 		{
 			TemplateCollectionViewModel.ShowOriginalName = false;
 			EditExportTitle = LocalizedResources.GetStringResource("editingUnsavedExport");
-			((NamedStorable)editedExportTemplate).Name = generateCopyTemplateName(((NamedStorable)editedExportTemplate).Name);
+			editedExportTemplate.Name = generateCopyTemplateName(editedExportTemplate.Name);
 		}
 		else
 		{
@@ -410,11 +410,11 @@ public class ExportingViewModel : HandleInputViewModelBase, IDisposable
 		// already a copy is not prefixed a second time.
 		if (sourceName.StartsWith(LocalizedResources.GetStringResource("copyOf", string.Empty).TrimEnd()))
 		{
-			copyName = ((NamedStorable)editedExportTemplate).Name;
+			copyName = editedExportTemplate.Name;
 		}
 		else
 		{
-			copyName = LocalizedResources.GetStringResource("copyOf", ((NamedStorable)editedExportTemplate).Name);
+			copyName = LocalizedResources.GetStringResource("copyOf", editedExportTemplate.Name);
 		}
 		// A trailing counter such as "(3)" is removed before a new free one is searched for.
 		global::System.Collections.Generic.List<Match> nameFits = copyName.FindAll("\\([\\d]+\\)$").ToList();
@@ -430,7 +430,7 @@ public class ExportingViewModel : HandleInputViewModelBase, IDisposable
 		{
 			// The counter starts at 2: "Copy of A" is tried first, then "Copy of A (2)", "Copy of
 			// A (3)" and so on until the name is unused.
-			while (templatesModel.ExportTemplates.Where((ExportSettingsBase setting) => ((NamedStorable)setting).Name.Equals(copyReturnName)).Any())
+			while (templatesModel.ExportTemplates.Where((ExportSettingsBase setting) => setting.Name.Equals(copyReturnName)).Any())
 			{
 				copyReturnName = string.Format("{0} ({1})", copyName, ++copyIndex + 1);
 			}
@@ -501,13 +501,13 @@ public class ExportingViewModel : HandleInputViewModelBase, IDisposable
 			logger.Error("Copy of currently selected template is NULL. Aborting.");
 			return;
 		}
-		((NamedStorable)editedExportTemplate).Name = newReportName;
+		editedExportTemplate.Name = newReportName;
 		RaisePropertyChanged("EditedExportTemplate");
 		EditExportTitle = LocalizedResources.GetStringResource("editingUnsavedExport");
-		IExport export = App.Current.ExportLoader.Plugins.FirstOrDefault((IExport r) => r.ExportSettingsType == ((object)EditedExportTemplate).GetType());
+		IExport export = App.Current.ExportLoader.Plugins.FirstOrDefault((IExport r) => r.ExportSettingsType == EditedExportTemplate.GetType());
 		if (export == null)
 		{
-			logger.Error("Could not get export generator of type '" + (((object)EditedExportTemplate).GetType().ToString() ?? "NULL") + "'.");
+			logger.Error("Could not get export generator of type '" + (EditedExportTemplate.GetType().ToString() ?? "NULL") + "'.");
 			return;
 		}
 		EditedExportSettingsViewModel = (ViewModelBase)export.GetSettingsViewModel(EditedExportTemplate);
@@ -526,27 +526,27 @@ public class ExportingViewModel : HandleInputViewModelBase, IDisposable
 			return;
 		}
 		// If the lock cannot be obtained, the name counts as free.
-		bool nameExists = templatesModel.ExportTemplates.Lock.TryReadLockOnce(() => templatesModel.ExportTemplates.Where((ExportSettingsBase template) => ((NamedStorable)template).Name.Equals(((NamedStorable)editedExportTemplate).Name)).Any(), delegate
+		bool nameExists = templatesModel.ExportTemplates.Lock.TryReadLockOnce(() => templatesModel.ExportTemplates.Where((ExportSettingsBase template) => template.Name.Equals(editedExportTemplate.Name)).Any(), delegate
 		{
 			logger.Error("Could acquire lock to check if name already exists.");
 			return false;
 		});
 		// The duplicate-name check applies only to templates that have never been stored; saving
 		// an existing template under its own name is allowed.
-		if (!((Storable)editedExportTemplate).StorageId.HasValue && nameExists)
+		if (!editedExportTemplate.StorageId.HasValue && nameExists)
 		{
-			GetInput(string.Empty, LocalizedResources.GetStringResource("errorNameAlreadyExists", ((NamedStorable)editedExportTemplate).Name), LocalizedResources.GetStringResource("ok"));
+			GetInput(string.Empty, LocalizedResources.GetStringResource("errorNameAlreadyExists", editedExportTemplate.Name), LocalizedResources.GetStringResource("ok"));
 		}
 		else if (automationModel.IsTemplateUsed(editedExportTemplate, out var ruleNames))
 		{
 			// Saving anyway updates the rules that use this template; saving a copy leaves those
 			// rules on the old template.
-			GetInput(LocalizedResources.GetStringResource("saveExportTemplateTitle"), LocalizedResources.GetStringResource("templateUsedInRuleMessage", ((NamedStorable)editedExportTemplate).Name, ruleNames.ConcatAsString("\", \"")), LocalizedResources.GetStringResource("saveAnyways"), LocalizedResources.GetStringResource("saveCopyInstead"), LocalizedResources.GetStringResource("cancel"), delegate
+			GetInput(LocalizedResources.GetStringResource("saveExportTemplateTitle"), LocalizedResources.GetStringResource("templateUsedInRuleMessage", editedExportTemplate.Name, ruleNames.ConcatAsString("\", \"")), LocalizedResources.GetStringResource("saveAnyways"), LocalizedResources.GetStringResource("saveCopyInstead"), LocalizedResources.GetStringResource("cancel"), delegate
 			{
 				saveTemplate();
 			}, delegate
 			{
-				saveTemplate(generateCopyTemplateName(((NamedStorable)EditedExportTemplate).Name));
+				saveTemplate(generateCopyTemplateName(EditedExportTemplate.Name));
 			});
 		}
 		else
@@ -564,10 +564,10 @@ public class ExportingViewModel : HandleInputViewModelBase, IDisposable
 		{
 			// The copy has no storage id, so it is stored as a new template.
 			editedExportTemplate = editedExportTemplate.Copy();
-			((NamedStorable)editedExportTemplate).Name = copyName;
+			editedExportTemplate.Name = copyName;
 			newTemplate = true;
 		}
-		else if (!((Storable)editedExportTemplate).StorageId.HasValue)
+		else if (!editedExportTemplate.StorageId.HasValue)
 		{
 			newTemplate = true;
 		}
@@ -586,7 +586,7 @@ public class ExportingViewModel : HandleInputViewModelBase, IDisposable
 	{
 		// The lock fallback returns true, which makes this report the name as not free and
 		// disables creation.
-		return !templatesModel.ExportTemplates.Lock.TryReadLockOnce(() => templatesModel.ExportTemplates.Select((ExportSettingsBase template) => ((NamedStorable)template).Name).Contains(TemplateCollectionViewModel.NewTemplateName), delegate
+		return !templatesModel.ExportTemplates.Lock.TryReadLockOnce(() => templatesModel.ExportTemplates.Select((ExportSettingsBase template) => template.Name).Contains(TemplateCollectionViewModel.NewTemplateName), delegate
 		{
 			logger.Error("Unable to acqure lock to check if export template name is free.");
 			return true;
@@ -597,9 +597,9 @@ public class ExportingViewModel : HandleInputViewModelBase, IDisposable
 	{
 		if (EditingTemplate)
 		{
-			return ((NamedStorable)EditedExportTemplate)?.Name ?? string.Empty;
+			return EditedExportTemplate?.Name ?? string.Empty;
 		}
-		return ((NamedStorable)templatesModel.CurrentExportTemplate)?.Name ?? string.Empty;
+		return templatesModel.CurrentExportTemplate?.Name ?? string.Empty;
 	}
 
 	protected NotifyingList<ExportSettingsBase> getTemplates()
