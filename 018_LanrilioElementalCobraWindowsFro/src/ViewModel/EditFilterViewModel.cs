@@ -581,12 +581,10 @@ namespace Lanrilio.Elemental.Cobra.WindowsFrontend.ViewModel
           return !erroneousReading.HasValue;
         case Inclusion.IncludeExclusive:
           bool? nullable = this.storableFilter.IsErroneousReading;
-          bool flag1 = false;
-          return nullable.GetValueOrDefault() == flag1 & nullable.HasValue;
+          return nullable.GetValueOrDefault() == false & nullable.HasValue;
         case Inclusion.Exclude:
           bool? isErroneousReading = this.storableFilter.IsErroneousReading;
-          bool flag2 = true;
-          return isErroneousReading.GetValueOrDefault() == flag2 & isErroneousReading.HasValue;
+          return isErroneousReading.GetValueOrDefault() == true & isErroneousReading.HasValue;
         default:
           return false;
       }
