@@ -264,11 +264,11 @@ namespace Lanrilio.Elemental.Cobra.WindowsFrontend.Controls
         {
             // Runs for every Zoom change, including bindings and styles, that did not come through
             // zoomWithSet.
-            if (d is ZoomListView normalZoomScrollViewer)
+            if (d is ZoomListView zoomListView)
             {
-                if (normalZoomScrollViewer.disableZoomCallbackOnNextSet)
+                if (zoomListView.disableZoomCallbackOnNextSet)
                 {
-                    normalZoomScrollViewer.disableZoomCallbackOnNextSet = false;
+                    zoomListView.disableZoomCallbackOnNextSet = false;
                     return;
                 }
 
@@ -278,7 +278,7 @@ namespace Lanrilio.Elemental.Cobra.WindowsFrontend.Controls
                 if (newZoomValue != oldZoomValue)
                 {
                     // No pointer is given here, so the zoom is centred on the viewport.
-                    normalZoomScrollViewer.zoom(normalZoomScrollViewer.clampZoom(newZoomValue));
+                    zoomListView.zoom(zoomListView.clampZoom(newZoomValue));
                 }
             }
         }

@@ -29,15 +29,15 @@ namespace Lanrilio.Elemental.Cobra.WindowsFrontend.Converters
 
         private float calculateLuma(Color color)
         {
-            float calcChannel(float sc)
+            float calcChannel(float channel)
             {
-                if (sc <= 0.03928f)
+                if (channel <= 0.03928f)
                 {
-                    return sc / 12.92f;
+                    return channel / 12.92f;
                 }
                 else
                 {
-                    return (float)Math.Pow((sc + 0.055f) / 1.055f, 2.4f);
+                    return (float)Math.Pow((channel + 0.055f) / 1.055f, 2.4f);
                 }
             }
 
