@@ -215,6 +215,7 @@ namespace Lanrilio.Elemental.Katana
             {
                 logger.Error(exception, "Could not send message to Katana.");
                 Disconnect();
+                this.onDisconnected();
             }
         }
 
