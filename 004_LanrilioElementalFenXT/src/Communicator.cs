@@ -80,10 +80,11 @@ namespace Lanrilio.Elemental.FenXT
         /// </summary>
         public bool Reload()
         {
+            Channel channel = null;
             try
             {
                 logger.Trace("Reload FenXT Communicator.");
-                var channel = new Channel(host + ":3001", ChannelCredentials.Insecure);
+                channel = new Channel(host + ":3001", ChannelCredentials.Insecure);
                 DeviceServiceRelay = new DeviceServiceRelay(channel);
                 Authenticator.Dispose();
                 Authenticator = new Authenticator(new AuthenticationServiceRelay(channel));
@@ -102,6 +103,7 @@ namespace Lanrilio.Elemental.FenXT
             }
             catch (Exception)
             {
+                channel?.ShutdownAsync();
                 logger.Trace("Reloading FenXT Communicator failed.");
                 return false;
             }
