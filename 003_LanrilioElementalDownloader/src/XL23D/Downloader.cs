@@ -413,10 +413,10 @@ namespace Lanrilio.Elemental.Downloader.XL23D
             logger.Error("Extra must have a length of 2.");
             throw new System.ArgumentException("Extra must have a length of 2.");
           }
-          var length1 = 13;
+          length = 13;
           body = new byte[10];
           body[0] = (byte)command;
-          Array.Copy(BitConverter.GetBytes(length1), 0, body, 1, 4);
+          Array.Copy(BitConverter.GetBytes(length), 0, body, 1, 4);
 
           // Start and end go as int16 values at offsets 6 and 8.
           short[] extrashorts = (short[])extra;
@@ -435,17 +435,17 @@ namespace Lanrilio.Elemental.Downloader.XL23D
           // extra must be a boxed int, otherwise the unboxing cast throws.
           var id = ((int)extra);
 
-          var length4 = 13;
+          length = 13;
           body = new byte[10];
           body[0] = (byte)command;
-          Array.Copy(BitConverter.GetBytes(length4), 0, body, 1, 4);
+          Array.Copy(BitConverter.GetBytes(length), 0, body, 1, 4);
           Array.Copy(BitConverter.GetBytes(id), 0, body, 6, 4);
           break;
         case Commands.START_MEASUREMENT:
-          var length5 = 34;
+          length = 34;
           body = new byte[31];
           body[0] = (byte)command;
-          Array.Copy(BitConverter.GetBytes(length5), 0, body, 1, 4);
+          Array.Copy(BitConverter.GetBytes(length), 0, body, 1, 4);
           // Without BatchSettings, bytes 7–10 stay zero.
           if (extra is BatchSettings)
           {
@@ -455,25 +455,25 @@ namespace Lanrilio.Elemental.Downloader.XL23D
           }
           break;
         case Commands.STOP_MEASUREMENT:
-          var length6 = 10;
+          length = 10;
           body = new byte[7];
           body[0] = (byte)command;
-          Array.Copy(BitConverter.GetBytes(length6), 0, body, 1, 4);
+          Array.Copy(BitConverter.GetBytes(length), 0, body, 1, 4);
           break;
         case Commands.SET_MODE:
-          var length7 = 11;
+          length = 11;
           body = new byte[8];
           body[0] = (byte)command;
-          Array.Copy(BitConverter.GetBytes(length7), 0, body, 1, 4);
+          Array.Copy(BitConverter.GetBytes(length), 0, body, 1, 4);
           body[6] = 0;
           // extra must be a boxed Mode, otherwise the cast throws.
           body[7] = (byte)((Mode)extra);
           break;
         case Commands.SEND_INPUT:
-          var length8 = 75;
+          length = 75;
           body = new byte[72];
           body[0] = (byte)command;
-          Array.Copy(BitConverter.GetBytes(length8), 0, body, 1, 4);
+          Array.Copy(BitConverter.GetBytes(length), 0, body, 1, 4);
           if (extra is Tuple<ushort, ushort>)
           {
             Tuple<ushort, ushort> tuple = (Tuple<ushort, ushort>)extra;
