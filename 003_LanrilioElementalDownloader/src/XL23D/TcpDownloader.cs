@@ -104,12 +104,12 @@ namespace Lanrilio.Elemental.Downloader.XL23D {
 			logger.Trace("Sending command " + command.ToString() + " to " + ipOrHostnameStringSafe() + ".");
 			byte[] data = makeCommand(command, extra);
 			if (networkStream.CanWrite && data != null) {
-				byte[] tmp = new byte[0x1000];
+				byte[] staleBytes = new byte[0x1000];
 				try {
 					// Drains replies still waiting from an earlier command so the next read starts
 					// with the answer to this one.
 					while (networkStream.DataAvailable)
-						networkStream.Read(tmp, 0, tmp.Length); // clear any ACK's etc
+						networkStream.Read(staleBytes, 0, staleBytes.Length); // clear any ACK's etc
 					networkStream.Write(data, 0, data.Length);
 				} catch (Exception e) {
 					logger.Error(e, "Exception while trying to send command " + command.ToString() + " via TCP to " + ipOrHostnameStringSafe() + ".");
