@@ -450,7 +450,7 @@ namespace Lanrilio.Elemental.Cobra.Synchronizer
                 // equals finalSyncReading. finalSyncReading is a count of pending readings, so
                 // this holds only when the two happen to match. Any failure here is logged, and
                 // the loop carries on.
-                Try(() => Device.SetLastSync(((Storable)firstReading).StorageId.Value, ((Storable)reading).StorageId.Value, reading.TimeStamp, DateTime.Now, reading.Number == finalSyncReading), 1)
+                Try(() => Device.SetLastSync(firstReading.StorageId.Value, reading.StorageId.Value, reading.TimeStamp, DateTime.Now, reading.Number == finalSyncReading), 1)
                     .Catch(exs => logger.Error(exs.First(), "Could not update device last sync state."));
 
                 
