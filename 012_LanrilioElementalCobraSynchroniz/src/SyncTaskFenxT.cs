@@ -200,9 +200,13 @@ namespace Lanrilio.Elemental.Cobra.Synchronizer
                         identities = Try(() => communicator.Downloader.DownloadMeasurementIdentities(DateTime.MinValue), 1).Catch( ex => ok = false ).Value;
                     }
 
-                    // If the identity download failed, restart the loop straight away. There is no
-                    // delay on this path.
-                    if (ok == false) continue;
+                    // If the identity download failed, poll again after 4 s, as when nothing is new,
+                    // so a device that has gone away is not asked again without pause.
+                    if (ok == false)
+                    {
+                        Thread.Sleep(4 * 1000);
+                        continue;
+                    }
 
                     // Identities are enumerated once here and again inside loadAsync. The count is
                     // narrowed to short because waitForNewReadings takes a short.
