@@ -29,9 +29,9 @@ namespace Lanrilio.Elemental.Cobra.Synchronizer
         private static Logger logger = LogManager.GetCurrentClassLogger();
 
         /// <summary>
-        /// Passed to the XL2 / XL3 / DXL TCP downloaders as their retry limit.
+        /// The TCP port the XL2 / XL3 / DXL TCP downloaders connect to.
         /// </summary>
-        private const int RETRY_MAX_TIMEOUT = 2000;
+        private const int XL23D_TCP_PORT = 2000;
         /// <summary>
         /// Sleep between checks in handleNewConnection while an older task still holds the same
         /// connection. 21 checks of 100 ms give roughly 2.1 s before the new connection is dropped.
@@ -639,14 +639,14 @@ namespace Lanrilio.Elemental.Cobra.Synchronizer
                 case Connection.InterfaceMode.NETWORK_IP:
                     IPAddress ipAddress;
                     if (IPAddress.TryParse(connection.Interface, out ipAddress))
-                        return new Downloader.XL23D.TcpDownloader(ipAddress, RETRY_MAX_TIMEOUT);
+                        return new Downloader.XL23D.TcpDownloader(ipAddress, XL23D_TCP_PORT);
                     else
                     {
                         logger.Error("Could not parse ip address from " + (connection?.Interface ?? "NULL") + ".");
                         throw new ArgumentException("Could not parse ip address from " + (connection?.Interface ?? "NULL") + ".");
                     }
                 case Connection.InterfaceMode.NETWORK_HOSTNAME:
-                    return new Downloader.XL23D.TcpDownloader(connection.Interface, RETRY_MAX_TIMEOUT);
+                    return new Downloader.XL23D.TcpDownloader(connection.Interface, XL23D_TCP_PORT);
                 default:
                     logger.Error($"Cannot connect on {connection.Mode} interface.");
                     throw new NotSupportedException($"Cannot connect on {connection.Mode} interface.");
