@@ -111,7 +111,7 @@ namespace Lanrilio.Elemental.Cobra.Common.Extentions
                             drawingImage.RotateFlip(RotateFlipType.Rotate180FlipX);
                             break;
                         case ImageTransformation.ROTATE_270_FLIP_HORIZONTAL:
-                            drawingImage.RotateFlip(RotateFlipType.Rotate180FlipNone);
+                            drawingImage.RotateFlip(RotateFlipType.Rotate270FlipX);
                             break;
                         case ImageTransformation.ROTATE_90_FLIP_HORIZONTAL:
                             drawingImage.RotateFlip(RotateFlipType.Rotate90FlipX);
