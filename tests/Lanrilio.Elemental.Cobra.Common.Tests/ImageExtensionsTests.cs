@@ -14,6 +14,7 @@ namespace Lanrilio.Elemental.Cobra.Common.Tests
         /// </summary>
         [Theory]
         [InlineData(ImageTransformation.ROTATE_270_FLIP_HORIZONTAL, "WGBR")]
+        [InlineData(ImageTransformation.ROTATE_90_FLIP_VERTICAL, "WGBR")]
         public void ToDrawingImage_TurnsAndFlipsAsNamed(ImageTransformation transformation, string expected)
         {
             var colors = new[] { Color.Red, Color.Lime, Color.Blue, Color.White };

@@ -127,7 +127,7 @@ namespace Lanrilio.Elemental.Cobra.Common.Extentions
                             drawingImage.RotateFlip(RotateFlipType.Rotate270FlipX);
                             break;
                         case ImageTransformation.ROTATE_90_FLIP_VERTICAL:
-                            drawingImage.RotateFlip(RotateFlipType.RotateNoneFlipX);
+                            drawingImage.RotateFlip(RotateFlipType.Rotate270FlipX);
                             break;
 
                         case ImageTransformation.FLIP_HORIZONTAL_VERTICAL:
