@@ -15,6 +15,9 @@ namespace Lanrilio.Elemental.Cobra.Common.Tests
         [Theory]
         [InlineData(ImageTransformation.ROTATE_270_FLIP_HORIZONTAL, "WGBR")]
         [InlineData(ImageTransformation.ROTATE_90_FLIP_VERTICAL, "WGBR")]
+        [InlineData(ImageTransformation.ROTATE_180_FLIP_VERTICAL, "GRWB")]
+        [InlineData(ImageTransformation.ROTATE_270_FLIP_VERTICAL, "RBGW")]
+        [InlineData(ImageTransformation.FLIP_HORIZONTAL_VERTICAL, "WBGR")]
         public void ToDrawingImage_TurnsAndFlipsAsNamed(ImageTransformation transformation, string expected)
         {
             var colors = new[] { Color.Red, Color.Lime, Color.Blue, Color.White };

@@ -121,17 +121,17 @@ namespace Lanrilio.Elemental.Cobra.Common.Extentions
                             drawingImage.RotateFlip(RotateFlipType.Rotate180FlipX);
                             break;
                         case ImageTransformation.ROTATE_180_FLIP_VERTICAL:
-                            drawingImage.RotateFlip(RotateFlipType.Rotate270FlipX);
+                            drawingImage.RotateFlip(RotateFlipType.RotateNoneFlipX);
                             break;
                         case ImageTransformation.ROTATE_270_FLIP_VERTICAL:
-                            drawingImage.RotateFlip(RotateFlipType.Rotate270FlipX);
+                            drawingImage.RotateFlip(RotateFlipType.Rotate90FlipX);
                             break;
                         case ImageTransformation.ROTATE_90_FLIP_VERTICAL:
                             drawingImage.RotateFlip(RotateFlipType.Rotate270FlipX);
                             break;
 
                         case ImageTransformation.FLIP_HORIZONTAL_VERTICAL:
-                            drawingImage.RotateFlip(RotateFlipType.Rotate90FlipX);
+                            drawingImage.RotateFlip(RotateFlipType.Rotate180FlipNone);
                             break;
                         case ImageTransformation.ROTATE_90_FLIP_HORIZONTAL_VERTICAL:
                             drawingImage.RotateFlip(RotateFlipType.Rotate270FlipNone);
