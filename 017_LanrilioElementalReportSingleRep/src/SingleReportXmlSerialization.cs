@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using System.Text;
+using System.Text.RegularExpressions;
 using System.Xml;
 using System.Xml.Serialization;
 using Lanrilio.Elemental.Cobra.Common;
@@ -132,8 +133,9 @@ namespace Lanrilio.Elemental.Report.SingleReport
         public void AddValue(string name, string value)
         {
             // Line breaks are stored as a literal backslash-n so each value stays on one line.
-            // readAll turns them back into real line breaks.
-            writer.WriteElementString(name, value?.Replace("\n", "\\n").Trim());
+            // The backslashes before an "n" or a line break are doubled first, so a text such as
+            // C:\new keeps its backslash-n. readAll turns them back into real line breaks.
+            writer.WriteElementString(name, value == null ? null : Regex.Replace(value, @"(\\*)(\n|n)", m => m.Groups[1].Value + m.Value.Replace("\n", "\\n")).Trim());
         }
         public void AddValue(string name, ElementOrder value)
         {
@@ -233,8 +235,10 @@ namespace Lanrilio.Elemental.Report.SingleReport
                 if (reader.NodeType == XmlNodeType.Text)
                 {
                     // Real line breaks are dropped first. Only the escaped ones written by
-                    // AddValue become line breaks.
-                    value = reader.Value.Replace("\n", "").Replace("\\n", "\n");
+                    // AddValue become line breaks: a run of backslashes before an "n" is halved,
+                    // and an odd run also ends in a line break, so the single backslash-n that
+                    // older files wrote for a line break still reads as one.
+                    value = Regex.Replace(reader.Value.Replace("\n", ""), @"(\\+)n", m => new string('\\', m.Groups[1].Length / 2) + (m.Groups[1].Length % 2 == 1 ? "\n" : "n"));
                     reader.Skip();
                 }
 

@@ -92,6 +92,7 @@ namespace Lanrilio.Elemental.Reporting.Tests
                 LogoPosition = Alignment.Right,
                 LogoImageData = logo,
                 TextCustomHeader = "Line 1\nLine 2",
+                TextCustomFooter = @"Saved in C:\new\reports\",
                 ShowDeviceMicroImages = false,
                 ShowDeviceMacroImages = false,
                 ShowFirstUserImageRight = true,
@@ -109,6 +110,7 @@ namespace Lanrilio.Elemental.Reporting.Tests
             Assert.Equal(Alignment.Right, read.LogoPosition);
             Assert.Equal(logo, read.LogoImageData);
             Assert.Equal("Line 1\nLine 2", read.TextCustomHeader);
+            Assert.Equal(@"Saved in C:\new\reports\", read.TextCustomFooter);
             Assert.False(read.ShowDeviceMicroImages);
             Assert.False(read.ShowDeviceMacroImages);
             Assert.True(read.ShowFirstUserImageRight);
@@ -116,6 +118,17 @@ namespace Lanrilio.Elemental.Reporting.Tests
             Assert.Equal(12, read.PerforatorMarginMM);
             Assert.Equal(ElementOrder.ALPHABET, read.ElementOrder);
             Assert.Equal(new[] { "Fe", "Cr" }, read.CustomElementSelection.Select(e => e.Symbol));
+        }
+
+        /// <summary>
+        /// Files written before read as before: backslash-n is a line break, other backslashes stay.
+        /// </summary>
+        [Fact]
+        public void Settings_XmlWrittenBefore_ReadAsBefore()
+        {
+            var read = readXml(@"<SingleReportSettings><TextCustomFooter>\\server\share\nLine 2</TextCustomFooter></SingleReportSettings>");
+
+            Assert.Equal("\\\\server\\share\nLine 2", read.TextCustomFooter);
         }
 
         /// <summary>
