@@ -74,8 +74,8 @@ namespace Lanrilio.Elemental.Report.SingleReport {
         /// <summary>
         /// A preview run counts as cancelled once another thread is recorded as
         /// SingleReportBuilder.lastThread, or once isStoppingReportGeneration is set after
-        /// MAX_PREVIEW_PAGES. PDF runs have isPreviewThread false, so only the stopping flag can
-        /// cancel them.
+        /// MAX_PREVIEW_PAGES in the current preview batch. PDF runs have isPreviewThread false and
+        /// clear the stopping flag when they start, so they are not cancelled.
         /// </summary>
         protected bool isCanceled {
             get { return
@@ -389,6 +389,7 @@ namespace Lanrilio.Elemental.Report.SingleReport {
             // Reset only once for the whole batch. Preview page numbers therefore keep counting
             // across readings, and the dictionary keys stay unique.
             this.currentPreviewPage = 0;
+            this.isStoppingReportGeneration = false;
             foreach (var reading in readings) {
                 this.progress = progress;
                 lock (this.threadLock) {
@@ -434,6 +435,10 @@ namespace Lanrilio.Elemental.Report.SingleReport {
                 logger.Trace("Generating Report.");
                 this.settings = settings;
                 this.isPreviewThread = isPreview;
+                // The page limit of an earlier preview batch does not stop a PDF run.
+                if (!isPreview) {
+                    this.isStoppingReportGeneration = false;
+                }
                 logger.Trace($"{index++}. Prepare Graphics.");
                 // Preview graphics are created before initializeData. initializeData then binds
                 // gfx to a placeholder PDF page, and prepareReadingData switches gfx back to
