@@ -398,7 +398,7 @@ namespace Lanrilio.Elemental.Report.SingleReport {
                     // A newer preview request has taken over. The pages gathered so far are
                     // discarded, and PreviewComplete is not raised.
                     if (this.lastThread != Thread.CurrentThread) {
-                        this.previewDictionary.Clear();
+                        this.previewDictionary?.Clear();
                         return;
                     }
                 }
