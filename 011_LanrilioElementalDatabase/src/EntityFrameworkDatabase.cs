@@ -653,10 +653,10 @@ namespace Lanrilio.Elemental.Database {
         /// <returns>query operator with applied condition</returns>
         protected async Task<IQueryable<DatabaseDevice>> deviceDataCondition(IQueryable<DatabaseDevice> queryDevice, Condition.Devices condition) {
 
-            // Each data comparison adds another Where clause, so a device row must satisfy every
-            // comparison in the condition.
-            var databaseDataAsQueryAble = database.DatabaseDeviceData.AsQueryable();
+            // Each data comparison adds another Where clause on the devices, so a device must
+            // satisfy every comparison in the condition, each on its own data row.
             foreach (DataEntryCompare<DataEntryId> dataEntryCompare in condition.Data) {
+                var databaseDataAsQueryAble = database.DatabaseDeviceData.AsQueryable();
 
                 // The order matters here. Enums are compared as integers, and the decimal test
                 // comes after the integer test. Strings are matched by their declared type, and
@@ -669,13 +669,13 @@ namespace Lanrilio.Elemental.Database {
                     databaseDataAsQueryAble = compareDataString<DatabaseDeviceData, DataEntryId>(databaseDataAsQueryAble, dataEntryCompare);
                 else
                     databaseDataAsQueryAble = compareDataBytes<DatabaseDeviceData, DataEntryId>(databaseDataAsQueryAble, dataEntryCompare);
-            }
 
-            // The matching device ids are loaded in a separate query. The later Contains is then
-            // applied to that id list, which adds a second round trip and turns a large id list
-            // into a long query.
-            var deviceIdsFromData= await databaseDataAsQueryAble.Select(dd => dd.DeviceId).Distinct().ToListAsync();
-            queryDevice=queryDevice.Where(d => deviceIdsFromData.Contains(d.Id));
+                // The matching device ids are loaded in a separate query. The later Contains is then
+                // applied to that id list, which adds a second round trip and turns a large id list
+                // into a long query.
+                var deviceIdsFromData= await databaseDataAsQueryAble.Select(dd => dd.DeviceId).Distinct().ToListAsync();
+                queryDevice=queryDevice.Where(d => deviceIdsFromData.Contains(d.Id));
+            }
 
             return queryDevice;
         }

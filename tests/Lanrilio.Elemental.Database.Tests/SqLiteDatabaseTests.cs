@@ -170,13 +170,16 @@ namespace Lanrilio.Elemental.Database.Tests
             var xl3 = device("51234");
             Assert.True(database.Store(xl3).Result);
             Assert.False(database.Store(device("51234")).Result);
-            Assert.True(database.Store(device("60001")).Result);
+            var other = device("60001");
+            other.Data.Add(new DataEntry(DataEntryId.XL23D_ITEM_NUMBER, "500-123"));
+            Assert.True(database.Store(other).Result);
 
             var found = Assert.Single(database.Get(Devices.Where.SerialNumberIs("512", Relation.CONTAINS)).Result);
             Assert.Equal(xl3.StorageId, found.StorageId);
             Assert.Equal("XL3t-51234", found.Data.Single().Value);
             Assert.True(database.Exists(xl3).Result);
-            var byModel = database.Get(Devices.Where.DataIs(new DataEntryCompare<DataEntryId>(DataEntryId.XL23D_MODEL_NUMBER, Relation.EQUAL_IGNORE_CASE, "xl3t-60001"))).Result;
+            var byModel = database.Get(Devices.Where.DataIs(new DataEntryCompare<DataEntryId>(DataEntryId.XL23D_MODEL_NUMBER, Relation.EQUAL_IGNORE_CASE, "xl3t-60001"))
+                                                    .DataIs(new DataEntryCompare<DataEntryId>(DataEntryId.XL23D_ITEM_NUMBER, Relation.EQUAL, "500-123"))).Result;
             Assert.Equal("60001", Assert.Single(byModel).SerialNumber);
 
             xl3.SetLastSync(3, 1, day, day, true);
