@@ -63,8 +63,9 @@ namespace Lanrilio.Elemental.Database
             }
             else if (dataEntry.ValueType == typeof(FenXT.PeakResult[]))
             {
-                // Only the first element of the array is stored; an empty array stores empty bytes.
-                ValueBytes = ((FenXT.PeakResult[])dataEntry.Value).FirstOrDefault()?.Serialize() ?? new byte[0];
+                // Every element is stored in serialized form, one after another; an empty array
+                // stores empty bytes.
+                ValueBytes = ((FenXT.PeakResult[])dataEntry.Value).SelectMany(peakResult => peakResult.Serialize()).ToArray();
             }
             else
             {

@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using System.IO;
 using System.Linq;
 using System.Runtime.Serialization;
@@ -6,6 +7,7 @@ using Lanrilio.Elemental.Generalized;
 using Lanrilio.Elemental.Generalized.Condition;
 using Lanrilio.Elemental.Generalized.Data;
 using Lanrilio.Elemental.Materials;
+using Lanrilio.Extentions;
 using Xunit;
 using Comparison = Lanrilio.Elemental.Generalized.Condition.Comparison<System.DateTime>;
 using NumberComparison = Lanrilio.Elemental.Generalized.Condition.Comparison<int>;
@@ -47,7 +49,7 @@ namespace Lanrilio.Elemental.Database.Tests
             return new Device(serialNumber, DeviceType.XL3, data);
         }
 
-        private static Reading reading(Device device, int number, DateTime timeStamp, float liveTime, string sample)
+        private static Reading reading(Device device, int number, DateTime timeStamp, float liveTime, string sample, params Reading.Result[] results)
         {
             var data = new DataCollection<DataEntry, DataEntryId>();
             data.Add(new DataEntry(DataEntryId.XRF_LIVE_TIME, liveTime));
@@ -55,7 +57,7 @@ namespace Lanrilio.Elemental.Database.Tests
             userData.Add(new UserDataEntry<string>("Sample", sample, false));
             return new Reading(number, timeStamp, device.DeviceType, device.SerialNumber, Reading.ReadingType.DEVICE_READING,
                                Reading.ReadingFlags.ALLOY_INDUSTRIAL, ReadingSource.DEVICE, data, userData,
-                               new DataCollection<AdditionalDataEntry, AdditionalDataEntryId>(), new Reading.Result[0]);
+                               new DataCollection<AdditionalDataEntry, AdditionalDataEntryId>(), results);
         }
 
         /// <summary>
@@ -248,6 +250,24 @@ namespace Lanrilio.Elemental.Database.Tests
             var stored = database.GetReading(pictured.StorageId.Value).Result;
             var image = Assert.IsType<Image>(stored.Data.Single(d => d.Id == DataEntryId.CAMERA_IMAGE).Value);
             Assert.Equal(new byte[] { 0xFF, 0xD8, 0xFF, 1, 2, 3 }, image.Data);
+        }
+
+        [Fact]
+        public void EveryPeakResultOfAResultIsStored()
+        {
+            var xl3 = device("51234");
+            database.Store(xl3).Wait();
+            var peaks = new[] { new FenXT.PeakResult(1, 0.1, 0.5, "Main", "K", "Fe Ka", 100, 2, Unit.COUNTS),
+                                new FenXT.PeakResult(2, 0.2, 0.6, "Main", "K", "Cr Ka", 50, 3, Unit.COUNTS) };
+            var measured = reading(xl3, 1, day, 4f, "pipe", new Reading.Result.StdDev("Fe", 70f, 0.3f, 2, Unit.PERCENT,
+                                   new DataCollection<DataEntry, DataEntryId> { new DataEntry(DataEntryId.FENXT_PEAK_RESULT, peaks) }));
+            Assert.True(database.Store(measured).Result);
+
+            var bytes = (byte[])database.GetReading(measured.StorageId.Value).Result.Results.Single().Data.Single().Value;
+            var names = new List<string>();
+            using (var stream = new MemoryStream(bytes))
+                while (stream.Position < stream.Length) names.Add(((FenXT.PeakResult)stream.Deserialize()).Name);
+            Assert.Equal(new[] { "Fe Ka", "Cr Ka" }, names);
         }
 
         [Fact]
