@@ -141,7 +141,7 @@ namespace Lanrilio.Elemental.Exporting.JsonExport
         /// <summary>
         /// Results are written in this shape. One reading with AlwaysExportToArray off gives a bare
         /// object. Several readings give one array holding all their objects. With
-        /// AlwaysExportToArray on, each reading is wrapped in an array of its own. Every early exit
+        /// AlwaysExportToArray on, one reading is wrapped in an array too. Every early exit
         /// returns an empty array rather than null.
         /// </summary>
         protected byte[] getJson(JsonExportSettings settings, Reading[] readings)
@@ -192,14 +192,14 @@ namespace Lanrilio.Elemental.Exporting.JsonExport
                             // The first and last readings are found by comparing against the
                             // instances taken from the array. The opening bracket goes before the
                             // first object and the closing bracket after the last.
-                            if((multiReading && reading == firstReading) || settings.AlwaysExportToArray)
+                            if((multiReading || settings.AlwaysExportToArray) && reading == firstReading)
                             {
                                 writer.WriteStartArray();
                             }
 
                             writeReading(reading, writer, settings);
 
-                            if((multiReading && reading == lastReading) || settings.AlwaysExportToArray)
+                            if((multiReading || settings.AlwaysExportToArray) && reading == lastReading)
                             {
                                 writer.WriteEndArray();
                             }

@@ -62,6 +62,13 @@ namespace Lanrilio.Elemental.Exporting.Tests
                 Assert.Equal(JsonValueKind.Array, json.RootElement.ValueKind);
         }
 
+        [Fact]
+        public void GetData_TwoReadings_WithAlwaysExportToArray_AreOneArray()
+        {
+            using (var json = JsonDocument.Parse(exporter().GetData(Settings(alwaysExportToArray: true), Readings.Two())))
+                Assert.Equal(2, json.RootElement.GetArrayLength());
+        }
+
         /// <summary>
         /// Export templates are stored with BinaryFormatter: a results setting keeps a cleared
         /// IsIncludingTestResult (also in a copy), and a drill-down setting without names reads back.
