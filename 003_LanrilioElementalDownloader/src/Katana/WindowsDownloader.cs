@@ -222,10 +222,17 @@ namespace Lanrilio.Elemental.Downloader.Katana
             IMessage commandMessage = this.command.GetSettings();
             // This is a chain of two commands. The settings response yields a Device, and that
             // Device is then passed as the extra of the spectrometer-info command, so
-            // spectrometerInfoReceived can set its DeviceType before callbackAction gets it.
+            // spectrometerInfoReceived can set its DeviceType before callbackAction gets it. A
+            // failed settings command gives no Device, and callbackAction gets null at once.
             this.sendCommand(
                 new Action<global::Lanrilio.Elemental.Katana.Device>((global::Lanrilio.Elemental.Katana.Device device) =>
                 {
+                    if (device == null)
+                    {
+                        callbackAction?.Invoke(null);
+                        return;
+                    }
+
                     logger.Trace("Get spectrometer info from katana " + this.ipAsStringSafe() + ".");
 
                     IMessage commandSpectrometerInfo = this.command.GetSpectrometerInfo();
@@ -720,12 +727,17 @@ namespace Lanrilio.Elemental.Downloader.Katana
         protected void callbackFail(object actionObject)
         {
             // The failure value depends on the callback type. Bool callbacks get false, and
-            // reading, query and prompt callbacks get null. Any other type goes to
+            // device, reading, query and prompt callbacks get null. Any other type goes to
             // callbackDefault.
             if (actionObject is Action<bool>)
             {
                 Action<bool> callbackAction = (actionObject as Action<bool>);
                 callbackAction?.Invoke(false);
+            }
+            else if (actionObject is Action<Device>)
+            {
+                Action<Device> callbackAction = (actionObject as Action<Device>);
+                callbackAction?.Invoke(null);
             }
             else if (actionObject is Action<global::Lanrilio.Elemental.Generalized.Reading>)
             {
