@@ -1144,11 +1144,11 @@ namespace Lanrilio.Elemental.Cobra.WindowsFrontend.Model
         }
 
         /// <summary>
-        /// The condition compares the additional data entry ERRONEOUS_MEASUREMENT, with EQUAL, against true.
+        /// The condition compares the additional data entry ERRONEOUS_MEASUREMENT, with NOT_EQUAL, against true.
         /// </summary>
         protected Condition.Readings getNoErroneousCondition()
         {
-            return Condition.Readings.Where.AdditionalDataIs(new DataEntryCompare<AdditionalDataEntryId>(AdditionalDataEntryId.ERRONEOUS_MEASUREMENT, Relation.EQUAL, true, 1));
+            return Condition.Readings.Where.AdditionalDataIs(new DataEntryCompare<AdditionalDataEntryId>(AdditionalDataEntryId.ERRONEOUS_MEASUREMENT, Relation.NOT_EQUAL, true, 1));
         }
 
         /// <summary>
