@@ -1,7 +1,11 @@
 using System;
+using System.Collections.Generic;
 using System.Collections.ObjectModel;
 using System.Reflection;
 using System.Runtime.Serialization;
+using System.Threading;
+using System.Threading.Tasks;
+using Lanrilio.Elemental.Cobra.Common;
 using Lanrilio.Elemental.Cobra.WindowsFrontend.Model;
 using Lanrilio.Elemental.Generalized;
 using Lanrilio.Elemental.Generalized.Data;
@@ -27,6 +31,21 @@ namespace Lanrilio.Elemental.Cobra.WindowsFrontend.Tests
             }
 
             public bool KeptForReports(Reading reading) => getNoErroneousCondition().MeetsCondition(reading);
+
+            /// <summary>The loader answering the latest request, as the service communicator hands it on.</summary>
+            public void Receive(ProgressiveLoader<Reading> loader)
+            {
+                progressiveReadingLoadingId = loader.Id;
+                startAddingReadingsProgressivly(new ProgressiveLoaderEventArgs<Reading>(loader));
+            }
+        }
+
+        /// <summary>Runs a task at once on the thread that starts it.</summary>
+        private class InlineScheduler : TaskScheduler
+        {
+            protected override void QueueTask(Task task) => TryExecuteTask(task);
+            protected override bool TryExecuteTaskInline(Task task, bool taskWasPreviouslyQueued) => TryExecuteTask(task);
+            protected override IEnumerable<Task> GetScheduledTasks() => new Task[0];
         }
 
         private static Reading reading(int number, bool? erroneous)
@@ -47,6 +66,20 @@ namespace Lanrilio.Elemental.Cobra.WindowsFrontend.Tests
             Assert.False(model.KeptForReports(reading(1, true)));
             Assert.True(model.KeptForReports(reading(2, false)));
             Assert.True(model.KeptForReports(reading(3, null)));
+        }
+
+        [Fact]
+        public void ALoadThatEndedBeforeItsTaskWasKeptDoesNotHangTheNextLoad()
+        {
+            var model = Model.Make();
+            var first = new ProgressiveLoader<Reading>();
+            first.AllItemsSent();
+            // The populate run ends before StartNew returns, as it may on a busy machine.
+            Task.Factory.StartNew(() => model.Receive(first), CancellationToken.None, TaskCreationOptions.None, new InlineScheduler()).Wait();
+
+            var next = new ProgressiveLoader<Reading>();
+            next.AllItemsSent();
+            Assert.True(Task.Run(() => model.Receive(next)).Wait(TimeSpan.FromSeconds(10)));
         }
     }
 }

@@ -1099,7 +1099,7 @@ namespace Lanrilio.Elemental.Cobra.WindowsFrontend.Model
         /// <summary>
         /// This blocks the caller until the running populate task clears
         /// progressiveReadingLoadingTask, either on cancellation or on completion, or until the
-        /// task is seen as faulted. It polls every millisecond, and it has no timeout.
+        /// task is seen as ended. It polls every millisecond, and it has no timeout.
         /// </summary>
         protected void killReadingsPopulatingTaskIfRunning()
         {
@@ -1111,11 +1111,13 @@ namespace Lanrilio.Elemental.Cobra.WindowsFrontend.Model
                 var startLogTime = DateTime.Now;
                 while (progressiveReadingLoadingTask != null)
                 {
-                    // A faulted task never reaches the line that clears the field. Without this
+                    // The field holds the fault-logging continuation, which ends when the populate
+                    // run ends. A run that faulted or returned early never clears the field, and one
+                    // that ended before the field was assigned cleared it too early. Without this
                     // check the wait loop would never end.
-                    if (progressiveReadingLoadingTask?.IsFaulted ?? false)
+                    if (progressiveReadingLoadingTask?.IsCompleted ?? false)
                     {
-                        logger.Warn(progressiveReadingLoadingTask.Exception, "Progressive loading task is in faulted state.");
+                        logger.Warn(progressiveReadingLoadingTask.Exception, "Progressive loading task has ended without clearing itself.");
                         progressiveReadingLoadingTask = null;
                         break;
                     }
