@@ -1,10 +1,15 @@
 using Lanrilio.Elemental.Cobra.Common;
 using Lanrilio.Elemental.Cobra.WcfServiceClient;
+using Lanrilio.Elemental.Database;
+using Lanrilio.Elemental.Generalized;
+using Lanrilio.Elemental.Materials;
 using System;
 using System.Collections.Concurrent;
 using System.Collections.Generic;
+using System.IO;
 using System.Linq;
 using System.ServiceModel;
+using System.Threading.Tasks;
 using Xunit;
 using Client = Lanrilio.Elemental.Cobra.WcfServiceClient.WcfServiceClient;
 
@@ -84,12 +89,45 @@ namespace Lanrilio.Elemental.Cobra.WcfService.Tests
             Assert.Equal(new[] { "other", "sender" }, received.OrderBy(who => who).ToArray());
         }
 
+        [Fact]
+        public void Factory_material_library_version_reaches_the_requesting_consumer()
+        {
+            var file = Path.Combine(Path.GetTempPath(), "cobra-" + Guid.NewGuid() + ".sqlite3");
+            try
+            {
+                // Starting the host under Mono leaves an ambient transaction on this thread, which EF Core refuses.
+                var database = Task.Run(() =>
+                {
+                    var sqLite = new SqLiteDatabase(file);
+                    Assert.True(sqLite.Store(new MaterialLibrary("Precious", new Version(1, 2), Reading.ReadingFlags.ALLOY_PRECIOUS)).Result);
+                    return sqLite;
+                }).Result;
+                service.Database = database;
+                var (client, callback, id) = connect();
+                var versions = new BlockingCollection<VersionOperationEventArgs>();
+                callback.MaterialLibraryVersionReceived += (s, e) => versions.Add(e);
+                var operationId = Guid.NewGuid();
+
+                client.RequestFactoryMaterialLibraryVersion(id, operationId, "Precious");
+
+                Assert.True(versions.TryTake(out var received, Wait));
+                Assert.Equal(operationId, received.OperationId);
+                Assert.Equal(new Version(1, 2), received.Version);
+            }
+            finally
+            {
+                if (File.Exists(file)) File.Delete(file);
+            }
+        }
+
         /// <summary>Opens the ServiceBase callback mono-service (or Windows) calls.</summary>
         class StartableService : WindowsService.WindowsService
         {
             public void Start() => OnStart(new string[0]);
             /// <summary>The front-end endpoint the host opened from App.config (net.tcp://localhost:32276/lanrilio/cobra/).</summary>
             public EndpointAddress Endpoint => serviceHost.Description.Endpoints[0].Address;
+            /// <summary>The database the service hands the WCF service once licensed and connected.</summary>
+            public IDatabase Database { set => wcfService.Database = value; }
         }
     }
 }
