@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.Collections.ObjectModel;
+using System.Linq;
 using System.Reflection;
 using System.Runtime.Serialization;
 using System.Threading;
@@ -9,6 +10,7 @@ using Lanrilio.Elemental.Cobra.Common;
 using Lanrilio.Elemental.Cobra.WindowsFrontend.Model;
 using Lanrilio.Elemental.Generalized;
 using Lanrilio.Elemental.Generalized.Data;
+using Lanrilio.Elemental.Materials;
 using Xunit;
 
 namespace Lanrilio.Elemental.Cobra.WindowsFrontend.Tests
@@ -27,7 +29,15 @@ namespace Lanrilio.Elemental.Cobra.WindowsFrontend.Tests
             {
                 var model = (Model)FormatterServices.GetUninitializedObject(typeof(Model));
                 typeof(MainModel).GetField("readings", BindingFlags.NonPublic | BindingFlags.Instance).SetValue(model, new ObservableCollection<Reading>());
+                model.FactoryMaterialLibraries = new NotifyingList<MaterialLibrary>();
                 return model;
+            }
+
+            /// <summary>The reply to the library request each (re)load from the service makes.</summary>
+            public void LibrariesLoaded(params MaterialLibrary[] libraries)
+            {
+                getFactoryMaterialLibrariesOperationId = Guid.NewGuid();
+                serviceCommunicator_FactoryMaterialLibrariesReceived(this, new MaterialLibrariesEventArgs(libraries, getFactoryMaterialLibrariesOperationId));
             }
 
             public bool KeptForReports(Reading reading) => getNoErroneousCondition().MeetsCondition(reading);
@@ -80,6 +90,20 @@ namespace Lanrilio.Elemental.Cobra.WindowsFrontend.Tests
             var next = new ProgressiveLoader<Reading>();
             next.AllItemsSent();
             Assert.True(Task.Run(() => model.Receive(next)).Wait(TimeSpan.FromSeconds(10)));
+        }
+
+        [Fact]
+        public void AReloadFromTheServiceReplacesTheFactoryLibraries()
+        {
+            var model = Model.Make();
+            var alloy = new MaterialLibrary("Alloy", new Version(1, 0), Reading.ReadingFlags.ALLOY_INDUSTRIAL);
+            var precious = new MaterialLibrary("Precious", new Version(1, 0), Reading.ReadingFlags.ALLOY_PRECIOUS);
+
+            model.LibrariesLoaded(alloy, precious);
+            // The service reached RUNNING again (a licence update, a reconnect) and the model loads again.
+            model.LibrariesLoaded(alloy, precious);
+
+            Assert.Equal(new[] { "Alloy", "Precious" }, model.FactoryMaterialLibraries.Select(library => library.Name));
         }
     }
 }

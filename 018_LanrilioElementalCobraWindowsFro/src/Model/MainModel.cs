@@ -745,6 +745,8 @@ namespace Lanrilio.Elemental.Cobra.WindowsFrontend.Model
                 return;
             }
 
+            // The reply holds every library, so it replaces what an earlier load put in.
+            FactoryMaterialLibraries.Clear();
             foreach (var materialLibrary in e.MaterialLibraries)
             {
                 FactoryMaterialLibraries.Add(materialLibrary);
