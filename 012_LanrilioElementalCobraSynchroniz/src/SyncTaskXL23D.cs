@@ -332,13 +332,14 @@ namespace Lanrilio.Elemental.Cobra.Synchronizer
                     XL23D.Reading firstDeviceReading = null;
                     XL23D.Reading lastDeviceReading = null;
 
-                    downloader.DownloadReading((short)firstReading.Number, false, out firstDeviceReading);
-                    downloader.DownloadReading((short)finalStoredReading.Number, false, out lastDeviceReading);
+                    var firstDownloaded = downloader.DownloadReading((short)firstReading.Number, false, out firstDeviceReading);
+                    var lastDownloaded = downloader.DownloadReading((short)finalStoredReading.Number, false, out lastDeviceReading);
 
                     // The stored first and last readings must match the device's readings of the
-                    // same numbers by timestamp. If either differs, the method returns false and
-                    // the query path runs.
-                    if (firstReading.TimeStamp == firstDeviceReading.TimeStamp &&
+                    // same numbers by timestamp. If either download fails or either differs, the
+                    // method returns false and the query path runs.
+                    if (firstDownloaded && lastDownloaded &&
+                        firstReading.TimeStamp == firstDeviceReading.TimeStamp &&
                         finalStoredReading.TimeStamp == lastDeviceReading.TimeStamp)
                     {
                         // Readings are walked downwards from one below the last stored number to

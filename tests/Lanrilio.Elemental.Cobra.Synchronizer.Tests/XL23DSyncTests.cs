@@ -101,6 +101,42 @@ namespace Lanrilio.Elemental.Cobra.Synchronizer.Tests
         }
 
         [Fact]
+        public void AShortcutReadingTheDeviceCannotSendFallsBackToTheQueryDownload()
+        {
+            using (var temporary = new TemporaryDatabase())
+            using (var device = new XL23DDevice(Records.Device("XL3-0815", "8.1.2")))
+            {
+                // 201 readings (over the 200 the shortcut needs), but not number 201, the first one
+                // the last pass stored: its download fails.
+                for (short number = 1; number <= 202; number++)
+                    if (number != 201) device.AddReading(Records.Reading(number, 0, "Fe", 70.5f));
+                device.Start(2000);
+
+                var downloader = new TcpDownloader(IPAddress.Loopback, 2000);
+                Assert.True(downloader.OpenConnection());
+                Assert.True(downloader.GetDevice(out var record));
+                Assert.True(temporary.Database.Store(record.GetGeneralizedDeviceInfo()).Result);
+                var known = Assert.Single(temporary.Database.Get(Devices.All).Result);
+                var first = new XL23D.Reading(Records.Reading(201, 0, "Fe", 70.5f)).GetGeneralisedReading(known);
+                var last = new XL23D.Reading(Records.Reading(1, 0, "Fe", 70.5f)).GetGeneralisedReading(known);
+                Assert.True(temporary.Database.Store(first).Result && temporary.Database.Store(last).Result);
+                known.SetLastSync(last.StorageId.Value, first.StorageId.Value, last.TimeStamp, DateTime.Now);
+                Assert.True(temporary.Database.Update(known).Result);
+
+                var wired = new Connection(DeviceGroup.XL23D, Connection.InterfaceMode.NETWORK_IP, "127.0.0.1", false);   // no 2 s wait a reading
+                var task = new SyncTaskXL23DBehindCheck(temporary.Database, downloader, wired, temporary.FactoryLibraries) { Record = record };
+                task.UpdateDevice(known);
+                var run = new Run(task);
+                task.StartDownload();
+
+                Assert.True(run.SynchronizationEnd.Wait(TimeSpan.FromSeconds(60)));
+                task.StopDownload();
+                Assert.True(run.Ended.Wait(TimeSpan.FromSeconds(10)));
+                Assert.DoesNotContain(run.Statuses, s => s.Status == SynchronisationStatus.ERROR);
+            }
+        }
+
+        [Fact]
         public void ADeviceThatRefusesTheConnectionIsReportedAsACommunicationError()
         {
             using (var temporary = new TemporaryDatabase())
