@@ -109,7 +109,7 @@ namespace Lanrilio.Elemental.Cobra.Synchronizer
                     var existingDevice = database.Get(Generalized.Condition.Devices.Where.SerialNumberIs(Device.SerialNumber)).GetAwaiter().GetResult().FirstOrDefault();
                     if (existingDevice == null)
                     {
-                        database.Store(Device);
+                        database.Store(Device).GetAwaiter().GetResult();
                         logger.Error("FenXT is new in Database!" + Device.DeviceTypeWithSerialNumber);
                         Device = database.Get(Generalized.Condition.Devices.Where.SerialNumberIs(Device.SerialNumber)).GetAwaiter().GetResult().First();
                     }

@@ -1,10 +1,12 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
+using System.Threading.Tasks;
 using FenXTStandIn;
 using Google.Protobuf.WellKnownTypes;
 using Grpc.Core;
 using Lanrilio.Elemental.Cobra.Common;
+using Lanrilio.Elemental.Database;
 using Lanrilio.Elemental.FenXT;
 using Lanrilio.Elemental.Generalized.Condition;
 using Xunit;
@@ -62,6 +64,39 @@ namespace Lanrilio.Elemental.Cobra.Synchronizer.Tests
                 Assert.Equal(new[] { 1, 2 }, stored.Select(r => r.Number));
                 Assert.All(stored, r => Assert.Equal(("FX-0042", DeviceType.FenXT), (r.SerialNumber, r.DeviceType)));
                 Assert.Equal("FX-0042", Assert.Single(temporary.Database.Get(Devices.All).Result).SerialNumber);
+            }
+        }
+
+        /// <summary>A database whose device store completes a moment after the call, as a remote one's does.</summary>
+        private class SlowDeviceStore : SqLiteDatabase
+        {
+            public SlowDeviceStore(string file) : base(file) { }
+
+            public override async Task<bool> Store(Generalized.Device device)
+            {
+                await Task.Delay(500);
+                return await base.Store(device);
+            }
+        }
+
+        [Fact]
+        public void ANewDeviceIsReadBackOnlyOnceItIsStored()
+        {
+            using (var temporary = new TemporaryDatabase(file => new SlowDeviceStore(file)))
+            using (var device = new FenXTDevice("FX-0042", new Dictionary<string, string> { { "downloader", "PASSWORD_PLACEHOLDER" } }))
+            {
+                device.AddMeasurement(measurement("m-1", 1, new DateTime(2024, 5, 1, 8, 0, 0, DateTimeKind.Utc), "Cr"));
+                device.Start(3001);
+
+                var run = new Run(new SyncTaskFenxT(temporary.Database, new Communicator(connection.Interface), connection, temporary.FactoryLibraries, false));
+                run.Task.DeviceRetrieved += (s, e) => run.Task.StartDownload();
+                run.Task.GetDevice();
+                var ended = run.SynchronizationEnd.Wait(TimeSpan.FromSeconds(60));
+                device.Stop();
+                GrpcEnvironment.ShutdownChannelsAsync().Wait();
+
+                Assert.True(ended);
+                Assert.Equal(1, run.Task.NewlySynchronisedReadings.Count);
             }
         }
     }

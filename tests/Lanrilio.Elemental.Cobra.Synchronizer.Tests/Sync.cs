@@ -18,9 +18,9 @@ namespace Lanrilio.Elemental.Cobra.Synchronizer.Tests
     {
         private readonly string file = Path.Combine(Path.GetTempPath(), "cobra-sync-" + Guid.NewGuid() + ".sqlite3");
 
-        public TemporaryDatabase()
+        public TemporaryDatabase(Func<string, IDatabase> open = null)
         {
-            Database = new SqLiteDatabase(file);
+            Database = open?.Invoke(file) ?? new SqLiteDatabase(file);
         }
 
         public IDatabase Database { get; }
