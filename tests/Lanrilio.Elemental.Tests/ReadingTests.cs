@@ -184,5 +184,13 @@ namespace Lanrilio.Elemental.Tests
             Assert.Throws<ArgumentException>(() => data.Add(new DataEntry(DataEntryId.MATCH_NAMES, "c", 1)));
             Assert.Equal(2, data.Count(DataEntryId.MATCH_NAMES));
         }
+
+        [Fact]
+        public void RemovingAListEntryShiftsTheLaterOnesAcrossAGap()
+        {
+            var data = new DataCollection<DataEntry, DataEntryId> { new DataEntry(DataEntryId.MATCH_NAMES, "a", 0), new DataEntry(DataEntryId.MATCH_NAMES, "b", 1), new DataEntry(DataEntryId.MATCH_NAMES, "c", 3) };
+            Assert.True(data.Remove(DataEntryId.MATCH_NAMES, 0));
+            Assert.Equal(new[] { ("b", 0), ("c", 2) }, data.Select(entry => ((string)entry.Value, entry.Index)));
+        }
     }
 }

@@ -479,14 +479,12 @@ namespace Lanrilio.Elemental.Generalized.Data
         private bool removeEntryAndUpdateIndices(Tentry entry)
         {
             Tid id = entry.Id;
-            // Id, index and count are taken before removal, because count must include the removed
-            // entry for the loop bound.
+            // Id and index are taken before removal.
             int index = entry.Index;
-            int count = this.Count(entry.Id);
             if (!this.data.Remove(entry)) return false;
-            // Each later entry drops by one, in ascending order, so there is never a clash. For
-            // example, removing index 1 of 0..3 turns 2 and 3 into 1 and 2.
-            for (int i = index + 1; i < count; i++) { var item = this[id, i]; item.Index--; }
+            // Each later entry drops by one, gaps included, so there is never a clash. For
+            // example, removing index 1 of 0, 1, 2, 5 turns 2 and 5 into 1 and 4.
+            this.data.Where(de => de.Id.Equals(id) && de.Index > index).ToList().ForEach(item => item.Index--);
             return true;
         }
     }
