@@ -326,6 +326,9 @@ namespace Lanrilio.Elemental.Cobra.Synchronizer
                 {
                     var finalStoredReading = await database.GetReading(Device.LastSyncReadingId.Value);
 
+                    if (finalStoredReading == null)
+                        return false;
+
                     finalSyncReading = finalStoredReading.Number;
 
 

@@ -100,8 +100,10 @@ namespace Lanrilio.Elemental.Cobra.Synchronizer.Tests
             }
         }
 
-        [Fact]
-        public void AShortcutReadingTheDeviceCannotSendFallsBackToTheQueryDownload()
+        [Theory]
+        [InlineData(false)]
+        [InlineData(true)]
+        public void AShortcutThatCannotCompareTheLastPassFallsBackToTheQueryDownload(bool lastStoredReadingDeleted)
         {
             using (var temporary = new TemporaryDatabase())
             using (var device = new XL23DDevice(Records.Device("XL3-0815", "8.1.2")))
@@ -122,6 +124,8 @@ namespace Lanrilio.Elemental.Cobra.Synchronizer.Tests
                 Assert.True(temporary.Database.Store(first).Result && temporary.Database.Store(last).Result);
                 known.SetLastSync(last.StorageId.Value, first.StorageId.Value, last.TimeStamp, DateTime.Now);
                 Assert.True(temporary.Database.Update(known).Result);
+                if (lastStoredReadingDeleted)
+                    Assert.True(temporary.Database.Delete(last).Result);
 
                 var wired = new Connection(DeviceGroup.XL23D, Connection.InterfaceMode.NETWORK_IP, "127.0.0.1", false);   // no 2 s wait a reading
                 var task = new SyncTaskXL23DBehindCheck(temporary.Database, downloader, wired, temporary.FactoryLibraries) { Record = record };
