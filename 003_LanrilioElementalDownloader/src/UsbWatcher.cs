@@ -148,7 +148,7 @@ namespace Lanrilio.Elemental.Downloader
             {
                 // BeginInvoke raises the event on a thread-pool thread without waiting. Handlers
                 // therefore run alongside this loop and each other, in no guaranteed order.
-                beginInvoke(UsbConnected, new ConnectedEventArgs(connection));
+                UsbConnected.BeginInvokeEach(this, new ConnectedEventArgs(connection));
             }
 
             // Katana USB devices are found by their own scan but reported through the same event.
@@ -156,7 +156,7 @@ namespace Lanrilio.Elemental.Downloader
             logger.Trace("Found " + (connectionsKatana?.Length.ToString() ?? "NULL") + " Katana devices.");
             foreach (Connection connection in connectionsKatana)
             {
-                beginInvoke(UsbConnected, new ConnectedEventArgs(connection));
+                UsbConnected.BeginInvokeEach(this, new ConnectedEventArgs(connection));
             }
         }
 
@@ -174,7 +174,7 @@ namespace Lanrilio.Elemental.Downloader
             if (Finder.CheckManagementBaseObject((ManagementBaseObject)e.NewEvent["TargetInstance"], out string port))
             {
                 logger.Trace("UsbWatcher management event for serial port connect looks like an XL23D.");
-                beginInvoke(UsbConnected, new ConnectedEventArgs(new Connection(DeviceGroup.XL23D, Connection.InterfaceMode.SERIAL_USB, port, false)));
+                UsbConnected.BeginInvokeEach(this, new ConnectedEventArgs(new Connection(DeviceGroup.XL23D, Connection.InterfaceMode.SERIAL_USB, port, false)));
             }
         }
 
@@ -191,7 +191,7 @@ namespace Lanrilio.Elemental.Downloader
             if (Finder.CheckManagementBaseObject((ManagementBaseObject)e.NewEvent["TargetInstance"], out string port))
             {
                 logger.Trace("UsbWatcher management event for serial port disconnect looks like an XL23D.");
-                beginInvoke(UsbDisconnected, new ConnectedEventArgs(new Connection(DeviceGroup.XL23D, Connection.InterfaceMode.SERIAL_USB, port, false)));
+                UsbDisconnected.BeginInvokeEach(this, new ConnectedEventArgs(new Connection(DeviceGroup.XL23D, Connection.InterfaceMode.SERIAL_USB, port, false)));
             }
         }
 
@@ -209,28 +209,14 @@ namespace Lanrilio.Elemental.Downloader
             if (Katana.Finder.CheckManagementBaseObject((ManagementBaseObject)e.NewEvent["TargetInstance"], out string name, out string ip))
             {
                 logger.Trace("UsbWatcher management event for network event looks like a katana.");
-                beginInvoke(UsbConnected, new ConnectedEventArgs(new Connection(DeviceGroup.KATANA, Connection.InterfaceMode.NETWORK_IP, name, false)));
+                UsbConnected.BeginInvokeEach(this, new ConnectedEventArgs(new Connection(DeviceGroup.KATANA, Connection.InterfaceMode.NETWORK_IP, name, false)));
             }
 
             // One modification can raise both events: connected for the new state, and
             // disconnected for the previous one when its IP address has gone.
             if (checkNetworkDisconnent(e.NewEvent) && Katana.Finder.CheckManagementBaseObject((ManagementBaseObject)e.NewEvent["PreviousInstance"], out string previousName, out string previousIp))
             {
-                beginInvoke(UsbDisconnected, new ConnectedEventArgs(new Connection(DeviceGroup.KATANA, Connection.InterfaceMode.NETWORK_IP, previousName, false)));
-            }
-        }
-
-        /// <summary>
-        /// Raises the event on thread-pool threads without waiting. BeginInvoke takes a delegate
-        /// with one target only, so each subscriber is begun on its own.
-        /// </summary>
-        /// <param name="handler">The event to raise, or null when nobody subscribed.</param>
-        /// <param name="e">The ConnectedEventArgs handed to each subscriber.</param>
-        private void beginInvoke(ConnectedEventHandler handler, ConnectedEventArgs e)
-        {
-            foreach (ConnectedEventHandler subscriber in handler?.GetInvocationList() ?? new Delegate[0])
-            {
-                subscriber.BeginInvoke(this, e, null, null);
+                UsbDisconnected.BeginInvokeEach(this, new ConnectedEventArgs(new Connection(DeviceGroup.KATANA, Connection.InterfaceMode.NETWORK_IP, previousName, false)));
             }
         }
 

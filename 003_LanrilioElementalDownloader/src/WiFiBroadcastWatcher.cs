@@ -124,11 +124,7 @@ namespace Lanrilio.Elemental.Downloader
                     logger.Trace("Possible wlan module in WiFiBroadcastWatcher: Version is " + (version ?? "NULL") + ", Device id is " + (serialNumber ?? "NULL") + ".");
                     if (version.ToLowerInvariant().StartsWith("wifly") && Network.IsAvailable(ip.ToString()))
                     {
-                        // BeginInvoke takes a delegate with one target only, so each subscriber is begun on its own.
-                        foreach (ConnectedEventHandler subscriber in WiFiConnected?.GetInvocationList() ?? new Delegate[0])
-                        {
-                            subscriber.BeginInvoke(this, new ConnectedEventArgs(new Connection(DeviceGroup.XL23D, Connection.InterfaceMode.NETWORK_IP, ip.ToString(), true, serialNumber)), null, null);
-                        }
+                        WiFiConnected.BeginInvokeEach(this, new ConnectedEventArgs(new Connection(DeviceGroup.XL23D, Connection.InterfaceMode.NETWORK_IP, ip.ToString(), true, serialNumber)));
                     }
                 }
                 else if (receivedBytes.Length > 6)
@@ -148,10 +144,7 @@ namespace Lanrilio.Elemental.Downloader
                             // from unreachable devices raise nothing.
                             if (Network.IsAvailable(ip.ToString()))
                             {
-                                foreach (ConnectedEventHandler subscriber in WiFiConnected?.GetInvocationList() ?? new Delegate[0])
-                                {
-                                    subscriber.BeginInvoke(this, new ConnectedEventArgs(new Connection(DeviceGroup.KATANA, Connection.InterfaceMode.NETWORK_IP, ip.ToString(), true, splitResult[2])), null, null);
-                                }
+                                WiFiConnected.BeginInvokeEach(this, new ConnectedEventArgs(new Connection(DeviceGroup.KATANA, Connection.InterfaceMode.NETWORK_IP, ip.ToString(), true, splitResult[2])));
                             }
                         }
                     }
