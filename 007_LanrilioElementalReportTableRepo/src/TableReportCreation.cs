@@ -1048,8 +1048,8 @@ namespace Lanrilio.Elemental.Report.TableReport
 			using (var ms = new MemoryStream())
 			{
 				// Both overloads re-encode the image into a stream that PdfSharp reads
-				// (XImage.FromStream); this one loses transparency because it uses JPEG.
-				image.Save(ms, ImageFormat.Jpeg);
+				// (XImage.FromStream); PNG keeps the transparency of logos and signatures.
+				image.Save(ms, ImageFormat.Png);
 				xImage = XImage.FromStream(new MemoryStream(ms.ToArray()));
 			}
 

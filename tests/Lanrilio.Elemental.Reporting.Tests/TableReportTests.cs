@@ -1,6 +1,8 @@
+using System.Drawing;
 using System.Globalization;
 using System.IO;
 using System.Runtime.Serialization.Formatters.Binary;
+using System.Text;
 using Lanrilio.Elemental.Cobra.Common;
 using Lanrilio.Elemental.Generalized.Data;
 using Lanrilio.Elemental.Report.TableReport;
@@ -38,6 +40,26 @@ namespace Lanrilio.Elemental.Reporting.Tests
             var pdf = Pdf.Open(new TableReportBuilder().GetReport(new TableReportSettings(CultureInfo.GetCultureInfo("en")), new[] { reading }));
 
             Assert.Contains("70.5±0.3", Pdf.AllText(pdf));
+        }
+
+        /// <summary>
+        /// A logo with transparent areas keeps them: its image goes into the PDF with a soft mask.
+        /// </summary>
+        [Fact]
+        public void GetReport_LogoWithTransparency_KeepsItsMask()
+        {
+            var logo = new MemoryStream();
+            using (var bitmap = new Bitmap(40, 20, System.Drawing.Imaging.PixelFormat.Format32bppArgb))
+            {
+                using (var graphics = Graphics.FromImage(bitmap))
+                    graphics.FillRectangle(Brushes.Navy, 0, 0, 20, 20);
+                bitmap.Save(logo, System.Drawing.Imaging.ImageFormat.Png);
+            }
+            var settings = new TableReportSettings(CultureInfo.GetCultureInfo("en")) { ShowLogo = true, LogoImageData = logo.ToArray() };
+
+            var pdf = new TableReportBuilder().GetReport(settings, new[] { Readings.Make(1, 70.5f, 18.2f) });
+
+            Assert.Contains("/SMask", Encoding.ASCII.GetString(pdf));
         }
 
         /// <summary>
