@@ -2770,7 +2770,7 @@ namespace Lanrilio.Elemental.Report.SingleReport {
             this.headerMatrix =
                 $"{this.singleLineLocalizationFormatter.GetStringResource("labelMatrix")}:"; logger.Trace("Initializing result format.");
             this.symbolBelowLOD =
-                this.localizedResources.GetStringResource("symbolBelowLOD", new System.Globalization.CultureInfo(this.settings.Languages[0]));
+                this.localizedResources.GetStringResource("symbolBelowLOD", this.mainCultureInfo);
             this.headersMinMax =
                 this.singleLineLocalizationFormatter.GetStringResources("headerMinMax");
             this.separatorMinMax =

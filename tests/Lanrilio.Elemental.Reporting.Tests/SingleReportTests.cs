@@ -8,6 +8,7 @@ using Lanrilio.Elemental.Cobra.Common;
 using Lanrilio.Elemental.Generalized;
 using Lanrilio.Elemental.Generalized.Data;
 using Lanrilio.Elemental.Report.SingleReport;
+using Lanrilio.Localization;
 using PdfSharp.Drawing;
 using PdfSharp.Pdf;
 using Xunit;
@@ -32,6 +33,28 @@ namespace Lanrilio.Elemental.Reporting.Tests
             Assert.Contains("Reading no.: 1", first);
             Assert.Contains("Fe 71.400 ± 0.250", second);
             Assert.Contains("Page 2 of 2", second);
+        }
+
+        /// <summary>
+        /// Settings may hold no language (numbers then take the current culture's, here English):
+        /// the report is still made.
+        /// </summary>
+        [Fact]
+        public void GetReport_NoLanguages_PdfHoldsReadingValues()
+        {
+            var settings = new SingleReportSettings(CultureInfo.GetCultureInfo("en")) { Languages = new string[0] };
+            var culture = LocalizationHelper.CurrentCultureInfo;
+            LocalizationHelper.CurrentCultureInfo = CultureInfo.GetCultureInfo("en");
+            try
+            {
+                var pdf = Pdf.Open(new SingleReportBuilder().GetReport(settings, new[] { Readings.Make(1, 70.5f, 18.2f) }));
+
+                Assert.Contains("Fe 70.500 ± 0.250", Pdf.Text(pdf.Pages[0]));
+            }
+            finally
+            {
+                LocalizationHelper.CurrentCultureInfo = culture;
+            }
         }
 
         /// <summary>
