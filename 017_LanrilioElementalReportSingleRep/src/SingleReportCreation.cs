@@ -2014,6 +2014,7 @@ namespace Lanrilio.Elemental.Report.SingleReport {
                 this.readingModeText = applicationNameEntry.Value?.ToString() ?? "";
             }
 
+            this.matrixText = null;
             if (reading.Data.TryGetEntry(DataEntryId.KATANA_SELECTED_MATRIX, out var matrixEntry)) {
                 this.matrixText = matrixEntry.Value?.ToString();
             }

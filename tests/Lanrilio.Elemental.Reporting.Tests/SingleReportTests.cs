@@ -36,6 +36,23 @@ namespace Lanrilio.Elemental.Reporting.Tests
         }
 
         /// <summary>
+        /// The matrix line belongs to its own reading: a later reading without a matrix entry
+        /// shows none, not the one before it.
+        /// </summary>
+        [Fact]
+        public void GetReport_LaterReadingWithoutMatrix_ShowsNoMatrix()
+        {
+            var first = Readings.Make(1, 70.5f, 18.2f);
+            first.Data.Add(new DataEntry(DataEntryId.KATANA_SELECTED_MATRIX, "Stainless"));
+            var readings = new[] { first, Readings.Make(2, 71.4f, 17.5f) };
+
+            var pdf = Pdf.Open(new SingleReportBuilder().GetReport(new SingleReportSettings(CultureInfo.GetCultureInfo("en")), readings));
+
+            Assert.Contains("Stainless", Pdf.Text(pdf.Pages[0]));
+            Assert.DoesNotContain("Stainless", Pdf.Text(pdf.Pages[1]));
+        }
+
+        /// <summary>
         /// Settings may hold no language (numbers then take the current culture's, here English):
         /// the report is still made.
         /// </summary>
