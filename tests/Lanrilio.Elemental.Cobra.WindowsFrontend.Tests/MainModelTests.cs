@@ -29,6 +29,7 @@ namespace Lanrilio.Elemental.Cobra.WindowsFrontend.Tests
             {
                 var model = (Model)FormatterServices.GetUninitializedObject(typeof(Model));
                 typeof(MainModel).GetField("readings", BindingFlags.NonPublic | BindingFlags.Instance).SetValue(model, new ObservableCollection<Reading>());
+                typeof(MainModel).GetField("applicationStatusLock", BindingFlags.NonPublic | BindingFlags.Instance).SetValue(model, new ReaderWriterLockSlim());
                 model.FactoryMaterialLibraries = new NotifyingList<MaterialLibrary>();
                 return model;
             }
@@ -41,6 +42,8 @@ namespace Lanrilio.Elemental.Cobra.WindowsFrontend.Tests
             }
 
             public bool KeptForReports(Reading reading) => getNoErroneousCondition().MeetsCondition(reading);
+
+            public void ChangeStatus(ApplicationStatus status) => executeStatusChange(status);
 
             /// <summary>The loader answering the latest request, as the service communicator hands it on.</summary>
             public void Receive(ProgressiveLoader<Reading> loader)
@@ -90,6 +93,26 @@ namespace Lanrilio.Elemental.Cobra.WindowsFrontend.Tests
             var next = new ProgressiveLoader<Reading>();
             next.AllItemsSent();
             Assert.True(Task.Run(() => model.Receive(next)).Wait(TimeSpan.FromSeconds(10)));
+        }
+
+        [Fact]
+        public void AStatusHandlerThatThrowsDoesNotStallTheNextStatusChange()
+        {
+            var model = Model.Make();
+            var failed = false;
+            model.ApplicationStatusChanged += (sender, e) =>
+            {
+                if (!failed)
+                {
+                    failed = true;
+                    throw new InvalidOperationException("A status handler failed.");
+                }
+            };
+            Assert.Throws<InvalidOperationException>(() => model.ChangeStatus(ApplicationStatus.NONE));
+
+            // The next change comes from another thread, as the service's status replies do.
+            Assert.True(Task.Run(() => model.ChangeStatus(ApplicationStatus.RUNNING)).Wait(TimeSpan.FromSeconds(10)));
+            Assert.Equal(ApplicationStatus.RUNNING, model.ApplicationStatus);
         }
 
         [Fact]

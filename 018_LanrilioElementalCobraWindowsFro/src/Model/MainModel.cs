@@ -475,77 +475,84 @@ namespace Lanrilio.Elemental.Cobra.WindowsFrontend.Model
         protected void executeStatusChange(ApplicationStatus newApplicationStatus)
         {
             applicationStatusLock.TryEnterWriteLock(30000);
-            // The status is published, including IsUp and the change event, before its side
-            // effects run.
-            ApplicationStatus = newApplicationStatus;
-
-            logger.Trace($"Setting ApplicationStatus to {newApplicationStatus}.");
-
-            switch (applicationStatus)
+            try
             {
-                case ApplicationStatus.SHUTTING_DOWN:
-                    logger.Trace("Informing of shutdown.");
-                    ApplicationStatus = ApplicationStatus.SHUTTING_DOWN;
-                    ShuttingDown?.Invoke(this, new EventArgs());
-                    logger.Trace("Severing service connection.");
-                    serviceCommunicator.Disconnect();
-                    serviceController.StopOrKeepRunning();
-                    logger.Trace("Exiting application now.");
-                    // This terminates the process. Subscribers to ShuttingDown have to finish
-                    // their work synchronously inside the event.
-                    Environment.Exit(0);
-                    break;
-                case ApplicationStatus.WAITING_LOCAL_SERVICE_CONNECT:
-                    logger.Trace("Waiting for service to get ready...");
-                    // The wait for the service's ready signal runs off the calling thread. The
-                    // follow-up status change takes the lock again on that worker thread.
-                    Task.Run(() =>
-                    {
-                        localServiceWaitHandle.WaitOne();
-                        logger.Trace("Received service is ready signal.");
-                        executeStatusChange(ApplicationStatus.CONNECTING_LOCAL_SERVICE);
-                    });
-                    break;
-                case ApplicationStatus.WAITING_LOCAL_SERVICE_RECONNECT:
-                    logger.Trace("Waiting for service to get ready...");
-                    Task.Run(() =>
-                    {
-                        localServiceWaitHandle.WaitOne();
-                        logger.Trace("Received service is ready signal.");
-                        executeStatusChange(ApplicationStatus.RECONNECTING_LOCAL_SERVICE);
-                    });
-                    break;
-                case ApplicationStatus.CONNECTING_LOCAL_SERVICE:
-                case ApplicationStatus.RECONNECTING_LOCAL_SERVICE:
-                    serviceCommunicator.Connect();
-                    break;
-                // Both "initiated" flags are reset before the requests go out.
-                // checkLoadingDataFromServiceComplete switches to RUNNING once both replies have
-                // arrived.
-                case ApplicationStatus.LOADING_DATA_FROM_SERVICE:
-                    AreFactoryMaterialLibrariesInitiated = false;
-                    AreUserIdsInitiated = false;
-                    getFactoryMaterialLibrariesOperationId = Guid.NewGuid();
-                    serviceCommunicator?.RequestAllFactoryMaterialLibraries(getFactoryMaterialLibrariesOperationId);
-                    getUserDataEntriesOperationId = Guid.NewGuid();
-                    serviceCommunicator?.RequestUserDataEntryIds(getUserDataEntriesOperationId);
-                    break;
-                case ApplicationStatus.RUNNING:
-                    logger.Trace("Accepting user input now.");
-                    break;
-                case ApplicationStatus.NONE:
-                    break;
-                case ApplicationStatus.FATAL_ERROR:
-                    break;
-                case ApplicationStatus.SERVICE_LOCAL_CONNECTION_LOST:
-                    break;
-                case ApplicationStatus.SERVICE_REMOTE_HOST_NOT_FOUND:
-                    break;
-                default:
-                    break;
-            }
+                // The status is published, including IsUp and the change event, before its side
+                // effects run.
+                ApplicationStatus = newApplicationStatus;
 
-            applicationStatusLock.ExitWriteLock();
+                logger.Trace($"Setting ApplicationStatus to {newApplicationStatus}.");
+
+                switch (applicationStatus)
+                {
+                    case ApplicationStatus.SHUTTING_DOWN:
+                        logger.Trace("Informing of shutdown.");
+                        ApplicationStatus = ApplicationStatus.SHUTTING_DOWN;
+                        ShuttingDown?.Invoke(this, new EventArgs());
+                        logger.Trace("Severing service connection.");
+                        serviceCommunicator.Disconnect();
+                        serviceController.StopOrKeepRunning();
+                        logger.Trace("Exiting application now.");
+                        // This terminates the process. Subscribers to ShuttingDown have to finish
+                        // their work synchronously inside the event.
+                        Environment.Exit(0);
+                        break;
+                    case ApplicationStatus.WAITING_LOCAL_SERVICE_CONNECT:
+                        logger.Trace("Waiting for service to get ready...");
+                        // The wait for the service's ready signal runs off the calling thread. The
+                        // follow-up status change takes the lock again on that worker thread.
+                        Task.Run(() =>
+                        {
+                            localServiceWaitHandle.WaitOne();
+                            logger.Trace("Received service is ready signal.");
+                            executeStatusChange(ApplicationStatus.CONNECTING_LOCAL_SERVICE);
+                        });
+                        break;
+                    case ApplicationStatus.WAITING_LOCAL_SERVICE_RECONNECT:
+                        logger.Trace("Waiting for service to get ready...");
+                        Task.Run(() =>
+                        {
+                            localServiceWaitHandle.WaitOne();
+                            logger.Trace("Received service is ready signal.");
+                            executeStatusChange(ApplicationStatus.RECONNECTING_LOCAL_SERVICE);
+                        });
+                        break;
+                    case ApplicationStatus.CONNECTING_LOCAL_SERVICE:
+                    case ApplicationStatus.RECONNECTING_LOCAL_SERVICE:
+                        serviceCommunicator.Connect();
+                        break;
+                    // Both "initiated" flags are reset before the requests go out.
+                    // checkLoadingDataFromServiceComplete switches to RUNNING once both replies have
+                    // arrived.
+                    case ApplicationStatus.LOADING_DATA_FROM_SERVICE:
+                        AreFactoryMaterialLibrariesInitiated = false;
+                        AreUserIdsInitiated = false;
+                        getFactoryMaterialLibrariesOperationId = Guid.NewGuid();
+                        serviceCommunicator?.RequestAllFactoryMaterialLibraries(getFactoryMaterialLibrariesOperationId);
+                        getUserDataEntriesOperationId = Guid.NewGuid();
+                        serviceCommunicator?.RequestUserDataEntryIds(getUserDataEntriesOperationId);
+                        break;
+                    case ApplicationStatus.RUNNING:
+                        logger.Trace("Accepting user input now.");
+                        break;
+                    case ApplicationStatus.NONE:
+                        break;
+                    case ApplicationStatus.FATAL_ERROR:
+                        break;
+                    case ApplicationStatus.SERVICE_LOCAL_CONNECTION_LOST:
+                        break;
+                    case ApplicationStatus.SERVICE_REMOTE_HOST_NOT_FOUND:
+                        break;
+                    default:
+                        break;
+                }
+            }
+            finally
+            {
+                // Released even when a status handler, the connect or a request throws, so the
+                // next status change is not kept waiting for the lock.
+                applicationStatusLock.ExitWriteLock();
+            }
         }
 
         /// <summary>
