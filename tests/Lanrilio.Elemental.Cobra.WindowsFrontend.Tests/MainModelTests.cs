@@ -29,6 +29,7 @@ namespace Lanrilio.Elemental.Cobra.WindowsFrontend.Tests
             {
                 var model = (Model)FormatterServices.GetUninitializedObject(typeof(Model));
                 typeof(MainModel).GetField("readings", BindingFlags.NonPublic | BindingFlags.Instance).SetValue(model, new ObservableCollection<Reading>());
+                typeof(MainModel).GetField("readingsLock", BindingFlags.NonPublic | BindingFlags.Instance).SetValue(model, new ReaderWriterLockSlim());
                 typeof(MainModel).GetField("applicationStatusLock", BindingFlags.NonPublic | BindingFlags.Instance).SetValue(model, new ReaderWriterLockSlim());
                 model.FactoryMaterialLibraries = new NotifyingList<MaterialLibrary>();
                 return model;
@@ -42,6 +43,9 @@ namespace Lanrilio.Elemental.Cobra.WindowsFrontend.Tests
             }
 
             public bool KeptForReports(Reading reading) => getNoErroneousCondition().MeetsCondition(reading);
+
+            /// <summary>The lock the readings list is registered with for its bindings.</summary>
+            public ReaderWriterLockSlim ReadingsLock => readingsLock;
 
             public void ChangeStatus(ApplicationStatus status) => executeStatusChange(status);
 
@@ -93,6 +97,28 @@ namespace Lanrilio.Elemental.Cobra.WindowsFrontend.Tests
             var next = new ProgressiveLoader<Reading>();
             next.AllItemsSent();
             Assert.True(Task.Run(() => model.Receive(next)).Wait(TimeSpan.FromSeconds(10)));
+        }
+
+        [Fact]
+        public void ALoadChangesTheReadingsOnlyUnderTheirLock()
+        {
+            var model = Model.Make();
+            model.Readings.Add(reading(1, null));
+            // The bindings read the list under this lock, so every change has to hold it.
+            var changesWithoutLock = new List<string>();
+            model.Readings.CollectionChanged += (sender, e) =>
+            {
+                if (!model.ReadingsLock.IsWriteLockHeld)
+                    changesWithoutLock.Add(e.Action.ToString());
+            };
+            var loader = new ProgressiveLoader<Reading>();
+            loader.Send(reading(2, null));
+            loader.AllItemsSent();
+
+            Task.Factory.StartNew(() => model.Receive(loader), CancellationToken.None, TaskCreationOptions.None, new InlineScheduler()).Wait();
+
+            Assert.Empty(changesWithoutLock);
+            Assert.Equal(new[] { 2 }, model.Readings.Select(loaded => loaded.Number));
         }
 
         [Fact]

@@ -1055,7 +1055,8 @@ namespace Lanrilio.Elemental.Cobra.WindowsFrontend.Model
             }
 
             logger.Trace("Clearing readings.");
-            readings.Clear();
+            readingsLock.TryWriteLockOnce(() => readings.Clear(),
+                () => logger.Error("Could not acquire lock to clear readings before populating."));
 
             var startLogTime = DateTime.Now;
             Reading loadedReading;
