@@ -745,10 +745,12 @@ namespace Lanrilio.Elemental.Cobra.WindowsFrontend.Model
             }
             finally
             {
-                // The status is set to Connecting in every case, which sends the outer loop back
-                // into registration. The following pause delays that reconnect by
+                // While the outer loop keeps running, the status is set to Connecting, which sends
+                // it back into registration. After Disconnect or Dispose no reconnect follows, so
+                // the status is left as it is. The following pause delays that reconnect by
                 // KEEP_ALIVE_DELAY.
-                ServiceConnectionStatus = Common.ServiceConnectionStatus.CONNECTING;
+                if (keepRunning)
+                    ServiceConnectionStatus = Common.ServiceConnectionStatus.CONNECTING;
                 Thread.Sleep(KEEP_ALIVE_DELAY);
             }
         }
