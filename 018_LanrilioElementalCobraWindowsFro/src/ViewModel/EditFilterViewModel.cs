@@ -40,8 +40,10 @@ namespace Lanrilio.Elemental.Cobra.WindowsFrontend.ViewModel
       this.filtersModel = App.GetServiceInstance<IFiltersModel>();
       this.FilterUserDataEntryViewModels = new System.Collections.ObjectModel.ObservableCollection<FilterUserDataEntryViewModel>();
       this.DeviceFilterViewModels = new System.Collections.ObjectModel.ObservableCollection<DeviceFilterViewModel>();
-      this.devicesModel.DeviceSynchronisationStatusUpdated += new DeviceSynchronisationStatusUpdateHandler(this.devicesModel_DeviceSynchronisationStatusUpdated);
-      this.devicesModel.DeviceSynchronisationStatusRemoved += new DeviceSynchronisationStatusUpdateHandler(this.devicesModel_DeviceSynchronisationStatusRemoved);
+      // The devices model lives as long as the application, so it holds these handlers weakly, as
+      // the base class holds its license handler: an editor no longer used can be collected.
+      System.Windows.WeakEventManager<IDevicesModel, DeviceSynchronisationStatusUpdateEventArgs>.AddHandler(this.devicesModel, nameof (IDevicesModel.DeviceSynchronisationStatusUpdated), this.devicesModel_DeviceSynchronisationStatusUpdated);
+      System.Windows.WeakEventManager<IDevicesModel, DeviceSynchronisationStatusUpdateEventArgs>.AddHandler(this.devicesModel, nameof (IDevicesModel.DeviceSynchronisationStatusRemoved), this.devicesModel_DeviceSynchronisationStatusRemoved);
       this.loadDevices();
       this.storableFilter = filter;
       this.update();
@@ -55,14 +57,14 @@ namespace Lanrilio.Elemental.Cobra.WindowsFrontend.ViewModel
     {
       try
       {
-        this.devicesModel.DeviceSynchronisationStatusUpdated -= new DeviceSynchronisationStatusUpdateHandler(this.devicesModel_DeviceSynchronisationStatusUpdated);
+        System.Windows.WeakEventManager<IDevicesModel, DeviceSynchronisationStatusUpdateEventArgs>.RemoveHandler(this.devicesModel, nameof (IDevicesModel.DeviceSynchronisationStatusUpdated), this.devicesModel_DeviceSynchronisationStatusUpdated);
       }
       catch
       {
       }
       try
       {
-        this.devicesModel.DeviceSynchronisationStatusRemoved -= new DeviceSynchronisationStatusUpdateHandler(this.devicesModel_DeviceSynchronisationStatusRemoved);
+        System.Windows.WeakEventManager<IDevicesModel, DeviceSynchronisationStatusUpdateEventArgs>.RemoveHandler(this.devicesModel, nameof (IDevicesModel.DeviceSynchronisationStatusRemoved), this.devicesModel_DeviceSynchronisationStatusRemoved);
       }
       catch
       {
