@@ -186,6 +186,15 @@ namespace Lanrilio.Elemental.Tests
         }
 
         [Fact]
+        public void TryGetEntryByIdAloneIsFalseForAListId()
+        {
+            var data = new DataCollection<DataEntry, DataEntryId> { new DataEntry(DataEntryId.MATCH_NAMES, "a", 0), new DataEntry(DataEntryId.USER_LOGIN, "anna") };
+
+            Assert.False(data.TryGetEntry(DataEntryId.MATCH_NAMES, out _));
+            Assert.True(data.TryGetEntry(DataEntryId.USER_LOGIN, out var login) && (string)login.Value == "anna");
+        }
+
+        [Fact]
         public void RemovingAListEntryShiftsTheLaterOnesAcrossAGap()
         {
             var data = new DataCollection<DataEntry, DataEntryId> { new DataEntry(DataEntryId.MATCH_NAMES, "a", 0), new DataEntry(DataEntryId.MATCH_NAMES, "b", 1), new DataEntry(DataEntryId.MATCH_NAMES, "c", 3) };

@@ -287,9 +287,9 @@ namespace Lanrilio.Elemental.Generalized.Data
         /// <returns>True if the entry is found along with the value as an out-variable, false otherwise.</returns>
         public bool TryGetEntry(Tid id, out Tentry entry)
         {
-            // Contains succeeds for indexed ids too, but then this[id] throws; this method returns
-            // false only when the id is absent.
-            if (this.Contains(id))
+            // An id with indexed entries (a list) cannot be got by id alone, so it returns false
+            // like an absent id instead of letting this[id] throw; use the overload with an index.
+            if (this.Contains(id) && this.Count(id) == 0)
             {
                 entry = this[id];
                 return true;
