@@ -195,6 +195,16 @@ namespace Lanrilio.Elemental.Tests
         }
 
         [Fact]
+        public void IndexerThrowsTheDocumentedExceptions()
+        {
+            var data = new DataCollection<DataEntry, DataEntryId> { new DataEntry(DataEntryId.MATCH_NAMES, "a", 0) };
+
+            Assert.Throws<IdNotFoundException>(() => data[DataEntryId.USER_LOGIN]);
+            Assert.Throws<NotSupportedException>(() => data[DataEntryId.MATCH_NAMES]);
+            Assert.Throws<IdNotFoundException>(() => data[DataEntryId.MATCH_NAMES, 1]);
+        }
+
+        [Fact]
         public void RemovingAListEntryShiftsTheLaterOnesAcrossAGap()
         {
             var data = new DataCollection<DataEntry, DataEntryId> { new DataEntry(DataEntryId.MATCH_NAMES, "a", 0), new DataEntry(DataEntryId.MATCH_NAMES, "b", 1), new DataEntry(DataEntryId.MATCH_NAMES, "c", 3) };

@@ -107,7 +107,7 @@ namespace Lanrilio.Elemental.Generalized.Data
                     if (entry.HasIndex || count > 1) { logger.Error($"There are multiple entries with the id '{id}'. " + $"Please use indexer [id, index]."); throw new NotSupportedException($"There are multiple entries with the id '{id}'. " + $"Please use indexer [id, index]."); }
                     return this.data.Where(d => d.Id.Equals(id)).First(); ;
                 }
-                catch (Exception fatal) { logger.Error(fatal, "Could not get entry with id '" + id.ToString() + "'."); throw new Exception($"Could not get entry with id '" + id.ToString() + "'.", fatal); }
+                catch (Exception fatal) { logger.Error(fatal, "Could not get entry with id '" + id.ToString() + "'."); throw; }
             }
         }
         /// <summary>
@@ -127,7 +127,7 @@ namespace Lanrilio.Elemental.Generalized.Data
                     if (entry == null)                 { logger.Error($"No entry with id '{id}' and index '{index}' could be found."); throw new IdNotFoundException($"No entry with id '{id}' and index '{index}' could be found."); }
                     return entry;
                 }
-                catch (Exception fatal)                { logger.Error(fatal, $"Could not get entry with id '{id}'."); throw new Exception($"Could not get entry with id '{id}'.", fatal); }
+                catch (Exception fatal)                { logger.Error(fatal, $"Could not get entry with id '{id}'."); throw; }
             }
         }
         #endregion
