@@ -17,14 +17,15 @@ namespace Lanrilio.Elemental.Cobra.Common.Extentions
         /// Converts a System.Drawing.Image into a byte array for saving, ect.
         /// </summary>
         /// <param name="image"></param>
-        /// <returns>an array of bytes representing the image in its raw format</returns>
+        /// <returns>an array of bytes representing the image in its raw format, or as PNG for an image made in memory</returns>
         public static byte[] ToByteArray(this System.Drawing.Image image)
         {
             using (var ms = new MemoryStream())
             {
                 // RawFormat keeps the encoding the image was loaded with, for example a JPEG stays
-                // JPEG.
-                image.Save(ms, image.RawFormat);
+                // JPEG. A bitmap made in memory has MemoryBmp, which has no encoder, so it is
+                // saved as PNG.
+                image.Save(ms, image.RawFormat.Equals(System.Drawing.Imaging.ImageFormat.MemoryBmp) ? System.Drawing.Imaging.ImageFormat.Png : image.RawFormat);
                 return ms.ToArray();
             }
         }
