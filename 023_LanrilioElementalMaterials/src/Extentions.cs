@@ -351,9 +351,10 @@ namespace Lanrilio.Elemental.Materials
             {
                 if (materialLibrary.IsCompatible(reading))
                 {
-                    // Each library contributes at most one hit. The first compatible library that
-                    // yields one decides the result, and null is returned when none does.
-                    IEnumerable<MaterialNameAssessment> foundMatches = materialLibrary.GetMaterialsWhereNameContains(value, 1);
+                    // Only names equal to the value count, not names that merely contain it. The
+                    // first compatible library that yields one decides the result, and null is
+                    // returned when none does.
+                    IEnumerable<MaterialNameAssessment> foundMatches = materialLibrary.GetMaterialWhereNameEquals(value);
 
                     if (foundMatches != null)
                     {

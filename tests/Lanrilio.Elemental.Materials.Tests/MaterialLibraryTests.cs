@@ -88,6 +88,17 @@ namespace Lanrilio.Elemental.Materials.Tests
         }
 
         [Fact]
+        public void MaterialWhereNameEqualsIsTheOneOfThatName()
+        {
+            var steels = library();
+            steels.Add(material("316", "Fe", ("Cr", 16f, 18f), ("Ni", 10f, 14f)));
+            var libraries = new[] { steels };
+
+            Assert.Equal("316", libraries.GetMaterialWhereNameEquals(steelReading(), "316").Name);
+            Assert.Null(libraries.GetMaterialWhereNameEquals(steelReading(), "31"));
+        }
+
+        [Fact]
         public void IncompatibleReadingsAndLowBasesAreNotAssessed()
         {
             Assert.Null(library().GetBestMatches(reading(Reading.ReadingFlags.DARK_MATRIX, null, result("Cr", 17f))));
