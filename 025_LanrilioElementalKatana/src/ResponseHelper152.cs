@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Globalization;
 using System.Linq;
 using Element = Lanrilio.Elemental.Element;
 using Lanrilio.Extentions;
@@ -456,9 +457,10 @@ namespace Lanrilio.Elemental.Katana
                 if (settings != null)
                 {
                     // The ADC bits, integration delay and averages must parse, or the whole
-                    // reading fails. float.Parse uses the current culture.
+                    // reading fails. The delay is parsed with the invariant culture, as the device
+                    // writes it with a decimal point.
                     dataCollection.Add(new DataEntry(DataEntryId.KATANA_SPECTROMETER_SETTINGS_ADC_BITS, int.Parse(settings.adcBits)));
-                    dataCollection.Add(new DataEntry(DataEntryId.KATANA_SPECTROMETER_SETTINGS_INTEGRATION_DELAY, float.Parse(settings.integrationDelay)));
+                    dataCollection.Add(new DataEntry(DataEntryId.KATANA_SPECTROMETER_SETTINGS_INTEGRATION_DELAY, float.Parse(settings.integrationDelay, CultureInfo.InvariantCulture)));
                     dataCollection.Add(new DataEntry(DataEntryId.KATANA_SPECTROMETER_SETTINGS_INTEGRATION_TIME, settings.integrationTime));
                     dataCollection.Add(new DataEntry(DataEntryId.KATANA_SPECTROMETER_SETTINGS_NUM_AVERAGES, int.Parse(settings.numAverages)));
                     dataCollection.Add(new DataEntry(DataEntryId.KATANA_SPECTROMETER_SETTINGS_PRESCAN_ENABLED, settings.prescanEnabled));

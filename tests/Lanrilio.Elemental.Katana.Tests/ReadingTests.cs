@@ -1,6 +1,8 @@
 using System;
+using System.Globalization;
 using System.IO;
 using System.Linq;
+using System.Threading;
 using Lanrilio.Elemental.Generalized;
 using Lanrilio.Elemental.Generalized.Data;
 using Lanrilio.Elemental.Katana.Helpers;
@@ -67,6 +69,27 @@ namespace Lanrilio.Elemental.Katana.Tests
             Assert.Equal("H-77", reading.UserData.Single(u => u.Id == "Heat").Value);
             var chromium = reading.Results.Single();
             Assert.Equal("Cr", chromium.Name);
+        }
+
+        [Theory]
+        [InlineData(Version.V152)]
+        public void DeviceDecimalsAreReadTheSameUnderACommaDecimalCulture(Version version)
+        {
+            var culture = Thread.CurrentThread.CurrentCulture;
+            Thread.CurrentThread.CurrentCulture = new CultureInfo("de-DE");
+            try
+            {
+                var message = new Wire(version).RoundTrip(Replies.ScanWithIntegrationDelay(version, "1.5"));
+                var queryReading = new QueryReading(3, "KT-1", DeviceType.KT100, ScanTime, "op", "KT1_3.xml", 12, false);
+
+                var reading = ResponseHelper.GetResponse(version).GetReading(message, queryReading, null);
+
+                Assert.Equal(1.5f, reading.Data.Single(d => d.Id == DataEntryId.KATANA_SPECTROMETER_SETTINGS_INTEGRATION_DELAY).Value);
+            }
+            finally
+            {
+                Thread.CurrentThread.CurrentCulture = culture;
+            }
         }
 
         [Fact]

@@ -32,6 +32,25 @@ namespace Lanrilio.Elemental.Katana.Tests
             }
         }
 
+        public static IMessage ScanWithIntegrationDelay(Version version, string integrationDelay)
+        {
+            switch (version)
+            {
+                case Version.V14: return new V14.Socket.Message { Item = new V14.Socket.Response { id = "7", resultScanData = new V14.Socket.ResultScanData { id = "3", name = "Scan 3", results = new V14.Result.Results(),
+                    header = new V14.Result.Header { spectrometer = new V14.Result.Spectrometer { serial = "SP-9", settings = new V14.Result.SpectrometerSettings { adcBits = "16", integrationDelay = integrationDelay, numAverages = "8" } } } } } };
+                case Version.V15: return new V15.Socket.Message { Item = new V15.Socket.Response { id = "7", resultScanData = new V15.Socket.ResultScanData { id = "3", name = "Scan 3", results = new V15.Result.Results(),
+                    header = new V15.Result.Header { spectrometer = new V15.Result.Spectrometer { serial = "SP-9", settings = new V15.Result.SpectrometerSettings { adcBits = "16", integrationDelay = integrationDelay, numAverages = "8" } } } } } };
+                case Version.V152: return new V152.Socket.Message { Item = new V152.Socket.Response { id = "7", resultScanData = new V152.Socket.ResultScanData { id = "3", name = "Scan 3", results = new V152.Result.Results(),
+                    header = new V152.Result.Header { spectrometer = new V152.Result.Spectrometer { serial = "SP-9", settings = new V152.Result.SpectrometerSettings { adcBits = "16", integrationDelay = integrationDelay, numAverages = "8" } } } } } };
+                case Version.V16: return new V16.Socket.Message { Item = new V16.Socket.Response { id = "7", resultScanData = new V16.Socket.ResultScanData { id = "3", name = "Scan 3", results = new V16.Result.Results(),
+                    header = new V16.Result.Header { spectrometer = new V16.Result.Spectrometer { serial = "SP-9", settings = new V16.Result.SpectrometerSettings { adcBits = "16", integrationDelay = integrationDelay, numAverages = "8" } } } } } };
+                case Version.V17: return new V17.Socket.Message { Item = new V17.Socket.Response { id = "7", resultScanData = new V17.Socket.ResultScanData { id = "3", name = "Scan 3", results = new V17.Result.Results(),
+                    header = new V17.Result.Header { spectrometer = new V17.Result.Spectrometer { serial = "SP-9", settings = new V17.Result.SpectrometerSettings { adcBits = "16", integrationDelay = integrationDelay, numAverages = "8" } } } } } };
+                default: return new V18.Socket.Message { Item = new V18.Socket.Response { id = "7", resultScanData = new V18.Socket.ResultScanData { id = "3", name = "Scan 3", results = new V18.Result.Results(),
+                    header = new V18.Result.Header { spectrometer = new V18.Result.Spectrometer { serial = "SP-9", settings = new V18.Result.SpectrometerSettings { adcBits = "16", integrationDelay = integrationDelay, numAverages = "8" } } } } } };
+            }
+        }
+
         public static IMessage InvalidPassword(Version version)
         {
             switch (version)
