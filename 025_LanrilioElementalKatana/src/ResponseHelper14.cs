@@ -3,6 +3,7 @@ using Lanrilio.Elemental.Katana.V14.Result;
 using Lanrilio.Elemental.Katana.V14.Types;
 using System;
 using System.Collections.Generic;
+using System.Globalization;
 using System.Linq;
 using Lanrilio.Extentions;
 using Lanrilio.Elemental.Katana.V14.Socket;
@@ -393,10 +394,10 @@ namespace Lanrilio.Elemental.Katana
                 {
                     // adcBits, integrationDelay and numAverages are parsed with Parse rather than
                     // TryParse, so a missing or malformed value throws and the whole reading
-                    // fails. integrationDelay is parsed with the current culture's decimal
-                    // separator.
+                    // fails. integrationDelay is parsed with the invariant culture, as the device
+                    // writes it with a decimal point.
                     dataEntries.Add(new DataEntry(DataEntryId.KATANA_SPECTROMETER_SETTINGS_ADC_BITS, int.Parse(settings.adcBits)));
-                    dataEntries.Add(new DataEntry(DataEntryId.KATANA_SPECTROMETER_SETTINGS_INTEGRATION_DELAY, float.Parse(settings.integrationDelay)));
+                    dataEntries.Add(new DataEntry(DataEntryId.KATANA_SPECTROMETER_SETTINGS_INTEGRATION_DELAY, float.Parse(settings.integrationDelay, CultureInfo.InvariantCulture)));
                     dataEntries.Add(new DataEntry(DataEntryId.KATANA_SPECTROMETER_SETTINGS_INTEGRATION_TIME, settings.integrationTime));
                     dataEntries.Add(new DataEntry(DataEntryId.KATANA_SPECTROMETER_SETTINGS_NUM_AVERAGES, int.Parse(settings.numAverages)));
                     dataEntries.Add(new DataEntry(DataEntryId.KATANA_SPECTROMETER_SETTINGS_PRESCAN_ENABLED, settings.prescanEnabled));

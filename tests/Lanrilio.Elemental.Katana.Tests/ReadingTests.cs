@@ -72,6 +72,7 @@ namespace Lanrilio.Elemental.Katana.Tests
         }
 
         [Theory]
+        [InlineData(Version.V14)]
         [InlineData(Version.V152)]
         public void DeviceDecimalsAreReadTheSameUnderACommaDecimalCulture(Version version)
         {
