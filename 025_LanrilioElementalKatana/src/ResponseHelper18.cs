@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Globalization;
 using System.Linq;
 using Lanrilio.Elemental.Generalized;
 using Lanrilio.Elemental.Generalized.Data;
@@ -452,9 +453,9 @@ namespace Lanrilio.Elemental.Katana
                     // Parse, so a missing or malformed adcBits, integrationDelay or numAverages
                     // throws and aborts the whole reading.
                     data.Add(new DataEntry(DataEntryId.KATANA_SPECTROMETER_SETTINGS_ADC_BITS, int.Parse(settings.adcBits), -1));
-                    // float.Parse uses the current culture, so the decimal separator it accepts
-                    // depends on the machine's locale.
-                    data.Add(new DataEntry(DataEntryId.KATANA_SPECTROMETER_SETTINGS_INTEGRATION_DELAY, float.Parse(settings.integrationDelay), -1));
+                    // The device writes the delay with a decimal point, so it is parsed with the
+                    // invariant culture, whatever the machine's locale.
+                    data.Add(new DataEntry(DataEntryId.KATANA_SPECTROMETER_SETTINGS_INTEGRATION_DELAY, float.Parse(settings.integrationDelay, CultureInfo.InvariantCulture), -1));
                     data.Add(new DataEntry(DataEntryId.KATANA_SPECTROMETER_SETTINGS_INTEGRATION_TIME, settings.integrationTime, -1));
                     data.Add(new DataEntry(DataEntryId.KATANA_SPECTROMETER_SETTINGS_NUM_AVERAGES, int.Parse(settings.numAverages), -1));
                     data.Add(new DataEntry(DataEntryId.KATANA_SPECTROMETER_SETTINGS_PRESCAN_ENABLED, settings.prescanEnabled, -1));

@@ -74,6 +74,7 @@ namespace Lanrilio.Elemental.Katana.Tests
         [Theory]
         [InlineData(Version.V14)]
         [InlineData(Version.V152)]
+        [InlineData(Version.V18)]
         public void DeviceDecimalsAreReadTheSameUnderACommaDecimalCulture(Version version)
         {
             var culture = Thread.CurrentThread.CurrentCulture;
