@@ -8,6 +8,7 @@ using ResultScanEntry = Lanrilio.Elemental.Katana.V15.Socket.ResultScanEntry;
 using Alloy = Lanrilio.Elemental.Katana.V15.Result.Alloy;
 using System;
 using System.Collections.Generic;
+using System.Globalization;
 using System.Linq;
 
 namespace Lanrilio.Elemental.Katana
@@ -482,7 +483,7 @@ namespace Lanrilio.Elemental.Katana
                     // text, which aborts the whole reading. The range, dark-correction and
                     // smoothing values below use TryParse and are skipped instead.
                     data.Add(new DataEntry(DataEntryId.KATANA_SPECTROMETER_SETTINGS_ADC_BITS, int.Parse(settings.adcBits)));
-                    data.Add(new DataEntry(DataEntryId.KATANA_SPECTROMETER_SETTINGS_INTEGRATION_DELAY, float.Parse(settings.integrationDelay)));
+                    data.Add(new DataEntry(DataEntryId.KATANA_SPECTROMETER_SETTINGS_INTEGRATION_DELAY, float.Parse(settings.integrationDelay, CultureInfo.InvariantCulture)));
                     data.Add(new DataEntry(DataEntryId.KATANA_SPECTROMETER_SETTINGS_INTEGRATION_TIME, settings.integrationTime));
                     data.Add(new DataEntry(DataEntryId.KATANA_SPECTROMETER_SETTINGS_NUM_AVERAGES, int.Parse(settings.numAverages)));
                     data.Add(new DataEntry(DataEntryId.KATANA_SPECTROMETER_SETTINGS_PRESCAN_ENABLED, settings.prescanEnabled));

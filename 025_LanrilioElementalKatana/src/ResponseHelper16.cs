@@ -8,6 +8,7 @@ using Lanrilio.Extentions;
 using System;
 using System.Linq;
 using System.Collections.Generic;
+using System.Globalization;
 using Lanrilio.Elemental.Katana.V16.Types;
 
 namespace Lanrilio.Elemental.Katana
@@ -448,7 +449,7 @@ namespace Lanrilio.Elemental.Katana
                     // malformed adcBits, integrationDelay or numAverages throws and aborts the
                     // whole reading.
                     dataDataCollection.Add(new DataEntry(DataEntryId.KATANA_SPECTROMETER_SETTINGS_ADC_BITS, int.Parse(spectrometer.settings.adcBits), -1));
-                    dataDataCollection.Add(new DataEntry(DataEntryId.KATANA_SPECTROMETER_SETTINGS_INTEGRATION_DELAY, float.Parse(spectrometer.settings.integrationDelay), -1));
+                    dataDataCollection.Add(new DataEntry(DataEntryId.KATANA_SPECTROMETER_SETTINGS_INTEGRATION_DELAY, float.Parse(spectrometer.settings.integrationDelay, CultureInfo.InvariantCulture), -1));
                     dataDataCollection.Add(new DataEntry(DataEntryId.KATANA_SPECTROMETER_SETTINGS_INTEGRATION_TIME, spectrometer.settings.integrationTime, -1));
                     dataDataCollection.Add(new DataEntry(DataEntryId.KATANA_SPECTROMETER_SETTINGS_NUM_AVERAGES, int.Parse(spectrometer.settings.numAverages), -1));
                     dataDataCollection.Add(new DataEntry(DataEntryId.KATANA_SPECTROMETER_SETTINGS_PRESCAN_ENABLED, spectrometer.settings.prescanEnabled, -1));

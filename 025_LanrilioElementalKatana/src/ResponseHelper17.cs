@@ -6,6 +6,7 @@ using Lanrilio.Extentions;
 using System;
 using System.Linq;
 using System.Collections.Generic;
+using System.Globalization;
 using Net = Lanrilio.Elemental.Katana.V17.Socket;
 using Types = Lanrilio.Elemental.Katana.V17.Types;
 using Result = Lanrilio.Elemental.Katana.V17.Result;
@@ -459,7 +460,7 @@ namespace Lanrilio.Elemental.Katana
                     // smoothing fields, a bad ADC bits, integration delay or average count fails
                     // the whole reading.
                     data.Add(new DataEntry(DataEntryId.KATANA_SPECTROMETER_SETTINGS_ADC_BITS, Int32.Parse(spectrometer.settings.adcBits)));
-                    data.Add(new DataEntry(DataEntryId.KATANA_SPECTROMETER_SETTINGS_INTEGRATION_DELAY, Single.Parse(spectrometer.settings.integrationDelay)));
+                    data.Add(new DataEntry(DataEntryId.KATANA_SPECTROMETER_SETTINGS_INTEGRATION_DELAY, Single.Parse(spectrometer.settings.integrationDelay, CultureInfo.InvariantCulture)));
                     data.Add(new DataEntry(DataEntryId.KATANA_SPECTROMETER_SETTINGS_INTEGRATION_TIME, spectrometer.settings.integrationTime));
                     data.Add(new DataEntry(DataEntryId.KATANA_SPECTROMETER_SETTINGS_NUM_AVERAGES, Int32.Parse(spectrometer.settings.numAverages)));
                     data.Add(new DataEntry(DataEntryId.KATANA_SPECTROMETER_SETTINGS_PRESCAN_ENABLED, spectrometer.settings.prescanEnabled));

@@ -73,7 +73,10 @@ namespace Lanrilio.Elemental.Katana.Tests
 
         [Theory]
         [InlineData(Version.V14)]
+        [InlineData(Version.V15)]
         [InlineData(Version.V152)]
+        [InlineData(Version.V16)]
+        [InlineData(Version.V17)]
         [InlineData(Version.V18)]
         public void DeviceDecimalsAreReadTheSameUnderACommaDecimalCulture(Version version)
         {
