@@ -134,7 +134,9 @@ namespace Lanrilio.Elemental.Downloader.XL23D
                 if (serialPortIo?.BytesToRead >= length)
                 {
                     bytes = new byte[length];
-                    serialPortIo.Read(bytes, 0, length);
+                    // A port read may return fewer bytes than asked for; read on until all are in.
+                    for (int read = 0; read < length; )
+                        read += serialPortIo.Read(bytes, read, length - read);
                     return true;
                 }
                 System.Threading.Thread.Sleep(SLEEP_TIME_MS);
@@ -154,7 +156,8 @@ namespace Lanrilio.Elemental.Downloader.XL23D
                     // read.
                     var readBytes = Math.Min(serialPortIo.BytesToRead, totalBytes - readPosition);
                     byte[] bytes = new byte[readBytes];
-                    serialPortIo.Read(bytes, 0, readBytes);
+                    // A port read may return fewer bytes than asked for; only those are copied and counted.
+                    readBytes = serialPortIo.Read(bytes, 0, readBytes);
                     Array.Copy(bytes, 0, full, readPosition, readBytes);
 
                     readPosition += readBytes;
