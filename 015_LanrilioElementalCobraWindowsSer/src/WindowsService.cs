@@ -351,7 +351,8 @@ namespace Lanrilio.Elemental.Cobra.WindowsService
                     "WiFi is being "
                     + (value ? "enabled" : "disabled") + ".");
 
-                this.syncController.IsWiFiActive = value;
+                if (this.syncController != null)
+                    this.syncController.IsWiFiActive = value;
                 this.settings.IsWiFiActive = value;
             }
         }
@@ -382,7 +383,8 @@ namespace Lanrilio.Elemental.Cobra.WindowsService
                 this.settings.ManualConnections =
                     manualConnectionsSerialize(value);
 
-                this.syncController.ManualConnections = value;
+                if (this.syncController != null)
+                    this.syncController.ManualConnections = value;
             }
         }
 

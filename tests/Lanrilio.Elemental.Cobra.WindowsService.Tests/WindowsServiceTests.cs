@@ -132,6 +132,32 @@ namespace Lanrilio.Elemental.Cobra.WindowsService.Tests
         }
 
         [Fact]
+        public void Settings_sent_while_waiting_for_a_license_are_stored()
+        {
+            var (client, callback, id) = connect();
+            var settingsFile = Path.Combine(Path.GetDirectoryName(LicenseFile), "service.config");
+            var settings = File.ReadAllBytes(settingsFile);
+            var wifi = !service.Settings.IsWiFiActive;
+            var connections = new BlockingCollection<string[]>();
+            callback.ManualConnectionsChanged += (s, e) => connections.Add(e.Connections);
+            try
+            {
+                // Without a licence the sync controller does not exist yet.
+                client.SetWiFiSyncActive(id, Guid.NewGuid(), wifi);
+                client.UpdateManualConnections(id, Guid.NewGuid(), new[] { "192.168.0.7" });
+
+                Assert.Equal(wifi, service.Settings.IsWiFiActive);
+                // The stored connections also reach the clients.
+                Assert.True(connections.TryTake(out var sent, Wait));
+                Assert.Equal(new[] { "192.168.0.7" }, sent);
+            }
+            finally
+            {
+                File.WriteAllBytes(settingsFile, settings);
+            }
+        }
+
+        [Fact]
         public void Stop_closes_the_host()
         {
             Assert.NotEqual(Guid.Empty, connect().id);
@@ -150,6 +176,7 @@ namespace Lanrilio.Elemental.Cobra.WindowsService.Tests
             public void Stop() => OnStop();
             /// <summary>The front-end endpoint the host opened from App.config (net.tcp://localhost:32276/lanrilio/cobra/).</summary>
             public EndpointAddress Endpoint => serviceHost.Description.Endpoints[0].Address;
+            public ApplicationSettings Settings => settings;
         }
     }
 }
