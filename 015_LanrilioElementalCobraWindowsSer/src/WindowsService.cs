@@ -366,7 +366,8 @@ namespace Lanrilio.Elemental.Cobra.WindowsService
             }
             set
             {
-                this.automationService.SMTPInfo = value;
+                if (this.automationService != null)
+                    this.automationService.SMTPInfo = value;
                 this.settings.SetSmtpInfo(value);
             }
         }

@@ -5,6 +5,7 @@ using System;
 using System.Collections.Concurrent;
 using System.Collections.Generic;
 using System.IO;
+using System.Security;
 using System.ServiceModel;
 using Xunit;
 using Client = Lanrilio.Elemental.Cobra.WcfServiceClient.WcfServiceClient;
@@ -142,11 +143,13 @@ namespace Lanrilio.Elemental.Cobra.WindowsService.Tests
             callback.ManualConnectionsChanged += (s, e) => connections.Add(e.Connections);
             try
             {
-                // Without a licence the sync controller does not exist yet.
+                // Without a licence neither the sync controller nor the automation service exists yet.
                 client.SetWiFiSyncActive(id, Guid.NewGuid(), wifi);
+                client.SetSmtpInfo(id, Guid.NewGuid(), new SMTPInfo("mail.example.org", 2525, "cobra@example.org", "Cobra", false, "", new SecureString(), true));
                 client.UpdateManualConnections(id, Guid.NewGuid(), new[] { "192.168.0.7" });
 
                 Assert.Equal(wifi, service.Settings.IsWiFiActive);
+                Assert.Equal(("mail.example.org", 2525), (service.Settings.SMTPServer, service.Settings.SMTPPort));
                 // The stored connections also reach the clients.
                 Assert.True(connections.TryTake(out var sent, Wait));
                 Assert.Equal(new[] { "192.168.0.7" }, sent);
