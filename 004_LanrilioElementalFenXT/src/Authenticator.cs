@@ -27,6 +27,9 @@ namespace Lanrilio.Elemental.FenXT
         // Token refresh stuff
         private Timer refreshTimer;
 
+        // The login's credentials, to sign in again when the token has expired.
+        private UserPasswordCredentials credentials;
+
         /// <summary>
         /// Creates a new FenXT Authentication layer
         /// </summary>
@@ -68,6 +71,7 @@ namespace Lanrilio.Elemental.FenXT
                         .Metadata
                     );
 
+                    credentials = userPass;
                     refreshTimer = new System.Timers.Timer(BUFFERTIME);
                     refreshTimer.Elapsed += RefreshTimer_Elapsed;
                     refreshTimer.Start();
@@ -101,6 +105,14 @@ namespace Lanrilio.Elemental.FenXT
                 if (authServiceRelay.Validate(request, metadata).IsValid)
                 {
                     refreshTimer.Interval = BUFFERTIME;
+                }
+                else
+                {
+                    // An expired token is renewed by signing in again with the login's credentials.
+                    var signIn = new SignInRequest { Username = credentials.User, Password = credentials.Password.ToUnicode() };
+                    metadata = HeaderFactory.New
+                        .Add(new Metadata.Entry("authorization", "bearer " + authServiceRelay.Signin(signIn).AccessToken))
+                        .Metadata;
                 }
 
             }
