@@ -5,15 +5,15 @@ using Lanrilio.Elemental.Generalized;
 namespace Lanrilio.Elemental.FenXT
 {
     /// <summary>
-    /// Carries a transaction id and a reading. Both properties are private.
+    /// Carries a transaction id and a reading.
     /// </summary>
     public class RedingReceivedEventArgs : EventArgs
     {
         #region Properties
 
-        private Guid TransactionGuid { get; }
+        public Guid TransactionGuid { get; }
 
-        private Reading Reading { get; }
+        public Reading Reading { get; }
 
         #endregion
 
