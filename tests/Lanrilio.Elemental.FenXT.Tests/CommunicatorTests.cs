@@ -6,6 +6,7 @@ using FenXTStandIn;
 using Google.Protobuf.WellKnownTypes;
 using Grpc.Core;
 using Lanrilio.Elemental.FenXT;
+using Lanrilio.Elemental.FenXT.Utilities;
 using Lanrilio.Elemental.Generalized;
 using Lanrilio.Elemental.Generalized.Data;
 using Xunit;
@@ -134,6 +135,29 @@ namespace Lanrilio.Elemental.FenXT.Tests
                 Assert.True(done, "Metadata stayed locked after Refresh.");
                 Assert.StartsWith("bearer ", read.Result.Single(e => e.Key == "authorization").Value);
             }
+        }
+
+        /// <summary>The device's sign-in and validation, where every token is reported expired.</summary>
+        private class ExpiringTokens : Relays.IAuthenticationServiceRelay
+        {
+            public int SignIns;
+
+            public SignInResponse Signin(SignInRequest request) => new SignInResponse { AccessToken = "token" + ++SignIns };
+
+            public SignInResponse Signin(SignInRequest request, Metadata metadata) => Signin(request);
+
+            public ValidateResponse Validate(ValidateRequest request, Metadata metadata) => new ValidateResponse { IsValid = false };
+        }
+
+        [Fact]
+        public void RefreshOfAnExpiredTokenSignsInAgain()
+        {
+            var authenticator = new Authenticator(new ExpiringTokens());
+            authenticator.LogIn(new UserPasswordCredentials("downloader", new System.Security.SecureString().AppendString("PASSWORD_PLACEHOLDER")));
+            authenticator.Refresh();
+            authenticator.Dispose();
+
+            Assert.Equal("bearer token2", authenticator.Metadata.Read().Single(e => e.Key == "authorization").Value);
         }
     }
 }
