@@ -1044,16 +1044,8 @@ namespace Lanrilio.Elemental.Report.TableReport
 
 		private static XImage getXImage(Bitmap image)
 		{
-			XImage xImage;
-			using (var ms = new MemoryStream())
-			{
-				// Both overloads re-encode the image into a stream that PdfSharp reads
-				// (XImage.FromStream); PNG keeps the transparency of logos and signatures.
-				image.Save(ms, ImageFormat.Png);
-				xImage = XImage.FromStream(new MemoryStream(ms.ToArray()));
-			}
-
-			return xImage;
+			// A bitmap is re-encoded like any other image.
+			return getXImage((System.Drawing.Image)image);
 		}
 
 		private static XImage getXImage(System.Drawing.Image image)
@@ -1061,6 +1053,8 @@ namespace Lanrilio.Elemental.Report.TableReport
 			XImage xImage;
 			using (var ms = new MemoryStream())
 			{
+				// The image is re-encoded into a stream that PdfSharp reads (XImage.FromStream);
+				// PNG keeps the transparency of logos and signatures.
 				image.Save(ms, ImageFormat.Png);
 				xImage = XImage.FromStream(new MemoryStream(ms.ToArray()));
 			}
