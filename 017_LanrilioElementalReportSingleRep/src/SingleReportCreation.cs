@@ -435,9 +435,11 @@ namespace Lanrilio.Elemental.Report.SingleReport {
                 logger.Trace("Generating Report.");
                 this.settings = settings;
                 this.isPreviewThread = isPreview;
-                // The page limit of an earlier preview batch does not stop a PDF run.
+                // The page limit and preview surface of an earlier preview batch do not carry
+                // into a PDF run.
                 if (!isPreview) {
                     this.isStoppingReportGeneration = false;
+                    this.previewgfx = null;
                 }
                 logger.Trace($"{index++}. Prepare Graphics.");
                 // Preview graphics are created before initializeData. initializeData then binds
